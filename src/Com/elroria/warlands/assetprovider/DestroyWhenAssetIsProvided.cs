@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace com.elroria.warlands.assetprovider
+{
+    /// <summary>
+    /// Marker component with no behaviour of its own.
+    /// </summary>
+    public class DestroyWhenAssetIsProvided : MonoBehaviour
+    {
+    }
+}

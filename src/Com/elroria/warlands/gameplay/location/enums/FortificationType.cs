@@ -1,0 +1,22 @@
+namespace com.elroria.warlands.gameplay.location.enums
+
+{
+
+    public enum FortificationType
+
+    {
+
+        None,
+
+        Wall,
+
+        Moat,
+
+        Gate,
+
+        Tower
+
+
+    }
+
+}

@@ -1,0 +1,19 @@
+namespace com.elroria.warlands.gameplay.location.enums
+
+{
+
+    public enum OverlappingSides
+
+    {
+
+        None,
+
+        WallX,
+
+        WallY,
+
+        Both
+
+    }
+
+}

@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+
+namespace com.elroria.warlands.gameplay.location.signals.fortification
+{
+    public class FortificationModelUpdatedSignal : Signal { }
+}

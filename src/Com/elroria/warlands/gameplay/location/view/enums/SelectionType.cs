@@ -1,0 +1,16 @@
+namespace com.elroria.warlands.gameplay.location.view.enums
+
+{
+
+
+    public enum SelectionType
+
+    {
+
+        Approved,
+
+        Declined
+
+    }
+
+}

@@ -1,0 +1,17 @@
+namespace com.elroria.warlands.gameplay.military.enums
+
+{
+
+    public enum MilitaryProductionType
+
+    {
+
+        Recruiting,
+
+        Upgrade,
+
+        Healing
+
+    }
+
+}

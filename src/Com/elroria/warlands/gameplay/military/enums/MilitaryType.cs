@@ -1,0 +1,17 @@
+namespace com.elroria.warlands.gameplay.military.enums
+
+{
+
+    public enum MilitaryType
+
+    {
+
+        None,
+
+        Soldier,
+
+        Tool
+
+    }
+
+}

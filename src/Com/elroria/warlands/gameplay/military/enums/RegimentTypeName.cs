@@ -1,0 +1,19 @@
+namespace com.elroria.warlands.gameplay.military.enums
+
+{
+
+    public enum RegimentTypeName
+
+    {
+
+        GeneralAllUnits,
+
+        Infantry,
+
+        Range,
+
+        Cavalry
+
+    }
+
+}

@@ -1,0 +1,15 @@
+namespace com.elroria.warlands.gameplay.military.enums
+
+{
+
+    public enum UpgradeInfoDialogButtonType
+
+    {
+
+        Upgrade,
+
+        InstantUpgrade
+
+    }
+
+}

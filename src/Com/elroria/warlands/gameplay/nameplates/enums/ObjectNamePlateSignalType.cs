@@ -1,0 +1,17 @@
+namespace com.elroria.warlands.gameplay.nameplates.enums
+
+{
+
+    public enum ObjectNamePlateSignalType
+
+    {
+
+        Add,
+
+        Update,
+
+        Remove
+
+    }
+
+}

@@ -1,0 +1,19 @@
+namespace com.elroria.warlands.gameplay.nameplates.enums
+
+{
+
+    public enum ObjectNameRelationship
+
+    {
+
+        Own,
+
+        Allied,
+
+        Enemy,
+
+        NPC
+
+    }
+
+}

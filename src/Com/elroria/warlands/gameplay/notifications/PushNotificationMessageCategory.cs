@@ -1,0 +1,15 @@
+namespace com.elroria.warlands.gameplay.notifications
+
+{
+
+    public enum PushNotificationMessageCategory
+
+    {
+
+        NoCategory,
+
+        Default
+
+    }
+
+}

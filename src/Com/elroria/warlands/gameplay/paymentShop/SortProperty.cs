@@ -1,0 +1,13 @@
+namespace com.elroria.warlands.gameplay.paymentShop
+
+{
+
+    public enum SortProperty
+
+    {
+
+        HardCurrency
+
+    }
+
+}

@@ -1,0 +1,23 @@
+namespace com.elroria.warlands.gameplay.people.enums
+
+{
+
+    public enum CitizenState
+
+    {
+
+        None,
+
+        Spawning,
+
+        TowardsNavMesh,
+
+        Walking,
+
+        AwayFromNavMesh,
+
+        Despawning
+
+    }
+
+}

@@ -1,0 +1,15 @@
+namespace com.elroria.warlands.gameplay.people.enums
+
+{
+
+    public enum PeopleSubType
+
+    {
+
+        Male,
+
+        Female,
+
+    }
+
+}

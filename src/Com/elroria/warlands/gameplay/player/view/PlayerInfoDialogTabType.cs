@@ -1,0 +1,15 @@
+namespace com.elroria.warlands.gameplay.player.view
+
+{
+
+    public enum PlayerInfoDialogTabType
+
+    {
+
+        Castles,
+
+        Heroes,
+
+    }
+
+}

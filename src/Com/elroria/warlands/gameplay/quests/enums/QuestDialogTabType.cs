@@ -1,0 +1,15 @@
+namespace com.elroria.warlands.gameplay.quests.enums
+
+{
+
+    public enum QuestDialogTabType
+
+    {
+
+        QuestDialogTab,
+
+        DailyActivitiesTab,
+
+    }
+
+}

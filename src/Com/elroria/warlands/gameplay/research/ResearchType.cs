@@ -1,0 +1,16 @@
+namespace com.elroria.warlands.gameplay.research
+
+{
+
+    public enum ResearchType
+
+    {
+
+        player,
+
+
+        alliance
+
+    }
+
+}

@@ -1,0 +1,13 @@
+namespace com.elroria.warlands.gameplay.rewards.enums
+
+{
+
+    public enum RewardsType
+
+    {
+
+        timeMissions,
+
+    }
+
+}

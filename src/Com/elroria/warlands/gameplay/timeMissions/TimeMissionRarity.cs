@@ -1,0 +1,26 @@
+namespace com.elroria.warlands.gameplay.timeMissions
+
+{
+
+    public enum TimeMissionRarity
+
+    {
+
+        None,
+
+        Basic,
+
+        Common,
+
+
+        Uncommon,
+
+
+        Rare,
+
+
+        Legendary
+
+    }
+
+}

@@ -1,0 +1,19 @@
+namespace com.elroria.warlands.gameplay.timeMissions
+
+{
+
+    public enum TimeMissionStatusPanelState
+
+    {
+
+        None,
+
+        MissionsStartable,
+
+        MissionsCollectable,
+
+        VIPMissions
+
+    }
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+
+namespace com.elroria.warlands.gameplay.treasures
+
+{
+
+    public delegate void TreasureGameobjectCallback(GameObject gameobject);
+
+}

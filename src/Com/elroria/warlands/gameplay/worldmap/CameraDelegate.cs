@@ -1,0 +1,6 @@
+namespace com.elroria.warlands.gameplay.worldmap
+
+{
+    public delegate void CameraDelegate();
+
+}

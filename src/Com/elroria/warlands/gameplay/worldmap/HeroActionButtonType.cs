@@ -1,0 +1,18 @@
+namespace com.elroria.warlands.gameplay.worldmap
+
+{
+    public enum HeroActionButtonType
+
+    {
+
+        Info,
+
+        ReturnToCastle,
+
+        CancleMovement,
+
+        AssignUnits,
+
+    }
+
+}

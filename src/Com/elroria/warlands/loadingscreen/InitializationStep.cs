@@ -1,0 +1,23 @@
+namespace com.elroria.warlands.loadingscreen
+
+{
+
+    public enum InitializationStep
+
+    {
+
+        None,
+
+        InitFileSystem,
+
+        InitAssetBundleDatabase,
+
+        ConnectToServer,
+
+        LoadRequiredAssets,
+
+        LoadScene
+
+    }
+
+}

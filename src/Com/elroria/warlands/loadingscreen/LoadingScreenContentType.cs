@@ -1,0 +1,17 @@
+namespace com.elroria.warlands.loadingscreen
+
+{
+
+    public enum LoadingScreenContentType
+
+    {
+
+        None,
+
+        Splash,
+
+        Loading
+
+    }
+
+}

@@ -1,0 +1,34 @@
+using com.elroria.warlands.uiSystem;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace com.elroria.warlands.loadingscreen.view
+{
+	public class GameLoadingDialogView : ADialogScreenView
+	{
+		// Serialized fields
+		[SerializeField]
+		Text loadingTextField;
+
+		[SerializeField]
+		Image loadingImage;
+		
+		// Public methods
+		public LoadingDialogVO Properties
+		{
+			set
+			{
+				loadingTextField.text = value.LoadingText;
+				SetImage(value.LoadingImage);
+			}
+		}
+
+		public void SetImage(Sprite sprite)
+		{
+			loadingImage.sprite = sprite;
+			// The sprite is assigned, but the image is always hidden.
+			loadingImage.enabled = false;
+		}
+	}
+}

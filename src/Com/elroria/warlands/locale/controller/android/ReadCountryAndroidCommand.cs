@@ -1,0 +1,25 @@
+using com.elroria.warlands.locale.model;
+using com.elroria.warlands.utils.android;
+using strange.extensions.command.impl;
+
+namespace com.elroria.warlands.locale.controller.android
+{
+	/// <summary>
+	/// Sets the device country, which also resets CurrentCountryCode through the LocaleModel
+	/// setter.
+	/// </summary>
+	public class ReadCountryAndroidCommand : Command
+	{
+		[Inject]
+		public ILocaleModel LocaleModel { private get; set; }
+
+		[Inject]
+		public AndroidNativeSdkBridge AndroidNativeSdkBridge { private get; set; }
+
+
+		public override void Execute()
+		{
+			LocaleModel.DeviceCountryCode = AndroidNativeSdkBridge.GetCountry();
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace com.elroria.warlands.locationViewEffects.model
+
+{
+    public enum WeatherEffect
+
+    {
+
+        None,
+
+
+        Sun,
+
+
+        Rain,
+
+    }
+
+}

@@ -1,0 +1,15 @@
+namespace com.elroria.warlands.messages.battleReports.enums
+
+{
+
+    public enum BattleReportBattleType
+
+    {
+
+        DestructionBattle,
+
+        AssaultBattle,
+
+    }
+
+}

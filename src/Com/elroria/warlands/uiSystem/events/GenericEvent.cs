@@ -1,0 +1,7 @@
+namespace com.elroria.warlands.uiSystem.events
+{
+  /// <summary>
+  /// Event delegate with no arguments.
+  /// </summary>
+  public delegate void GenericEvent();
+}

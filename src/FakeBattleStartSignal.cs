@@ -1,0 +1,10 @@
+using com.elroria.warlands.commons.factories;
+using strange.extensions.signal.impl;
+
+/// <summary>
+/// Parameterless signal with no payload.
+/// </summary>
+public class FakeBattleStartSignal : Signal
+{
+
+}

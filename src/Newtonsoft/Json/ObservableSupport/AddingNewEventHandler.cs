@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace Newtonsoft.Json.ObservableSupport
+{
+    /// <summary>
+    /// Raised before an item is added, so the handler can supply the new object.
+    /// </summary>
+    public delegate void AddingNewEventHandler(object sender, AddingNewEventArgs e);
+}
