@@ -1,0 +1,60 @@
+// Stand-in for the Unity engine: Debug (log lines written to the console), LogType and the
+// Application.logMessageReceived hook.
+using System;
+
+namespace UnityEngine
+{
+	public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+
+	public static class Debug
+	{
+		public static bool isDebugBuild { get { return true; } }
+		public static bool developerConsoleVisible { get; set; }
+
+		public static void Log(object message) { Write(LogType.Log, message, null); }
+		public static void Log(object message, Object context) { Write(LogType.Log, message, context); }
+		public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args), null); }
+		public static void LogFormat(Object context, string format, params object[] args) { Write(LogType.Log, string.Format(format, args), context); }
+		public static void LogWarning(object message) { Write(LogType.Warning, message, null); }
+		public static void LogWarning(object message, Object context) { Write(LogType.Warning, message, context); }
+		public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args), null); }
+		public static void LogWarningFormat(Object context, string format, params object[] args) { Write(LogType.Warning, string.Format(format, args), context); }
+		public static void LogError(object message) { Write(LogType.Error, message, null); }
+		public static void LogError(object message, Object context) { Write(LogType.Error, message, context); }
+		public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args), null); }
+		public static void LogErrorFormat(Object context, string format, params object[] args) { Write(LogType.Error, string.Format(format, args), context); }
+		public static void LogException(Exception exception) { LogException(exception, null); }
+
+		public static void LogException(Exception exception, Object context)
+		{
+			Emit(LogType.Exception, exception == null ? "null" : exception.GetType().Name + ": " + exception.Message, exception?.ToString() ?? "");
+		}
+
+		public static void LogAssertion(object message) { Write(LogType.Assert, message, null); }
+
+		public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", null); }
+		public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message, null); }
+		public static void Assert(bool condition, string message) { if (!condition) Write(LogType.Assert, message, null); }
+
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
+		public static void DrawRay(Vector3 start, Vector3 dir) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
+		public static void Break() { }
+
+		private static void Write(LogType type, object message, Object context)
+		{
+			Emit(type, message == null ? "Null" : message.ToString(), null);
+		}
+
+		private static void Emit(LogType type, string text, string stackTrace)
+		{
+			string prefix = type == LogType.Log ? "" : "[" + type + "] ";
+			if (type == LogType.Log) Console.Out.WriteLine(prefix + text);
+			else Console.Error.WriteLine(prefix + text + (type == LogType.Exception && stackTrace != null ? Environment.NewLine + stackTrace : ""));
+			Application.RaiseLog(text, stackTrace, type);
+		}
+	}
+}

@@ -1,0 +1,104 @@
+// Stand-in for the Unity engine: the frame loop that the engine runs (host/ and tests call it),
+// with Time that it advances.
+using System;
+using System.Diagnostics;
+
+namespace UnityEngine
+{
+	/// <summary>
+	/// Runs the engine's frames: each frame advances Time by FrameSeconds (scaled by Time.timeScale),
+	/// calls Start (once, before the first Update) on new behaviours, due Invokes, Update, resumes
+	/// coroutines, LateUpdate, runs destroys, then end-of-frame coroutines.
+	/// </summary>
+	public static class EngineLoop
+	{
+		/// <summary>Length of one frame in seconds (game time; nothing sleeps).</summary>
+		public static float FrameSeconds = 1f / 30f;
+
+		/// <summary>Set by Application.Quit: the host should stop running frames.</summary>
+		public static bool QuitRequested { get; internal set; }
+
+		/// <summary>Overrides Application.persistentDataPath (null: the UNITY_PERSISTENT_DATA_PATH
+		/// environment variable, else a folder under local app data).</summary>
+		public static string PersistentDataPath;
+
+		/// <summary>Overrides the PlayerPrefs file (null: PlayerPrefs.json in persistentDataPath).</summary>
+		public static string PlayerPrefsPath;
+
+		private static bool quitSent;
+		private static float fixedClock;
+
+		public static void RunFrame()
+		{
+			Time.frameCount++;
+			Time.unscaledDeltaTime = FrameSeconds;
+			Time.unscaledTime += FrameSeconds;
+			Time.deltaTime = FrameSeconds * Time.timeScale;
+			Time.time += Time.deltaTime;
+			Time.timeSinceLevelLoad += Time.deltaTime;
+
+			Lifecycle.RunStarts();
+			for (fixedClock += Time.deltaTime; fixedClock >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f; fixedClock -= Time.fixedDeltaTime)
+				Lifecycle.RunUpdates("FixedUpdate");
+			Invokes.RunDue();
+			Lifecycle.RunUpdates("Update");
+			Coroutines.Resume(false);
+			Lifecycle.RunUpdates("LateUpdate");
+			Registry.RunPendingDestroys();
+			Coroutines.Resume(true);
+			Registry.RunPendingDestroys();
+
+			if (QuitRequested && !quitSent)
+			{
+				quitSent = true;
+				Lifecycle.Broadcast("OnApplicationQuit", null);
+			}
+		}
+
+		public static void RunFrames(int count)
+		{
+			for (int i = 0; i < count; i++) RunFrame();
+		}
+
+		/// <summary>Destroys every object at once and clears scene state, time, PlayerPrefs cache and quit request.</summary>
+		public static void Reset()
+		{
+			Registry.Clear(false);
+			Coroutines.Clear();
+			Invokes.Clear();
+			Time.ResetClock();
+			QuitRequested = false;
+			quitSent = false;
+			fixedClock = 0f;
+			SceneManagement.SceneManager.ResetScenes();
+			PlayerPrefs.Forget();
+			Resources.Clear();
+		}
+	}
+
+	public static class Time
+	{
+		private static readonly Stopwatch clock = Stopwatch.StartNew();
+
+		public static float time { get; internal set; }
+		public static float deltaTime { get; internal set; }
+		public static float unscaledTime { get; internal set; }
+		public static float unscaledDeltaTime { get; internal set; }
+		public static float timeSinceLevelLoad { get; internal set; }
+		public static float smoothDeltaTime { get { return deltaTime; } }
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedTime { get { return time; } }
+		public static float maximumDeltaTime { get; set; } = 0.3333333f;
+		public static float timeScale { get; set; } = 1f;
+		public static int frameCount { get; internal set; }
+		public static int captureFramerate { get; set; }
+		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
+
+		internal static void ResetClock()
+		{
+			time = deltaTime = unscaledTime = unscaledDeltaTime = timeSinceLevelLoad = 0f;
+			frameCount = 0;
+			timeScale = 1f;
+		}
+	}
+}
