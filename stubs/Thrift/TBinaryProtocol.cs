@@ -15,14 +15,6 @@ namespace Thrift.Protocol
 		{
 		}
 
-		public class Factory : TProtocolFactory
-		{
-			public TProtocol GetProtocol(TTransport trans)
-			{
-				return new TBinaryProtocol(trans);
-			}
-		}
-
 		public override void WriteMessageBegin(TMessage message)
 		{
 			WriteI32(unchecked((int)(Version1 | (uint)message.Type)));
