@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.helpers;
 using com.elroria.warlands.gameplay.gameEntity.model;

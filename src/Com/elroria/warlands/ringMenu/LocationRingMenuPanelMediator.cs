@@ -29,7 +29,7 @@ using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.utils;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
+using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Area;
 using System;
 using UnityEngine;

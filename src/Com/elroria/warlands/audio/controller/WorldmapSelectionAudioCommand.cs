@@ -8,7 +8,7 @@ using com.elroria.warlands.gameplay.worldmap;
 using com.elroria.warlands.utils;
 using com.elroria.warlands.utils.comparer;
 using com.elroria.warlands.utils.helpers;
-using Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 using strange.extensions.command.impl;
 using UnityEngine;
 

@@ -4,7 +4,7 @@ using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Battle;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Hero;
 using Gen.Com.Elroria.Warlands.Base.Service.Context.Api;
-using Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Area;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Movement;
 using com.elroria.warlands.gameplay.gameEntity.entities;

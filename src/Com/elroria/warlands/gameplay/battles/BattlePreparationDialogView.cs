@@ -14,7 +14,7 @@ using com.elroria.warlands.uiWidgets;
 using com.elroria.warlands.utils;
 using com.elroria.warlands.utils.attributes;
 using com.elroria.warlands.offer;
-using Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 using Elroria.Core.Localization;
 using UnityEngine;
 using UnityEngine.UI;

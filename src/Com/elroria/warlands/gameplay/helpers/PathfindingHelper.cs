@@ -4,7 +4,7 @@ using com.elroria.warlands.gameplay.location.Constants;
 using com.elroria.warlands.gameplay.location.enums;
 using com.elroria.warlands.gameplay.pathfinding;
 using com.elroria.warlands.gameplay.pathfinding.Enums;
-using Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 using com.elroria.warlands.gameplay.worldmap;
 using com.elroria.warlands.utils.helpers;
 using UnityEngine;

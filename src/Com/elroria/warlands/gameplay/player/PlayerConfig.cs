@@ -8,7 +8,7 @@ using com.elroria.warlands.restriction;
 using com.elroria.warlands.tutorial.signal;
 using com.elroria.warlands.tutorial.view;
 using com.elroria.warlands.uiSystem;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
+using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.injector.api;

@@ -1,7 +1,6 @@
 using com.elroria.warlands.network.messageHandling.signal;
 using com.elroria.warlands.gameplay.gameEntity.helpers.recreatableTimer;
 using com.elroria.warlands.gameplay.gameEntity.helpers;
-using Opencoding.CommandHandlers;
 using UnityEngine;
 using Gen.Com.Elroria.Warlands.Base.Data.Quest;
 using com.elroria.warlands.uiSystem.events;

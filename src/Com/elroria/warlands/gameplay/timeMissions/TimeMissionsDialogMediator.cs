@@ -6,7 +6,7 @@ using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.network.messageHandling.signal;
 using com.elroria.warlands.gameplay.factions.model;
 using Gen.Com.Elroria.Warlands.Base.Data.Quest;
-using Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork;
+using static Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.gameplay.alliance.signals;
 using com.elroria.warlands.gameplay.vip;

@@ -7,7 +7,7 @@ using System;
 using UnityEngine;
 using Elroria.Core.Localization;
 using com.elroria.warlands.uiSystem;
-using Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork;
+using static Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork;
 using System.Collections.Generic;
 
 namespace com.elroria.warlands.gameplay.timeMissions

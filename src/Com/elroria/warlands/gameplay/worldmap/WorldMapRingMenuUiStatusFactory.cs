@@ -22,7 +22,7 @@ namespace com.elroria.warlands.gameplay.worldmap
 
     using Elroria.Core.Localization;
 
-    using Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+    using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 
     public class WorldMapRingMenuUiStatusFactory
     {

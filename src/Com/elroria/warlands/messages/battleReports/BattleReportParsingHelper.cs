@@ -7,7 +7,7 @@ using com.elroria.warlands.messages.battleReports.vo;
 using com.elroria.warlands.utils;
 using com.elroria.warlands.utils.json;
 using Elroria.Core.Localization;
-using Gen.Com.Elroria.Warlands.Xml.Object.DataWorldMapObjectTypeNetwork;
+using static Gen.Com.Elroria.Warlands.Xml.Object.DataWorldMapObjectTypeNetwork;
 using Newtonsoft.Json.Linq;
 
 namespace com.elroria.warlands.messages.battleReports

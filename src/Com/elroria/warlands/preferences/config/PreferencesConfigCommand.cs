@@ -1,7 +1,7 @@
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.preferences.controller;
 using com.elroria.warlands.preferences.model;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
+using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 

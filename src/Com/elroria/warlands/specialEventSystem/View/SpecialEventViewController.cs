@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using Gen.Com.Elroria.Warlands.Protocol.Event.DataSpecialEventNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Event.DataSpecialEventNetwork;
 
 using com.elroria.warlands.gameplay.configuration;
 using com.elroria.warlands.gameplay.location.signals.expansion;

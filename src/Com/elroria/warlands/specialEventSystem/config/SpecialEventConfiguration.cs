@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-using Gen.Com.Elroria.Warlands.Protocol.Event.DataSpecialEventNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Event.DataSpecialEventNetwork;
 
 using com.elroria.warlands.specialEventSystem.View;
 using com.elroria.warlands.specialEventSystem.enums;

@@ -1,4 +1,4 @@
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
+using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
 
 using strange.extensions.mediation.api;
 

@@ -1,4 +1,4 @@
-using Gen.Com.Elroria.Warlands.Protocol.Event.DataSpecialEventNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Event.DataSpecialEventNetwork;
 
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.privateOfferSystem.model;

@@ -3,7 +3,7 @@ using com.elroria.warlands.gameplay.attackWarning.model;
 using com.elroria.warlands.gameplay.attackWarning.utils;
 using com.elroria.warlands.gameplay.battles;
 using com.elroria.warlands.gameplay.gameEntity.model;
-using Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 using strange.extensions.command.impl;
 
 namespace com.elroria.warlands.gameplay.attackWarning.controller {

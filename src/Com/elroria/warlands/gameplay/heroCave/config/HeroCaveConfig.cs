@@ -3,7 +3,7 @@ using com.elroria.warlands.gameplay.heroCave.model;
 using com.elroria.warlands.gameplay.heroCave.signal;
 using com.elroria.warlands.gameplay.heroCave.view;
 using com.elroria.warlands.gameplay.network.controller;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
+using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
 

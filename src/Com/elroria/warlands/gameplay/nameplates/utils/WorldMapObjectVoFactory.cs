@@ -19,7 +19,7 @@ using com.elroria.warlands.gameplay.outposts;
 using com.elroria.warlands.gameplay.treasures;
 using com.elroria.warlands.gameplay.worldmap;
 using com.elroria.warlands.utils.helpers;
-using Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 
 namespace com.elroria.warlands.gameplay.nameplates.utils
 {

@@ -11,7 +11,7 @@ using com.elroria.warlands.utils;
 using com.elroria.warlands.utils.helpers;
 using System;
 using System.Collections.Generic;
-using Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.nameplates.view

@@ -9,9 +9,9 @@ namespace com.elroria.warlands.messages.battleReports.view
 	using com.elroria.warlands.restriction;
 	using com.elroria.warlands.uiSystem;
 	using com.elroria.warlands.uiSystem.events;
-	using Gen.Com.Elroria.Warlands.Base.Constant.DataMailTypeNetwork;
-	using Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
-	using Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataStatusCodeNetwork;
+	using static Gen.Com.Elroria.Warlands.Base.Constant.DataMailTypeNetwork;
+	using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
+	using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataStatusCodeNetwork;
 	using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Mail;
 	using Gen.Com.Elroria.Warlands.Protocol.Request.Mail;
 	using SilentOrbit.ProtocolBuffers;
