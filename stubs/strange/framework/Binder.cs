@@ -119,6 +119,16 @@ namespace strange.framework.impl
 				mine.Add(new Slot { key = key, name = nameKey, displaced = old });
 				byName[nameKey] = binding;
 			}
+			foreach (Slot slot in mine.ToArray())
+			{
+				if (slot.displaced != null)
+					displacing(binding, slot.displaced);
+			}
+		}
+
+		/// Called each time a binding that took the place of another one is filed.
+		protected virtual void displacing(IBinding binding, IBinding displaced)
+		{
 		}
 
 		public virtual void OnRemove()

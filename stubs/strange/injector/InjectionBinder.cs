@@ -101,6 +101,17 @@ namespace strange.extensions.injector.impl
 			return (IInjectionBinding)base.GetBinding(key, name);
 		}
 
+		/// Binding a singleton again to the same class keeps the instance already made, so whoever
+		/// took it before (the command binder, listening to a signal) and whoever asks later share it.
+		protected override void displacing(IBinding binding, IBinding displaced)
+		{
+			IInjectionBinding now = (IInjectionBinding)binding, before = (IInjectionBinding)displaced;
+			Type type = now.value as Type;
+			if (now.type == InjectionBindingType.SINGLETON && before.type == InjectionBindingType.SINGLETON
+				&& type != null && before.value != null && before.value.GetType() == type)
+				now.To(before.value);
+		}
+
 		public void Unbind<T>(object name)
 		{
 			Unbind(typeof(T), name);
