@@ -123,7 +123,13 @@ namespace UnityEngine
 			value = null;
 			if (token.Type == JTokenType.Null) return !type.IsValueType;
 			if (IsPlain(type)) { value = token.ToObject(type); return true; }
-			if (typeof(Object).IsAssignableFrom(type)) return false; // references to assets are not data
+			if (typeof(Object).IsAssignableFrom(type))
+			{
+				// A reference to another asset is written as its Resources path.
+				if (token.Type != JTokenType.String) return false;
+				value = Resources.Load((string)token, type);
+				return true;
+			}
 			if (depth >= MaxDepth) return false;
 			if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
 			{

@@ -1,0 +1,94 @@
+// The engine's part of running the game, and no more: it makes the start scene's root object
+// (a GameObject carrying GameStrangeContextView, whose Awake starts the root context), runs the
+// engine stand-in's frames at about real time, and feeds each line of standard input to the debug
+// console as a typed command, until `quit` or the end of input.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Threading;
+using com.elroria.warlands.startup;
+using Opencoding.CommandHandlerSystem;
+using UnityEngine;
+using Debug = UnityEngine.Debug;
+
+namespace Host
+{
+    public static class Program
+    {
+        public const string QuitCommand = "quit";
+
+        public static int Main(string[] args)
+        {
+            ConcurrentQueue<string> typedLines = new ConcurrentQueue<string>();
+            bool inputEnded = false;
+            Thread reader = new Thread(() =>
+            {
+                string line;
+                while ((line = Console.In.ReadLine()) != null)
+                {
+                    typedLines.Enqueue(line);
+                }
+                inputEnded = true;
+            });
+            reader.IsBackground = true;
+
+            GameObject root = new GameObject("GameStrangeContextView");
+            root.AddComponent<GameStrangeContextView>();
+            reader.Start();
+
+            Stopwatch clock = Stopwatch.StartNew();
+            double nextFrame = 0;
+            while (!EngineLoop.QuitRequested)
+            {
+                // Lines run on this thread, between frames, as the engine runs the console.
+                bool ended = inputEnded;
+                string line;
+                while (!EngineLoop.QuitRequested && typedLines.TryDequeue(out line))
+                {
+                    RunTypedLine(line.Trim());
+                }
+                if (EngineLoop.QuitRequested || (ended && typedLines.IsEmpty))
+                {
+                    break;
+                }
+
+                EngineLoop.RunFrame();
+
+                nextFrame += EngineLoop.FrameSeconds;
+                double wait = nextFrame - clock.Elapsed.TotalSeconds;
+                if (wait > 0)
+                {
+                    Thread.Sleep(TimeSpan.FromSeconds(wait));
+                }
+            }
+
+            // Quitting ends the scene: every object is destroyed, the root context with it.
+            EngineLoop.Reset();
+            return 0;
+        }
+
+        private static void RunTypedLine(string line)
+        {
+            if (line.Length == 0)
+            {
+                return;
+            }
+            if (string.Equals(line, QuitCommand, StringComparison.OrdinalIgnoreCase))
+            {
+                Application.Quit();
+                return;
+            }
+            try
+            {
+                if (!CommandHandlers.HandleCommand(line))
+                {
+                    Debug.LogWarning("Unknown console command: " + line);
+                }
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
+        }
+    }
+}
