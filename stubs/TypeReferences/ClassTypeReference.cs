@@ -67,7 +67,10 @@ namespace TypeReferences
 		public override string ToString()
 		{
 			Type type = Type;
-			return type != null ? type.FullName : "(None)";
+			if (type != null)
+				return type.FullName;
+			// An unresolved name is shown as written, so a log names the missing class.
+			return string.IsNullOrEmpty(classRef) ? "(None)" : classRef;
 		}
 
 		private static Type Resolve(string name)
