@@ -1,0 +1,17 @@
+namespace Core.Commons.Modularity
+{
+    /// <summary> Where a module maps the services it offers. </summary>
+    public interface IDependencyMapper
+    {
+    }
+
+    /// <summary> Where a module finds the services of other modules. </summary>
+    public interface IDependencyProvider
+    {
+    }
+
+    /// <summary> Where a module takes its services back. </summary>
+    public interface IDependencyUnmapper
+    {
+    }
+}
