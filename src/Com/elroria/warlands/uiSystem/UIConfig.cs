@@ -1,6 +1,5 @@
 using com.elroria.warlands.startup.strange;
 using com.elroria.warlands.uiSystem.events;
-using com.elroria.warlands.uiSystem.models;
 using UnityEngine;
 using strange.extensions.injector.api;
 using com.elroria.warlands.network.lockSystem.model;
@@ -9,13 +8,10 @@ using strange.extensions.command.api;
 using com.elroria.warlands.scenes.model;
 using strange.extensions.mediation.api;
 using com.elroria.warlands.uiSystem.components;
-using com.elroria.warlands.uiSystem.components.testing;
-using com.elroria.warlands.uiSystem.components.widget;
 using com.elroria.warlands.uiSystem.layers;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.utils;
 using com.elroria.warlands.utils.extensions;
-using com.elroria.warlands.uiSystem.signals;
 
 namespace com.elroria.warlands.uiSystem
 {

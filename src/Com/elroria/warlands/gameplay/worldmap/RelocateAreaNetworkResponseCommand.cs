@@ -84,7 +84,7 @@ namespace com.elroria.warlands.gameplay.worldmap
             // id, so each code gets its own screen identifier.
             if(statusType.Value != DataStatusCodeNetwork.DataStatusCodeType.OK)
             {
-                OpenDialogSignal.Dispatch(new OpenDialogVO(new ScreenIdentifier("ConfirmationDialog", code.ToString()), new ConfirmationDialogVO(Elroria.Core.Localization.Localize.Text("relocateCastle_relocateCastle_cannotRelocate_desc"), Elroria.Core.Localization.Localize.Text("relocateCastle_relocateCastle_cannotRelocate_title")) { BackButtonCloseable = false }, DialogPriority.ForceForeground));
+                OpenDialogSignal.Dispatch(new OpenDialogVO(new ScreenIdentifier("ConfirmationDialog", code.ToString()), new ConfirmationDialogVO(Elroria.Core.Localization.Localize.Text("relocateCastle_relocateCastle_cannotRelocate_desc"), Elroria.Core.Localization.Localize.Text("relocateCastle_relocateCastle_cannotRelocate_title"))) { BackButtonCloseable = false }, DialogPriority.ForceForeground);
             }
         }
     }

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using com.elroria.warlands.network.lockSystem;
+using com.elroria.warlands.uiSystem.events;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+
+namespace com.elroria.warlands.uiSystem
+{
+	/// <summary>
+	/// A layer of the UI canvas that holds screens by their ScreenIdentifier. It gets a screen's
+	/// prefab by asset id, puts an instance under itself and opens its view; hidden screens keep
+	/// their instance, closed ones are destroyed.
+	/// </summary>
+	public abstract class ALayerView : View
+	{
+		readonly Dictionary<ScreenIdentifier, GameObject> screens = new Dictionary<ScreenIdentifier, GameObject>();
+
+		/// <summary>
+		/// Raised with set true while a screen prefab loads and false when it is there.
+		/// </summary>
+		public GenericEvent<CustomLockReason, string, bool> AssetLoadLock { get; set; }
+
+		/// <summary>
+		/// In the load test every screen is built anew, so cached instances are not reused.
+		/// </summary>
+		public bool LoadTestEnabled { get; private set; }
+
+		public void EnableLoadTest()
+		{
+			LoadTestEnabled = true;
+		}
+
+		public bool HasScreen(ScreenIdentifier id)
+		{
+			return screens.ContainsKey(id);
+		}
+
+		public AScreenView GetScreenView(ScreenIdentifier id)
+		{
+			GameObject instance;
+			return screens.TryGetValue(id, out instance) && instance != null ? instance.GetComponent<AScreenView>() : null;
+		}
+
+		public void OpenScreen(ScreenIdentifier id, Action<GameObject> shown = null)
+		{
+			GameObject instance;
+			if (screens.TryGetValue(id, out instance) && instance != null && !LoadTestEnabled)
+			{
+				Show(id, instance, shown);
+				return;
+			}
+			DestroyScreen(id);
+
+			AssetLoadLock.Fire(CustomLockReason.LoadingAsset, id.AssetId, true);
+			ScreenAssetLoader.Load(id.AssetId, prefab =>
+			{
+				AssetLoadLock.Fire(CustomLockReason.LoadingAsset, id.AssetId, false);
+				if (prefab == null)
+				{
+					Debug.LogWarning(name + ": no asset for screen " + id);
+					return;
+				}
+				instance = (GameObject)Instantiate(prefab, transform);
+				instance.name = id.ToString();
+				screens[id] = instance;
+				var view = instance.GetComponent<View>() ?? AddPlaceholderView(instance, id.AssetId);
+				var screenView = view as AScreenView;
+				if (screenView != null)
+				{
+					screenView.ScreenId = id;
+					screenView.InstanceIdentifier = instance.GetInstanceID();
+				}
+				Show(id, instance, shown);
+			});
+		}
+
+		/// <summary>
+		/// Takes the screen off the screen but keeps it for a later OpenScreen.
+		/// </summary>
+		public void HideScreen(ScreenIdentifier id)
+		{
+			GameObject instance;
+			if (!screens.TryGetValue(id, out instance) || instance == null)
+				return;
+			var view = instance.GetComponent<AScreenView>();
+			if (view != null)
+				view.Close();
+			instance.SetActive(false);
+			Debug.Log(name + ": hid " + id);
+		}
+
+		public void CloseScreen(ScreenIdentifier id)
+		{
+			if (!screens.ContainsKey(id))
+				return;
+			HideScreen(id);
+			DestroyScreen(id);
+			Debug.Log(name + ": closed " + id);
+		}
+
+		public void CloseAllScreensExcept(ScreenIdentifier keep)
+		{
+			foreach (var id in new List<ScreenIdentifier>(screens.Keys))
+			{
+				if (id != keep)
+					CloseScreen(id);
+			}
+		}
+
+		private void Show(ScreenIdentifier id, GameObject instance, Action<GameObject> shown)
+		{
+			instance.SetActive(true);
+			var view = instance.GetComponent<AScreenView>();
+			if (view != null)
+				view.Open();
+			Debug.Log(name + ": showing " + id);
+			if (shown != null)
+				shown(instance);
+		}
+
+		private void DestroyScreen(ScreenIdentifier id)
+		{
+			GameObject instance;
+			if (screens.TryGetValue(id, out instance))
+			{
+				screens.Remove(id);
+				if (instance != null)
+					Destroy(instance);
+			}
+		}
+
+		/// <summary>
+		/// The placeholder prefabs carry no components; a screen's view class is named after its
+		/// asset (ToastPanel: ToastPanelView), so it is added the way the prefab would carry it.
+		/// </summary>
+		private static View AddPlaceholderView(GameObject instance, string assetId)
+		{
+			Type viewType = FindViewType(assetId + "View");
+			return viewType != null ? (View)instance.AddComponent(viewType) : null;
+		}
+
+		private static Type FindViewType(string typeName)
+		{
+			foreach (Type type in typeof(ALayerView).Assembly.GetTypes())
+			{
+				if (type.Name == typeName && typeof(View).IsAssignableFrom(type) && !type.IsAbstract)
+					return type;
+			}
+			return null;
+		}
+	}
+}
