@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
 using com.elroria.warlands.utils;
-using PlayerIOClient;
 using SimpleJSON;
 using UnityEngine;
 using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 using System;
 using com.elroria.warlands.utils;
-using PlayerIOClient;
 using SimpleJSON;
 using UnityEngine;
 using System.Xml.Serialization;

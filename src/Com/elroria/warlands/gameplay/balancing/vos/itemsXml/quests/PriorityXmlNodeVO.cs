@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using UnityEngine;
 using UnityEngine.Networking.NetworkSystem;
 using com.elroria.warlands.utils;
-using PlayerIOClient;
 using SimpleJSON;
 
 namespace com.elroria.warlands.gameplay.balancing.vos.itemsXml.quests

@@ -7,7 +7,6 @@ using UnityEngine;
 using UnityEngine.Networking.NetworkSystem;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
 using com.elroria.warlands.utils;
-using PlayerIOClient;
 using SimpleJSON;
 
 namespace com.elroria.warlands.gameplay.balancing.vos.itemsXml.quests
