@@ -1,5 +1,4 @@
 using com.elroria.warlands.commons;
-using DataModel;
 using UnityEngine;
 
 namespace com.elroria.warlands.tutorial

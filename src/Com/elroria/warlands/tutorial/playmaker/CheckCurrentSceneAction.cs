@@ -1,4 +1,3 @@
-using com.elroria.tutorial.playmaker;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.model;
 using HutongGames.PlayMaker;

@@ -1,5 +1,4 @@
 using System;
-using com.elroria.tutorial.playmaker;
 using com.elroria.warlands.uiSystem;
 using HutongGames.PlayMaker;
 

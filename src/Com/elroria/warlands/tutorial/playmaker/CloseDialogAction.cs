@@ -1,4 +1,3 @@
-using com.elroria.tutorial.playmaker;
 using com.elroria.warlands.uiSystem;
 using HutongGames.PlayMaker;
 

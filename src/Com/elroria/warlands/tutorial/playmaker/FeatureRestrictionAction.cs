@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.elroria.tutorial.playmaker;
 using com.elroria.warlands.restriction;
 using com.elroria.warlands.tweens;
 using HutongGames.PlayMaker;

@@ -1,4 +1,3 @@
-using com.elroria.warlands.initialization;
 using HutongGames.PlayMaker;
 
 namespace com.elroria.warlands.tutorial.playmaker

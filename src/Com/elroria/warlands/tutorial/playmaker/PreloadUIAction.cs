@@ -1,4 +1,3 @@
-using com.elroria.tutorial.playmaker;
 using HutongGames.PlayMaker;
 
 namespace com.elroria.warlands.tutorial.playmaker

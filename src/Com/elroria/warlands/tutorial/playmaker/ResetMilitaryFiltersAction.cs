@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.elroria.tutorial.playmaker;
 using HutongGames.PlayMaker;
 
 namespace com.elroria.warlands.tutorial.playmaker
