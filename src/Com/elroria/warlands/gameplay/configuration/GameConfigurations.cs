@@ -1,8 +1,6 @@
 using System;
-using com.elroria.warlands.audio.config;
 using com.elroria.warlands.configuration;
 using com.elroria.warlands.gameplay.kingdoms.config;
-using com.elroria.warlands.specialEventSystem.config;
 using com.elroria.warlands.tutorial;
 using UnityEngine;
 
@@ -20,25 +18,10 @@ namespace com.elroria.warlands.gameplay.configuration
 		private static GameConfigurations instance;
 
 		[SerializeField]
-		LocationViewConfiguration locationViewConfiguration;
-
-		[SerializeField]
-		WorldMapViewConfiguration worldMapViewConfiguration;
-
-		[SerializeField]
-		RewardSystemConfiguration rewardSystemConfiguration;
-
-		[SerializeField]
 		TutorialConfiguration tutorialConfiguration;
 
 		[SerializeField]
-		SpecialEventConfiguration specialEventConfiguration;
-
-		[SerializeField]
 		TextIdConfiguration textIdConfiguration;
-
-		[SerializeField]
-		AudioClipConfigutation audioClipConfiguration;
 
 		[SerializeField]
 		FacebookConfiguration facebookConfiguration;
@@ -55,54 +38,15 @@ namespace com.elroria.warlands.gameplay.configuration
 			}
 		}
 
-		public LocationViewConfiguration LocationViewConfiguration {
-			get {
-				return this.locationViewConfiguration;
-			}
-		}
-
-		public WorldMapViewConfiguration WorldMapViewConfiguration {
-			get {
-				return this.worldMapViewConfiguration;
-			}
-		}
-
-		/// <summary>
-		/// The tutorial world map's positions, as the world map view configuration holds them.
-		/// </summary>
-		public FakeWorldmapConfigVO FakeWorldmapConfigurations {
-			get {
-				return this.worldMapViewConfiguration.FakeWorldmapConfiguration;
-			}
-		}
-
-		public RewardSystemConfiguration RewardSystemConfiguration {
-			get {
-				return this.rewardSystemConfiguration;
-			}
-		}
-
 		public TutorialConfiguration TutorialConfiguration {
 			get {
 				return this.tutorialConfiguration;
 			}
 		}
 
-		public SpecialEventConfiguration SpecialEventConfiguration {
-			get {
-				return this.specialEventConfiguration;
-			}
-		}
-
 		public TextIdConfiguration TextIdConfiguration {
 			get {
 				return this.textIdConfiguration;
-			}
-		}
-
-		public AudioClipConfigutation AudioClipConfiguration {
-			get {
-				return this.audioClipConfiguration;
 			}
 		}
 
