@@ -1,5 +1,4 @@
 using com.elroria.warlands.utils;
-using com.elroria.warlands.utils.extensions;
 using UnityEngine;
 using strange.extensions.pool.api;
 

@@ -1,5 +1,4 @@
 using com.elroria.warlands.utils;
-using com.elroria.warlands.utils.extensions;
 
 namespace com.elroria.warlands.uiSystem
 {

@@ -11,7 +11,6 @@ using com.elroria.warlands.uiSystem.components;
 using com.elroria.warlands.uiSystem.layers;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.utils;
-using com.elroria.warlands.utils.extensions;
 
 namespace com.elroria.warlands.uiSystem
 {
