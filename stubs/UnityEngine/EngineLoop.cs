@@ -37,6 +37,7 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
 
+			SceneManagement.SceneManager.RunPendingLoads();
 			Lifecycle.RunStarts();
 			for (fixedClock += Time.deltaTime; fixedClock >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f; fixedClock -= Time.fixedDeltaTime)
 				Lifecycle.RunUpdates("FixedUpdate");

@@ -683,7 +683,6 @@ namespace UnityEngine
 
 	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
 	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
-	public enum DeviceType { Unknown, Handheld, Console, Desktop }
 
 	public struct Resolution
 	{
@@ -729,7 +728,6 @@ namespace UnityEngine
 				return Convert.ToHexString(hash).ToLowerInvariant();
 			}
 		}
-		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
 		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
 		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
 		public static int processorCount { get { return Environment.ProcessorCount; } }

@@ -116,15 +116,22 @@ namespace UnityEngine
 		public override string ToString() { return text; }
 	}
 
+	/// <summary>Done at once, except a scene load, which is done when the next frame has loaded the scene.</summary>
 	public class AsyncOperation : YieldInstruction
 	{
+		internal bool done = true;
+
 		public event Action<AsyncOperation> completed;
-		public virtual bool isDone { get { return true; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
+		public bool isDone { get { return done; } }
+		public float progress { get { return done ? 1f : 0.9f; } }
 		public int priority { get; set; }
 		public bool allowSceneActivation { get; set; } = true;
 
-		internal void RaiseCompleted() { completed?.Invoke(this); }
+		internal void Complete()
+		{
+			done = true;
+			completed?.Invoke(this);
+		}
 	}
 
 	public sealed class ResourceRequest : AsyncOperation

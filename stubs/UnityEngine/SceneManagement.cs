@@ -11,11 +11,12 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		internal int handle;
+		internal int index;
 		internal string sceneName;
 
 		public string name { get { return sceneName ?? ""; } }
 		public string path { get { return "Assets/Scenes/" + name + ".unity"; } }
-		public int buildIndex { get { return -1; } }
+		public int buildIndex { get { return handle != 0 ? index : -1; } }
 		public bool isLoaded { get { return handle != 0; } }
 		public bool IsValid() { return handle != 0; }
 		public int rootCount { get { return GetRootGameObjects().Length; } }
@@ -31,8 +32,17 @@ namespace UnityEngine.SceneManagement
 		public override int GetHashCode() { return handle; }
 	}
 
+	/// <summary>
+	/// Scene loads happen at the start of the next frame, as in the engine: a single load destroys
+	/// the objects not kept with DontDestroyOnLoad, then sceneLoaded and OnLevelWasLoaded are sent.
+	/// Build indices are given to scene names in the order they are first loaded (the start scene is 0).
+	/// </summary>
 	public static class SceneManager
 	{
+		private sealed class PendingLoad { public string name; public LoadSceneMode mode; public AsyncOperation operation; }
+
+		private static readonly List<string> buildOrder = new List<string> { "Main" };
+		private static readonly List<PendingLoad> pending = new List<PendingLoad>();
 		private static int nextHandle = 1;
 		private static Scene active = NewScene("Main");
 
@@ -41,9 +51,15 @@ namespace UnityEngine.SceneManagement
 		public static event UnityAction<Scene, Scene> activeSceneChanged;
 
 		public static int sceneCount { get { return 1; } }
-		public static int sceneCountInBuildSettings { get { return 1; } }
+		public static int sceneCountInBuildSettings { get { return buildOrder.Count; } }
 
-		private static Scene NewScene(string name) { return new Scene { handle = nextHandle++, sceneName = name }; }
+		private static Scene NewScene(string name)
+		{
+			if (!buildOrder.Contains(name)) buildOrder.Add(name);
+			return new Scene { handle = nextHandle++, sceneName = name, index = buildOrder.IndexOf(name) };
+		}
+
+		private static string NameOf(int buildIndex) { return buildIndex >= 0 && buildIndex < buildOrder.Count ? buildOrder[buildIndex] : "Scene" + buildIndex; }
 
 		public static Scene GetActiveScene() { return active; }
 		public static Scene GetSceneAt(int index) { return active; }
@@ -51,39 +67,54 @@ namespace UnityEngine.SceneManagement
 		public static bool SetActiveScene(Scene scene) { return scene.IsValid(); }
 
 		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-		public static void LoadScene(int sceneBuildIndex) { LoadScene("Scene" + sceneBuildIndex, LoadSceneMode.Single); }
-		public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { LoadScene("Scene" + sceneBuildIndex, mode); }
-
-		public static void LoadScene(string sceneName, LoadSceneMode mode)
-		{
-			Scene previous = active;
-			if (mode == LoadSceneMode.Single)
-			{
-				UnityEngine.Registry.Clear(true);
-				sceneUnloaded?.Invoke(previous);
-				active = NewScene(sceneName);
-				Time.timeSinceLevelLoad = 0f;
-				sceneLoaded?.Invoke(active, mode);
-				activeSceneChanged?.Invoke(previous, active);
-			}
-			else sceneLoaded?.Invoke(NewScene(sceneName), mode);
-		}
+		public static void LoadScene(int sceneBuildIndex) { LoadScene(NameOf(sceneBuildIndex), LoadSceneMode.Single); }
+		public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { LoadScene(NameOf(sceneBuildIndex), mode); }
+		public static void LoadScene(string sceneName, LoadSceneMode mode) { Queue(sceneName, mode); }
 
 		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync("Scene" + sceneBuildIndex, LoadSceneMode.Single); }
-
-		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
-		{
-			LoadScene(sceneName, mode);
-			AsyncOperation op = new AsyncOperation();
-			return op;
-		}
+		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(NameOf(sceneBuildIndex), LoadSceneMode.Single); }
+		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) { return LoadSceneAsync(NameOf(sceneBuildIndex), mode); }
+		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return Queue(sceneName, mode); }
 
 		public static AsyncOperation UnloadSceneAsync(string sceneName) { return new AsyncOperation(); }
 		public static AsyncOperation UnloadSceneAsync(Scene scene) { return new AsyncOperation(); }
 
+		private static AsyncOperation Queue(string sceneName, LoadSceneMode mode)
+		{
+			AsyncOperation op = new AsyncOperation { done = false };
+			pending.Add(new PendingLoad { name = sceneName, mode = mode, operation = op });
+			return op;
+		}
+
+		/// <summary>Runs the loads asked for (EngineLoop, at the start of a frame).</summary>
+		internal static void RunPendingLoads()
+		{
+			foreach (PendingLoad load in pending.ToArray())
+			{
+				if (!load.operation.allowSceneActivation) continue;
+				pending.Remove(load);
+				Scene previous = active;
+				Scene loaded = NewScene(load.name);
+				if (load.mode == LoadSceneMode.Single)
+				{
+					UnityEngine.Registry.Clear(true);
+					sceneUnloaded?.Invoke(previous);
+					active = loaded;
+					Time.timeSinceLevelLoad = 0f;
+				}
+				load.operation.Complete();
+				sceneLoaded?.Invoke(loaded, load.mode);
+				if (load.mode == LoadSceneMode.Single)
+				{
+					activeSceneChanged?.Invoke(previous, active);
+					Lifecycle.Broadcast("OnLevelWasLoaded", loaded.buildIndex);
+				}
+			}
+		}
+
 		internal static void ResetScenes()
 		{
+			pending.Clear();
 			active = NewScene("Main");
 			sceneLoaded = null;
 			sceneUnloaded = null;

@@ -222,6 +222,11 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+		// Mixed sums: the engine's compiler took Vector2 + Vector3 as a 3D sum, which C# otherwise finds ambiguous.
+		public static Vector3 operator +(Vector3 a, Vector2 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z); }
+		public static Vector3 operator +(Vector2 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, b.z); }
+		public static Vector3 operator -(Vector3 a, Vector2 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z); }
+		public static Vector3 operator -(Vector2 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, -b.z); }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 
