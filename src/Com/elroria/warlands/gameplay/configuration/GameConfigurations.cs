@@ -1,0 +1,65 @@
+using System;
+using com.elroria.warlands.configuration;
+using com.elroria.warlands.gameplay.kingdoms.config;
+using com.elroria.warlands.tutorial;
+using UnityEngine;
+
+namespace com.elroria.warlands.gameplay.configuration
+{
+	/// <summary>
+	/// The game's configuration assets in one place. Instance loads them from the Resources asset
+	/// at ResourcePath on first access.
+	/// </summary>
+	[Serializable]
+	public class GameConfigurations : ScriptableObject
+	{
+		public const string ResourcePath = "GameConfigurations";
+
+		private static GameConfigurations instance;
+
+		[SerializeField]
+		TutorialConfiguration tutorialConfiguration;
+
+		[SerializeField]
+		TextIdConfiguration textIdConfiguration;
+
+		[SerializeField]
+		FacebookConfiguration facebookConfiguration;
+
+		[SerializeField]
+		KingdomsConfiguration kingdomsConfiguration;
+
+		public static GameConfigurations Instance {
+			get {
+				if (instance == null) {
+					instance = Resources.Load<GameConfigurations>(ResourcePath);
+				}
+				return instance;
+			}
+		}
+
+		public TutorialConfiguration TutorialConfiguration {
+			get {
+				return this.tutorialConfiguration;
+			}
+		}
+
+		public TextIdConfiguration TextIdConfiguration {
+			get {
+				return this.textIdConfiguration;
+			}
+		}
+
+		public FacebookConfiguration FacebookConfiguration {
+			get {
+				return this.facebookConfiguration;
+			}
+		}
+
+		public KingdomsConfiguration KingdomsConfiguration {
+			get {
+				return this.kingdomsConfiguration;
+			}
+		}
+	}
+}
