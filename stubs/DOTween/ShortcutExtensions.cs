@@ -2,6 +2,7 @@
 // control or a canvas group. Each reads its start value at the tween's first frame.
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace DG.Tweening
 {
@@ -119,6 +120,18 @@ namespace DG.Tweening
         {
             return new ValueTweener<float>(target, () => target.anchoredPosition.y,
                 y => target.anchoredPosition = new Vector2(target.anchoredPosition.x, y),
+                (start, t) => Snap(Lerp(start, endValue, t), snapping), duration);
+        }
+
+        public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
+        {
+            return new ValueTweener<float>(target, () => target.alpha, a => target.alpha = a,
+                (start, t) => Lerp(start, endValue, t), duration);
+        }
+
+        public static Tweener DOValue(this Slider target, float endValue, float duration, bool snapping = false)
+        {
+            return new ValueTweener<float>(target, () => target.value, v => target.value = v,
                 (start, t) => Snap(Lerp(start, endValue, t), snapping), duration);
         }
     }
