@@ -1,7 +1,6 @@
 using System;
 using com.elroria.warlands.configuration;
 using com.elroria.warlands.gameplay.kingdoms.config;
-using com.elroria.warlands.tutorial;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.configuration
@@ -18,9 +17,6 @@ namespace com.elroria.warlands.gameplay.configuration
 		private static GameConfigurations instance;
 
 		[SerializeField]
-		TutorialConfiguration tutorialConfiguration;
-
-		[SerializeField]
 		TextIdConfiguration textIdConfiguration;
 
 		[SerializeField]
@@ -35,12 +31,6 @@ namespace com.elroria.warlands.gameplay.configuration
 					instance = Resources.Load<GameConfigurations>(ResourcePath);
 				}
 				return instance;
-			}
-		}
-
-		public TutorialConfiguration TutorialConfiguration {
-			get {
-				return this.tutorialConfiguration;
 			}
 		}
 
