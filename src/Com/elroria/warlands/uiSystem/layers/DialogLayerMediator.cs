@@ -74,14 +74,14 @@ namespace com.elroria.warlands.uiSystem.layers
 
 		private void OnDialogPushedToHistory(OpenDialogVO covered, OpenDialogVO current)
 		{
-			View.CoverScreen(covered.Id);
+			View.HideScreen(covered.Id);
 			View.OpenScreen(current.Id);
 		}
 
 		private void OnDialogTakenFromHistory(OpenDialogVO closed, OpenDialogVO current)
 		{
 			View.CloseScreen(closed.Id);
-			View.UncoverScreen(current.Id);
+			View.OpenScreen(current.Id);
 		}
 
 		private void OnDialogTakenFromQueue(OpenDialogVO closed, OpenDialogVO current)
