@@ -4,7 +4,6 @@ using com.elroria.warlands.native.controller.commands.confirmation;
 using com.elroria.warlands.network.lohmClient;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.versionCheck.signal;
-using com.elroria.warlands.mvc.util;
 using com.elroria.warlands.ggLog;
 using com.elroria.warlands.externalLogging.model.logVO;
 
