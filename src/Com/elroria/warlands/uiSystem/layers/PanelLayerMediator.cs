@@ -43,7 +43,11 @@ namespace com.elroria.warlands.uiSystem.layers
 		{
 			if (panel.Layer != View.Layer)
 				return;
-			View.OpenScreen(panel.Id);
+			var callOutLayer = View as CallOutPanelLayerView;
+			if (callOutLayer != null)
+				View.OpenScreen(panel.Id, instance => callOutLayer.PlaceCallOut(instance, panel.Properties));
+			else
+				View.OpenScreen(panel.Id);
 		}
 
 		private void OnPanelRemoved(OpenPanelVO panel)
