@@ -1,12 +1,13 @@
 // The engine's part of running the game, and no more: it makes the start scene's root object
-// (a GameObject carrying GameStrangeContextView, whose Awake starts the root context), runs the
-// engine stand-in's frames at about real time, and feeds each line of standard input to the debug
-// console as a typed command, until `quit` or the end of input.
+// (a GameObject carrying GameStrangeContextView, whose Awake starts the root context, with the UI
+// canvas under it), runs the engine stand-in's frames at about real time, and feeds each line of
+// standard input to the debug console as a typed command, until `quit` or the end of input.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Threading;
 using com.elroria.warlands.startup;
+using com.elroria.warlands.uiSystem;
 using Opencoding.CommandHandlerSystem;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
@@ -34,6 +35,10 @@ namespace Host
 
             GameObject root = new GameObject("GameStrangeContextView");
             root.AddComponent<GameStrangeContextView>();
+            // The start scene's UI canvas; its view builds the layers under it.
+            GameObject canvas = new GameObject("Canvas");
+            canvas.transform.SetParent(root.transform, false);
+            canvas.AddComponent<CanvasView>();
             reader.Start();
 
             Stopwatch clock = Stopwatch.StartNew();

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.elroria.warlands.network.lockSystem;
-using com.elroria.warlands.uiSystem.events;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 
@@ -15,11 +13,6 @@ namespace com.elroria.warlands.uiSystem
 	public abstract class ALayerView : View
 	{
 		readonly Dictionary<ScreenIdentifier, GameObject> screens = new Dictionary<ScreenIdentifier, GameObject>();
-
-		/// <summary>
-		/// Raised with set true while a screen prefab loads and false when it is there.
-		/// </summary>
-		public GenericEvent<CustomLockReason, string, bool> AssetLoadLock { get; set; }
 
 		/// <summary>
 		/// In the load test every screen is built anew, so cached instances are not reused.
@@ -52,10 +45,8 @@ namespace com.elroria.warlands.uiSystem
 			}
 			DestroyScreen(id);
 
-			AssetLoadLock.Fire(CustomLockReason.LoadingAsset, id.AssetId, true);
 			ScreenAssetLoader.Load(id.AssetId, prefab =>
 			{
-				AssetLoadLock.Fire(CustomLockReason.LoadingAsset, id.AssetId, false);
 				if (prefab == null)
 				{
 					Debug.LogWarning(name + ": no asset for screen " + id);

@@ -1,6 +1,3 @@
-using com.elroria.warlands.network.lockSystem;
-using com.elroria.warlands.network.lockSystem.signal;
-
 namespace com.elroria.warlands.uiSystem.layers
 {
 	/// <summary>
@@ -30,13 +27,9 @@ namespace com.elroria.warlands.uiSystem.layers
 		[Inject]
 		public DialogModelHistoryClearedSignal DialogModelHistoryClearedSignal { private get; set; }
 
-		[Inject]
-		public CustomLockSignal CustomLockSignal { private get; set; }
-
 		public override void OnRegister()
 		{
 			base.OnRegister();
-			View.AssetLoadLock += OnAssetLoadLock;
 			DialogAddedToModelSignal.AddListener(OnDialogAdded);
 			DialogRemovedFromModelSignal.AddListener(OnDialogRemoved);
 			DialogPushedToHistorySignal.AddListener(OnDialogPushedToHistory);
@@ -48,18 +41,12 @@ namespace com.elroria.warlands.uiSystem.layers
 		public override void OnRemove()
 		{
 			base.OnRemove();
-			View.AssetLoadLock -= OnAssetLoadLock;
 			DialogAddedToModelSignal.RemoveListener(OnDialogAdded);
 			DialogRemovedFromModelSignal.RemoveListener(OnDialogRemoved);
 			DialogPushedToHistorySignal.RemoveListener(OnDialogPushedToHistory);
 			DialogTakenFromHistorySignal.RemoveListener(OnDialogTakenFromHistory);
 			DialogTakenFromQueueSignal.RemoveListener(OnDialogTakenFromQueue);
 			DialogModelHistoryClearedSignal.RemoveListener(OnHistoryCleared);
-		}
-
-		private void OnAssetLoadLock(CustomLockReason reason, string assetId, bool set)
-		{
-			CustomLockSignal.Dispatch(reason, assetId, set);
 		}
 
 		private void OnDialogAdded(OpenDialogVO dialog)

@@ -1,6 +1,3 @@
-using com.elroria.warlands.network.lockSystem;
-using com.elroria.warlands.network.lockSystem.signal;
-
 namespace com.elroria.warlands.uiSystem.layers
 {
 	/// <summary>
@@ -15,13 +12,9 @@ namespace com.elroria.warlands.uiSystem.layers
 		[Inject]
 		public PanelRemovedFromModelSignal PanelRemovedFromModelSignal { private get; set; }
 
-		[Inject]
-		public CustomLockSignal CustomLockSignal { private get; set; }
-
 		public override void OnRegister()
 		{
 			base.OnRegister();
-			View.AssetLoadLock += OnAssetLoadLock;
 			PanelAddedToModelSignal.AddListener(OnPanelAdded);
 			PanelRemovedFromModelSignal.AddListener(OnPanelRemoved);
 		}
@@ -29,14 +22,8 @@ namespace com.elroria.warlands.uiSystem.layers
 		public override void OnRemove()
 		{
 			base.OnRemove();
-			View.AssetLoadLock -= OnAssetLoadLock;
 			PanelAddedToModelSignal.RemoveListener(OnPanelAdded);
 			PanelRemovedFromModelSignal.RemoveListener(OnPanelRemoved);
-		}
-
-		private void OnAssetLoadLock(CustomLockReason reason, string assetId, bool set)
-		{
-			CustomLockSignal.Dispatch(reason, assetId, set);
 		}
 
 		private void OnPanelAdded(OpenPanelVO panel)
