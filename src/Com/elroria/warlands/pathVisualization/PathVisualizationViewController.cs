@@ -322,7 +322,7 @@ namespace com.elroria.warlands.pathVisualization
 			if (lastClickedTile != null)
 			{
 				// Restores the preview toward the last tapped tile for the newly selected hero.
-				IntVector2 possibleWorldMapPosition = new IntVector2(lastClickedTile);
+				IntVector2 possibleWorldMapPosition = new IntVector2(lastClickedTile.Value);
 				this.DrawPossibleMovementLine(selectedHero, possibleWorldMapPosition);
 			}
 		}
