@@ -80,10 +80,8 @@ namespace Host
             }
             try
             {
-                if (!CommandHandlers.HandleCommand(line))
-                {
-                    Debug.LogWarning("Unknown console command: " + line);
-                }
+                // The console itself reports a line that names no command.
+                CommandHandlers.HandleCommand(line);
             }
             catch (Exception e)
             {

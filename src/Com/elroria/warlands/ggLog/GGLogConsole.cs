@@ -2,7 +2,6 @@ using com.elroria.warlands.startup.strange;
 using Opencoding.CommandHandlerSystem;
 using com.elroria.warlands.ggLog;
 using UnityEngine;
-using com.green.ws.ezCore.signal;
 using com.elroria.warlands.externalLogging.signal;
 using DG.Tweening;
 

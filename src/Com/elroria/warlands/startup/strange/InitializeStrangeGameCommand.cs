@@ -120,7 +120,7 @@ namespace com.elroria.warlands.startup.strange
                 }
                 catch (Exception e)
                 {
-                    Debug.LogError("Init command " + names + " failed: " + e.Message);
+                    // The line above names the command that failed.
                     Debug.LogException(e);
                 }
             }
