@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.factions.vo;
-using com.elroria.warlands.gameplay.balancing.vos.itemsXml.ingameEvent.event_striker;
 using com.elroria.warlands.gameplay.player;
 
 namespace com.elroria.warlands.gameplay.factions.model
