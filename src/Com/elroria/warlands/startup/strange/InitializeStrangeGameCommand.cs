@@ -50,7 +50,7 @@ namespace com.elroria.warlands.startup.strange
             {
                 Run(config, "SetupCustomThings", () => config.SetupCustomThings(injectionBinder, commandBinder));
             }
-            Debug.Log("Strange configs set up: " + configs.Count);
+            Debug.Log("Strange configs set up: " + string.Join(", ", configs.ConvertAll(config => config.GetType().Name)));
 
             if (configuration.StrangeIoCInitEntries != null)
             {
