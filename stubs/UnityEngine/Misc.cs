@@ -782,31 +782,60 @@ namespace UnityEngine
 
 	// --- platform bridges ---
 
-	/// <summary>There is no Java VM: every call fails as on a platform without Android.</summary>
+	/// <summary>
+	/// There is no Java VM. The one Java class the code asks for, java.util.Locale, answers from the
+	/// .NET culture of this process (getDefault, getLanguage, getISO3Language, getCountry); any
+	/// other class or method fails as a missing JNI class or method does.
+	/// </summary>
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args)
+		private readonly string className;
+		private readonly System.Globalization.CultureInfo locale;
+
+		public AndroidJavaObject(string className, params object[] args) : this(className, (System.Globalization.CultureInfo)null) { }
+
+		internal AndroidJavaObject(string className, System.Globalization.CultureInfo locale)
 		{
-			throw new Exception("JNI: Unknown signature for type '" + className + "' (no Java VM on this platform)");
+			if (className != "java.util.Locale")
+				throw new Exception("JNI: Unknown class '" + className + "' (no Java VM on this platform)");
+			this.className = className;
+			this.locale = locale;
 		}
 
-		protected AndroidJavaObject() { }
+		private System.Globalization.CultureInfo Culture
+		{
+			get
+			{
+				System.Globalization.CultureInfo c = locale ?? System.Globalization.CultureInfo.CurrentCulture;
+				return string.IsNullOrEmpty(c.Name) ? new System.Globalization.CultureInfo("en") : c;
+			}
+		}
 
-		public void Call(string methodName, params object[] args) { throw new Exception("JNI: no Java VM on this platform"); }
-		public ReturnType Call<ReturnType>(string methodName, params object[] args) { throw new Exception("JNI: no Java VM on this platform"); }
-		public void CallStatic(string methodName, params object[] args) { throw new Exception("JNI: no Java VM on this platform"); }
-		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { throw new Exception("JNI: no Java VM on this platform"); }
-		public FieldType Get<FieldType>(string fieldName) { throw new Exception("JNI: no Java VM on this platform"); }
-		public FieldType GetStatic<FieldType>(string fieldName) { throw new Exception("JNI: no Java VM on this platform"); }
+		private object Invoke(string methodName, bool isStatic)
+		{
+			if (isStatic && methodName == "getDefault") return new AndroidJavaObject(className, System.Globalization.CultureInfo.CurrentCulture);
+			if (!isStatic && methodName == "getLanguage") return Culture.TwoLetterISOLanguageName;
+			if (!isStatic && methodName == "getISO3Language") return Culture.ThreeLetterISOLanguageName;
+			if (!isStatic && methodName == "getCountry")
+			{
+				System.Globalization.CultureInfo c = Culture;
+				return c.IsNeutralCulture ? "" : new System.Globalization.RegionInfo(c.Name).TwoLetterISORegionName;
+			}
+			throw new Exception("JNI: Unable to find method '" + methodName + "' in " + className);
+		}
+
+		public void Call(string methodName, params object[] args) { Invoke(methodName, false); }
+		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return (ReturnType)Invoke(methodName, false); }
+		public void CallStatic(string methodName, params object[] args) { Invoke(methodName, true); }
+		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return (ReturnType)Invoke(methodName, true); }
+		public FieldType Get<FieldType>(string fieldName) { throw new Exception("JNI: Unable to find field '" + fieldName + "' in " + className); }
+		public FieldType GetStatic<FieldType>(string fieldName) { throw new Exception("JNI: Unable to find field '" + fieldName + "' in " + className); }
 		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className)
-		{
-			throw new Exception("JNI: Unknown class '" + className + "' (no Java VM on this platform)");
-		}
+		public AndroidJavaClass(string className) : base(className, (System.Globalization.CultureInfo)null) { }
 	}
 }
 
