@@ -74,8 +74,6 @@ namespace UnityEngine
 			threaded?.Invoke(condition, stackTrace, type);
 			main?.Invoke(condition, stackTrace, type);
 		}
-
-		internal static void ClearLogHandlers() { logMessageReceived = null; logMessageReceivedThreaded = null; }
 	}
 
 	public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
