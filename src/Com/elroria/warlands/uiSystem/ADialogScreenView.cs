@@ -1,4 +1,3 @@
-using com.elroria.warlands.ui.atlases;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.uiWidgets.DialogNavigator;
 using UnityEngine;

@@ -2,7 +2,6 @@ using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Player;
 using com.elroria.warlands.restriction;
 using com.elroria.warlands.network.lohmClient;
 using strange.extensions.command.impl;
-using com.elroria.warlands.commons.controller.response;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.commons.view.dialog.vos;
 using com.elroria.warlands.gameplay.network.controller;

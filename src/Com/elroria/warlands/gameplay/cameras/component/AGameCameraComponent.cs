@@ -3,7 +3,6 @@ using com.elroria.warlands.gameplay.cameras.enums;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.utils;
 using com.elroria.warlands.utils.helpers;
-using com.elroria.warlands.utils.uiHelper;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.cameras.component

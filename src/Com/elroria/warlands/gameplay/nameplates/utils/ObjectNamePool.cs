@@ -1,5 +1,4 @@
 using com.elroria.warlands.gameplay.nameplates.view.components;
-using com.elroria.warlands.utils.logging;
 using com.elroria.warlands.utils.pooling.generic;
 
 namespace com.elroria.warlands.gameplay.nameplates.utils
