@@ -158,12 +158,12 @@ namespace Com.Quabeto.Core.Protocol.Player {
                case 16: //16
                  // If field 16 arrives with an unexpected wire type, the inner break leaves its
                  // payload unread. The outer loop then treats that payload as the next tag.
-                 if (key.WireType != pb::WireType.Varint) 
+                 if (key.WireType != pb::Wire.Varint) 
                     break;
                  instance.PlatformId = (int)pb::ProtocolParser.ReadUInt64(stream);
                continue;
                case 17: //17
-                 if (key.WireType != pb::WireType.Varint) 
+                 if (key.WireType != pb::Wire.Varint) 
                     break;
                  instance.DeviceId = (int)pb::ProtocolParser.ReadUInt64(stream);
                continue;
@@ -260,12 +260,12 @@ namespace Com.Quabeto.Core.Protocol.Player {
               switch (key.Field)
               {
                case 16: //16
-                 if (key.WireType != pb::WireType.Varint) 
+                 if (key.WireType != pb::Wire.Varint) 
                     break;
                  instance.PlatformId = (int)pb::ProtocolParser.ReadUInt64(stream);
                continue;
                case 17: //17
-                 if (key.WireType != pb::WireType.Varint) 
+                 if (key.WireType != pb::Wire.Varint) 
                     break;
                  instance.DeviceId = (int)pb::ProtocolParser.ReadUInt64(stream);
                continue;
@@ -353,12 +353,12 @@ namespace Com.Quabeto.Core.Protocol.Player {
             switch (key.Field)
             {
                case 16: //16
-                 if (key.WireType != pb::WireType.Varint) 
+                 if (key.WireType != pb::Wire.Varint) 
                     break;
                  instance.PlatformId = (int)pb::ProtocolParser.ReadUInt64(stream);
                continue;
                case 17: //17
-                 if (key.WireType != pb::WireType.Varint) 
+                 if (key.WireType != pb::Wire.Varint) 
                     break;
                  instance.DeviceId = (int)pb::ProtocolParser.ReadUInt64(stream);
                continue;

@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using Com.Quabeto.Core.Protocol;
+using com.elroria.warlands.native.controller;
+using com.elroria.warlands.network;
+using com.elroria.warlands.network.lockSystem.model;
+using com.elroria.warlands.network.lockSystem.signal;
+using com.elroria.warlands.network.locking.controller;
+using com.elroria.warlands.network.lohmClient;
+using com.elroria.warlands.network.messageHandling;
+using com.elroria.warlands.network.messageHandling.controller;
+using com.elroria.warlands.network.messageHandling.model;
+using com.elroria.warlands.network.messageHandling.signal;
+using com.elroria.warlands.uiSystem.events;
+using com.elroria.warlands.versionCheck.config;
+using com.elroria.warlands.versionCheck.signal;
+using Core.Net;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Alliance;
+using Gen.Protocol;
+using SilentOrbit.ProtocolBuffers;
+using strange.extensions.command.api;
+using strange.extensions.command.impl;
+using strange.extensions.injector.api;
+using strange.extensions.injector.impl;
+using Xunit;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
+
+namespace Tests.Network
+{
+    public class MessageHandlingTests
+    {
+        /// <summary> Records what the commands send instead of using a socket. </summary>
+        private class FakeClient : ILohmClient
+        {
+            private readonly List<BinaryServerCommand> sent;
+
+            public FakeClient(List<BinaryServerCommand> sent)
+            {
+                this.sent = sent;
+            }
+
+            public event OnConnectedHandler ConnectedEvent { add { } remove { } }
+            public event OnConnectionFailedHandler ConnectionFailedEvent { add { } remove { } }
+            public event OnConnectionLostHandler ConnectionLostEvent { add { } remove { } }
+            public event OnMessageReceivedHandler MessageReceivedEvent { add { } remove { } }
+            public event GenericEvent ReconnectStart { add { } remove { } }
+            public bool AutomaticReconnect { get; set; }
+            public bool SuspressNextReconnectMessage { get; set; }
+            public bool IsConnecting { get { return false; } }
+            public bool DoSceneLoadAfterReconnect { get { return false; } }
+            public long TimeForLastConnectInMilliseconds { get { return 0; } }
+            public NetworkStatus Status { get { return NetworkStatus.CONNECTED; } }
+            public bool IsForcedDisconnect { get { return false; } }
+            public void Reconnect(bool doSceneLoad, ConnectionProblem problem) { }
+            public void Reconnect(string host, int port, string zone, bool doSceneLoad, ConnectionProblem problem) { }
+            public void Connect(string host, int port, string zone, bool useAutomaticReconnect) { }
+            public void Disconnect(bool forcedDisconnect = false) { }
+            public void Init(ISocketService socketService) { }
+            public void Dispose() { }
+
+            public void Request(int cmd, byte[] bytes)
+            {
+                sent.Add(new BinaryServerCommand(cmd, bytes));
+            }
+        }
+
+        private readonly IInjectionBinder injectionBinder = new InjectionBinder();
+        private readonly ICommandBinder commandBinder;
+        private readonly List<BinaryServerCommand> sent = new List<BinaryServerCommand>();
+
+        public MessageHandlingTests()
+        {
+            injectionBinder.Bind<IInjectionBinder>().ToValue(injectionBinder);
+            injectionBinder.Bind<ICommandBinder>().To<SignalCommandBinder>().ToSingleton();
+            commandBinder = injectionBinder.GetInstance<ICommandBinder>();
+            injectionBinder.Bind<ILohmClient>().ToValue(new FakeClient(sent));
+            injectionBinder.Bind<IServerCommandModel>().To<ServerCommandModel>().ToSingleton();
+            injectionBinder.Bind<IServerCoreCommandModel>().To<ServerCoreCommandModel>().ToSingleton();
+            injectionBinder.Bind<PendingServerRequestsModel>().To<PendingServerRequestsModel>().ToSingleton();
+            injectionBinder.Bind<LockSystemModel>().To<LockSystemModel>().ToSingleton();
+            injectionBinder.Bind<LocksUpdatedSignal>().To<LocksUpdatedSignal>().ToSingleton();
+            commandBinder.Bind<SendServerMessageSignal>().To<SendServerMessageCommand>();
+            commandBinder.Bind<SendCoreServerMessageSignal>().To<SendCoreServerMessageCommand>();
+            commandBinder.Bind<LohmClientResponseSignal>().To<LohmClientResponseCommand>();
+            commandBinder.Bind<CustomLockSignal>().To<CustomLockCommand>();
+        }
+
+        private void Receive(int commandId, IProtoBuf reply)
+        {
+            injectionBinder.GetInstance<LohmClientResponseSignal>().Dispatch(new BinaryServerCommand(commandId, reply.ToBytes()));
+        }
+
+        [Fact]
+        public void AVersionCheckReplyRunsTheMappedResponseCommandAndReleasesTheLock()
+        {
+            // The first commit's config maps the VersionCheck reply to VersionCheckResponseCommand.
+            var config = new VersionCheckConfig();
+            config.SetupBindings(injectionBinder);
+            config.SetupCustomThings(injectionBinder, commandBinder);
+            injectionBinder.Bind<VersionCheckPassedSignal>().To<VersionCheckPassedSignal>().ToSingleton();
+            injectionBinder.Bind<ShowNativeConfirmationWindowSignal>().To<ShowNativeConfirmationWindowSignal>().ToSingleton();
+            int passed = 0;
+            injectionBinder.GetInstance<VersionCheckPassedSignal>().AddListener(() => passed++);
+            IProtoBuf callbackGot = null;
+
+            injectionBinder.GetInstance<SendCoreServerMessageSignal>().Dispatch(WLMobileCoreCommand.VersionCheck,
+                new VersionCheckRequestMsg { StoreName = "itunes", ClientVersion = "1027004", PackageName = "p", SessionId = 1 },
+                new LockConditionVO(reply => callbackGot = reply, GameLockBehaviourType.Lock));
+
+            Assert.Equal((int)WLMobileCoreCommand.VersionCheck, Assert.Single(sent).CommandID);
+            Assert.Equal("1027004", VersionCheckRequestMsg.Deserialize(sent[0].Payload).ClientVersion);
+            Assert.True(injectionBinder.GetInstance<LockSystemModel>().HasLocks);
+
+            Receive((int)WLMobileCoreCommand.VersionCheck, new VersionCheckResponseMsg { Result = 0 });
+
+            Assert.Equal(1, passed);
+            Assert.Equal(0, Assert.IsType<VersionCheckResponseMsg>(callbackGot).Result);
+            Assert.False(injectionBinder.GetInstance<LockSystemModel>().HasLocks);
+        }
+
+        [Fact]
+        public void AReplyWithoutResponseCommandReachesTheCallbackParsedByItsCommandName()
+        {
+            IProtoBuf callbackGot = null;
+            injectionBinder.GetInstance<SendServerMessageSignal>().Dispatch(DataMobileCommandType.AllianceInfo,
+                new RequestAllianceInfoNetwork(), new LockConditionVO(new GenericEvent<IProtoBuf>(reply => callbackGot = reply)));
+
+            Receive((int)DataMobileCommandType.AllianceInfo, new ResponseAllianceInfoNetwork
+            {
+                StatusCode = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.INVALID_PLAYER },
+            });
+
+            var reply = Assert.IsType<ResponseAllianceInfoNetwork>(callbackGot);
+            Assert.Equal(DataStatusCodeNetwork.DataStatusCodeType.INVALID_PLAYER, reply.StatusCode.Value);
+            Assert.False(injectionBinder.GetInstance<LockSystemModel>().HasLocks);
+        }
+    }
+}
