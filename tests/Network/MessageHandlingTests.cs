@@ -10,6 +10,7 @@ using com.elroria.warlands.network.messageHandling;
 using com.elroria.warlands.network.messageHandling.controller;
 using com.elroria.warlands.network.messageHandling.model;
 using com.elroria.warlands.network.messageHandling.signal;
+using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.versionCheck.config;
 using com.elroria.warlands.versionCheck.signal;
@@ -80,6 +81,7 @@ namespace Tests.Network
             injectionBinder.Bind<PendingServerRequestsModel>().To<PendingServerRequestsModel>().ToSingleton();
             injectionBinder.Bind<LockSystemModel>().To<LockSystemModel>().ToSingleton();
             injectionBinder.Bind<LocksUpdatedSignal>().To<LocksUpdatedSignal>().ToSingleton();
+            injectionBinder.Bind<OpenDialogSignal>().To<OpenDialogSignal>().ToSingleton();
             commandBinder.Bind<SendServerMessageSignal>().To<SendServerMessageCommand>();
             commandBinder.Bind<SendCoreServerMessageSignal>().To<SendCoreServerMessageCommand>();
             commandBinder.Bind<LohmClientResponseSignal>().To<LohmClientResponseCommand>();

@@ -1,6 +1,8 @@
 using System.Reflection;
 using Core.Net;
+using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.network.messageHandling;
+using com.elroria.warlands.uiSystem;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using SilentOrbit.ProtocolBuffers;
 using strange.extensions.command.impl;
@@ -22,6 +24,12 @@ namespace com.elroria.warlands.gameplay.network.controller
 
         [Inject]
         public LockConditionVO LockCondition { protected get; set; }
+
+        [Inject]
+        public OpenDialogSignal OpenDialogSignal { protected get; set; }
+
+        [Inject]
+        public LockSystemModel LockSystemModel { protected get; set; }
 
         /// <summary>
         /// The parsed reply.
