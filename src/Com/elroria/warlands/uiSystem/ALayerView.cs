@@ -29,12 +29,6 @@ namespace com.elroria.warlands.uiSystem
 			return screens.ContainsKey(id);
 		}
 
-		public AScreenView GetScreenView(ScreenIdentifier id)
-		{
-			GameObject instance;
-			return screens.TryGetValue(id, out instance) && instance != null ? instance.GetComponent<AScreenView>() : null;
-		}
-
 		public void OpenScreen(ScreenIdentifier id, Action<GameObject> shown = null)
 		{
 			GameObject instance;
