@@ -1,0 +1,78 @@
+using com.elroria.warlands.uiSystem;
+using strange.extensions.mediation.impl;
+
+namespace com.elroria.warlands.commons.view.dialog.tabDialog
+{
+	/// <summary>
+	/// For tabs that read no properties of their dialog.
+	/// </summary>
+	public abstract class ATabMediator<TView> : ATabMediator<TView, NullScreenProperties> where TView : ATabView
+	{
+		protected sealed override void OnDialogPropertiesUpdate()
+		{
+		}
+	}
+
+	/// <summary>
+	/// Mediates the content of a tab: OnDialogOpen and OnDialogClose follow the dialog, OnOpen and
+	/// OnClose the tab being shown and hidden. Properties are the dialog's properties.
+	/// </summary>
+	public abstract class ATabMediator<TView, TProperties> : Mediator
+		where TView : ATabView
+		where TProperties : IScreenPropertiesVO
+	{
+		[Inject]
+		public TView View { protected get; set; }
+
+		[Inject]
+		public IDialogModelReader DialogModelReader { protected get; set; }
+
+		[Inject]
+		public OpenDialogSignal OpenDialogSignal { protected get; set; }
+
+		protected TProperties Properties
+		{
+			get
+			{
+				return View.DialogScreenId == null ? default(TProperties) : DialogModelReader.GetProperties<TProperties>(View.DialogScreenId, 0);
+			}
+		}
+
+		protected abstract void OnOpen();
+		protected abstract void OnClose();
+		protected abstract void OnDialogPropertiesUpdate();
+
+		protected virtual void OnDialogOpen()
+		{
+		}
+
+		protected virtual void OnDialogClose()
+		{
+		}
+
+		protected virtual void OnDestroy()
+		{
+		}
+
+		public override void OnRegister()
+		{
+			base.OnRegister();
+			View.DialogOpened += OnDialogOpen;
+			View.DialogClosed += OnDialogClose;
+			View.DialogPropertiesUpdated += OnDialogPropertiesUpdate;
+			View.Shown += OnOpen;
+			View.Hidden += OnClose;
+		}
+
+		public override void OnRemove()
+		{
+			base.OnRemove();
+			View.DialogOpened -= OnDialogOpen;
+			View.DialogClosed -= OnDialogClose;
+			View.DialogPropertiesUpdated -= OnDialogPropertiesUpdate;
+			View.Shown -= OnOpen;
+			View.Hidden -= OnClose;
+			OnDestroy();
+		}
+	}
+}
