@@ -15,7 +15,7 @@ namespace Elroria.Core.Localization
         private const string DebugPipe = "|";
 
         private static readonly Dictionary<string, string> texts = new Dictionary<string, string>();
-        private static ILocalizeFormatter formatter = CreateFormatter();
+        private static ILocalizeFormatter formatter = CreateFormatter(null);
 
         /// <summary>
         /// While on, every text is framed in pipes, so untranslated or cut texts show in the UI.
@@ -25,6 +25,15 @@ namespace Elroria.Core.Localization
         public static string LoadedLanguageVersion { get; private set; }
 
         public static string LoadedLanguageDeployTime { get; private set; }
+
+        /// <summary>
+        /// Formats from now on as the language and country given (e.g. "de", "AT") write numbers
+        /// and dates; an unknown pair falls back to the language alone, then to neutral formats.
+        /// </summary>
+        public static void Init(string languageCode, string countryCode)
+        {
+            formatter = CreateFormatter(string.IsNullOrEmpty(countryCode) ? languageCode : languageCode + "-" + countryCode);
+        }
 
         public static void Dispose()
         {
@@ -101,9 +110,9 @@ namespace Elroria.Core.Localization
             return formatter.FormatDuration(TimeSpan.FromSeconds(seconds), option);
         }
 
-        private static ILocalizeFormatter CreateFormatter()
+        private static ILocalizeFormatter CreateFormatter(string cultureName)
         {
-            ILocalizeFormatter created = new LocalizeFormatter();
+            ILocalizeFormatter created = new LocalizeFormatter(cultureName);
             created.Init();
             return created;
         }

@@ -10,11 +10,33 @@ namespace Elroria.Core.Localization
     /// </summary>
     public class LocalizeFormatter : ILocalizeFormatter
     {
+        private readonly string cultureName;
         private CultureInfo culture;
+
+        /// <summary>
+        /// Without a culture name the formatter uses the system's culture.
+        /// </summary>
+        public LocalizeFormatter(string cultureName)
+        {
+            this.cultureName = cultureName;
+        }
 
         public void Init()
         {
-            culture = CultureInfo.CurrentCulture;
+            culture = string.IsNullOrEmpty(cultureName) ? CultureInfo.CurrentCulture : FindCulture(cultureName);
+        }
+
+        private static CultureInfo FindCulture(string name)
+        {
+            try
+            {
+                return CultureInfo.GetCultureInfo(name.Replace('_', '-'));
+            }
+            catch (CultureNotFoundException)
+            {
+                int separator = name.IndexOfAny(new[] { '-', '_' });
+                return separator > 0 ? FindCulture(name.Substring(0, separator)) : CultureInfo.InvariantCulture;
+            }
         }
 
         public string FormatNumber(double number, int decimalPrecision, LocalizeRoundOption roundingOption = LocalizeRoundOption.Round)

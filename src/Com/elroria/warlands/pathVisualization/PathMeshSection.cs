@@ -1,4 +1,5 @@
 using System;
+using com.elroria.warlands.utils.helpers;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

@@ -10,7 +10,10 @@ namespace com.elroria.warlands.utils
 	public abstract class AObjectFollowingPanelView : APanelScreenView
 	{
 		private Transform rootTransform;
-		private Transform targetTransform;
+		/// <summary>
+		/// The followed object; null when following a fixed point or nothing.
+		/// </summary>
+		protected Transform targetTransform;
 		private Vector3 targetPosition;
 		private bool hasTarget;
 

@@ -3,17 +3,17 @@ using System;
 namespace com.elroria.warlands.commons.console
 {
     /// <summary>
-    /// Files a console cheat under a category. Written [CheatCategory(...)], which resolves to this
+    /// Files a console cheat under one or more categories. Written [CheatCategory(...)], which resolves to this
     /// class because the CheatCategory enum itself is not an attribute.
     /// </summary>
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
     public class CheatCategoryAttribute : Attribute
     {
-        public CheatCategoryAttribute(CheatCategory category)
+        public CheatCategoryAttribute(params CheatCategory[] categories)
         {
-            Category = category;
+            Categories = categories;
         }
 
-        public CheatCategory Category { get; private set; }
+        public CheatCategory[] Categories { get; private set; }
     }
 }
