@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using Facebook.Unity;
+
+namespace com.elroria.warlands.facebook
+{
+    /// <summary>
+    /// Signs in and out through the Facebook SDK and tells the game through FacebookLoggedInSignal
+    /// or FacebookLoggedOutSignal, on which FacebookLoginCommand waits.
+    /// </summary>
+    public class FacebookWrapper
+    {
+        private static readonly List<string> ReadPermissions = new List<string> { "public_profile", "email", "user_friends" };
+
+        [Inject]
+        public FacebookLoggedInSignal FacebookLoggedInSignal { get; set; }
+
+        [Inject]
+        public FacebookLoggedOutSignal FacebookLoggedOutSignal { get; set; }
+
+        public bool IsLoggedIn
+        {
+            get { return FB.IsLoggedIn && CurrentAccessToken != null; }
+        }
+
+        public AccessToken CurrentAccessToken
+        {
+            get { return AccessToken.CurrentAccessToken; }
+        }
+
+        public void Login()
+        {
+            FB.LogInWithReadPermissions(ReadPermissions, OnLoginResult);
+        }
+
+        public void Logout()
+        {
+            FB.LogOut();
+            FacebookLoggedOutSignal.Dispatch();
+        }
+
+        /// <summary>
+        /// A cancelled or failed login counts as logged out.
+        /// </summary>
+        private void OnLoginResult(ILoginResult result)
+        {
+            if (result != null && !result.Cancelled && string.IsNullOrEmpty(result.Error) && IsLoggedIn)
+            {
+                FacebookLoggedInSignal.Dispatch();
+            }
+            else
+            {
+                FacebookLoggedOutSignal.Dispatch();
+            }
+        }
+    }
+}
