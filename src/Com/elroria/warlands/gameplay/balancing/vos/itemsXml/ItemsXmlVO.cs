@@ -10,8 +10,6 @@ namespace com.elroria.warlands.gameplay.balancing.vos.itemsXml
     using com.elroria.warlands.gameplay.balancing.vos.itemsXml.factions;
     using com.elroria.warlands.gameplay.balancing.vos.itemsXml.fear;
     using com.elroria.warlands.gameplay.balancing.vos.itemsXml.globalStoragePackages;
-    using com.elroria.warlands.gameplay.balancing.vos.itemsXml.heroCaveHunt;
-    using com.elroria.warlands.gameplay.balancing.vos.itemsXml.heroes;
     using com.elroria.warlands.gameplay.balancing.vos.itemsXml.heroLevels;
     using com.elroria.warlands.gameplay.balancing.vos.itemsXml.heroSkins;
     using com.elroria.warlands.gameplay.balancing.vos.itemsXml.herocave;
