@@ -1,8 +1,11 @@
 using strange.extensions.command.api;
 using com.elroria.warlands.locale.signal;
 using com.elroria.warlands.locale.controller.android;
+using com.elroria.warlands.locale.controller.ios;
+using com.elroria.warlands.locale.controller.unityEditor;
 using com.elroria.warlands.locale.controller.preferences;
 using com.elroria.warlands.startup.strange;
+using UnityEngine;
 
 namespace com.elroria.warlands.locale.controller
 {
@@ -20,7 +23,13 @@ namespace com.elroria.warlands.locale.controller
 			// The binding is set up as in-sequence and once-only before dispatching, so the two
 			// commands run in order on this single dispatch.
 			initializationBinding = commandBinder.Bind<LocaleMappingsDoneSignal>().InSequence().Once();
-			initializationBinding.To<AndroidLocaleInitCommand>();
+			// The device locale is read the way the running platform offers it.
+			if (Application.platform == RuntimePlatform.Android)
+				initializationBinding.To<AndroidLocaleInitCommand>();
+			else if (Application.platform == RuntimePlatform.IPhonePlayer)
+				initializationBinding.To<IosLocaleInitCommand>();
+			else
+				initializationBinding.To<UnityEditorLocaleInitCommand>();
 			initializationBinding.To<PreferencesLocaleInitCommand>();
 
 			injectionBinder.GetInstance<LocaleMappingsDoneSignal>().Dispatch();
