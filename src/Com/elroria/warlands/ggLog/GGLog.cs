@@ -1,35 +1,29 @@
-using System.Collections.Generic;
+using com.elroria.warlands.externalLogging.model.logVO;
+using com.elroria.warlands.externalLogging.model.logVO.suberrorConsts;
 using com.elroria.warlands.externalLogging.signal;
 using UnityEngine;
 
 namespace com.elroria.warlands.ggLog
 {
     /// <summary>
-    /// The game's log: writes to the engine log per LogMessageType (all on until disabled) and,
-    /// once connected, passes errors and exceptions on to the external logging service.
+    /// The game's log of notable faults, filed by message type, to the console; the console
+    /// commands switch it off and on as a whole. Once connected, errors (and, when activated,
+    /// exceptions of the engine log) also go to the external logging service.
     /// </summary>
     public static class GGLog
     {
-        private static readonly HashSet<LogMessageType> disabledTypes = new HashSet<LogMessageType>();
+        private static bool logsEnabled = true;
         private static SendExtLogMessageSignal sendExtLogMessageSignal;
         private static bool exceptionLogActive;
 
         public static void EnableAllLogs()
         {
-            disabledTypes.Clear();
+            logsEnabled = true;
         }
 
         public static void DisableAllLogs()
         {
-            foreach (LogMessageType type in System.Enum.GetValues(typeof(LogMessageType)))
-            {
-                disabledTypes.Add(type);
-            }
-        }
-
-        private static bool IsEnabled(LogMessageType type)
-        {
-            return !disabledTypes.Contains(type);
+            logsEnabled = false;
         }
 
         public static void SplunkConnect(SendExtLogMessageSignal signal)
@@ -38,7 +32,7 @@ namespace com.elroria.warlands.ggLog
         }
 
         /// <summary>
-        /// Sends every exception that reaches the engine log to the external logging service.
+        /// Sends each exception that reaches the engine log to the external logging service.
         /// </summary>
         public static void ActivateExceptionSplunkLog()
         {
@@ -50,56 +44,51 @@ namespace com.elroria.warlands.ggLog
             Application.logMessageReceived += OnEngineLog;
         }
 
-        public static void Log(object message, LogMessageType type)
-        {
-            Log(LogType.Log, message, type);
-        }
-
-        public static void LogWarning(object message, LogMessageType type)
-        {
-            Log(LogType.Warning, message, type);
-        }
-
-        public static void LogError(object message, LogMessageType type)
-        {
-            Log(LogType.Error, message, type);
-        }
-
         /// <summary>
-        /// Errors go to the external log even when their type is disabled locally.
+        /// Errors go to the external log even while the console log is switched off.
         /// </summary>
-        public static void Log(LogType logType, object message, LogMessageType type)
+        public static void Log(LogType logType, AExtLogVO logVO, LogMessageType messageType)
         {
             if (logType == LogType.Error && sendExtLogMessageSignal != null)
             {
-                sendExtLogMessageSignal.Dispatch(message);
+                sendExtLogMessageSignal.Dispatch(logVO);
             }
-            if (!IsEnabled(type))
+            if (!logsEnabled)
             {
                 return;
             }
-            string text = "[" + type + "] " + message;
+            string message = "[" + messageType + "] " + logVO;
             switch (logType)
             {
                 case LogType.Error:
                 case LogType.Exception:
                 case LogType.Assert:
-                    Debug.LogError(text);
+                    Debug.LogError(message);
                     break;
                 case LogType.Warning:
-                    Debug.LogWarning(text);
+                    Debug.LogWarning(message);
                     break;
                 default:
-                    Debug.Log(text);
+                    Debug.Log(message);
                     break;
             }
+        }
+
+        public static void LogWarning(AExtLogVO logVO, LogMessageType messageType)
+        {
+            Log(LogType.Warning, logVO, messageType);
+        }
+
+        public static void LogError(AExtLogVO logVO, LogMessageType messageType)
+        {
+            Log(LogType.Error, logVO, messageType);
         }
 
         private static void OnEngineLog(string condition, string stackTrace, LogType type)
         {
             if (type == LogType.Exception && sendExtLogMessageSignal != null)
             {
-                sendExtLogMessageSignal.Dispatch(condition + "\n" + stackTrace);
+                sendExtLogMessageSignal.Dispatch(new ExceptionExtLogVO(ExceptionExtLogVOSubErrorID.Exception, condition + "\n" + stackTrace));
             }
         }
     }

@@ -1,12 +1,12 @@
+using com.elroria.warlands.externalLogging.model.logVO;
 using strange.extensions.signal.impl;
 
 namespace com.elroria.warlands.externalLogging.signal
 {
     /// <summary>
-    /// Carries one log entry (an ext log value object, or the text of an exception) to the external
-    /// logging service.
+    /// Carries one entry to the external logging service.
     /// </summary>
-    public class SendExtLogMessageSignal : Signal<object>
+    public class SendExtLogMessageSignal : Signal<AExtLogVO>
     {
     }
 }

@@ -3,15 +3,27 @@ using UnityEngine;
 
 namespace com.elroria.warlands.utils.helpers
 {
-    /// <summary>
-    /// Starts coroutines for classes that are not components (commands, models), on the one
-    /// object that lives across scene loads.
-    /// </summary>
-    public static class CoroutineHelper
-    {
-        public static Coroutine StartCoroutine(IEnumerator routine)
-        {
-            return Core.Commons.Util.CoroutineHelper.Instance.StartCoroutine(routine);
-        }
-    }
+	/// <summary>
+	/// Runs coroutines for objects that are no MonoBehaviour (commands, or views that may be
+	/// switched off meanwhile) on one hidden object that lives for the whole run.
+	/// </summary>
+	public static class CoroutineHelper
+	{
+		private static CoroutineRunner runner;
+
+		public static Coroutine StartCoroutine(IEnumerator routine)
+		{
+			if (runner == null)
+			{
+				GameObject runnerObject = new GameObject("CoroutineHelper");
+				Object.DontDestroyOnLoad(runnerObject);
+				runner = runnerObject.AddComponent<CoroutineRunner>();
+			}
+			return runner.StartCoroutine(routine);
+		}
+
+		private class CoroutineRunner : MonoBehaviour
+		{
+		}
+	}
 }

@@ -1,21 +1,20 @@
-using com.elroria.warlands.environment.path.constants;
-
 namespace com.elroria.warlands.environment.path.patterns
 {
 	/// <summary>
-	/// Reads configs and assets of the live folder from the file server.
+	/// Reads from the file server: the game's folder there holds the configs and, per platform,
+	/// the asset bundles of each game version, each with its version file, and the maintenance
+	/// file. The placeholders are filled in from EnvironmentData.
 	/// </summary>
 	public class LivePathPatterns : AbstractPathPatterns
 	{
 		public LivePathPatterns()
 		{
-			ProjectRoot = FileServerPath + "/{GameTitle}/live";
-			ConfigRootFolder = ProjectRoot + "/config";
-			AssetRootFolder = ProjectRoot + "/assets/{Platform}";
+			ProjectRoot = FileServerPath + "/{GameTitle}";
+			ConfigRootFolder = ProjectRoot + "/config/{GameVersion}";
+			AssetRootFolder = ProjectRoot + "/assets/{Platform}/{GameVersion}";
 			ConfigFilesVersionFilePath = ConfigRootFolder + "/version.json";
 			AssetFilesVersionFilePath = AssetRootFolder + "/version.json";
-			// Read as it is, without PathFactory, so it holds no placeholders.
-			MaintenanceFilePath = PathConstants.Protocol + "media." + PathConstants.Domain + "/" + PathConstants.GameTitle + "/live/maintenance.json";
+			MaintenanceFilePath = ProjectRoot + "/maintenance.json";
 		}
 	}
 }

@@ -1,21 +1,10 @@
-using com.elroria.warlands.environment.path.constants;
-
 namespace com.elroria.warlands.environment.path.patterns
 {
 	/// <summary>
-	/// Reads configs and assets of the preclient folder from the file server.
+	/// The live layout; the pre-client file server differs only in its CDN subdomain, which comes
+	/// from the environment data.
 	/// </summary>
-	public class PreclientPathPatterns : AbstractPathPatterns
+	public class PreclientPathPatterns : LivePathPatterns
 	{
-		public PreclientPathPatterns()
-		{
-			ProjectRoot = FileServerPath + "/{GameTitle}/preclient";
-			ConfigRootFolder = ProjectRoot + "/config";
-			AssetRootFolder = ProjectRoot + "/assets/{Platform}";
-			ConfigFilesVersionFilePath = ConfigRootFolder + "/version.json";
-			AssetFilesVersionFilePath = AssetRootFolder + "/version.json";
-			// Read as it is, without PathFactory, so it holds no placeholders.
-			MaintenanceFilePath = PathConstants.Protocol + "media." + PathConstants.Domain + "/" + PathConstants.GameTitle + "/preclient/maintenance.json";
-		}
 	}
 }

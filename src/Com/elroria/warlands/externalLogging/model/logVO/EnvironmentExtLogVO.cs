@@ -1,23 +1,12 @@
 namespace com.elroria.warlands.externalLogging.model.logVO
 {
     /// <summary>
-    /// An environment detection entry for the external log: its sub error id (see
-    /// EnvironmentExtLogVOSubErrorId) and its text.
+    /// An external log entry of the environment area.
     /// </summary>
-    public class EnvironmentExtLogVO
+    public class EnvironmentExtLogVO : AExtLogVO
     {
-        public EnvironmentExtLogVO(string subErrorId, string errorText)
+        public EnvironmentExtLogVO(string subErrorId, string errorText) : base(subErrorId, errorText)
         {
-            SubErrorId = subErrorId;
-            ErrorText = errorText;
-        }
-
-        public string SubErrorId { get; private set; }
-        public string ErrorText { get; private set; }
-
-        public override string ToString()
-        {
-            return SubErrorId + ": " + ErrorText;
         }
     }
 }
