@@ -1,38 +1,59 @@
 using com.elroria.warlands.externalLogging.model.logVO;
+using com.elroria.warlands.externalLogging.model.logVO.suberrorConsts;
+using com.elroria.warlands.externalLogging.signal;
 using UnityEngine;
 
 namespace com.elroria.warlands.ggLog
 {
     /// <summary>
-    /// The game's log: entries go to the engine log with their area, unless logging is disabled.
+    /// The game's log of notable faults, filed by message type, to the console; the console
+    /// commands switch it off and on as a whole. Once connected, errors (and, when activated,
+    /// exceptions of the engine log) also go to the external logging service.
     /// </summary>
     public static class GGLog
     {
-        private static bool enabled = true;
-
-        public static bool ExceptionLogActive { get; private set; }
+        private static bool logsEnabled = true;
+        private static SendExtLogMessageSignal sendExtLogMessageSignal;
+        private static bool exceptionLogActive;
 
         public static void EnableAllLogs()
         {
-            enabled = true;
+            logsEnabled = true;
         }
 
         public static void DisableAllLogs()
         {
-            enabled = false;
+            logsEnabled = false;
+        }
+
+        public static void SplunkConnect(SendExtLogMessageSignal signal)
+        {
+            sendExtLogMessageSignal = signal;
         }
 
         /// <summary>
-        /// Exceptions are logged as external log entries from now on.
+        /// Sends each exception that reaches the engine log to the external logging service.
         /// </summary>
         public static void ActivateExceptionSplunkLog()
         {
-            ExceptionLogActive = true;
+            if (exceptionLogActive)
+            {
+                return;
+            }
+            exceptionLogActive = true;
+            Application.logMessageReceived += OnEngineLog;
         }
 
+        /// <summary>
+        /// Errors go to the external log even while the console log is switched off.
+        /// </summary>
         public static void Log(LogType logType, AExtLogVO logVO, LogMessageType messageType)
         {
-            if (!enabled)
+            if (logType == LogType.Error && sendExtLogMessageSignal != null)
+            {
+                sendExtLogMessageSignal.Dispatch(logVO);
+            }
+            if (!logsEnabled)
             {
                 return;
             }
@@ -40,8 +61,8 @@ namespace com.elroria.warlands.ggLog
             switch (logType)
             {
                 case LogType.Error:
-                case LogType.Assert:
                 case LogType.Exception:
+                case LogType.Assert:
                     Debug.LogError(message);
                     break;
                 case LogType.Warning:
@@ -61,6 +82,14 @@ namespace com.elroria.warlands.ggLog
         public static void LogError(AExtLogVO logVO, LogMessageType messageType)
         {
             Log(LogType.Error, logVO, messageType);
+        }
+
+        private static void OnEngineLog(string condition, string stackTrace, LogType type)
+        {
+            if (type == LogType.Exception && sendExtLogMessageSignal != null)
+            {
+                sendExtLogMessageSignal.Dispatch(new ExceptionExtLogVO(ExceptionExtLogVOSubErrorID.Exception, condition + "\n" + stackTrace));
+            }
         }
     }
 }
