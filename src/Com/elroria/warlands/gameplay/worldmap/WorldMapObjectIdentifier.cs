@@ -1,12 +1,13 @@
+using System;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
 
 namespace com.elroria.warlands.gameplay.worldmap
 {
     /// <summary>
-    /// Key of one world map object: its entity type and id. A value type, so two identifiers with
-    /// the same type and id are equal (the tile index finds and removes objects by it).
+    /// Names one world map object by its entity type and id. Ids are unique only within a type, so
+    /// identifiers compare by both (they key the map's spatial index and ignore sets).
     /// </summary>
-    public struct WorldMapObjectIdentifier
+    public struct WorldMapObjectIdentifier : IEquatable<WorldMapObjectIdentifier>
     {
         public WorldMapObjectIdentifier(DataEntityTypeNetwork.DataEntityTypeType objectType, int id)
         {
@@ -17,6 +18,21 @@ namespace com.elroria.warlands.gameplay.worldmap
         public DataEntityTypeNetwork.DataEntityTypeType ObjectType { get; private set; }
 
         public int Id { get; private set; }
+
+        public bool Equals(WorldMapObjectIdentifier other)
+        {
+            return Id == other.Id && ObjectType == other.ObjectType;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is WorldMapObjectIdentifier && Equals((WorldMapObjectIdentifier)obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return Id * 31 + (int)ObjectType;
+        }
 
         public override string ToString()
         {
