@@ -1,7 +1,6 @@
 using Com.Quabeto.Core.Protocol.Player;
 using com.elroria.warlands.account.signals;
 using com.elroria.warlands.externalLogging;
-using com.elroria.warlands.externalLogging.enums;
 using com.elroria.warlands.externalLogging.model.logVO;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.paymentShop;
