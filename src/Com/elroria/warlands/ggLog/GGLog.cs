@@ -4,26 +4,35 @@ using UnityEngine;
 namespace com.elroria.warlands.ggLog
 {
     /// <summary>
-    /// The game's log of notable faults, filed by message type, to the console; the console
-    /// commands switch it off and on as a whole.
+    /// The game's log: entries go to the engine log with their area, unless logging is disabled.
     /// </summary>
     public static class GGLog
     {
-        private static bool logsEnabled = true;
+        private static bool enabled = true;
+
+        public static bool ExceptionLogActive { get; private set; }
 
         public static void EnableAllLogs()
         {
-            logsEnabled = true;
+            enabled = true;
         }
 
         public static void DisableAllLogs()
         {
-            logsEnabled = false;
+            enabled = false;
+        }
+
+        /// <summary>
+        /// Exceptions are logged as external log entries from now on.
+        /// </summary>
+        public static void ActivateExceptionSplunkLog()
+        {
+            ExceptionLogActive = true;
         }
 
         public static void Log(LogType logType, AExtLogVO logVO, LogMessageType messageType)
         {
-            if (!logsEnabled)
+            if (!enabled)
             {
                 return;
             }
@@ -31,8 +40,8 @@ namespace com.elroria.warlands.ggLog
             switch (logType)
             {
                 case LogType.Error:
-                case LogType.Exception:
                 case LogType.Assert:
+                case LogType.Exception:
                     Debug.LogError(message);
                     break;
                 case LogType.Warning:

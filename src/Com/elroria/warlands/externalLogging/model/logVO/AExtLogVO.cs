@@ -1,16 +1,19 @@
 namespace com.elroria.warlands.externalLogging.model.logVO
 {
     /// <summary>
-    /// One entry for the external log: the sub error id (a code of the area's SubErrorID
-    /// constants) and the error text.
+    /// One external log entry: the event of its area, a sub-error id (see suberrorConsts) and the
+    /// error text.
     /// </summary>
     public abstract class AExtLogVO
     {
-        protected AExtLogVO(string subErrorId, string errorText)
+        protected AExtLogVO(string eventId, string subErrorId, string errorText)
         {
+            EventId = eventId;
             SubErrorId = subErrorId;
             ErrorText = errorText;
         }
+
+        public string EventId { get; private set; }
 
         public string SubErrorId { get; private set; }
 
@@ -18,7 +21,7 @@ namespace com.elroria.warlands.externalLogging.model.logVO
 
         public override string ToString()
         {
-            return GetType().Name + " " + SubErrorId + ": " + ErrorText;
+            return ExtLogConstants.KeyEventId + "=" + EventId + " " + ExtLogConstants.KeySuberrorId + "=" + SubErrorId + " " + ExtLogConstants.KeyErrorText + "=" + ErrorText;
         }
     }
 }

@@ -1,11 +1,12 @@
 namespace com.elroria.warlands.externalLogging.model.logVO
 {
     /// <summary>
-    /// An external log entry of the server instance area.
+    /// External log entry of the game server connection.
     /// </summary>
     public class ServerInstanceExtLogVO : AExtLogVO
     {
-        public ServerInstanceExtLogVO(string subErrorId, string errorText) : base(subErrorId, errorText)
+        public ServerInstanceExtLogVO(string subErrorId, string errorText)
+            : base("serverInstance", subErrorId, errorText)
         {
         }
     }

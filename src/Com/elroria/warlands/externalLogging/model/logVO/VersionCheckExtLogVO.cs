@@ -1,11 +1,12 @@
 namespace com.elroria.warlands.externalLogging.model.logVO
 {
     /// <summary>
-    /// An external log entry of the version check area.
+    /// External log entry of the version check.
     /// </summary>
     public class VersionCheckExtLogVO : AExtLogVO
     {
-        public VersionCheckExtLogVO(string subErrorId, string errorText) : base(subErrorId, errorText)
+        public VersionCheckExtLogVO(string subErrorId, string errorText)
+            : base("versionCheck", subErrorId, errorText)
         {
         }
     }
