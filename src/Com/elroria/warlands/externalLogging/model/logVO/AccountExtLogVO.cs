@@ -1,11 +1,12 @@
 namespace com.elroria.warlands.externalLogging.model.logVO
 {
     /// <summary>
-    /// An external log entry of the account area.
+    /// External log entry of account registration and login.
     /// </summary>
     public class AccountExtLogVO : AExtLogVO
     {
-        public AccountExtLogVO(string subErrorId, string errorText) : base(subErrorId, errorText)
+        public AccountExtLogVO(string subErrorId, string errorText)
+            : base("account", subErrorId, errorText)
         {
         }
     }
