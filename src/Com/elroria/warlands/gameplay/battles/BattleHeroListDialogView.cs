@@ -1,7 +1,6 @@
 namespace com.elroria.warlands.gameplay.battles
 {
     using System.Collections.Generic;
-    using com.elroria.warlands.commons.view.boosters;
     using com.elroria.warlands.gameplay.gameEntity.entities;
     using com.elroria.warlands.gameplay.gameEntity.model;
     using com.elroria.warlands.gameplay.heroes;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.uiWidgets;
-using com.elroria.warlands.uiWidgets.events;
 using Elroria.Core.Localization;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using com.elroria.warlands.gameplay.battles.models;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.npcs;

@@ -3,7 +3,6 @@ namespace com.elroria.warlands.gameplay.heroes
 	using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldierlevels;
 	using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldiers;
 	using com.elroria.warlands.gameplay.gameEntity.entities;
-	using com.elroria.warlands.gameplay.heroes.enums;
 	using com.elroria.warlands.gameplay.military.enums;
 	using com.elroria.warlands.uiSystem;
 	using System;

@@ -1,5 +1,4 @@
 using com.elroria.warlands.gameplay.heroCave.controller.response;
-using com.elroria.warlands.gameplay.heroCave.model;
 using com.elroria.warlands.gameplay.heroCave.signal;
 using com.elroria.warlands.gameplay.heroCave.view;
 using com.elroria.warlands.gameplay.network.controller;
