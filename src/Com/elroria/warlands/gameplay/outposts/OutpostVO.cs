@@ -1,28 +1,22 @@
 using com.elroria.warlands.gameplay.worldmap;
-using com.elroria.warlands.utils.helpers;
+using Gen.Com.Elroria.Warlands.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Xml.Object;
 
 namespace com.elroria.warlands.gameplay.outposts
 {
     /// <summary>
-    /// An outpost on the world map as the server last described it: who holds it, its defence, the
-    /// resource it produces and when the occupation ends (OccupationEndTimestamp is in the
-    /// RealTimeSinceStartup time base, RemainingOccupationTime in seconds).
+    /// An outpost on the world map as the server last described it: who holds it (owner and
+    /// alliance from AWorldmapObject), its defence, the resource it produces and when the
+    /// occupation ends (OccupationEndTimestamp is in the RealTimeSinceStartup time base,
+    /// RemainingOccupationTime in seconds).
     /// </summary>
-    public class OutpostVO
+    public class OutpostVO : AWorldmapObject
     {
-        public WorldMapObjectIdentifier Identifier { get; set; }
-
-        public IntVector2 Position { get; set; }
+        public OutpostVO(int id) : base(DataEntityTypeNetwork.DataEntityTypeType.OUTPOST, DataWorldMapObjectTypeNetwork.DataWorldMapObjectTypeType.OUTPOST, id)
+        {
+        }
 
         public OutpostType OutpostType { get; set; }
-
-        public int PlayerId { get; set; }
-
-        public string OwnerName { get; set; }
-
-        public int AllianceId { get; set; }
-
-        public string AllianceName { get; set; }
 
         public int DefenderHeroId { get; set; }
 
@@ -35,5 +29,10 @@ namespace com.elroria.warlands.gameplay.outposts
         public float RemainingOccupationTime { get; set; }
 
         public float OccupationEndTimestamp { get; set; }
+
+        public override string ToString()
+        {
+            return "Outpost: " + Identifier.Id;
+        }
     }
 }

@@ -1,0 +1,34 @@
+using strange.extensions.mediation.impl;
+
+namespace com.elroria.warlands.gameplay.worldmap
+{
+    /// <summary>
+    /// Base of the scene controllers that are injected like views: once registered with the
+    /// context (and so injected) on Start they add their signal listeners and delegates; on
+    /// destroy they remove them again before leaving the context.
+    /// </summary>
+    public abstract class AViewController : View
+    {
+        protected override void Start()
+        {
+            base.Start();
+            OnSignalsRegister();
+            OnDelegatesRegister();
+        }
+
+        protected override void OnDestroy()
+        {
+            OnSignalsRemove();
+            OnDelegatesRemove();
+            base.OnDestroy();
+        }
+
+        protected abstract void OnSignalsRegister();
+
+        protected abstract void OnSignalsRemove();
+
+        protected abstract void OnDelegatesRegister();
+
+        protected abstract void OnDelegatesRemove();
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.utils.helpers;
+
+namespace com.elroria.warlands.gameplay.worldmap
+{
+    /// <summary>
+    /// A tile position in the game's coordinates together with the kingdom (map) it lies in.
+    /// Compares by value.
+    /// </summary>
+    public struct Coordinate : IEquatable<Coordinate>
+    {
+        public Coordinate(IntVector2 position, KingdomType kingdomType)
+        {
+            Position = position;
+            KingdomType = kingdomType;
+        }
+
+        public IntVector2 Position { get; private set; }
+
+        public KingdomType KingdomType { get; private set; }
+
+        public int x
+        {
+            get { return Position.x; }
+        }
+
+        public int y
+        {
+            get { return Position.y; }
+        }
+
+        public bool Equals(Coordinate other)
+        {
+            return Position == other.Position && KingdomType == other.KingdomType;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Coordinate && Equals((Coordinate)obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return Position.GetHashCode() * 31 + (int)KingdomType;
+        }
+
+        public override string ToString()
+        {
+            return Position + " in " + KingdomType;
+        }
+    }
+}
