@@ -6,14 +6,12 @@ using Gen.Com.Elroria.Warlands.Xml.Object;
 namespace com.elroria.warlands.gameplay.worldmap
 {
     /// <summary>
-    /// Base of the objects on the world map (castles, outposts, treasures ...): the identifier
-    /// (entity type and id) and map object type fixed at creation, and the position, kingdom and
-    /// owner that the server's updates set.
+    /// Base of every object on the world map (castles, heroes, npcs, treasures...): its identifier,
+    /// the kingdom and tile it stands on and the owning player's data shown on its name plate.
     /// </summary>
     public abstract class AWorldmapObject
     {
-        protected AWorldmapObject(DataEntityTypeNetwork.DataEntityTypeType entityType,
-            DataWorldMapObjectTypeNetwork.DataWorldMapObjectTypeType worldMapObjectType, int id)
+        protected AWorldmapObject(DataEntityTypeNetwork.DataEntityTypeType entityType, DataWorldMapObjectTypeNetwork.DataWorldMapObjectTypeType worldMapObjectType, int id)
         {
             Identifier = new WorldMapObjectIdentifier(entityType, id);
             WorldMapObjectType = worldMapObjectType;
@@ -21,24 +19,24 @@ namespace com.elroria.warlands.gameplay.worldmap
 
         public WorldMapObjectIdentifier Identifier { get; private set; }
 
-        public DataWorldMapObjectTypeNetwork.DataWorldMapObjectTypeType WorldMapObjectType { get; private set; }
-
-        public IntVector2 Position { get; set; }
+        public DataWorldMapObjectTypeNetwork.DataWorldMapObjectTypeType WorldMapObjectType { get; protected set; }
 
         public KingdomType KingdomType { get; set; }
 
-        public int Version { get; set; }
+        public IntVector2 Position { get; set; }
 
         public int PlayerId { get; set; }
+
+        public int FactionId { get; set; }
 
         public string OwnerName { get; set; }
 
         public int PlayerLevel { get; set; }
 
-        public int FactionId { get; set; }
-
         public int AllianceId { get; set; }
 
         public string AllianceName { get; set; }
+
+        public int Version { get; set; }
     }
 }

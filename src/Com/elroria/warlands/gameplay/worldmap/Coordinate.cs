@@ -1,4 +1,3 @@
-using System;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.utils.helpers;
 
@@ -6,9 +5,8 @@ namespace com.elroria.warlands.gameplay.worldmap
 {
     /// <summary>
     /// A tile position in the game's coordinates together with the kingdom (map) it lies in.
-    /// Compares by value.
     /// </summary>
-    public struct Coordinate : IEquatable<Coordinate>
+    public class Coordinate
     {
         public Coordinate(IntVector2 position, KingdomType kingdomType)
         {
@@ -20,34 +18,8 @@ namespace com.elroria.warlands.gameplay.worldmap
 
         public KingdomType KingdomType { get; private set; }
 
-        public int x
-        {
-            get { return Position.x; }
-        }
+        public int x { get { return Position.x; } }
 
-        public int y
-        {
-            get { return Position.y; }
-        }
-
-        public bool Equals(Coordinate other)
-        {
-            return Position == other.Position && KingdomType == other.KingdomType;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Coordinate && Equals((Coordinate)obj);
-        }
-
-        public override int GetHashCode()
-        {
-            return Position.GetHashCode() * 31 + (int)KingdomType;
-        }
-
-        public override string ToString()
-        {
-            return Position + " in " + KingdomType;
-        }
+        public int y { get { return Position.y; } }
     }
 }
