@@ -1,3 +1,6 @@
+using com.elroria.warlands.environment.environments;
+using com.elroria.warlands.environment.environments.enums;
+using com.elroria.warlands.locale.model;
 using com.elroria.warlands.platform.model;
 using com.elroria.warlands.platform.platforms;
 using com.elroria.warlands.startup;
@@ -30,6 +33,10 @@ namespace Tests.Start
             {
                 // PlatformConfigCommand binds the model, PlatformDetectionInitCommand then sets it.
                 Assert.IsType<AndroidPlatform>(binder.GetInstance<IPlatformModel>().CurrentPlatform);
+                // No environment build symbol is set: the fallback environment is bound.
+                Assert.Equal(EnvironmentType.DevelopmentUnityEditor, binder.GetInstance<IEnvironment>().Type);
+                // Off Android the device locale is read without a Java VM, then composed.
+                Assert.Matches("^[a-z]{2,3}_[A-Za-z]+$", binder.GetInstance<ILocaleModel>().LocaleCode);
             }
             finally
             {
