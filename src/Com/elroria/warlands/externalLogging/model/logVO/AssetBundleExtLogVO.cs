@@ -1,11 +1,12 @@
 namespace com.elroria.warlands.externalLogging.model.logVO
 {
     /// <summary>
-    /// An external log entry of the asset bundle area.
+    /// External log entry of asset bundle loading.
     /// </summary>
     public class AssetBundleExtLogVO : AExtLogVO
     {
-        public AssetBundleExtLogVO(string subErrorId, string errorText) : base(subErrorId, errorText)
+        public AssetBundleExtLogVO(string subErrorId, string errorText)
+            : base("assetBundle", subErrorId, errorText)
         {
         }
     }

@@ -1,11 +1,12 @@
 namespace com.elroria.warlands.externalLogging.model.logVO
 {
     /// <summary>
-    /// An external log entry of the environment area.
+    /// External log entry of the environment detection.
     /// </summary>
     public class EnvironmentExtLogVO : AExtLogVO
     {
-        public EnvironmentExtLogVO(string subErrorId, string errorText) : base(subErrorId, errorText)
+        public EnvironmentExtLogVO(string subErrorId, string errorText)
+            : base("environment", subErrorId, errorText)
         {
         }
     }
