@@ -5,7 +5,7 @@ namespace com.elroria.warlands.externalLogging.model.logVO
     /// </summary>
     public class ExceptionExtLogVO : AExtLogVO
     {
-        public ExceptionExtLogVO(string subErrorId, string errorText) : base(subErrorId, errorText)
+        public ExceptionExtLogVO(string subErrorId, string errorText) : base("exception", subErrorId, errorText)
         {
         }
     }
