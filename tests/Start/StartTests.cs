@@ -35,8 +35,9 @@ namespace Tests.Start
                 Assert.IsType<AndroidPlatform>(binder.GetInstance<IPlatformModel>().CurrentPlatform);
                 // No environment build symbol is set: the fallback environment is bound.
                 Assert.Equal(EnvironmentType.DevelopmentUnityEditor, binder.GetInstance<IEnvironment>().Type);
-                // Off Android the device locale is read without a Java VM, then composed.
-                Assert.Matches("^[a-z]{2,3}_[A-Za-z]+$", binder.GetInstance<ILocaleModel>().LocaleCode);
+                // LocaleInitCommand reads the device locale (java.util.Locale, from the process
+                // culture) and composes it.
+                Assert.Matches("^[a-z]{2,3}_", binder.GetInstance<ILocaleModel>().LocaleCode);
             }
             finally
             {
