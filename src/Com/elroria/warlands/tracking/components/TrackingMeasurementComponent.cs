@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace com.elroria.warlands.tracking.components
+{
+	/// <summary>
+	/// Scene object the tracking model keeps for timed measurements.
+	/// </summary>
+	public class TrackingMeasurementComponent : MonoBehaviour
+	{
+	}
+}
