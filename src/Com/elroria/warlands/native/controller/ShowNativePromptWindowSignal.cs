@@ -1,4 +1,5 @@
 using strange.extensions.signal.impl;
+using com.elroria.warlands.native.controller.commands.prompt;
 namespace com.elroria.warlands.native.controller
 {
    	/// <summary>

@@ -19,7 +19,7 @@ namespace com.elroria.warlands.native.controller.android.prompt
 		/// </summary>
 		public override void Execute()
 		{
-			if (VO.Type == NativePromptType.DefaultPromptWindow)
+			if (VO.Type == NativePromptType.Default)
 			{
 				ShowPrompt();
 			}
