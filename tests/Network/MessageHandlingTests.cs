@@ -1,6 +1,11 @@
 using System.Collections.Generic;
 using Com.Quabeto.Core.Protocol;
+using com.elroria.warlands.gameServer.config;
+using com.elroria.warlands.native.config;
 using com.elroria.warlands.native.controller;
+using com.elroria.warlands.network.config;
+using com.elroria.warlands.network.signal;
+using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.network;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.network.lockSystem.signal;
@@ -53,7 +58,8 @@ namespace Tests.Network
             public long TimeForLastConnectInMilliseconds { get { return 0; } }
             public NetworkStatus Status { get { return NetworkStatus.CONNECTED; } }
             public bool IsForcedDisconnect { get { return false; } }
-            public void Reconnect(bool doSceneLoad, ConnectionProblem problem) { }
+            public ConnectionProblem? Reconnected;
+            public void Reconnect(bool doSceneLoad, ConnectionProblem problem) { Reconnected = problem; }
             public void Reconnect(string host, int port, string zone, bool doSceneLoad, ConnectionProblem problem) { }
             public void Connect(string host, int port, string zone, bool useAutomaticReconnect) { }
             public void Disconnect(bool forcedDisconnect = false) { }
@@ -69,13 +75,14 @@ namespace Tests.Network
         private readonly IInjectionBinder injectionBinder = new InjectionBinder();
         private readonly ICommandBinder commandBinder;
         private readonly List<BinaryServerCommand> sent = new List<BinaryServerCommand>();
+        private readonly FakeClient client;
 
         public MessageHandlingTests()
         {
             injectionBinder.Bind<IInjectionBinder>().ToValue(injectionBinder);
             injectionBinder.Bind<ICommandBinder>().To<SignalCommandBinder>().ToSingleton();
             commandBinder = injectionBinder.GetInstance<ICommandBinder>();
-            injectionBinder.Bind<ILohmClient>().ToValue(new FakeClient(sent));
+            injectionBinder.Bind<ILohmClient>().ToValue(client = new FakeClient(sent));
             injectionBinder.Bind<IServerCommandModel>().To<ServerCommandModel>().ToSingleton();
             injectionBinder.Bind<IServerCoreCommandModel>().To<ServerCoreCommandModel>().ToSingleton();
             injectionBinder.Bind<PendingServerRequestsModel>().To<PendingServerRequestsModel>().ToSingleton();
@@ -136,6 +143,29 @@ namespace Tests.Network
             var reply = Assert.IsType<ResponseAllianceInfoNetwork>(callbackGot);
             Assert.Equal(DataStatusCodeNetwork.DataStatusCodeType.INVALID_PLAYER, reply.StatusCode.Value);
             Assert.False(injectionBinder.GetInstance<LockSystemModel>().HasLocks);
+        }
+
+        [Fact]
+        public void ALostConnectionDropsThePendingRequestsReleasesTheirLocksAndOffersTheReconnect()
+        {
+            // As the start binds them: the connection config clears the requests, the network
+            // config runs the reconnect path, the native config answers its confirmation.
+            new GameServerConnectionConfig().SetupCommandBindings(commandBinder);
+            new NetworkConfigCommand().SetupCommandBindings(commandBinder);
+            new NativeConfig().SetupCommandBindings(commandBinder);
+            injectionBinder.Bind<RestartGameSignal>().To<RestartGameSignal>().ToSingleton();
+            IProtoBuf callbackGot = null;
+            injectionBinder.GetInstance<SendServerMessageSignal>().Dispatch(DataMobileCommandType.AllianceInfo,
+                new RequestAllianceInfoNetwork(), new LockConditionVO(new GenericEvent<IProtoBuf>(reply => callbackGot = reply)));
+            Assert.True(injectionBinder.GetInstance<LockSystemModel>().HasLocks);
+
+            injectionBinder.GetInstance<LohmClientConnectionLostSignal>().Dispatch(ConnectionProblem.CoreConnectionLost);
+
+            Assert.False(injectionBinder.GetInstance<LockSystemModel>().HasLocks);
+            Assert.Equal(ConnectionProblem.CoreConnectionLost, client.Reconnected);
+            // A late reply finds no request waiting for it.
+            Receive((int)DataMobileCommandType.AllianceInfo, new ResponseAllianceInfoNetwork());
+            Assert.Null(callbackGot);
         }
     }
 }

@@ -1,6 +1,8 @@
 using com.elroria.warlands.gameServer.controller;
 using com.elroria.warlands.gameServer.signal;
+using com.elroria.warlands.network.messageHandling.controller;
 using com.elroria.warlands.network.messageHandling.model;
+using com.elroria.warlands.network.signal;
 using com.elroria.warlands.startup.strange;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
@@ -23,6 +25,9 @@ namespace com.elroria.warlands.gameServer.config
         {
             base.SetupCommandBindings(commandBinder);
             commandBinder.Bind<ServerSelectedSignal>().To<ConnectToGameServerCommand>();
+            // Requests sent on a lost or replaced connection get no reply.
+            commandBinder.Bind<LohmClientConnectionLostSignal>().To<ClearPendingServerRequestsCommand>();
+            commandBinder.Bind<LohmClientReconnectStartSignal>().To<ClearPendingServerRequestsCommand>();
         }
     }
 }

@@ -35,5 +35,26 @@ namespace com.elroria.warlands.network.messageHandling.model
             }
             return queue.Dequeue();
         }
+
+        /// <summary>
+        /// Drops every waiting request, as no reply comes for them once the connection is gone,
+        /// and gives the command id of each dropped request that holds the message lock.
+        /// </summary>
+        public List<int> Clear()
+        {
+            List<int> lockedCommandIds = new List<int>();
+            foreach (KeyValuePair<int, Queue<LockConditionVO>> entry in pending)
+            {
+                foreach (LockConditionVO lockCondition in entry.Value)
+                {
+                    if (lockCondition.LockBehaviour == GameLockBehaviourType.Lock)
+                    {
+                        lockedCommandIds.Add(entry.Key);
+                    }
+                }
+            }
+            pending.Clear();
+            return lockedCommandIds;
+        }
     }
 }
