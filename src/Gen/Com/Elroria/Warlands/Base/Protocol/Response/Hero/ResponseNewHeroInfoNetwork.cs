@@ -3,10 +3,8 @@ using System.IO;
 using System.Collections.Generic;
 using SilentOrbit.ProtocolBuffers;
 using Gen.Com.Elroria.Warlands.Base.Entity.Api;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Type;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Type;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Equipment;
 
 namespace Gen.Com.Elroria.Warlands.Base.Protocol.Response.Hero

@@ -3,11 +3,6 @@ using System.Text;
 using System.IO;
 using System.Collections.Generic;
 using SilentOrbit.ProtocolBuffers;
-using Com.Elroria.Warlands.Base.Protocol.Response.Player;
-using Com.Elroria.Warlands.Base.Entity.Api.View.RewardHud;
-using Com.Elroria.Warlands.Base.Protocol.Data;
-using Com.Elroria.Warlands.Protocol.Data;
-using Com.Elroria.Warlands.Base.Entity.Api.View.Area;
 
 namespace Gen.Com.Elroria.Warlands.Base.Protocol.Response.Player
 {

@@ -4,12 +4,8 @@ using System.Collections.Generic;
 using SilentOrbit.ProtocolBuffers;
 using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api.Protocol;
 using Gen.Com.Elroria.Warlands.Base.Entity.Api;
-using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Type;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Type;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Type;
-using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api.Protocol.Type;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Equipment;
 
 namespace Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Outpost

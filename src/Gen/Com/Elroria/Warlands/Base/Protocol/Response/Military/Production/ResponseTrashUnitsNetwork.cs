@@ -2,10 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using SilentOrbit.ProtocolBuffers;
-using Com.Elroria.Warlands.Base.Protocol.Response.Military.Production;
-using Com.Elroria.Warlands.Base.Entity.Api.View.Battle;
-using Com.Elroria.Warlands.Base.Protocol.Data;
-using Com.Elroria.Warlands.Protocol.Data;
 
 namespace Gen.Com.Elroria.Warlands.Base.Protocol.Response.Military.Production
 {
