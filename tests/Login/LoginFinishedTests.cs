@@ -6,6 +6,8 @@ using com.elroria.warlands.gameServer.model;
 using com.elroria.warlands.gameServer.vos;
 using com.elroria.warlands.gameplay.moreOptions;
 using com.elroria.warlands.network.controller;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.network.messageHandling;
 using com.elroria.warlands.network.messageHandling.signal;
@@ -49,6 +51,8 @@ namespace Tests.Login
 			binder.Bind<LockConditionVO>().ToValue(new LockConditionVO());
 			binder.Bind<OpenDialogSignal>().ToSingleton();
 			binder.Bind<LockSystemModel>().ToSingleton();
+			binder.Bind<GameEntityModel>().ToValue(new GameEntityModel());
+			binder.Bind<UpdateGameEntitiesResponseSignal>().ToSingleton();
 			binder.Bind<LoginFinishedCommand>().To<LoginFinishedCommand>();
 			binder.GetInstance<SendServerMessageSignal>().AddListener((type, request, lockCondition) => sent.Add(type));
 		}

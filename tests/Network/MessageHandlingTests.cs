@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using Com.Quabeto.Core.Protocol;
 using com.elroria.warlands.native.controller;
 using com.elroria.warlands.network;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.network.lockSystem.signal;
 using com.elroria.warlands.network.locking.controller;
@@ -80,6 +82,8 @@ namespace Tests.Network
             injectionBinder.Bind<IServerCoreCommandModel>().To<ServerCoreCommandModel>().ToSingleton();
             injectionBinder.Bind<PendingServerRequestsModel>().To<PendingServerRequestsModel>().ToSingleton();
             injectionBinder.Bind<LockSystemModel>().To<LockSystemModel>().ToSingleton();
+            injectionBinder.Bind<GameEntityModel>().ToValue(new GameEntityModel());
+            injectionBinder.Bind<UpdateGameEntitiesResponseSignal>().ToSingleton();
             injectionBinder.Bind<LocksUpdatedSignal>().To<LocksUpdatedSignal>().ToSingleton();
             injectionBinder.Bind<OpenDialogSignal>().To<OpenDialogSignal>().ToSingleton();
             commandBinder.Bind<SendServerMessageSignal>().To<SendServerMessageCommand>();

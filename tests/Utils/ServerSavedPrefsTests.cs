@@ -3,6 +3,8 @@ using com.elroria.warlands.account.controller;
 using com.elroria.warlands.gameServer.model;
 using com.elroria.warlands.gameServer.vos;
 using com.elroria.warlands.network.messageHandling;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.network.messageHandling.signal;
 using com.elroria.warlands.preferences.controller;
@@ -43,6 +45,8 @@ namespace Tests.Utils
 			binder.Bind<LockConditionVO>().ToValue(new LockConditionVO());
 			binder.Bind<OpenDialogSignal>().ToSingleton();
 			binder.Bind<LockSystemModel>().ToSingleton();
+			binder.Bind<GameEntityModel>().ToValue(new GameEntityModel());
+			binder.Bind<UpdateGameEntitiesResponseSignal>().ToSingleton();
 			binder.Bind<SavePrefsToServerCommand>().To<SavePrefsToServerCommand>();
 			binder.Bind<LoadPrefsFromServerResponseCommand>().To<LoadPrefsFromServerResponseCommand>();
 			binder.GetInstance<SendServerMessageSignal>().AddListener((type, request, lockCondition) => sentPrefs = ((RequestSavePlayerPrefsNetwork)request).Prefs);

@@ -4,7 +4,6 @@ using com.elroria.warlands.gameplay.worldmap;
 using Gen.Com.Elroria.Warlands.Base.Data.Area;
 using DataAreaStatusType = Gen.Com.Elroria.Warlands.Base.Data.DataAreaStatusNetwork.DataAreaStatusType;
 using DataAttackProtectionTypeType = Gen.Com.Elroria.Warlands.Base.Data.Area.DataAttackProtectionTypeNetwork.DataAttackProtectionTypeType;
-using Gen.Com.Elroria.Warlands.Base.Data.Wdp;
 using Gen.Com.Elroria.Warlands.Base.Entity.Api.View.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Battle;

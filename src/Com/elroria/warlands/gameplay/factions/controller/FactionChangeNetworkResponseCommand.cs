@@ -6,7 +6,6 @@ using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.serverData;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.player;
-using com.elroria.warlands.gameplay.user.vo;
 using com.elroria.warlands.tutorial;
 using com.elroria.warlands.tutorial.vos;
 using com.elroria.warlands.uiSystem;
@@ -69,10 +68,10 @@ namespace com.elroria.warlands.gameplay.factions.controller
                 // gets the dragon text.
                 switch (MessageObject.FactionId)
                 {
-                    case (int)FactionEnum.Bears:
+                    case (int)FactionEnum.Bear:
                         factionText = welcomeBear;
                         break;
-                    case (int)FactionEnum.Lions:
+                    case (int)FactionEnum.Lion:
                         factionText = welcomeLion;
                         break;
                     default:

@@ -101,12 +101,12 @@ namespace com.elroria.warlands.gameplay.gameEntity.controller
 					gameEntity.Parent = parent;
 				}
 
-				// The first own area of kind Castle or Cave becomes the active area. Once set, it
+				// The first own area in the main kingdom (the home castle) becomes the active area. Once set, it
 				// is never replaced here.
 				if (GameEntityModel.OwnActiveArea == null && gameEntity is AreaEntity)
 				{
 					var ownHome = gameEntity as AreaEntity;
-					if(ownHome.KingdomType == KingdomType.Castle || ownHome.KingdomType == KingdomType.Cave){
+					if(ownHome.KingdomType == KingdomType.MainKingdom){
 						GameEntityModel.OwnActiveArea = ownHome;
 					}
 				}

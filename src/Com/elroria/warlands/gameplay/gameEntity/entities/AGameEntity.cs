@@ -46,6 +46,9 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities
         public bool HasItem(int itemId) { return Inventory.HasItem(itemId); }
         public InventoryItem GetItem(int itemId) { return Inventory.GetItem(itemId); }
         public List<int> GetAllItemIDs() { return Inventory.GetAllItemIDs(); }
+        public double GetValueWithScopes(int itemId, params int[] scopeIds) { return Inventory.GetValueWithScopes(itemId, scopeIds); }
+        public int GetIntValueWithScopes(int itemId, params int[] scopeIds) { return Inventory.GetIntValueWithScopes(itemId, scopeIds); }
+        public bool IsValueMaxedOut(int itemId) { return Inventory.IsMaxed(itemId); }
 
         #endregion
 

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using com.elroria.warlands.gameplay.balancing.model.Readers;
-using com.elroria.warlands.gameplay.balancing.vo;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
-using com.elroria.warlands.gameplay.gameEntity.entities.area.map;
 using com.elroria.warlands.gameplay.gameEntity.entities.factories;
 using com.elroria.warlands.gameplay.gameEntity.entities.vos;
 using com.elroria.warlands.gameplay.gameEntity.serverData;

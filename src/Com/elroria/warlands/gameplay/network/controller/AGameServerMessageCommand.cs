@@ -1,5 +1,7 @@
 using System.Reflection;
 using Core.Net;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.network.messageHandling;
 using com.elroria.warlands.uiSystem;
@@ -30,6 +32,12 @@ namespace com.elroria.warlands.gameplay.network.controller
 
         [Inject]
         public LockSystemModel LockSystemModel { protected get; set; }
+
+        [Inject]
+        public GameEntityModel GameEntityModel { protected get; set; }
+
+        [Inject]
+        public UpdateGameEntitiesResponseSignal UpdateGameEntitiesResponseSignal { protected get; set; }
 
         /// <summary>
         /// The parsed reply.
