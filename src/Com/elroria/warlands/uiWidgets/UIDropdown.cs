@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using com.elroria.warlands.uiSystem.events;
+using JetBrains.Annotations;
 using com.elroria.warlands.utils.attributes;
 using UnityEngine;
 using UnityEngine.UI;
