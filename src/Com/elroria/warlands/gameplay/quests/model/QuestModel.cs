@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using com.elroria.warlands.fue;
 using com.elroria.warlands.gameplay.balancing.model;
-using com.elroria.warlands.gameplay.balancing.vos.itemsXml.conditions;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.quests;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.helpers;

@@ -89,8 +89,7 @@ namespace com.elroria.warlands.gameplay.quests.controller.response {
             // A completion plays the sound and opens a dialog, unless the quest is hidden;
             // friend-invite quests use their own reward dialog and skip the hidden check.
             if (updatedQuest.State == DataQuestStateNetwork.DataQuestStateType.COMPLETED) {
-                if (oldState == DataQuestStateNetwork.DataQuestStateType.UNREQUESTED
-                    || oldState != DataQuestStateNetwork.DataQuestStateType.STARTED) {
+                if (oldState != DataQuestStateNetwork.DataQuestStateType.STARTED) {
                     // Friend-invite quests open their own reward dialog whether or not the quest
                     // is hidden.
                     if (updatedQuest.IsFriendInvite) {

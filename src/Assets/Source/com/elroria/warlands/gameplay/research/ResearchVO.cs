@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.research;
+
+namespace Assets.Source.com.elroria.warlands.gameplay.research
+{
+    /// <summary>
+    /// One research of a research graph: its balancing node, its levels in order (level 1 first),
+    /// the level reached (0 = not researched yet), its place in the graph and whether it can be
+    /// researched.
+    /// </summary>
+    public class ResearchVO
+    {
+        private readonly List<ResearchLevelXmlNodeVo> levels;
+        private readonly int researchLevel;
+
+        public ResearchVO(ResearchXmlNodeVo researchXmlVO, List<ResearchLevelXmlNodeVo> levels, int researchLevel)
+        {
+            ResearchXmlVO = researchXmlVO;
+            this.levels = levels;
+            this.researchLevel = researchLevel;
+            Parents = new List<ResearchVO>();
+            Children = new List<ResearchVO>();
+        }
+
+        public ResearchXmlNodeVo ResearchXmlVO { get; private set; }
+
+        public List<ResearchVO> Parents { get; private set; }
+
+        public List<ResearchVO> Children { get; private set; }
+
+        /// <summary>
+        /// Set from the lock rules (parents researched, requirements met).
+        /// </summary>
+        public bool Unlocked { get; set; }
+
+        public int GetResearchLevel()
+        {
+            return researchLevel;
+        }
+
+        public int GetMaxLevel()
+        {
+            return levels.Count;
+        }
+
+        public bool IsZeroLevel()
+        {
+            return researchLevel == 0;
+        }
+
+        public bool IsMaxLevel()
+        {
+            return researchLevel >= levels.Count;
+        }
+
+        /// <summary>
+        /// The level reached; before the first level, the first level (what the research gives
+        /// when researched).
+        /// </summary>
+        public ResearchLevelXmlNodeVo GetActiveLevel()
+        {
+            return levels[IsZeroLevel() ? 0 : researchLevel - 1];
+        }
+
+        /// <summary>
+        /// The level that researching further reaches; null at the last level.
+        /// </summary>
+        public ResearchLevelXmlNodeVo GetNextLevel()
+        {
+            return IsMaxLevel() ? null : levels[researchLevel];
+        }
+
+        internal bool HasLevel(int levelXmlId)
+        {
+            return levels.Exists(level => level.Id == levelXmlId);
+        }
+    }
+}
