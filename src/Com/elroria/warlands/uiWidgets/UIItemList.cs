@@ -5,28 +5,51 @@ using UnityEngine.UI;
 namespace com.elroria.warlands.uiWidgets
 {
     /// <summary>
-    /// A list of UI elements laid out one after another along its direction, with a spacing
-    /// between them and AdditionalEmptySpace after the last one. Elements are children of this
-    /// transform; the content size follows the elements. An optional scroll rect is moved by
-    /// Scroll and FocusOnItem, and put back to the start when a reposition resets the scroll.
+    /// A list of UI elements laid out one after the other in its content, in the list's direction.
+    /// The elements are the active children of the content in sibling order; the content is sized
+    /// to hold them plus AdditionalEmptySpace, and the scroll rect (if any) scrolls over it.
     /// </summary>
     public class UIItemList : MonoBehaviour
     {
+        [SerializeField] private RectTransform content;
+        [SerializeField] private ScrollRect scrollRect;
         [SerializeField] private ListDirection direction = ListDirection.Down;
         [SerializeField] private float spacing;
-        [SerializeField] private ScrollRect scrollRect;
 
         private readonly List<RectTransform> elements = new List<RectTransform>();
-        private bool repositionPending;
-        private bool resetScrollPending;
+        private bool repositionOnLateUpdate;
+        private bool resetScrollOnLateUpdate;
 
-        public float AdditionalEmptySpace { get; set; }
+        /// <summary>
+        /// Extra space after the last element, e.g. to keep a panel over the list end from
+        /// covering entries.
+        /// </summary>
+        public int AdditionalEmptySpace { get; set; }
+
+        private RectTransform Content
+        {
+            get
+            {
+                if (content == null)
+                {
+                    content = scrollRect != null && scrollRect.content != null
+                        ? scrollRect.content
+                        : transform as RectTransform;
+                }
+
+                return content;
+            }
+        }
+
+        private bool IsVertical
+        {
+            get { return direction == ListDirection.Down || direction == ListDirection.Up; }
+        }
 
         public void AddElement(RectTransform element)
         {
-            element.SetParent(transform, false);
-            elements.Add(element);
-            RepositionOnLateUpdate(false);
+            element.SetParent(Content, false);
+            RepositionNow();
         }
 
         /// <summary>
@@ -34,22 +57,36 @@ namespace com.elroria.warlands.uiWidgets
         /// </summary>
         public void RemoveElement(RectTransform element)
         {
-            if (elements.Remove(element))
+            if (element == null)
             {
-                Destroy(element.gameObject);
-                RepositionOnLateUpdate(false);
+                return;
             }
+
+            elements.Remove(element);
+            element.SetParent(null, false);
+            Destroy(element.gameObject);
+            RepositionNow();
         }
 
+        /// <summary>
+        /// Destroys every child of the content, active or not.
+        /// </summary>
         public void RemoveAllElements()
         {
-            foreach (RectTransform element in elements)
+            var children = new List<Transform>();
+            foreach (Transform child in Content)
             {
-                if (element != null)
-                    Destroy(element.gameObject);
+                children.Add(child);
             }
+
+            foreach (var child in children)
+            {
+                child.SetParent(null, false);
+                Destroy(child.gameObject);
+            }
+
             elements.Clear();
-            RepositionOnLateUpdate(true);
+            RepositionNow(true);
         }
 
         public int NumOfElements()
@@ -57,97 +94,114 @@ namespace com.elroria.warlands.uiWidgets
             return elements.Count;
         }
 
+        /// <summary>
+        /// The element at the index as of the last reposition.
+        /// </summary>
         public RectTransform GetElementAt(int index)
         {
-            return index >= 0 && index < elements.Count ? elements[index] : null;
+            return elements[index];
         }
 
         /// <summary>
-        /// Scrolls so that the element at the index is at the start of the view; null when there
-        /// is no such element.
+        /// Lays the active children of the content out again and resizes the content; the scroll
+        /// goes back to the start when resetScrollPosition is set.
         /// </summary>
-        public GameObject FocusOnItem(int index)
+        public void RepositionNow(bool resetScrollPosition = false)
         {
-            RectTransform element = GetElementAt(index);
-            if (element == null)
-                return null;
-            RepositionNow(false);
-            RectTransform content = Content;
-            if (content != null)
-                content.anchoredPosition = -element.anchoredPosition;
-            return element.gameObject;
-        }
+            repositionOnLateUpdate = false;
+            elements.Clear();
 
-        public void Scroll(Vector2 delta)
-        {
-            RectTransform content = Content;
-            if (content != null)
-                content.anchoredPosition += delta;
-        }
-
-        public void RepositionOnLateUpdate(bool resetScroll = true)
-        {
-            repositionPending = true;
-            resetScrollPending |= resetScroll;
-        }
-
-        public void RepositionNow(bool resetScroll = true)
-        {
-            elements.RemoveAll(element => element == null);
-            Vector2 step = DirectionVector;
-            float position = 0f;
-            foreach (RectTransform element in elements)
+            float offset = 0f;
+            foreach (Transform child in Content)
             {
-                if (!element.gameObject.activeSelf)
+                var element = child as RectTransform;
+                if (element == null || !element.gameObject.activeSelf)
+                {
                     continue;
-                element.anchoredPosition = step * position;
-                position += Length(element) + spacing;
-            }
-            if (position > 0f)
-                position -= spacing;
-            position += AdditionalEmptySpace;
+                }
 
-            RectTransform own = transform as RectTransform;
-            if (own != null)
+                if (elements.Count > 0)
+                {
+                    offset += spacing;
+                }
+
+                elements.Add(element);
+                element.anchoredPosition = PositionAt(offset);
+                offset += Length(element);
+            }
+
+            offset += AdditionalEmptySpace;
+            Content.sizeDelta = IsVertical
+                ? new Vector2(Content.sizeDelta.x, offset)
+                : new Vector2(offset, Content.sizeDelta.y);
+
+            if (resetScrollPosition)
             {
-                bool vertical = direction == ListDirection.Up || direction == ListDirection.Down;
-                own.sizeDelta = vertical ? new Vector2(own.sizeDelta.x, position) : new Vector2(position, own.sizeDelta.y);
-            }
-            if (resetScroll && Content != null)
                 Content.anchoredPosition = Vector2.zero;
+            }
+        }
 
-            repositionPending = false;
-            resetScrollPending = false;
+        /// <summary>
+        /// Repositions once at the end of this frame, after all changes of the frame are made.
+        /// </summary>
+        public void RepositionOnLateUpdate(bool resetScrollPosition = false)
+        {
+            repositionOnLateUpdate = true;
+            resetScrollOnLateUpdate |= resetScrollPosition;
         }
 
         private void LateUpdate()
         {
-            if (repositionPending)
-                RepositionNow(resetScrollPending);
-        }
-
-        private RectTransform Content
-        {
-            get { return scrollRect != null ? scrollRect.content : null; }
-        }
-
-        private Vector2 DirectionVector
-        {
-            get
+            if (repositionOnLateUpdate)
             {
-                switch (direction)
-                {
-                    case ListDirection.Up: return Vector2.up;
-                    case ListDirection.Right: return Vector2.right;
-                    case ListDirection.Left: return Vector2.left;
-                    default: return Vector2.down;
-                }
+                bool reset = resetScrollOnLateUpdate;
+                resetScrollOnLateUpdate = false;
+                RepositionNow(reset);
             }
+        }
+
+        /// <summary>
+        /// Scrolls so that the element at the index starts at the start of the view; an index
+        /// past either end is clamped.
+        /// </summary>
+        public void FocusOnItem(int index)
+        {
+            if (elements.Count == 0)
+            {
+                return;
+            }
+
+            index = Mathf.Clamp(index, 0, elements.Count - 1);
+            Vector2 position = elements[index].anchoredPosition;
+            Content.anchoredPosition = -position;
+        }
+
+        /// <summary>
+        /// Moves the content by the offset.
+        /// </summary>
+        public void Scroll(Vector2 offset)
+        {
+            Content.anchoredPosition += offset;
         }
 
         private float Length(RectTransform element)
         {
-            return direction == ListDirection.Up || direction == ListDirection.Down ? element.sizeDelta.y : element.sizeDelta.x;
+            return IsVertical ? element.sizeDelta.y : element.sizeDelta.x;
+        }
+
+        private Vector2 PositionAt(float offset)
+        {
+            switch (direction)
+            {
+                case ListDirection.Up:
+                    return new Vector2(0f, offset);
+                case ListDirection.Right:
+                    return new Vector2(offset, 0f);
+                case ListDirection.Left:
+                    return new Vector2(-offset, 0f);
+                default:
+                    return new Vector2(0f, -offset);
+            }
         }
     }
 }
