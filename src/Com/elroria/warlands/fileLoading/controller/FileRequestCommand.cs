@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using com.elroria.warlands.environment.path.model;
 using com.elroria.warlands.fileLoading.delegates;
 using com.elroria.warlands.fileLoading.enums;
 using com.elroria.warlands.fileLoading.model;
@@ -14,9 +15,10 @@ namespace com.elroria.warlands.fileLoading.controller
 {
 	/// <summary>
 	/// Loads one requested file and hands the response to the request's delegate. A request with
-	/// a Path loads that path; a request by file name is served from the local cache when the
-	/// cached version matches the external one, else from its URL, and is cached when asked.
-	/// Lower priority requests wait while higher ones are queued.
+	/// a Path loads that path, an environment path pattern (IPathPatterns) filled in; a request
+	/// by file name is served from the local cache when the cached version matches the external
+	/// one, else from its URL, and is cached when asked. Lower priority requests wait while
+	/// higher ones are queued.
 	/// </summary>
 	public class FileRequestCommand : Command
 	{
@@ -28,6 +30,9 @@ namespace com.elroria.warlands.fileLoading.controller
 
 		[Inject]
 		public IFileDataModel FileDataModel { private get; set; }
+
+		[Inject]
+		public IEnvironmentPathModel EnvironmentPathModel { private get; set; }
 
 		[Inject]
 		public AssetBundleRequestSignal AssetBundleRequestSignal { private get; set; }
@@ -53,7 +58,7 @@ namespace com.elroria.warlands.fileLoading.controller
 
 			bool isAssetBundle = FileRequestVO.FileID == ExternalFileID.AssetBundles;
 			bool fromCache = false;
-			string url = FileRequestVO.Path;
+			string url = FileRequestVO.Path != null ? EnvironmentPathModel.ConvertPatternToPath(FileRequestVO.Path) : null;
 			if (url == null)
 			{
 				string localPath = FileDataModel.GetLocalFilePath(FileRequestVO.FileName);
