@@ -207,6 +207,10 @@ namespace GameServerStub
                     Reply(session, (int)DataMobileCommandType.LoginFinished, new ResponseLoginFinishedNetwork { StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK) });
                 }
             }
+            else if (id == (int)WLMobileCoreCommand.Ping)
+            {
+                Reply(session, id, new PingResponseMsg());
+            }
             else if (id == (int)DataMobileCommandType.LoadPlayerPrefs)
             {
                 RequestLoadPlayerPrefsNetwork.Deserialize(request.Payload);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Com.Quabeto.Core.Protocol;
 using com.elroria.warlands.gameServer.config;
+using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.native.config;
 using com.elroria.warlands.native.controller;
 using com.elroria.warlands.network.config;
@@ -170,6 +171,17 @@ namespace Tests.Network
             // A late reply finds no request waiting for it.
             Receive((int)DataMobileCommandType.AllianceInfo, new ResponseAllianceInfoNetwork());
             Assert.Null(callbackGot);
+        }
+
+        [Fact]
+        public void APingGoesToTheServerWithoutLockingTheGame()
+        {
+            new GameServerConnectionConfig().SetupCommandBindings(commandBinder);
+
+            injectionBinder.GetInstance<PingRequestSignal>().Dispatch();
+
+            Assert.Equal((int)WLMobileCoreCommand.Ping, Assert.Single(sent).CommandID);
+            Assert.False(injectionBinder.GetInstance<LockSystemModel>().HasLocks);
         }
     }
 }

@@ -1,5 +1,6 @@
 using com.elroria.warlands.gameServer.controller;
 using com.elroria.warlands.gameServer.signal;
+using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.network.messageHandling.controller;
 using com.elroria.warlands.network.messageHandling.model;
 using com.elroria.warlands.network.signal;
@@ -28,6 +29,7 @@ namespace com.elroria.warlands.gameServer.config
             // Requests sent on a lost or replaced connection get no reply.
             commandBinder.Bind<LohmClientConnectionLostSignal>().To<ClearPendingServerRequestsCommand>();
             commandBinder.Bind<LohmClientReconnectStartSignal>().To<ClearPendingServerRequestsCommand>();
+            commandBinder.Bind<PingRequestSignal>().To<PingRequestCommand>();
         }
     }
 }
