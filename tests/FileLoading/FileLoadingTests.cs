@@ -1,12 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using com.elroria.warlands.fileLoading.delegates;
 using com.elroria.warlands.fileLoading.model;
+using com.elroria.warlands.fileLoading.model.assetBundles;
 using com.elroria.warlands.fileLoading.signal;
 using com.elroria.warlands.fileLoading.vo;
 using com.elroria.warlands.fileLoading.enums;
 using com.elroria.warlands.maintenance.signal;
+using com.elroria.warlands.native.controller;
+using com.elroria.warlands.native.controller.commands.prompt;
 using com.elroria.warlands.startup;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
@@ -92,6 +96,50 @@ namespace Tests.FileLoading
             EngineLoop.RunFrames(2);
             Assert.NotNull(response.Error);
             Assert.Null(response.Text);
+        }
+    
+        [Fact]
+        public void ABundleIsLoadedForItsAssetAndUnloadedByTheUnloadSignal()
+        {
+            IInjectionBinder binder = StartRootContext();
+            AssetBundleModel bundles = binder.GetInstance<AssetBundleModel>();
+            string bundleFile = binder.GetInstance<IFileDataModel>().GetURL("ui");
+            Directory.CreateDirectory(Path.GetDirectoryName(bundleFile));
+            File.WriteAllText(bundleFile, "bundle");
+            bundles.SetAssetToAssetBundleDependency("BottomMenuPanel", "ui");
+            GameObject loaded = null;
+
+            try
+            {
+                bundles.GetAssetFromAssetBundle<GameObject>("BottomMenuPanel", asset => loaded = asset);
+                EngineLoop.RunFrames(2);
+            }
+            finally
+            {
+                File.Delete(bundleFile);
+            }
+
+            Assert.NotNull(loaded);
+            Assert.True(bundles.AssetBundleIsAvailable("ui"));
+            binder.GetInstance<AssetBundleUnloadSignal>().Dispatch("ui", true);
+            Assert.False(bundles.AssetBundleIsAvailable("ui"));
+        }
+
+        [Fact]
+        public void ANativePromptAnswersItsTextCallbackOnce()
+        {
+            IInjectionBinder binder = StartRootContext();
+            var answers = new List<string>();
+            binder.GetInstance<ShowNativePromptWindowSignal>().Dispatch(new NativePromptVO
+            {
+                Type = NativePromptType.Default,
+                DefaultTextCallback = answers.Add,
+            });
+
+            EtceteraAndroidManager.RaisePromptFinishedWithText("name");
+            EtceteraAndroidManager.RaisePromptFinishedWithText("again");
+
+            Assert.Equal(new[] { "name" }, answers);
         }
     }
 }
