@@ -5,7 +5,6 @@ using com.elroria.warlands.commons;
 using com.elroria.warlands.gameplay.configuration;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.quests.model;
-using com.elroria.warlands.gameplay.quests.messages.vo;
 using com.elroria.warlands.gameplay.quests.signals;
 using com.elroria.warlands.gameServer.model;
 using com.elroria.warlands.network.messageHandling.signal;

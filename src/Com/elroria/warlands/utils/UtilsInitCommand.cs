@@ -3,7 +3,6 @@ using com.elroria.warlands.deviceInfo;
 using com.elroria.warlands.ggLog;
 using com.elroria.warlands.gameplay.location.console;
 using com.elroria.warlands.gameplay.location.view.castleview;
-using com.elroria.warlands.gameplay.location.view.castleview.console;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.worldmap;
 using com.elroria.warlands.locationViewEffects.controller;

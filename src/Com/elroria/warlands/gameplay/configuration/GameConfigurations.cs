@@ -1,6 +1,7 @@
 using System;
 using com.elroria.warlands.configuration;
 using com.elroria.warlands.gameplay.kingdoms.config;
+using com.elroria.warlands.tutorial;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.configuration
@@ -24,6 +25,9 @@ namespace com.elroria.warlands.gameplay.configuration
 
 		[SerializeField]
 		KingdomsConfiguration kingdomsConfiguration;
+
+		[SerializeField]
+		TutorialConfiguration tutorialConfiguration;
 
 		public static GameConfigurations Instance {
 			get {
@@ -49,6 +53,12 @@ namespace com.elroria.warlands.gameplay.configuration
 		public KingdomsConfiguration KingdomsConfiguration {
 			get {
 				return this.kingdomsConfiguration;
+			}
+		}
+
+		public TutorialConfiguration TutorialConfiguration {
+			get {
+				return this.tutorialConfiguration;
 			}
 		}
 	}
