@@ -3,6 +3,7 @@ namespace com.elroria.warlands.messages.battleReports.view
 	using com.elroria.warlands.gameplay.player;
 	using com.elroria.warlands.messages.model;
 	using com.elroria.warlands.messages.signal;
+	using com.elroria.warlands.messages.battleReports.vo;
 	using com.elroria.warlands.messages.vo;
 	using com.elroria.warlands.network.messageHandling;
 	using com.elroria.warlands.network.messageHandling.signal;
