@@ -44,7 +44,7 @@ namespace com.elroria.warlands.gameplay.military.model
                 // 0.
                 FilterIndex = FilterIndex == regimentTypes.Length - 1 ? 0 : FilterIndex + 1;
             }
-            else if (itemNavigatorButtonType == ItemNavigatorButtonType.Prev)
+            else if (itemNavigatorButtonType == ItemNavigatorButtonType.Previous)
             {
                 // Wraps from the first entry to the last, so index 0 goes to 3.
                 FilterIndex = FilterIndex == 0 ? regimentTypes.Length - 1 : FilterIndex - 1;
