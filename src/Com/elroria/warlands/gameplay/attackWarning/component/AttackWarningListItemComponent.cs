@@ -166,7 +166,7 @@ namespace com.elroria.warlands.gameplay.attackWarning.component {
         private void SetImages(WarningEntryVO warningEntryVO) {
             // Areas always use the castle sprite; any other actor uses the portrait carried by the
             // VO.
-            mainPortrait.sprite = warningEntryVO.BattleActor == AttackWarningBattleActor.Area ? castleIcon : warningEntryVO.Portrait;
+            mainPortrait.sprite = warningEntryVO.BattleActor == enums.BattleActor.Castle ? castleIcon : warningEntryVO.Portrait;
             battleStatusIcon.sprite = warningEntryVO.BattleStatusIcon;
 
             Sprite smallKingdomSprite;

@@ -1,5 +1,6 @@
 using com.elroria.warlands.gameplay.battles;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.gameplay.worldmap;
 using com.elroria.warlands.utils.helpers;
 //System namespaces
 using System;

@@ -74,7 +74,7 @@ namespace com.elroria.warlands.gameplay.attackWarning.vo
 		/// </summary>
 		public bool IsOwnCastleDefending()
 		{
-			return EntityScope == EntityScope.OwnCastle && BattleActor == BattleActor.Attacker && WarningActivity == WarningActivity.Defending;
+			return EntityScope == EntityScope.Own && BattleActor == BattleActor.Castle && WarningActivity == WarningActivity.Defending;
 		}
 
 		public override string ToString()
