@@ -1,6 +1,7 @@
 using System;
 using com.elroria.warlands.configuration;
 using com.elroria.warlands.gameplay.kingdoms.config;
+using com.elroria.warlands.specialEventSystem.config;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.configuration
@@ -17,6 +18,9 @@ namespace com.elroria.warlands.gameplay.configuration
 		private static GameConfigurations instance;
 
 		[SerializeField]
+		SpecialEventConfiguration specialEventConfiguration;
+
+		[SerializeField]
 		TextIdConfiguration textIdConfiguration;
 
 		[SerializeField]
@@ -31,6 +35,12 @@ namespace com.elroria.warlands.gameplay.configuration
 					instance = Resources.Load<GameConfigurations>(ResourcePath);
 				}
 				return instance;
+			}
+		}
+
+		public SpecialEventConfiguration SpecialEventConfiguration {
+			get {
+				return this.specialEventConfiguration;
 			}
 		}
 

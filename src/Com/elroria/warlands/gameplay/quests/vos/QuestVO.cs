@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.quests;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.quests.enums;
+using com.elroria.warlands.uiSystem;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Quest;
 
 namespace com.elroria.warlands.gameplay.quests.vos
@@ -9,9 +10,9 @@ namespace com.elroria.warlands.gameplay.quests.vos
     /// <summary>
     /// One quest of the player: its state and progress from the game server, its definition from
     /// the balancing data, and the level, category and type that the client works out from that
-    /// definition.
+    /// definition. The quest dialogs open on it.
     /// </summary>
-    public class QuestVO
+    public class QuestVO : IScreenPropertiesVO
     {
         private const string FriendInviteCategory = "friendsInvite";
         private const string TextIdPrefix = "quest_";

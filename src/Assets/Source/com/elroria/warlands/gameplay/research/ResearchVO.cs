@@ -1,14 +1,15 @@
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.research;
+using com.elroria.warlands.uiSystem;
 
 namespace Assets.Source.com.elroria.warlands.gameplay.research
 {
     /// <summary>
     /// One research of a research graph: its balancing node, its levels in order (level 1 first),
     /// the level reached (0 = not researched yet), its place in the graph and whether it can be
-    /// researched.
+    /// researched. The research dialogs open on it.
     /// </summary>
-    public class ResearchVO
+    public class ResearchVO : IScreenPropertiesVO
     {
         private readonly List<ResearchLevelXmlNodeVo> levels;
         private readonly int researchLevel;
