@@ -7,6 +7,8 @@ using com.elroria.warlands.network.config;
 using com.elroria.warlands.network.signal;
 using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.network;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.network.lockSystem.signal;
 using com.elroria.warlands.network.locking.controller;
@@ -87,6 +89,8 @@ namespace Tests.Network
             injectionBinder.Bind<IServerCoreCommandModel>().To<ServerCoreCommandModel>().ToSingleton();
             injectionBinder.Bind<PendingServerRequestsModel>().To<PendingServerRequestsModel>().ToSingleton();
             injectionBinder.Bind<LockSystemModel>().To<LockSystemModel>().ToSingleton();
+            injectionBinder.Bind<GameEntityModel>().ToValue(new GameEntityModel());
+            injectionBinder.Bind<UpdateGameEntitiesResponseSignal>().ToSingleton();
             injectionBinder.Bind<LocksUpdatedSignal>().To<LocksUpdatedSignal>().ToSingleton();
             injectionBinder.Bind<OpenDialogSignal>().To<OpenDialogSignal>().ToSingleton();
             commandBinder.Bind<SendServerMessageSignal>().To<SendServerMessageCommand>();

@@ -29,6 +29,9 @@ namespace com.elroria.warlands.gameplay.configuration
 		[SerializeField]
 		TutorialConfiguration tutorialConfiguration;
 
+		[SerializeField]
+		LocationViewConfiguration locationViewConfiguration;
+
 		public static GameConfigurations Instance {
 			get {
 				if (instance == null) {
@@ -59,6 +62,12 @@ namespace com.elroria.warlands.gameplay.configuration
 		public TutorialConfiguration TutorialConfiguration {
 			get {
 				return this.tutorialConfiguration;
+			}
+		}
+
+		public LocationViewConfiguration LocationViewConfiguration {
+			get {
+				return this.locationViewConfiguration;
 			}
 		}
 	}
