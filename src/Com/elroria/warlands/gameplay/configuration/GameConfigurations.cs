@@ -2,6 +2,7 @@ using System;
 using com.elroria.warlands.configuration;
 using com.elroria.warlands.gameplay.kingdoms.config;
 using com.elroria.warlands.specialEventSystem.config;
+using com.elroria.warlands.tutorial;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.configuration
@@ -28,6 +29,12 @@ namespace com.elroria.warlands.gameplay.configuration
 
 		[SerializeField]
 		KingdomsConfiguration kingdomsConfiguration;
+
+		[SerializeField]
+		TutorialConfiguration tutorialConfiguration;
+
+		[SerializeField]
+		LocationViewConfiguration locationViewConfiguration;
 
 		public static GameConfigurations Instance {
 			get {
@@ -59,6 +66,18 @@ namespace com.elroria.warlands.gameplay.configuration
 		public KingdomsConfiguration KingdomsConfiguration {
 			get {
 				return this.kingdomsConfiguration;
+			}
+		}
+
+		public TutorialConfiguration TutorialConfiguration {
+			get {
+				return this.tutorialConfiguration;
+			}
+		}
+
+		public LocationViewConfiguration LocationViewConfiguration {
+			get {
+				return this.locationViewConfiguration;
 			}
 		}
 	}

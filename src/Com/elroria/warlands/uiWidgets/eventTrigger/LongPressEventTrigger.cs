@@ -5,60 +5,50 @@ using UnityEngine.EventSystems;
 namespace com.elroria.warlands.uiWidgets.eventTrigger
 {
     /// <summary>
-    /// Raises onLongPress once a pointer has stayed down on the object for the press duration;
-    /// lifting or leaving before that cancels it. CurrentDuration tells how far the press has come
-    /// (0 to 1).
+    /// Counts how long the pointer has been held on this element (CurrentDuration) and raises
+    /// onLongPress once when the hold reaches the configured duration. Lifting or leaving resets.
     /// </summary>
     public class LongPressEventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerExitHandler
     {
-        [SerializeField] private float pressDuration = 1f;
+        [SerializeField] private float duration = 1f;
         [SerializeField] private UnityEvent onLongPress = new UnityEvent();
 
         private bool pressed;
-        private bool raised;
-        private float pressedTime;
 
-        public float CurrentDuration
-        {
-            get { return pressDuration > 0 ? Mathf.Clamp01(pressedTime / pressDuration) : 1f; }
-        }
+        public float CurrentDuration { get; private set; }
 
         public void OnPointerDown(PointerEventData eventData)
         {
             pressed = true;
-            raised = false;
-            pressedTime = 0f;
+            CurrentDuration = 0f;
         }
 
         public void OnPointerUp(PointerEventData eventData)
         {
-            Cancel();
+            Release();
         }
 
         public void OnPointerExit(PointerEventData eventData)
         {
-            Cancel();
+            Release();
+        }
+
+        private void Release()
+        {
+            pressed = false;
+            CurrentDuration = 0f;
         }
 
         private void Update()
         {
-            if (!pressed || raised)
-            {
+            if (!pressed)
                 return;
-            }
-
-            pressedTime += Time.unscaledDeltaTime;
-            if (pressedTime >= pressDuration)
+            CurrentDuration += Time.deltaTime;
+            if (CurrentDuration >= duration)
             {
-                raised = true;
+                pressed = false;
                 onLongPress.Invoke();
             }
-        }
-
-        private void Cancel()
-        {
-            pressed = false;
-            pressedTime = 0f;
         }
     }
 }
