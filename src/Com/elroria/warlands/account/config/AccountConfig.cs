@@ -36,6 +36,7 @@ namespace com.elroria.warlands.account.config
             BindSingleton<AccountLoginChangedSignal>(injectionBinder);
             BindSingleton<AccountChangeFailureSignal>(injectionBinder);
             BindSingleton<AccountSwitchFailureSignal>(injectionBinder);
+            BindSingleton<InitializePaymentCoreModuleSignal>(injectionBinder);
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder)
