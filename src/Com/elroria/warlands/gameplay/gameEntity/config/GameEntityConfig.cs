@@ -4,6 +4,7 @@ using com.elroria.warlands.gameplay.gameEntity.entities.factories;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.player;
 using com.elroria.warlands.gameplay.vip;
 using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
 using strange.extensions.command.api;
@@ -29,7 +30,9 @@ namespace com.elroria.warlands.gameplay.gameEntity.config
             BindSingleton<GameEntityUpdatedSignal>(injectionBinder);
             BindSingleton<InventoryUpdatedSignal>(injectionBinder);
             BindSingleton<BuffablePropertyUpdatedSignal>(injectionBinder);
-            // Dispatched by UpdateGameEntitiesCommand when the own player's VIP values change.
+            // Dispatched by UpdateGameEntitiesCommand when the own player's level or VIP values
+            // change.
+            BindSingleton<PlayerLeveledUpSignal>(injectionBinder);
             BindSingleton<VipUpdatedSignal>(injectionBinder);
         }
 

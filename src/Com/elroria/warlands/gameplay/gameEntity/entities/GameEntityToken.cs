@@ -5,9 +5,11 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities
 {
     /// <summary>
     /// Identifies a game entity by its server id and entity type; used as the key of the entity
-    /// model. Tokens order by type first, then by id.
+    /// model. A value: an entity without a parent yet holds the default token (ROOT, 0), which
+    /// names no entity and orders before every other token. Tokens order by type first, then by
+    /// id.
     /// </summary>
-    public class GameEntityToken : IComparable<GameEntityToken>
+    public struct GameEntityToken : IComparable<GameEntityToken>, IEquatable<GameEntityToken>
     {
         public int EntityId { get; private set; }
         public DataEntityTypeClient.DataEntityTypeType Type { get; private set; }
@@ -18,20 +20,20 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities
             Type = type;
         }
 
-        /// <summary>
-        /// A missing (null) token sorts before every token.
-        /// </summary>
         public int CompareTo(GameEntityToken other)
         {
-            if (other == null) return 1;
             int result = Type.CompareTo(other.Type);
             return result != 0 ? result : EntityId.CompareTo(other.EntityId);
         }
 
+        public bool Equals(GameEntityToken other)
+        {
+            return other.EntityId == EntityId && other.Type == Type;
+        }
+
         public override bool Equals(object obj)
         {
-            GameEntityToken other = obj as GameEntityToken;
-            return other != null && other.EntityId == EntityId && other.Type == Type;
+            return obj is GameEntityToken && Equals((GameEntityToken)obj);
         }
 
         public override int GetHashCode()
@@ -41,12 +43,12 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities
 
         public static bool operator ==(GameEntityToken a, GameEntityToken b)
         {
-            return ReferenceEquals(a, b) || (!ReferenceEquals(a, null) && a.Equals(b));
+            return a.Equals(b);
         }
 
         public static bool operator !=(GameEntityToken a, GameEntityToken b)
         {
-            return !(a == b);
+            return !a.Equals(b);
         }
 
         public override string ToString()
