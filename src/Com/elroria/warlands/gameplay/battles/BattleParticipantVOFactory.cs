@@ -1,3 +1,4 @@
+using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.npcs;
