@@ -1,5 +1,9 @@
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.outposts;
+using com.elroria.warlands.gameplay.worldmap;
+using com.elroria.warlands.utils.helpers;
+using Gen.Com.Elroria.Warlands.Protocol.Data;
+using UnityEngine;
 using Xunit;
 
 namespace Tests.World
@@ -23,6 +27,30 @@ namespace Tests.World
 
             model.Clear(KingdomType.MainKingdom);
             Assert.False(model.HasWorldObject(KingdomType.IceKingdom, 8));
+        }
+
+        // The tile index (a quad tree) finds an object only on the tile it was last updated to,
+        // also once a crowded region has been split into quarters, and by area.
+        [Fact]
+        public void ObjectIndexFollowsUpdatesAcrossSplitNodes()
+        {
+            var model = new WorldMapObjectModel();
+            model.Init(64, 64);
+            for (int i = 0; i < 30; i++)
+            {
+                model.Update(new WorldMapObjectIdentifier(DataEntityTypeNetwork.DataEntityTypeType.HERO, i), new IntVector2(i % 6, 10));
+            }
+            var hero = new WorldMapObjectIdentifier(DataEntityTypeNetwork.DataEntityTypeType.HERO, 7);
+            model.Update(hero, new IntVector2(40, 41));
+
+            Assert.True(model.TryGetPosition(hero, out IntVector2 position));
+            Assert.Equal(new IntVector2(40, 41), position);
+            Assert.Equal(new[] { hero }, model.GetObjectsInPosition(new IntVector2(40, 41)));
+            Assert.Equal(4, model.GetObjectsInPosition(new IntVector2(1, 10)).Count);
+            Assert.Equal(29, model.GetObjectsInsideRect(new Rect(0, 0, 20, 20)).Count);
+
+            model.Remove(hero, new IntVector2(40, 41));
+            Assert.False(model.TryGetPosition(hero, out _));
         }
     }
 }

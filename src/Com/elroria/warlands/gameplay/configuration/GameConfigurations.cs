@@ -25,6 +25,9 @@ namespace com.elroria.warlands.gameplay.configuration
 		[SerializeField]
 		KingdomsConfiguration kingdomsConfiguration;
 
+		[SerializeField]
+		WorldMapViewConfiguration worldMapViewConfiguration;
+
 		public static GameConfigurations Instance {
 			get {
 				if (instance == null) {
@@ -49,6 +52,12 @@ namespace com.elroria.warlands.gameplay.configuration
 		public KingdomsConfiguration KingdomsConfiguration {
 			get {
 				return this.kingdomsConfiguration;
+			}
+		}
+
+		public WorldMapViewConfiguration WorldMapViewConfiguration {
+			get {
+				return this.worldMapViewConfiguration;
 			}
 		}
 	}

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Hero;
 using Cyralia.Components;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.worldmap
 {
     using gameplay.gameEntity.entities.area.enums;
-    using shared.api.network.command.vo;
     using utils.helpers;
 
     public partial class WorldMapObjectModel

@@ -9,15 +9,18 @@ namespace com.elroria.warlands.gameplay.kingdoms.tools
 	/// <summary>
 	/// The sprite of a kingdom in one icon variant, from the sprite provider by the name
 	/// "IcnKingdom{variant}{kingdom}" (e.g. IcnKingdomBannerIceKingdom). The main kingdom has no
-	/// icon of its own;
-	/// without a sprite provider there is no sprite.
+	/// icon of its own (TryGetSprite is false; GetSprite gives the provider's default
+	/// sprite); without a sprite provider there is no sprite.
 	/// </summary>
 	public static class KingdomIconTypeExtensions
 	{
 		public static Sprite GetSprite(this KingdomIconType iconType, KingdomType kingdomType)
 		{
 			Sprite sprite;
-			TryGetSprite(iconType, kingdomType, out sprite);
+			if (!TryGetSprite(iconType, kingdomType, out sprite) && sprite == null && Singleton<SpriteProvider>.Instance != null)
+			{
+				sprite = Singleton<SpriteProvider>.Instance.DefaultSprite;
+			}
 			return sprite;
 		}
 
