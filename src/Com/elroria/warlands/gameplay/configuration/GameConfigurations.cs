@@ -26,6 +26,9 @@ namespace com.elroria.warlands.gameplay.configuration
 		KingdomsConfiguration kingdomsConfiguration;
 
 		[SerializeField]
+		LocationViewConfiguration locationViewConfiguration;
+
+		[SerializeField]
 		WorldMapViewConfiguration worldMapViewConfiguration;
 
 		public static GameConfigurations Instance {
@@ -52,6 +55,12 @@ namespace com.elroria.warlands.gameplay.configuration
 		public KingdomsConfiguration KingdomsConfiguration {
 			get {
 				return this.kingdomsConfiguration;
+			}
+		}
+
+		public LocationViewConfiguration LocationViewConfiguration {
+			get {
+				return this.locationViewConfiguration;
 			}
 		}
 
