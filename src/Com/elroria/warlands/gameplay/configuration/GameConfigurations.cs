@@ -1,6 +1,7 @@
 using System;
 using com.elroria.warlands.configuration;
 using com.elroria.warlands.gameplay.kingdoms.config;
+using com.elroria.warlands.specialEventSystem.config;
 using com.elroria.warlands.tutorial;
 using UnityEngine;
 
@@ -16,6 +17,9 @@ namespace com.elroria.warlands.gameplay.configuration
 		public const string ResourcePath = "GameConfigurations";
 
 		private static GameConfigurations instance;
+
+		[SerializeField]
+		SpecialEventConfiguration specialEventConfiguration;
 
 		[SerializeField]
 		TextIdConfiguration textIdConfiguration;
@@ -41,6 +45,12 @@ namespace com.elroria.warlands.gameplay.configuration
 					instance = Resources.Load<GameConfigurations>(ResourcePath);
 				}
 				return instance;
+			}
+		}
+
+		public SpecialEventConfiguration SpecialEventConfiguration {
+			get {
+				return this.specialEventConfiguration;
 			}
 		}
 
