@@ -36,6 +36,9 @@ namespace com.elroria.warlands.gameplay.configuration
 		[SerializeField]
 		LocationViewConfiguration locationViewConfiguration;
 
+		[SerializeField]
+		WorldMapViewConfiguration worldMapViewConfiguration;
+
 		public static GameConfigurations Instance {
 			get {
 				if (instance == null) {
@@ -78,6 +81,12 @@ namespace com.elroria.warlands.gameplay.configuration
 		public LocationViewConfiguration LocationViewConfiguration {
 			get {
 				return this.locationViewConfiguration;
+			}
+		}
+
+		public WorldMapViewConfiguration WorldMapViewConfiguration {
+			get {
+				return this.worldMapViewConfiguration;
 			}
 		}
 	}
