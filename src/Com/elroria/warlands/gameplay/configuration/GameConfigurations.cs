@@ -1,6 +1,8 @@
 using System;
 using com.elroria.warlands.configuration;
 using com.elroria.warlands.gameplay.kingdoms.config;
+using com.elroria.warlands.specialEventSystem.config;
+using com.elroria.warlands.tutorial;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.configuration
@@ -17,6 +19,9 @@ namespace com.elroria.warlands.gameplay.configuration
 		private static GameConfigurations instance;
 
 		[SerializeField]
+		SpecialEventConfiguration specialEventConfiguration;
+
+		[SerializeField]
 		TextIdConfiguration textIdConfiguration;
 
 		[SerializeField]
@@ -26,7 +31,13 @@ namespace com.elroria.warlands.gameplay.configuration
 		KingdomsConfiguration kingdomsConfiguration;
 
 		[SerializeField]
+		TutorialConfiguration tutorialConfiguration;
+
+		[SerializeField]
 		LocationViewConfiguration locationViewConfiguration;
+
+		[SerializeField]
+		WorldMapViewConfiguration worldMapViewConfiguration;
 
 		public static GameConfigurations Instance {
 			get {
@@ -34,6 +45,12 @@ namespace com.elroria.warlands.gameplay.configuration
 					instance = Resources.Load<GameConfigurations>(ResourcePath);
 				}
 				return instance;
+			}
+		}
+
+		public SpecialEventConfiguration SpecialEventConfiguration {
+			get {
+				return this.specialEventConfiguration;
 			}
 		}
 
@@ -55,9 +72,21 @@ namespace com.elroria.warlands.gameplay.configuration
 			}
 		}
 
+		public TutorialConfiguration TutorialConfiguration {
+			get {
+				return this.tutorialConfiguration;
+			}
+		}
+
 		public LocationViewConfiguration LocationViewConfiguration {
 			get {
 				return this.locationViewConfiguration;
+			}
+		}
+
+		public WorldMapViewConfiguration WorldMapViewConfiguration {
+			get {
+				return this.worldMapViewConfiguration;
 			}
 		}
 	}
