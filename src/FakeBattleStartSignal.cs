@@ -1,4 +1,3 @@
-using com.elroria.warlands.commons.factories;
 using strange.extensions.signal.impl;
 
 /// <summary>

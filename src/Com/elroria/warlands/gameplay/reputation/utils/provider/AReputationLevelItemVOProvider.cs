@@ -4,7 +4,6 @@ using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldiers;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.military.tools.provider;
-using com.elroria.warlands.gameplay.player.components;
 using com.elroria.warlands.gameplay.reputation.enums;
 using com.elroria.warlands.gameplay.reputation.vos;
 
