@@ -1,0 +1,122 @@
+using System.IO;
+using com.elroria.warlands.account.controller;
+using com.elroria.warlands.gameServer.model;
+using com.elroria.warlands.gameServer.vos;
+using com.elroria.warlands.gameplay.quests.model;
+using com.elroria.warlands.gameplay.quests.signals;
+using com.elroria.warlands.network.signal;
+using com.elroria.warlands.preferences;
+using com.elroria.warlands.preferences.enums;
+using com.elroria.warlands.preferences.model;
+using com.elroria.warlands.restriction;
+using com.elroria.warlands.startup.signal;
+using com.elroria.warlands.tutorial;
+using com.elroria.warlands.uiSystem;
+using strange.extensions.command.api;
+using strange.extensions.command.impl;
+using strange.extensions.injector.api;
+using strange.extensions.injector.impl;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Utils
+{
+	/// <summary>
+	/// The tutorial's start-up job (saved progress read into TutorialModel, one signal per action)
+	/// and the manager's rules for a tutorial asked to start while another runs.
+	/// </summary>
+	public class TutorialTests : System.IDisposable
+	{
+		readonly InjectionBinder binder = new InjectionBinder();
+		readonly AccountPrefsController prefs;
+		int savesToServer;
+
+		public TutorialTests()
+		{
+			EngineLoop.PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "utils-tutorial-" + Path.GetRandomFileName() + ".json");
+			binder.Bind<IInjectionBinder>().ToValue(binder);
+			binder.Bind<ICommandBinder>().To<SignalCommandBinder>().ToSingleton();
+			binder.Bind<PreferenceModel>().Bind<IPreferenceModel>().To<PreferenceModel>().ToSingleton();
+			binder.Bind<GameServerNetworkConfigModel>().ToValue(new GameServerNetworkConfigModel { SelectedInstanceVO = new ServerInstanceVO { ZoneId = 3 } });
+			binder.Bind<AccountPrefsController>().ToSingleton();
+			// As TutorialSystemConfigCommand and the configs of the other parts bind them.
+			binder.Bind<TutorialRegistryComponentsModel>().ToSingleton();
+			binder.Bind<TutorialModel>().ToSingleton();
+			binder.Bind<TutorialCommandModel>().ToSingleton();
+			binder.Bind<TutorialFSMManager>().ToSingleton();
+			binder.Bind<QuestModel>().Bind<IQuestModelReader>().To<QuestModel>().ToSingleton();
+			binder.Bind<FeatureRestrictionModel>().ToSingleton();
+			binder.Bind<FeatureRestrictionProvider>().ToSingleton();
+			binder.Bind<RestrictionChangedSignal>().ToSingleton();
+			foreach (System.Type signal in new[] { typeof(QuestUpdateSignal), typeof(TutorialIndicatorArrowOffSignal), typeof(HideAdvisorSignal),
+				typeof(TutorialSpotlightOffSignal), typeof(ReconnectLohmClientSignal), typeof(LohmClientConnectionEstablishedSignal),
+				typeof(LevelLoadedSignal), typeof(CloseHistoryDialogsSignal), typeof(TutorialBlockerSignal), typeof(SavePrefsToServerSignal) })
+			{
+				binder.Bind(signal).ToSingleton();
+			}
+			binder.Bind<TutorialSystemInitCommand>().To<TutorialSystemInitCommand>();
+			binder.GetInstance<SavePrefsToServerSignal>().AddListener(() => savesToServer++);
+			prefs = binder.GetInstance<AccountPrefsController>();
+		}
+
+		public void Dispose()
+		{
+			File.Delete(EngineLoop.PlayerPrefsPath);
+			EngineLoop.PlayerPrefsPath = null;
+		}
+
+		TutorialModel RunInitCommand(string savedProgress)
+		{
+			prefs.SaveZoneString(PreferenceKey.TutorialSaveState, savedProgress);
+			binder.GetInstance<TutorialSystemInitCommand>().Execute();
+			return binder.GetInstance<TutorialModel>();
+		}
+
+		[Fact]
+		public void InitCommandReadsTheSavedProgressAndGivesEachActionItsSignal()
+		{
+			// The configuration data is at version 1.
+			TutorialModel model = RunInitCommand("1;3,5");
+
+			Assert.True(model.IsTutorialCompleted(3));
+			Assert.True(model.IsTutorialCompleted(5));
+			Assert.False(model.IsTutorialCompleted(4));
+			Assert.True(prefs.HasZoneKey(PreferenceKey.TutorialSaveState));
+			TutorialCommandModel commands = binder.GetInstance<TutorialCommandModel>();
+			Assert.True(commands.Actions.ContainsKey(TutorialActionType.FeatureRestriction));
+			Assert.NotSame(commands.Actions[TutorialActionType.FeatureRestriction], commands.Actions[TutorialActionType.Blocker]);
+		}
+
+		[Fact]
+		public void ProgressSavedByAnOlderVersionIsDeletedFromThePrefs()
+		{
+			TutorialModel model = RunInitCommand("0;3");
+
+			Assert.Equal(0, model.TutorialVersion);
+			Assert.False(prefs.HasZoneKey(PreferenceKey.TutorialSaveState));
+			// The model was read before the deletion, as the command's comment says.
+			Assert.True(model.IsTutorialCompleted(3));
+		}
+
+		[Fact]
+		public void ATutorialStartedWhileAnotherRunsWaitsAndStartsWhenThatOneFinishes()
+		{
+			TutorialModel model = RunInitCommand("");
+			TutorialFSMManager manager = binder.GetInstance<TutorialFSMManager>();
+
+			manager.StartTutorial(1);
+			manager.StartTutorial(2);
+			manager.StartTutorial(1);
+			Assert.Equal(1, model.CurrentTutorialId);
+
+			manager.TutorialFinished(1, -1);
+			Assert.Equal(2, model.CurrentTutorialId);
+			Assert.Equal("1;1", prefs.GetZoneString(PreferenceKey.TutorialSaveState));
+			Assert.Equal(1, savesToServer);
+
+			manager.TutorialFinished(2, -1);
+			Assert.False(model.IsTutorialActive);
+			Assert.Equal("1;1,2", prefs.GetZoneString(PreferenceKey.TutorialSaveState));
+		}
+	}
+}
