@@ -1,0 +1,29 @@
+using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.startup.strange;
+using com.elroria.warlands.utils.stats.controller;
+using com.elroria.warlands.utils.stats.signal;
+using strange.extensions.command.api;
+using strange.extensions.injector.api;
+
+namespace com.elroria.warlands.utils.config
+{
+    /// <summary>
+    /// Binds the signals that UtilsInitCommand hands to the debug console commands and that no
+    /// other config binds: the ping request that PingConsoleCommands dispatches, and the stats
+    /// view opener, which runs OpenStatsViewCommand.
+    /// </summary>
+    public class UtilsConfig : AStrangeConfig
+    {
+        public override void SetupBindings(IInjectionBinder injectionBinder)
+        {
+            base.SetupBindings(injectionBinder);
+            BindSingleton<PingRequestSignal>(injectionBinder);
+        }
+
+        public override void SetupCommandBindings(ICommandBinder commandBinder)
+        {
+            base.SetupCommandBindings(commandBinder);
+            commandBinder.Bind<OpenStatsViewSignal>().To<OpenStatsViewCommand>();
+        }
+    }
+}
