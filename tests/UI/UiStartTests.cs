@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using com.elroria.warlands.commons.view.dialog.vos;
 using com.elroria.warlands.network.lockSystem.model;
-using com.elroria.warlands.scenes.controller;
-using com.elroria.warlands.scenes.enums;
-using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.startup;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.layers;
@@ -22,15 +19,6 @@ namespace Tests.UI
 	/// </summary>
 	public class UiStartTests
 	{
-		class Scene : ISceneModelReader
-		{
-			public SceneModeEnum SceneMode { get { return SceneModeEnum.OwnCastle; } }
-			public ISceneController Get(SceneEnum sceneEnum) { return null; }
-			public SceneEnum ActiveScene { get { return default(SceneEnum); } }
-			public bool IsLoading { get { return false; } }
-			public bool IsFakeWorldmap { get { return false; } }
-		}
-
 		[Fact]
 		public void StartedProgramShowsAToastAndOpensAndClosesADialog()
 		{
@@ -47,9 +35,7 @@ namespace Tests.UI
 				canvas.AddComponent<CanvasView>();
 				EngineLoop.RunFrame();
 				IInjectionBinder binder = ((SingleContextSignalCommandMediationContext)contextView.context).InjectionBinder;
-				// Parts that the start does not bind yet: the scene model, and the lock model when
-				// its config is not built.
-				binder.Bind<ISceneModelReader>().ToValue(new Scene());
+				// The lock model when its config is not built.
 				if (binder.GetBinding<LockSystemModel>() == null)
 					binder.Bind<LockSystemModel>().ToSingleton();
 
