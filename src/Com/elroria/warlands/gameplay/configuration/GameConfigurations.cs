@@ -1,6 +1,7 @@
 using System;
 using com.elroria.warlands.configuration;
 using com.elroria.warlands.gameplay.kingdoms.config;
+using com.elroria.warlands.specialEventSystem.config;
 using com.elroria.warlands.tutorial;
 using UnityEngine;
 
@@ -18,6 +19,9 @@ namespace com.elroria.warlands.gameplay.configuration
 		private static GameConfigurations instance;
 
 		[SerializeField]
+		SpecialEventConfiguration specialEventConfiguration;
+
+		[SerializeField]
 		TextIdConfiguration textIdConfiguration;
 
 		[SerializeField]
@@ -32,12 +36,21 @@ namespace com.elroria.warlands.gameplay.configuration
 		[SerializeField]
 		LocationViewConfiguration locationViewConfiguration;
 
+		[SerializeField]
+		WorldMapViewConfiguration worldMapViewConfiguration;
+
 		public static GameConfigurations Instance {
 			get {
 				if (instance == null) {
 					instance = Resources.Load<GameConfigurations>(ResourcePath);
 				}
 				return instance;
+			}
+		}
+
+		public SpecialEventConfiguration SpecialEventConfiguration {
+			get {
+				return this.specialEventConfiguration;
 			}
 		}
 
@@ -68,6 +81,12 @@ namespace com.elroria.warlands.gameplay.configuration
 		public LocationViewConfiguration LocationViewConfiguration {
 			get {
 				return this.locationViewConfiguration;
+			}
+		}
+
+		public WorldMapViewConfiguration WorldMapViewConfiguration {
+			get {
+				return this.worldMapViewConfiguration;
 			}
 		}
 	}
