@@ -93,6 +93,7 @@ namespace UnityEngine
 				foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
 					if (needed != null && GetComponent(needed) == null && !needed.IsAbstract) AddComponent(needed);
 			Component c = (Component)Activator.CreateInstance(componentType, true);
+			if (c is MonoBehaviour) SerializedFields.CreateMissingSerializableFields(c, 0);
 			AttachComponent(c);
 			Lifecycle.ComponentAdded(c);
 			return c;

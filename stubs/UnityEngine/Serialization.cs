@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: its serialization rules, used by Instantiate (copy of an object
-// and its components' serialized fields) and by Resources (a ScriptableObject filled from JSON).
+// and its components' serialized fields), by Resources (a ScriptableObject filled from JSON) and by
+// AddComponent (a script's serialized arrays, lists and serializable classes are never null).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -102,6 +103,29 @@ namespace UnityEngine
 			CopyFields(value, target, map, depth + 1);
 			copy = target;
 			return true;
+		}
+
+		/// <summary>As the engine's serializer does for a script on a prefab: a serialized array or list
+		/// left null by the class is empty, a serializable class field gets a new instance (with its
+		/// own such fields).</summary>
+		internal static void CreateMissingSerializableFields(object target, int depth)
+		{
+			if (depth >= MaxDepth) return;
+			foreach (FieldInfo f in Fields(target.GetType()))
+			{
+				Type t = f.FieldType;
+				if (f.GetValue(target) != null || t.IsValueType || typeof(Object).IsAssignableFrom(t) || IsPlain(t)) continue;
+				if (t.IsArray)
+					f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0));
+				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+					f.SetValue(target, Activator.CreateInstance(t));
+				else if (!t.IsGenericType && IsSerializableClass(t))
+				{
+					object value = New(t);
+					CreateMissingSerializableFields(value, depth + 1);
+					f.SetValue(target, value);
+				}
+			}
 		}
 
 		// --- JSON (Resources data) ---
