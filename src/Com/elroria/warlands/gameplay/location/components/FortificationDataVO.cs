@@ -1,5 +1,4 @@
 using System;
-using elroria.enums.model.vo;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.location.components
