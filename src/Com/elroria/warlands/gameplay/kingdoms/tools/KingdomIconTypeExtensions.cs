@@ -6,16 +6,35 @@ using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.kingdoms.tools
 {
-    /// <summary>
-    /// Looks up the icon of a kingdom in the sprite provider, by kingdom and icon variant
-    /// ("IcnKingdom" + kingdom + variant, as the provider names its other icons).
-    /// </summary>
-    public static class KingdomIconTypeExtensions
-    {
-        public static Sprite GetSprite(this KingdomIconType iconType, KingdomType kingdomType)
-        {
-            SpriteProvider provider = Singleton<SpriteProvider>.Instance;
-            return provider != null ? provider.GetSprite("IcnKingdom" + kingdomType + iconType) : null;
-        }
-    }
+	/// <summary>
+	/// The sprite of a kingdom in one icon variant, from the sprite provider by the name
+	/// "IcnKingdom{variant}{kingdom}" (e.g. IcnKingdomBannerIceKingdom). The main kingdom has no
+	/// icon of its own;
+	/// without a sprite provider there is no sprite.
+	/// </summary>
+	public static class KingdomIconTypeExtensions
+	{
+		public static Sprite GetSprite(this KingdomIconType iconType, KingdomType kingdomType)
+		{
+			Sprite sprite;
+			TryGetSprite(iconType, kingdomType, out sprite);
+			return sprite;
+		}
+
+		public static bool TryGetSprite(this KingdomIconType iconType, KingdomType kingdomType, out Sprite sprite)
+		{
+			sprite = null;
+			if (kingdomType == KingdomType.MainKingdom || kingdomType == KingdomType.Limbo)
+			{
+				return false;
+			}
+			SpriteProvider provider = Singleton<SpriteProvider>.Instance;
+			return provider != null && provider.TryGetSprite(GetSpriteName(iconType, kingdomType), out sprite);
+		}
+
+		public static string GetSpriteName(KingdomIconType iconType, KingdomType kingdomType)
+		{
+			return "IcnKingdom" + iconType + kingdomType;
+		}
+	}
 }
