@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace com.elroria.warlands.gameplay.location.view.castleview.modifiers
+{
+    /// <summary>
+    /// Orders grid positions clockwise around an origin (rows grow downwards): by their angle from
+    /// the column axis, the nearer one first at the same angle, so the origin itself comes first.
+    /// </summary>
+    public class ClockwiseComparer : IComparer<Vector2>
+    {
+        private readonly Vector2 origin;
+
+        public ClockwiseComparer(Vector2 origin)
+        {
+            this.origin = origin;
+        }
+
+        public int Compare(Vector2 a, Vector2 b)
+        {
+            int result = Angle(a).CompareTo(Angle(b));
+            return result != 0 ? result : (a - origin).sqrMagnitude.CompareTo((b - origin).sqrMagnitude);
+        }
+
+        private double Angle(Vector2 position)
+        {
+            return Math.Atan2(position.y - origin.y, position.x - origin.x);
+        }
+    }
+}
