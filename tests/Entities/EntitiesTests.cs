@@ -1,12 +1,25 @@
 using System.Collections.Generic;
+using com.elroria.warlands.gameplay.castle.model;
+using com.elroria.warlands.gameplay.castle.vos;
 using com.elroria.warlands.gameplay.factions.model;
+using com.elroria.warlands.gameplay.factions.signal;
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.network.messageHandling.signal;
+using Core.Net;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Player;
+using Gen.Com.Elroria.Warlands.Protocol.Data.Player;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.vos;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.serverData;
 using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.gameplay.player;
+using com.elroria.warlands.scenes.controller;
+using com.elroria.warlands.scenes.enums;
+using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.startup;
+using com.elroria.warlands.tutorial;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
 using UnityEngine;
@@ -17,6 +30,15 @@ namespace Tests.Entities
 {
     public class EntitiesTests
     {
+        private class Scene : ISceneModelReader
+        {
+            public SceneModeEnum SceneMode { get { return SceneModeEnum.OwnCastle; } }
+            public ISceneController Get(SceneEnum sceneEnum) { return null; }
+            public SceneEnum ActiveScene { get { return default(SceneEnum); } }
+            public bool IsLoading { get { return false; } }
+            public bool IsFakeWorldmap { get { return false; } }
+        }
+
         private static IInjectionBinder StartRootContext()
         {
             EngineLoop.Reset();
@@ -107,6 +129,55 @@ namespace Tests.Entities
             {
                 EngineLoop.Reset();
             }
+        }
+    
+        /// <summary>
+        /// An OK faction change reply from the server moves the own player to the new faction and
+        /// its home castle with it; a refused one changes nothing.
+        /// </summary>
+        [Fact]
+        public void AFactionChangeReplyMovesThePlayerAndItsCastle()
+        {
+            IInjectionBinder binder = StartRootContext();
+            try
+            {
+                var player = new GameEntityToken(5, EntityType.PLAYER);
+                var lions = new GameEntityToken((int)FactionEnum.Lion, EntityType.FACTION);
+                binder.GetInstance<UpdateGameEntitiesResponseSignal>().Dispatch(new List<DataEntityUpdateClient>
+                {
+                    OwnUpdate(player, lions), OwnUpdate(new GameEntityToken(11, EntityType.AREA), player)
+                });
+                GameEntityModel model = binder.GetInstance<GameEntityModel>();
+                model.OwnPlayer.PlayerData = new DataIPlayerCommonViewNetwork { FactionId = (int)FactionEnum.Lion };
+                var castle = new CastleVO(11) { KingdomType = KingdomType.MainKingdom, PlayerId = 5, FactionId = (int)FactionEnum.Lion };
+                binder.GetInstance<CastleModel>().AddWorldObject(castle);
+                // Not bound at start yet: the scene model (closing the dialog reads it) and the
+                // advisor signal of the tutorial's config.
+                binder.Bind<ISceneModelReader>().ToValue(new Scene());
+                if (binder.GetBinding<ShowAdvisorSignal>() == null)
+                    binder.Bind<ShowAdvisorSignal>().ToSingleton();
+                int changed = 0;
+                binder.GetInstance<FactionChangeResponseSignal>().AddListener(() => changed++);
+
+                Receive(binder, new ResponseChangeFactionNetwork { StatusCode = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.ERROR_ACCESS_DENIED }, FactionId = (int)FactionEnum.Bear });
+                Assert.Equal(0, changed);
+                Assert.Equal("lion", model.GetOwnFactionName());
+
+                Receive(binder, new ResponseChangeFactionNetwork { StatusCode = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK }, FactionId = (int)FactionEnum.Bear, FactionChangeCooldown = 60 });
+                Assert.Equal(1, changed);
+                Assert.Equal("bear", model.GetOwnFactionName());
+                Assert.Equal((int)FactionEnum.Bear, castle.FactionId);
+                Assert.Same(castle, binder.GetInstance<ICastleModelReader>().FindKingdomCastle(model.OwnPlayer, KingdomType.MainKingdom));
+            }
+            finally
+            {
+                EngineLoop.Reset();
+            }
+        }
+
+        private static void Receive(IInjectionBinder binder, ResponseChangeFactionNetwork reply)
+        {
+            binder.GetInstance<LohmClientResponseSignal>().Dispatch(new BinaryServerCommand((int)DataMobileCommandNetwork.DataMobileCommandType.ChangeFaction, reply.ToBytes()));
         }
     }
 }
