@@ -15,6 +15,8 @@ using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.serverData;
 using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.gameplay.player;
+using com.elroria.warlands.gameplay.gameEntity.items;
+using com.elroria.warlands.gameplay.reputation.signal;
 using com.elroria.warlands.scenes.controller;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.model;
@@ -168,6 +170,37 @@ namespace Tests.Entities
                 Assert.Equal("bear", model.GetOwnFactionName());
                 Assert.Equal((int)FactionEnum.Bear, castle.FactionId);
                 Assert.Same(castle, binder.GetInstance<ICastleModelReader>().FindKingdomCastle(model.OwnPlayer, KingdomType.MainKingdom));
+            }
+            finally
+            {
+                EngineLoop.Reset();
+            }
+        }
+
+        /// <summary>
+        /// A server change of an own entity's honor item is announced with the value held before;
+        /// a change to an item the entity does not hold is dropped.
+        /// </summary>
+        [Fact]
+        public void AnHonorChangeIsAnnouncedWithThePreviousValue()
+        {
+            IInjectionBinder binder = StartRootContext();
+            try
+            {
+                var player = new GameEntityToken(5, EntityType.PLAYER);
+                var signal = binder.GetInstance<UpdateGameEntitiesResponseSignal>();
+                signal.Dispatch(new List<DataEntityUpdateClient> { OwnUpdate(player, new GameEntityToken((int)FactionEnum.Lion, EntityType.FACTION)) });
+                binder.GetInstance<GameEntityModel>().OwnPlayer.Inventory.AddItem(new InventoryItem(101100124, 30));
+                var announced = new List<double>();
+                binder.GetInstance<HonorItemValueChangedSignal>().AddListener(announced.Add);
+
+                DataEntityUpdateClient update = OwnUpdate(player, new GameEntityToken((int)FactionEnum.Lion, EntityType.FACTION));
+                update.InventoryChanges.Add(new DataDoubleInventoryEntryClient { XmlId = 101100124, Value = 45 });
+                update.InventoryChanges.Add(new DataDoubleInventoryEntryClient { XmlId = 101100125, Value = 7 });
+                signal.Dispatch(new List<DataEntityUpdateClient> { update });
+
+                Assert.Equal(new List<double> { 30 }, announced);
+                Assert.Equal(45, binder.GetInstance<GameEntityModel>().OwnPlayer.GetValue(101100124));
             }
             finally
             {

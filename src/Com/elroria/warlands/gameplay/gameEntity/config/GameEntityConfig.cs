@@ -3,8 +3,10 @@ using com.elroria.warlands.gameplay.gameEntity.controller;
 using com.elroria.warlands.gameplay.gameEntity.entities.factories;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.signals;
+using com.elroria.warlands.gameplay.heroXp.signals;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.player;
+using com.elroria.warlands.gameplay.reputation.signal;
 using com.elroria.warlands.gameplay.vip;
 using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
 using strange.extensions.command.api;
@@ -34,6 +36,10 @@ namespace com.elroria.warlands.gameplay.gameEntity.config
             // change.
             BindSingleton<PlayerLeveledUpSignal>(injectionBinder);
             BindSingleton<VipUpdatedSignal>(injectionBinder);
+            // Dispatched by InventoryUpdatedCommand for the honor, fear and hero XP package items.
+            BindSingleton<HonorItemValueChangedSignal>(injectionBinder);
+            BindSingleton<FearItemValueChangedSignal>(injectionBinder);
+            BindSingleton<HeroXpPackageUpdatedSignal>(injectionBinder);
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder)
@@ -41,12 +47,14 @@ namespace com.elroria.warlands.gameplay.gameEntity.config
             base.SetupCommandBindings(commandBinder);
             commandBinder.Bind<UpdateGameEntitiesResponseSignal>().To<UpdateGameEntitiesCommand>();
             commandBinder.Bind<ChangeParentEntitySignal>().To<ChangeParentEntityCommand>();
+            commandBinder.Bind<InventoryUpdatedSignal>().To<InventoryUpdatedCommand>();
         }
 
         protected override void SetupServerCommandBindings()
         {
             base.SetupServerCommandBindings();
             MapServerCommand<GameEntitiesUpdateResponseCommand>(DataMobileCommandType.EntityUpdate);
+            MapServerCommand<UpdateAreaPositionResponseCommand>(DataMobileCommandType.UpdateAreaPosition);
         }
     }
 }
