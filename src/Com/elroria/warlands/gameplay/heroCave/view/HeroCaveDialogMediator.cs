@@ -3,7 +3,6 @@ using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Battle;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Cave;
 using com.elroria.warlands.gameplay.worldmap;
-using Assets.Source.Scripts.ui.core;
 using com.elroria.warlands.network.messageHandling;
 using com.elroria.warlands.gameplay.heroSelector.vos;
 using com.elroria.warlands.uiSystem;
@@ -27,7 +26,6 @@ using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.herocave;
 using com.elroria.warlands.network.messageHandling.signal;
-using com.elroria.warlands.gameplay.heroCave.view.vos;
 using SilentOrbit.ProtocolBuffers;
 
 namespace com.elroria.warlands.gameplay.heroCave.view

@@ -1,15 +1,12 @@
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
-using com.elroria.warlands.gameplay.gameEntity.factory;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.heroCave.enums;
 using com.elroria.warlands.gameplay.heroCave.signal;
 using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.uiSystem;
-using com.elroria.warlands.uiSystem.configs.signal;
 using com.elroria.warlands.uiSystem.events;
-using com.elroria.warlands.uiSystem.vo;
 using com.elroria.warlands.utils;
 using strange.extensions.signal.impl;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.utils.attributes;
-using com.elroria.warlands.widgets.trigger.view;
 using UnityEngine;
 using UnityEngine.UI;
 
