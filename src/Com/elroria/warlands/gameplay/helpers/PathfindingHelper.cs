@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.elroria.warlands.gameplay.location.Constants;
 using com.elroria.warlands.gameplay.location.enums;
 using com.elroria.warlands.gameplay.pathfinding;
 using com.elroria.warlands.gameplay.pathfinding.Enums;
