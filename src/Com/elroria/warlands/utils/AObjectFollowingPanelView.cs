@@ -18,6 +18,11 @@ namespace com.elroria.warlands.utils
 		private bool hasTarget;
 
 		/// <summary>
+		/// Added to the target's world position before it is followed.
+		/// </summary>
+		protected Vector3 worldOffset;
+
+		/// <summary>
 		/// The camera that sees the followed target; without one the panel stays where it is.
 		/// </summary>
 		public Camera LookUpCamera { get; set; }
@@ -68,7 +73,7 @@ namespace com.elroria.warlands.utils
 			{
 				targetPosition = targetTransform.position;
 			}
-			Vector3 screenPosition = LookUpCamera.WorldToScreenPoint(targetPosition);
+			Vector3 screenPosition = LookUpCamera.WorldToScreenPoint(targetPosition + worldOffset);
 			rootTransform.position = new Vector3(screenPosition.x, screenPosition.y, rootTransform.position.z);
 		}
 	}

@@ -49,6 +49,15 @@ namespace com.elroria.warlands.gameplay.balancing.model
         }
 
 
+        /// <summary>
+        /// The item with this id, of any type, or null.
+        /// </summary>
+        public ItemXmlNodeVO GetItemVO(int id)
+        {
+            return GetItemVO<ItemXmlNodeVO>(id);
+        }
+
+
         public ItemXmlNodeVO GetItemVOById(int id)
         {
             return GetItemVO<ItemXmlNodeVO>(id);

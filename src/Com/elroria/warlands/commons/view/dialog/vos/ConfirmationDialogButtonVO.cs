@@ -16,11 +16,11 @@ namespace com.elroria.warlands.commons.view.dialog.vos
 		{
 		}
 
-		public ConfirmationDialogButtonVO(string text, GenericEvent callback, bool closesDialog)
+		public ConfirmationDialogButtonVO(string text, GenericEvent callback, bool shouldCloseDialog)
 		{
 			Text = text;
 			Callback = callback;
-			ClosesDialog = closesDialog;
+			ClosesDialog = shouldCloseDialog;
 			IsEnabled = true;
 		}
 

@@ -1,0 +1,51 @@
+using com.elroria.warlands.battle;
+using com.elroria.warlands.gameplay.battles.signals;
+using com.elroria.warlands.gameplay.heroes;
+using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.npcs;
+using com.elroria.warlands.gameplay.outposts;
+using strange.extensions.injector.api;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
+
+namespace com.elroria.warlands.gameplay.battles.config
+{
+    /// <summary>
+    /// Wires heroes and battles on the world map: the hero, battle, boss monster and outpost
+    /// models, the factories that build their VOs from the server's views, the signals the battle
+    /// and hero replies send, and those replies' commands.
+    /// </summary>
+    public class BattlesConfig : AGameplayConfig
+    {
+        public override void SetupBindings(IInjectionBinder injectionBinder)
+        {
+            BindSingletonToInterface<HeroModel, IHeroModelReader>(injectionBinder);
+            BindSingleton<BattleModel>(injectionBinder);
+            BindSingleton<BossMonsterModel>(injectionBinder);
+            BindSingleton<OutpostModel>(injectionBinder);
+
+            BindSingleton<HeroFactory>(injectionBinder);
+            BindSingleton<HeroInfoFactory>(injectionBinder);
+            BindSingleton<BattleVOFactory>(injectionBinder);
+            BindSingleton<BattleParticipantVOFactory>(injectionBinder);
+
+            BindSingleton<BattleEndedSignal>(injectionBinder);
+            BindSingleton<BattleRemoveSignal>(injectionBinder);
+            BindSingleton<UpdateBattleInformationSignal>(injectionBinder);
+            BindSingleton<BattleStartInformationUpdatedSignal>(injectionBinder);
+            BindSingleton<ChangeBattleStatusSignal>(injectionBinder);
+            BindSingleton<BattleParticipantUpdated>(injectionBinder);
+            BindSingleton<UpdateHeroNetworkSignal>(injectionBinder);
+            BindSingleton<RemoveHeroSignal>(injectionBinder);
+        }
+
+        protected override void SetupServerCommandBindings()
+        {
+            MapServerCommand<BattleStartNetworkResponseCommand>(DataMobileCommandType.StartBattle);
+            MapServerCommand<UpdateBattleNetworkResponseCommand>(DataMobileCommandType.WorldMapUpdateBattle);
+            MapServerCommand<BattlesInfoNetworkResponseCommand>(DataMobileCommandType.BattlesInfo);
+            MapServerCommand<BattleInfoNetworkResponseCommand>(DataMobileCommandType.BattleInfo);
+            MapServerCommand<DefendingCastleToolTierNetworkResponseCommand>(DataMobileCommandType.SetDefendingCastleToolTier);
+            MapServerCommand<WorldMapUpdateHeroNetworkResponseCommand>(DataMobileCommandType.WorldMapUpdateHero);
+        }
+    }
+}
