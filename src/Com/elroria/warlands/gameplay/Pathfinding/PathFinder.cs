@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.elroria.warlands.gameplay.builders.opponent;
-using com.elroria.warlands.gameplay.gameEntity.entities.opponent.enums;
 using com.elroria.warlands.gameplay.helpers;
 using com.elroria.warlands.gameplay.pathfinding.Enums;
 using com.elroria.warlands.gameplay.worldmap;

@@ -5,7 +5,6 @@ using com.elroria.warlands.commons.view.dialog.vos;
 using com.elroria.warlands.gameplay.gameEntity.serverData;
 using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.network.controller;
-using com.elroria.warlands.gameplay.worldmap.messageObjects;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.utils;
 using com.elroria.warlands.utils.helpers;

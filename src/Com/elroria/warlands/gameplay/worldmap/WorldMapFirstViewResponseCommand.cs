@@ -18,7 +18,6 @@ using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.npcs;
 using com.elroria.warlands.gameplay.outposts;
 using com.elroria.warlands.gameplay.treasures;
-using com.elroria.warlands.gameplay.worldmap.messageObjects;
 using com.elroria.warlands.restriction;
 using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.utils.helpers;

@@ -1,3 +1,4 @@
+using com.elroria.warlands.gameplay.helpers;
 using com.elroria.warlands.utils.helpers;
 using UnityEngine;
 
@@ -61,6 +62,14 @@ namespace com.elroria.warlands.gameplay.worldmap
             }
 
             return new IntVector2(roundQ + (roundR - (roundR & 1)) / 2, roundR);
+        }
+
+        /// <summary>
+        /// The tile's key in the path finder's node sets (PathfindingHelper's reference id).
+        /// </summary>
+        public static int GetReferenceIDByCoordinates(this IntVector2 hexCoordinate)
+        {
+            return PathfindingHelper.GetReferenceIDByCoordinates(hexCoordinate);
         }
 
         public static bool IsInRange(IntVector2 position, Rect visibleRect)

@@ -1,6 +1,5 @@
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.npcs;
-using com.elroria.warlands.gameplay.worldmap.messageObjects;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Worldmap;
