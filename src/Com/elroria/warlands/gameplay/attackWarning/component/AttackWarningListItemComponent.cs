@@ -157,7 +157,7 @@ namespace com.elroria.warlands.gameplay.attackWarning.component {
         /// Called per tick by the owner. It clamps at zero, so a countdown that overshoots shows
         /// zero rather than a negative duration.
         /// </summary>
-        public void DecrementRemainingBattleTime(int seconds) {
+        public void DecrementRemainingBattleTime(int seconds = 1) {
             RemainingTime -= seconds;
             RemainingTime = (RemainingTime < 0) ? 0 : RemainingTime;
             UpdateRemainingBattleTime(RemainingTime);

@@ -11,7 +11,6 @@ using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.uiWidgets;
 using Elroria.Core.Localization;
-using Gen.Com.Elroria.Warlands.Protocol.Response.Battle;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.attackWarning.view
@@ -26,7 +25,7 @@ namespace com.elroria.warlands.gameplay.attackWarning.view
     [Header("Item Navigator")]
     [SerializeField]
     private ItemNavigatorComponent itemNavigator;
-    [utils.attributes.LocalizedString]
+    [warlands.utils.attributes.LocalizedString]
     [SerializeField]
     private string[] navigatorTitles;
     [Header("Warning List")]

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace com.elroria.warlands.uiSystem.events
+{
+    /// <summary>
+    /// A UI element's transform as the RectTransform that UI lists lay out (null for a transform
+    /// that is not a UI element's).
+    /// </summary>
+    public static class TransformExtensions
+    {
+        public static RectTransform rectTransform(this Transform transform)
+        {
+            return transform as RectTransform;
+        }
+    }
+}
