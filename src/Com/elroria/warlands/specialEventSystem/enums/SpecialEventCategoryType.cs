@@ -6,6 +6,7 @@ namespace com.elroria.warlands.specialEventSystem.enums {
     None,
 
     Daily,
-    LimetedTime
+    LimetedTime,
+    GoldPurchase
   }
 }

@@ -49,6 +49,14 @@ namespace com.elroria.warlands.specialEventSystem.model
         }
 
         /// <summary>
+        /// The event with the server's event id, or null.
+        /// </summary>
+        public SpecialEventVO GetEvent(int eventId)
+        {
+            return events.Find(specialEvent => specialEvent.EventId == eventId);
+        }
+
+        /// <summary>
         /// The prime time that runs for every player, else the player's own one, else null.
         /// </summary>
         public SpecialEventVO GetPrimeTime()

@@ -8,6 +8,14 @@ namespace com.elroria.warlands.utils.extensionMethods
 	/// </summary>
 	public static class GameObjectExtensions
 	{
+		/// <summary>
+		/// Destroys the object (at the end of the frame, as Object.Destroy does).
+		/// </summary>
+		public static void Destroy(this GameObject gameObject)
+		{
+			Object.Destroy(gameObject);
+		}
+
 		public static void DestroyAllChildren(this GameObject gameObject)
 		{
 			gameObject.transform.DestroyAllChildren();

@@ -29,7 +29,7 @@ namespace com.elroria.warlands.privateOfferSystem.controller.response
 		{
 			foreach (var offer in MessageObject.PrivateOffers)
 			{
-				if (offer.QuestId.IsPrivatePrimeTime())
+				if (PrivateOfferPrivatePrimeTimeFilter.IsPrivatePrimeTime(offer.QuestId))
 					continue;
 
 				var privateOfferVO = PrivateOfferModel[offer.QuestId];
@@ -45,7 +45,7 @@ namespace com.elroria.warlands.privateOfferSystem.controller.response
 
 					// Same iteration and state means nothing changed, so no parse or dispatch
 					// happens. A finished offer is already removed by this point.
-					if (privateOfferVO.Iteration == offer.Iteration && privateOfferVO.State == offer.StateId.ConvertToPrivateOfferState())
+					if (privateOfferVO.Iteration == offer.Iteration && privateOfferVO.State == PrivateOfferStateConverters.ConvertToPrivateOfferState(offer.StateId))
 					{
 						continue;
 					}

@@ -1,3 +1,4 @@
+using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.specialEventSystem.model;
 using com.elroria.warlands.specialEventSystem.signal;
@@ -18,6 +19,9 @@ namespace com.elroria.warlands.specialEventSystem.controller.response
         [Inject]
         public UpdatedSpecialEventsSignal UpdatedSpecialEventsSignal { private get; set; }
 
+        [Inject]
+        public BalancingXmlModel BalancingXmlModel { private get; set; }
+
         public override void HandleResponse()
         {
             if ((MessageObject.StatusCode != null
@@ -29,7 +33,7 @@ namespace com.elroria.warlands.specialEventSystem.controller.response
 
             foreach (ResponseSpecialEventStartNetwork startResponse in MessageObject.AllEventStartResponses)
             {
-                SpecialEventStartNetworkResponseCommand.AddEvent(SpecialEventModel, startResponse);
+                SpecialEventStartNetworkResponseCommand.AddEvent(SpecialEventModel, BalancingXmlModel, startResponse);
             }
 
             UpdatedSpecialEventsSignal.Dispatch();

@@ -1,4 +1,7 @@
+using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.pointsEvent;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.specialEvents.pointsEvent;
 using com.elroria.warlands.specialEventSystem.model;
 using com.elroria.warlands.specialEventSystem.model.vos;
 using com.elroria.warlands.specialEventSystem.signal;
@@ -19,9 +22,12 @@ namespace com.elroria.warlands.specialEventSystem.controller.response
         [Inject]
         public UpdatedSpecialEventsSignal UpdatedSpecialEventsSignal { private get; set; }
 
+        [Inject]
+        public BalancingXmlModel BalancingXmlModel { private get; set; }
+
         public override void HandleResponse()
         {
-            if (AddEvent(SpecialEventModel, MessageObject))
+            if (AddEvent(SpecialEventModel, BalancingXmlModel, MessageObject))
             {
                 UpdatedSpecialEventsSignal.Dispatch();
             }
@@ -29,9 +35,11 @@ namespace com.elroria.warlands.specialEventSystem.controller.response
 
         /// <summary>
         /// A start reply with an event type and no error status describes a started event (the
-        /// replies inside the login batch may carry no status).
+        /// replies inside the login batch may carry no status). A points event keeps its points and
+        /// its balancing component (named by its POINT_EVENT_COMPONENT_ID parameter).
         /// </summary>
-        public static bool AddEvent(SpecialEventModel model, ResponseSpecialEventStartNetwork startResponse)
+        public static bool AddEvent(SpecialEventModel model, BalancingXmlModel balancingXmlModel,
+            ResponseSpecialEventStartNetwork startResponse)
         {
             if ((startResponse.StatusCode != null
                  && startResponse.StatusCode.Value != DataStatusCodeNetwork.DataStatusCodeType.OK)
@@ -40,7 +48,17 @@ namespace com.elroria.warlands.specialEventSystem.controller.response
                 return false;
             }
 
-            model.Add(new SpecialEventVO(startResponse));
+            var specialEvent = new SpecialEventVO(startResponse);
+            if (PointsEventVO.IsPointsEvent(specialEvent.SpecialEventType))
+            {
+                int componentId;
+                specialEvent.SpecialEventParams.TryGetValue(
+                    DataSpecialEventParamNetwork.DataSpecialEventParamType.POINT_EVENT_COMPONENT_ID, out componentId);
+                specialEvent = new PointsEventVO(startResponse,
+                    balancingXmlModel.GetItemVO<PointsEventComponentXmlNodeVO>(componentId));
+            }
+
+            model.Add(specialEvent);
             return true;
         }
     }
