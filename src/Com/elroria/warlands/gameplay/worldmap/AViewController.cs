@@ -1,3 +1,4 @@
+using com.elroria.warlands.gameplay.gameEntity.model;
 using strange.extensions.mediation.impl;
 
 namespace com.elroria.warlands.gameplay.worldmap
@@ -9,6 +10,9 @@ namespace com.elroria.warlands.gameplay.worldmap
     /// </summary>
     public abstract class AViewController : View
     {
+        [Inject]
+        public IGameEntityModelReader GameEntityModel { get; set; }
+
         protected override void Start()
         {
             base.Start();

@@ -28,7 +28,7 @@ namespace com.elroria.warlands.gameplay.specialEvents.resourceTrader
         /// </summary>
         public static List<EventPackageXmlNodeVO> GetResourceTraderEventPackages(this BalancingXmlModel balancingXmlModel, int playerLevel = 0)
         {
-            return com.elroria.warlands.specialEventSystem.utils.EventPackageBalancingModelExtensions.GetEventPackages(balancingXmlModel, TYPE_VALUE, playerLevel);
+            return balancingXmlModel.GetEventPackages(TYPE_VALUE, playerLevel);
         }
 
         /// <summary>
