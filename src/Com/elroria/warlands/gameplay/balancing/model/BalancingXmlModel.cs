@@ -50,7 +50,7 @@ namespace com.elroria.warlands.gameplay.balancing.model
 
 
         /// <summary>
-        /// The item with this id, null when there is none.
+        /// The item with this id, of any type, or null.
         /// </summary>
         public ItemXmlNodeVO GetItemVO(int id)
         {
