@@ -45,7 +45,17 @@ namespace strange.extensions.injector.impl
 				// asks for it back gets this one.
 				if (binding.type == InjectionBindingType.SINGLETON)
 					binding.To(instance);
-				Inject(instance);
+				try
+				{
+					Inject(instance);
+				}
+				catch
+				{
+					// A singleton whose injection failed is not kept: the next request tries again.
+					if (binding.type == InjectionBindingType.SINGLETON)
+						binding.To(type);
+					throw;
+				}
 				return instance;
 			}
 			finally
