@@ -120,3 +120,58 @@ namespace Tests.Utils
 		}
 	}
 }
+
+namespace Tests.Utils
+{
+	using com.elroria.warlands.uiSystem.events;
+
+	/// <summary>
+	/// A screen element registers under its screen's key while the screen is open, so the tutorial
+	/// finds it only there, and again when the screen reopens.
+	/// </summary>
+	public class TutorialRegistryTests
+	{
+		class Screen : MonoBehaviour, ITutorialRegistrableView
+		{
+			public event GenericEvent WasOpened;
+			public event GenericEvent WasClosed;
+			public ScreenIdentifier ScreenId { get { return new ScreenIdentifier("BuildMenu"); } }
+			public void Open() { WasOpened(); }
+			public void Close() { WasClosed(); }
+		}
+
+		[Fact]
+		public void AScreenElementIsFoundUnderItsScreenOnlyWhileTheScreenIsOpen()
+		{
+			EngineLoop.Reset();
+			try
+			{
+				var model = new TutorialRegistryComponentsModel();
+				model.Init();
+				var screenObject = new GameObject("BuildMenu");
+				Screen screen = screenObject.AddComponent<Screen>();
+				var button = new GameObject("BuyButton");
+				button.transform.SetParent(screenObject.transform, false);
+				button.AddComponent<ScreenTutorialRegistryComponent>();
+				EngineLoop.RunFrames(1);
+
+				string key = TutorialRegistryComponentsModel.GetScreenKey(screen.ScreenId, "BuyButton");
+				Assert.True(model.IsComponentRegistered(key));
+				Assert.False(model.IsComponentRegistered("BuyButton"));
+				Assert.Same(model.Get(key), model.GetScreenComponent(new ScreenIdentifier("BuildMenu"), "BuyButton"));
+
+				screen.Close();
+				Assert.False(model.IsComponentRegistered(key));
+				screen.Open();
+				Assert.True(model.IsComponentRegistered(key));
+
+				model.RemoveScreenComponents(screen.ScreenId);
+				Assert.False(model.IsComponentRegistered(key));
+			}
+			finally
+			{
+				EngineLoop.Reset();
+			}
+		}
+	}
+}
