@@ -1,5 +1,16 @@
 using System.IO;
 using com.elroria.warlands.account.controller;
+using com.elroria.warlands.deviceInfo;
+using com.elroria.warlands.externalLogging.model.logVO;
+using com.elroria.warlands.ggLog;
+using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.worldmap;
+using com.elroria.warlands.network.lockSystem.model;
+using com.elroria.warlands.network.lockSystem.signal;
+using com.elroria.warlands.network.lohmClient;
+using com.elroria.warlands.utils;
+using com.elroria.warlands.utils.stats.signal;
+using Opencoding.CommandHandlerSystem;
 using com.elroria.warlands.gameServer.model;
 using com.elroria.warlands.gameServer.vos;
 using com.elroria.warlands.gameplay.quests.model;
@@ -22,8 +33,9 @@ using Xunit;
 namespace Tests.Utils
 {
 	/// <summary>
-	/// The tutorial's start-up job (saved progress read into TutorialModel, one signal per action)
-	/// and the manager's rules for a tutorial asked to start while another runs.
+	/// The tutorial's start-up job (saved progress read into TutorialModel, one signal per action),
+	/// the manager's rules for a tutorial asked to start while another runs, and UtilsInitCommand
+	/// registering the typed console commands (with the bindings the root context cannot give yet).
 	/// </summary>
 	public class TutorialTests : System.IDisposable
 	{
@@ -85,6 +97,46 @@ namespace Tests.Utils
 			TutorialCommandModel commands = binder.GetInstance<TutorialCommandModel>();
 			Assert.True(commands.Actions.ContainsKey(TutorialActionType.FeatureRestriction));
 			Assert.NotSame(commands.Actions[TutorialActionType.FeatureRestriction], commands.Actions[TutorialActionType.Blocker]);
+		}
+
+		[Fact]
+		public void UtilsInitCommandRegistersTheTypedConsoleCommands()
+		{
+			// As the configs of the other parts bind them.
+			foreach (System.Type type in new[] { typeof(PingRequestSignal), typeof(ToggleFogOfWarSignal), typeof(ShowToastSignal),
+				typeof(OpenStatsViewSignal), typeof(LockSystemModel), typeof(LocksUpdatedSignal) })
+			{
+				binder.Bind(type).ToSingleton();
+			}
+			binder.Bind<IDeviceInfoModel>().ToValue(new DeviceInfoModel());
+			binder.Bind<ILohmClient>().ToValue(new LohmClient());
+			binder.Bind<UtilsInitCommand>().To<UtilsInitCommand>();
+			ToastVO shown = null;
+			binder.GetInstance<ShowToastSignal>().AddListener(toast => shown = toast);
+			RunInitCommand("");
+
+			binder.GetInstance<UtilsInitCommand>().Execute();
+
+			Assert.True(CommandHandlers.HandleCommand("ToastShow"));
+			Assert.NotNull(shown);
+			Assert.False(CommandHandlers.HandleCommand("ToastShow now"));
+			int logged = 0;
+			Application.LogCallback count = (text, stack, type) => logged++;
+			Application.logMessageReceived += count;
+			try
+			{
+				Assert.True(CommandHandlers.HandleCommand("LogDisableAll"));
+				GGLog.LogWarning(new EnvironmentExtLogVO("1", "off"), LogMessageType.Network);
+				Assert.Equal(0, logged);
+				Assert.True(CommandHandlers.HandleCommand("logenableall"));
+				GGLog.LogWarning(new EnvironmentExtLogVO("1", "on"), LogMessageType.Network);
+				Assert.Equal(1, logged);
+			}
+			finally
+			{
+				Application.logMessageReceived -= count;
+				GGLog.EnableAllLogs();
+			}
 		}
 
 		[Fact]
