@@ -1,5 +1,16 @@
 using System.IO;
 using com.elroria.warlands.account.controller;
+using com.elroria.warlands.deviceInfo;
+using com.elroria.warlands.externalLogging.model.logVO;
+using com.elroria.warlands.ggLog;
+using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.worldmap;
+using com.elroria.warlands.network.lockSystem.model;
+using com.elroria.warlands.network.lockSystem.signal;
+using com.elroria.warlands.network.lohmClient;
+using com.elroria.warlands.utils;
+using com.elroria.warlands.utils.stats.signal;
+using Opencoding.CommandHandlerSystem;
 using com.elroria.warlands.gameServer.model;
 using com.elroria.warlands.gameServer.vos;
 using com.elroria.warlands.gameplay.quests.model;
@@ -22,8 +33,9 @@ using Xunit;
 namespace Tests.Utils
 {
 	/// <summary>
-	/// The tutorial's start-up job (saved progress read into TutorialModel, one signal per action)
-	/// and the manager's rules for a tutorial asked to start while another runs.
+	/// The tutorial's start-up job (saved progress read into TutorialModel, one signal per action),
+	/// the manager's rules for a tutorial asked to start while another runs, and UtilsInitCommand
+	/// registering the typed console commands (with the bindings the root context cannot give yet).
 	/// </summary>
 	public class TutorialTests : System.IDisposable
 	{
@@ -88,6 +100,46 @@ namespace Tests.Utils
 		}
 
 		[Fact]
+		public void UtilsInitCommandRegistersTheTypedConsoleCommands()
+		{
+			// As the configs of the other parts bind them.
+			foreach (System.Type type in new[] { typeof(PingRequestSignal), typeof(ToggleFogOfWarSignal), typeof(ShowToastSignal),
+				typeof(OpenStatsViewSignal), typeof(LockSystemModel), typeof(LocksUpdatedSignal) })
+			{
+				binder.Bind(type).ToSingleton();
+			}
+			binder.Bind<IDeviceInfoModel>().ToValue(new DeviceInfoModel());
+			binder.Bind<ILohmClient>().ToValue(new LohmClient());
+			binder.Bind<UtilsInitCommand>().To<UtilsInitCommand>();
+			ToastVO shown = null;
+			binder.GetInstance<ShowToastSignal>().AddListener(toast => shown = toast);
+			RunInitCommand("");
+
+			binder.GetInstance<UtilsInitCommand>().Execute();
+
+			Assert.True(CommandHandlers.HandleCommand("ToastShow"));
+			Assert.NotNull(shown);
+			Assert.False(CommandHandlers.HandleCommand("ToastShow now"));
+			int logged = 0;
+			Application.LogCallback count = (text, stack, type) => logged++;
+			Application.logMessageReceived += count;
+			try
+			{
+				Assert.True(CommandHandlers.HandleCommand("LogDisableAll"));
+				GGLog.LogWarning(new EnvironmentExtLogVO("1", "off"), LogMessageType.Network);
+				Assert.Equal(0, logged);
+				Assert.True(CommandHandlers.HandleCommand("logenableall"));
+				GGLog.LogWarning(new EnvironmentExtLogVO("1", "on"), LogMessageType.Network);
+				Assert.Equal(1, logged);
+			}
+			finally
+			{
+				Application.logMessageReceived -= count;
+				GGLog.EnableAllLogs();
+			}
+		}
+
+		[Fact]
 		public void ProgressSavedByAnOlderVersionIsDeletedFromThePrefs()
 		{
 			TutorialModel model = RunInitCommand("0;3");
@@ -117,6 +169,61 @@ namespace Tests.Utils
 			manager.TutorialFinished(2, -1);
 			Assert.False(model.IsTutorialActive);
 			Assert.Equal("1;1,2", prefs.GetZoneString(PreferenceKey.TutorialSaveState));
+		}
+	}
+}
+
+namespace Tests.Utils
+{
+	using com.elroria.warlands.uiSystem.events;
+
+	/// <summary>
+	/// A screen element registers under its screen's key while the screen is open, so the tutorial
+	/// finds it only there, and again when the screen reopens.
+	/// </summary>
+	public class TutorialRegistryTests
+	{
+		class Screen : MonoBehaviour, ITutorialRegistrableView
+		{
+			public event GenericEvent WasOpened;
+			public event GenericEvent WasClosed;
+			public ScreenIdentifier ScreenId { get { return new ScreenIdentifier("BuildMenu"); } }
+			public void Open() { WasOpened(); }
+			public void Close() { WasClosed(); }
+		}
+
+		[Fact]
+		public void AScreenElementIsFoundUnderItsScreenOnlyWhileTheScreenIsOpen()
+		{
+			EngineLoop.Reset();
+			try
+			{
+				var model = new TutorialRegistryComponentsModel();
+				model.Init();
+				var screenObject = new GameObject("BuildMenu");
+				Screen screen = screenObject.AddComponent<Screen>();
+				var button = new GameObject("BuyButton");
+				button.transform.SetParent(screenObject.transform, false);
+				button.AddComponent<ScreenTutorialRegistryComponent>();
+				EngineLoop.RunFrames(1);
+
+				string key = TutorialRegistryComponentsModel.GetScreenKey(screen.ScreenId, "BuyButton");
+				Assert.True(model.IsComponentRegistered(key));
+				Assert.False(model.IsComponentRegistered("BuyButton"));
+				Assert.Same(model.Get(key), model.GetScreenComponent(new ScreenIdentifier("BuildMenu"), "BuyButton"));
+
+				screen.Close();
+				Assert.False(model.IsComponentRegistered(key));
+				screen.Open();
+				Assert.True(model.IsComponentRegistered(key));
+
+				model.RemoveScreenComponents(screen.ScreenId);
+				Assert.False(model.IsComponentRegistered(key));
+			}
+			finally
+			{
+				EngineLoop.Reset();
+			}
 		}
 	}
 }
