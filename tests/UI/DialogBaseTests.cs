@@ -1,4 +1,4 @@
-using com.elroria.warlands.gameplay.battles;
+using com.elroria.warlands.maintenance.view;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.startup;
 using com.elroria.warlands.uiSystem;
@@ -33,17 +33,17 @@ namespace Tests.UI
 				IInjectionBinder binder = context.InjectionBinder;
 				if (binder.GetBinding<LockSystemModel>() == null)
 					binder.Bind<LockSystemModel>().ToSingleton();
-				// The battles config that binds this dialog is not part of the start yet.
-				context.MediationBinder.Bind<BattleOverviewDialogView>().To<BattleOverviewDialogMediator>();
+				// No config binds this dialog's mediator yet.
+				context.MediationBinder.Bind<MaintenanceDialogView>().To<MaintenanceDialogMediator>();
 				// Dialogs wait for the sprite provider, which the asset bundles would bring.
 				Singleton<SpriteProvider>.CreateInstance();
 				ScreenIdentifier onScreen = null;
 				binder.GetInstance<DialogIsOnScreensSignal>().AddListener(id => onScreen = id);
 
-				var id = new ScreenIdentifier("BattleOverviewDialog", "Test");
-				binder.GetInstance<OpenDialogSignal>().Dispatch(new OpenDialogVO(id, new BattleOverviewDialogPropertiesVO()), DialogPriority.ForceForeground);
+				var id = new ScreenIdentifier(DialogConstants.MaintenanceDialog, "Test");
+				binder.GetInstance<OpenDialogSignal>().Dispatch(new OpenDialogVO(id), DialogPriority.ForceForeground);
 				EngineLoop.RunFrames(2);
-				var view = Object.FindObjectOfType<BattleOverviewDialogView>();
+				var view = Object.FindObjectOfType<MaintenanceDialogView>();
 				Assert.Equal(id, onScreen);
 				Assert.NotNull(view.GetComponentInChildren<DialogNavigatorComponentView>());
 
