@@ -65,7 +65,7 @@ namespace com.elroria.warlands.account.view.dialog
         private void OnSwitchAccount()
         {
             OpenDialogSignal.Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.SwitchAccountDialog, "Default"), new AccountSwitchDialogVO()),
-                DialogPriority.Enqueue);
+                DialogPriority.ForceForeground);
         }
 
         private void OnAccountChangeFailure(DataStatusCodeNetwork.DataStatusCodeType status)
