@@ -134,6 +134,36 @@ namespace Tests.Entities
         }
     
         /// <summary>
+        /// A kingdom is unlocked for the own player once one of its areas lies in it.
+        /// </summary>
+        [Fact]
+        public void OnlyKingdomsWithAnOwnAreaAreUnlocked()
+        {
+            IInjectionBinder binder = StartRootContext();
+            try
+            {
+                var player = new GameEntityToken(5, EntityType.PLAYER);
+                var area = new GameEntityToken(11, EntityType.AREA);
+                binder.GetInstance<UpdateGameEntitiesResponseSignal>().Dispatch(new List<DataEntityUpdateClient>
+                {
+                    OwnUpdate(player, new GameEntityToken((int)FactionEnum.Lion, EntityType.FACTION)), OwnUpdate(area, player)
+                });
+                GameEntityModel model = binder.GetInstance<GameEntityModel>();
+                model.OwnPlayer.AreaIds = new List<int> { 11 };
+                model.GetArea(11).MapId = (int)KingdomType.IceKingdom;
+
+                Assert.False(model.IsKingdomLocked(KingdomType.IceKingdom));
+                Assert.True(model.IsKingdomLocked(KingdomType.SwampKingdom));
+                Assert.Same(model.GetArea(11), model.GetAreaForKingdom(KingdomType.IceKingdom));
+                Assert.Null(model.GetAreaForKingdom(KingdomType.MainKingdom));
+            }
+            finally
+            {
+                EngineLoop.Reset();
+            }
+        }
+
+        /// <summary>
         /// An OK faction change reply from the server moves the own player to the new faction and
         /// its home castle with it; a refused one changes nothing.
         /// </summary>
