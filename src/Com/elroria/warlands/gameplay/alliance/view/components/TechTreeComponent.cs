@@ -6,7 +6,6 @@ using Assets.Source.com.elroria.warlands.gameplay.research;
 using com.elroria.warlands.gameplay.research;
 using UnityEngine.UI;
 using com.elroria.warlands.uiSystem;
-using Assets.Game.com.elroria.warlands.gameplay.alliance.controller.useCase;
 
 namespace com.elroria.warlands.gameplay.alliance.view.components
 {
