@@ -30,17 +30,20 @@ using EntityType = Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork.
 
 namespace Tests.Military
 {
+    /// <summary>
+    /// No world map data for the terrain model of the tests.
+    /// </summary>
+    internal class NoWorldMapData : IWorldMapDataService
+    {
+        public IWorldmapDefinition LoadBinaryDefinition(byte[] bytes) { return null; }
+        public int ActiveRequest { get { return 0; } }
+        public void RequestSegmentLoad(WorldMapSegmentRequest request) { }
+    }
+
     public class BattlesTests
     {
         private const int OwnPlayerId = 5;
         private readonly InjectionBinder binder = new InjectionBinder();
-
-        private class NoWorldMapData : IWorldMapDataService
-        {
-            public IWorldmapDefinition LoadBinaryDefinition(byte[] bytes) { return null; }
-            public int ActiveRequest { get { return 0; } }
-            public void RequestSegmentLoad(WorldMapSegmentRequest request) { }
-        }
 
         public BattlesTests()
         {

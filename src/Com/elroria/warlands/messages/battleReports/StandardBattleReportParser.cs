@@ -30,8 +30,8 @@ namespace com.elroria.warlands.messages.battleReports
 				JArray positionJSONArray = info[Position] as JArray;
 				
 				// Only indexes 1 and 2 are read as x and y; index 0 is skipped.
-				int sX = int.Parse(positionJSONArray.GetItem(1).ToString());
-				int sY = int.Parse(positionJSONArray.GetItem(2).ToString());
+				int sX = int.Parse(positionJSONArray[1].ToString());
+				int sY = int.Parse(positionJSONArray[2].ToString());
 				return TerrainDataModel.ConvertToGamePosition(new com.elroria.warlands.utils.helpers.IntVector2(sX, sY));
 			} catch (Exception ex) {
 				return new com.elroria.warlands.utils.helpers.IntVector2(0,0);
@@ -180,7 +180,7 @@ namespace com.elroria.warlands.messages.battleReports
 				KingdomID = kingdomID,
 				IsAttacker = isAttacker, 
 				IsSupporter = isSupporter,
-				BattleType =  (!isDestruction) ? BattleReportBattleType.Capture : BattleReportBattleType.Destruct,
+				BattleType =  (!isDestruction) ? BattleReportBattleType.AssaultBattle : BattleReportBattleType.DestructionBattle,
 				MainAttackerName = mainAttackerName,
 				MainDefenderName = mainDefenderName
 			};
@@ -551,8 +551,8 @@ namespace com.elroria.warlands.messages.battleReports
                 if (buff.ScopeIDs.Contains(115100000))
                 {
                     tevo.EffectType = isAttackBonus
-                                        ? TerrainTypeEffectType.AttackInfantry
-                                        : TerrainTypeEffectType.DefenseInfantry;
+                                        ? TerrainTypeEffectType.InfantryAttack
+                                        : TerrainTypeEffectType.InfantryDefense;
                     tevo.EffectModifierValue = terrainBonus;
                     tevo.UnitTypeIconXmlId = 115100000;
                     tevo.CombatTypeIconXmlId = buff.PropertyID;
@@ -562,8 +562,8 @@ namespace com.elroria.warlands.messages.battleReports
                     if (buff.ScopeIDs.Contains(115100002))
                     {
                         tevo.EffectType = isAttackBonus
-                                            ? TerrainTypeEffectType.AttackCavalry
-                                            : TerrainTypeEffectType.DefenseCavalry;
+                                            ? TerrainTypeEffectType.CavalryAttack
+                                            : TerrainTypeEffectType.CavalryDefense;
                         tevo.EffectModifierValue = terrainBonus;
                         tevo.UnitTypeIconXmlId = 115100002;
                         tevo.CombatTypeIconXmlId = buff.PropertyID;
@@ -573,8 +573,8 @@ namespace com.elroria.warlands.messages.battleReports
                         if (buff.ScopeIDs.Contains(115100001))
                         {
                             tevo.EffectType = isAttackBonus
-                                                ? TerrainTypeEffectType.AttackArcher
-                                                : TerrainTypeEffectType.DefenseArcher;
+                                                ? TerrainTypeEffectType.RangedAttack
+                                                : TerrainTypeEffectType.RangedDefense;
                             tevo.EffectModifierValue = terrainBonus;
                             tevo.UnitTypeIconXmlId = 115100001;
                             tevo.CombatTypeIconXmlId = buff.PropertyID;
