@@ -5,7 +5,7 @@ namespace com.elroria.warlands.gameplay.npcs
     /// <summary>
     /// World map store of the Villain NPCs, by kingdom and id.
     /// </summary>
-    public class VillainModel : AWorldmapModel<NpcVO>, INPCModel
+    public class VillainModel : AWorldmapModel<NpcVO>, INPCModel, IVillainModelReader
     {
     }
 }

@@ -10,9 +10,9 @@ using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMo
 namespace com.elroria.warlands.gameplay.battles.config
 {
     /// <summary>
-    /// Wires heroes and battles on the world map: the hero, battle, boss monster and outpost
-    /// models, the factories that build their VOs from the server's views, the signals the battle
-    /// and hero replies send, and those replies' commands.
+    /// Wires heroes and battles on the world map: the hero, battle, boss monster, villain and
+    /// outpost models, the factories that build their VOs from the server's views, the signals
+    /// the battle and hero replies send, and those replies' commands.
     /// </summary>
     public class BattlesConfig : AGameplayConfig
     {
@@ -21,6 +21,7 @@ namespace com.elroria.warlands.gameplay.battles.config
             BindSingletonToInterface<HeroModel, IHeroModelReader>(injectionBinder);
             BindSingleton<BattleModel>(injectionBinder);
             BindSingleton<BossMonsterModel>(injectionBinder);
+            BindSingletonToInterface<VillainModel, IVillainModelReader>(injectionBinder);
             BindSingleton<OutpostModel>(injectionBinder);
 
             BindSingleton<HeroFactory>(injectionBinder);
