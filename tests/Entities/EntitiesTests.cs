@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.castle.model;
 using com.elroria.warlands.gameplay.castle.vos;
@@ -7,6 +8,8 @@ using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.network.messageHandling.signal;
 using Core.Net;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Basic;
+using Gen.Com.Elroria.Warlands.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Player;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Player;
 using com.elroria.warlands.gameplay.gameEntity.entities;
@@ -231,6 +234,38 @@ namespace Tests.Entities
 
                 Assert.Equal(new List<double> { 30 }, announced);
                 Assert.Equal(45, binder.GetInstance<GameEntityModel>().OwnPlayer.GetValue(101100124));
+            }
+            finally
+            {
+                EngineLoop.Reset();
+            }
+        }
+
+        /// <summary>
+        /// The entity updates a server reply carries reach the entity model in the client's
+        /// numbering; an update of a type the tree does not hold is left out.
+        /// </summary>
+        [Fact]
+        public void AReplysEntityUpdatesReachTheEntityModel()
+        {
+            IInjectionBinder binder = StartRootContext();
+            try
+            {
+                Func<DataEntityTypeNetwork.DataEntityTypeType, int, DataEntityTokenNetwork> token = (type, id) =>
+                    new DataEntityTokenNetwork { EntityId = id, EntityType = new DataEntityTypeNetwork { Value = type } };
+                var reply = new ResponseEntityUpdateNetwork
+                {
+                    EntityUpdates = new List<DataEntityUpdateNetwork>
+                    {
+                        new DataEntityUpdateNetwork { EntityToken = token(DataEntityTypeNetwork.DataEntityTypeType.PLAYER, 5), ParentEntityToken = token(DataEntityTypeNetwork.DataEntityTypeType.FACTION, (int)FactionEnum.Bear), IsOwnEntity = true },
+                        new DataEntityUpdateNetwork { EntityToken = token(DataEntityTypeNetwork.DataEntityTypeType.QUESTS, 8), IsOwnEntity = true }
+                    }
+                };
+                binder.GetInstance<LohmClientResponseSignal>().Dispatch(new BinaryServerCommand((int)DataMobileCommandNetwork.DataMobileCommandType.EntityUpdate, reply.ToBytes()));
+
+                GameEntityModel model = binder.GetInstance<GameEntityModel>();
+                Assert.Equal(new GameEntityToken(5, EntityType.PLAYER), model.OwnPlayer.GameEntityToken);
+                Assert.Equal("bear", model.GetOwnFactionName());
             }
             finally
             {
