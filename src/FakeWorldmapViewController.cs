@@ -182,7 +182,7 @@ public class FakeWorldmapViewController : AViewController
 
     private MovementVO CreateFakeMove(HeroVO hero, IntVector2 destination)
     {
-        List<KingdomType> noGoKingdomTypes = null;
+        HashSet<WorldMapObjectIdentifier> noGoKingdomTypes = null;
         PathVO pathVO = this.WorldMapPathFactory.CreatePathVOForHero(hero, destination, noGoKingdomTypes);
         return new MovementVO
         {

@@ -424,7 +424,7 @@ namespace com.elroria.warlands.pathVisualization
 				{
 					if(entities[i].ObjectType == DataEntityTypeType.AREA)
 					{
-						var castle = CastleModel.GetWorldObject(GameEntityModelReader.CurrentKingdomType, entities[i].Id);
+						var castle = CastleModel.GetWorldObject(GameEntityModel.CurrentKingdomType, entities[i].Id);
 						if(castle != null)
 						{
 							return castle.PlayerId == ownPlayerId;
@@ -575,7 +575,7 @@ namespace com.elroria.warlands.pathVisualization
 				}
 			}
 
-			PathVO pathToTarget = WorldMapPathFactory.CreatePathVOForHero(HeroModel.GetWorldObject(GameEntityModelReader.CurrentKingdomType, attackerId), gridCoord, includedEntityIdentifiers);
+			PathVO pathToTarget = WorldMapPathFactory.CreatePathVOForHero(HeroModel.GetWorldObject(GameEntityModel.CurrentKingdomType, attackerId), gridCoord, includedEntityIdentifiers);
 			if (pathToTarget != null)
 			{
 				// Drops the step onto the target itself so that the remaining last step ends next
@@ -590,7 +590,7 @@ namespace com.elroria.warlands.pathVisualization
 		private HeroVO GetSelectedHeroVO()
 		{
 			int selectedHeroToken = GameEntityModelReader.OwnActiveArea.SelectedHero().GameEntityToken.EntityId;
-			HeroVO selectedHero = HeroModel.GetWorldObject(GameEntityModelReader.CurrentKingdomType,
+			HeroVO selectedHero = HeroModel.GetWorldObject(GameEntityModel.CurrentKingdomType,
 														   selectedHeroToken);
 			return selectedHero;
 		}

@@ -89,5 +89,14 @@ namespace com.elroria.warlands.gameplay.configuration
 				return this.worldMapViewConfiguration;
 			}
 		}
+
+		/// <summary>
+		/// The fake (tutorial) world map's positions, kept in the world map view configuration.
+		/// </summary>
+		public FakeWorldmapConfigVO FakeWorldmapConfigurations {
+			get {
+				return this.worldMapViewConfiguration != null ? this.worldMapViewConfiguration.FakeWorldmapConfiguration : null;
+			}
+		}
 	}
 }

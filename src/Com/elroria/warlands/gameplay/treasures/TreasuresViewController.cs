@@ -1,11 +1,9 @@
-using com.elroria.warlands.gameplay.balancing.vo.xml;
 using com.elroria.warlands.gameplay.cameras.signal;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.nameplates.enums;
 using com.elroria.warlands.gameplay.nameplates.signals;
-using com.elroria.warlands.gameplay.tiles.base_classes;
 using com.elroria.warlands.gameplay.worldmap;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using com.elroria.warlands.gameplay.gameEntity.model;
 using strange.extensions.mediation.impl;
 
 namespace com.elroria.warlands.gameplay.worldmap
@@ -5,10 +6,14 @@ namespace com.elroria.warlands.gameplay.worldmap
     /// <summary>
     /// Base of the scene controllers that are injected like views: once registered with the
     /// context (and so injected) on Start they add their signal listeners and delegates; on
-    /// destroy they remove them again before leaving the context.
+    /// destroy they remove them again before leaving the context. All of them read the entity model
+    /// (current kingdom, own player and areas).
     /// </summary>
     public abstract class AViewController : View
     {
+        [Inject]
+        public IGameEntityModelReader GameEntityModel { protected get; set; }
+
         protected override void Start()
         {
             base.Start();
