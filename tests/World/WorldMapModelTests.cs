@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.outposts;
+using com.elroria.warlands.gameplay.pathfinding;
 using com.elroria.warlands.gameplay.worldmap;
 using com.elroria.warlands.utils.helpers;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
@@ -51,6 +53,49 @@ namespace Tests.World
 
             model.Remove(hero, new IntVector2(40, 41));
             Assert.False(model.TryGetPosition(hero, out _));
+        }
+
+        // The map file's head: eight ints, a flag and the seed; the segment count rounds up so a
+        // partial segment at the world's edge is still loaded.
+        [Fact]
+        public void MapFileHeadGivesWorldLayoutWithRoundedUpSegments()
+        {
+            var stream = new System.IO.MemoryStream();
+            var writer = new System.IO.BinaryWriter(stream);
+            foreach (int value in new[] { 1000, 600, 64, 64, 500, 300, 3, 2 })
+            {
+                writer.Write(value);
+            }
+            writer.Write(true);
+            writer.Write(4000000000u);
+
+            IWorldmapDefinition definition = new WorldMapDataService().LoadBinaryDefinition(stream.ToArray());
+
+            Assert.Equal(new IntVector2(16, 10), definition.FileSegmentAmount);
+            Assert.Equal(new IntVector2(500, 300), definition.WorldMidPoint);
+            Assert.True(definition.IsCompressed);
+            Assert.Equal(unchecked((int)4000000000u), definition.Seed);
+        }
+
+        // A path on the map walks around a castle (area) in its way and ends on the target; with
+        // the castle ignored it goes straight through in as many steps as tiles.
+        [Fact]
+        public void PathGoesAroundABlockingCastleUnlessIgnored()
+        {
+            var terrain = new TerrainDataModel();
+            terrain.Initialize(new WorldMapDefinition { WorldSize = new IntVector2(20, 20), FileSegmentSize = new IntVector2(20, 20), FileSegmentAmount = new IntVector2(1, 1) });
+            var objects = new WorldMapObjectModel();
+            objects.Init(20, 20);
+            var castle = new WorldMapObjectIdentifier(DataEntityTypeNetwork.DataEntityTypeType.AREA, 5);
+            objects.Update(castle, new IntVector2(5, 4));
+
+            PathVO around = PathFinder.FindPath(new IntVector2(2, 4), new IntVector2(8, 4), terrain, objects, new HashSet<WorldMapObjectIdentifier>());
+            Assert.Equal(new IntVector2(8, 4), around.PathSteps[around.PathSteps.Count - 1].EndHexCoordinate);
+            Assert.DoesNotContain(around.PathSteps, s => s.EndHexCoordinate == new IntVector2(5, 4));
+
+            PathVO through = PathFinder.FindPath(new IntVector2(2, 4), new IntVector2(8, 4), terrain, objects, new HashSet<WorldMapObjectIdentifier> { castle });
+            Assert.Equal(6, through.PathSteps.Count);
+            Assert.True(around.PathSteps.Count > through.PathSteps.Count);
         }
     }
 }
