@@ -14,7 +14,9 @@ namespace com.elroria.warlands.gameplay.ranking
 
         PointsEventAlliance,
 
-        Fear
+        Fear,
+
+        None
 
     }
 
