@@ -1,5 +1,4 @@
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
-using com.elroria.warlands.gameplay.alliance.config;
 using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.gameplay.alliance.signals;
 using com.elroria.warlands.gameplay.alliance.vo;
@@ -7,9 +6,7 @@ using com.elroria.warlands.gameplay.chat.controller.signals;
 using com.elroria.warlands.gameplay.chat.model;
 using com.elroria.warlands.gameplay.chat.vos;
 using com.elroria.warlands.gameplay.gameEntity.model;
-using com.elroria.warlands.gameplay.gui;
 using com.elroria.warlands.gameplay.player;
-using com.elroria.warlands.gui.fb.model;
 using com.elroria.warlands.network.messageHandling;
 using com.elroria.warlands.network.messageHandling.signal;
 using com.elroria.warlands.uiSystem;
