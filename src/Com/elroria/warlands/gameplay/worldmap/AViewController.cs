@@ -6,7 +6,8 @@ namespace com.elroria.warlands.gameplay.worldmap
     /// <summary>
     /// Base of the scene controllers that are injected like views: once registered with the
     /// context (and so injected) on Start they add their signal listeners and delegates; on
-    /// destroy they remove them again before leaving the context.
+    /// destroy they remove them again before leaving the context. All of them read the entity model
+    /// (current kingdom, own player and areas).
     /// </summary>
     public abstract class AViewController : View
     {
