@@ -2,11 +2,14 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using com.elroria.warlands.account;
 using com.elroria.warlands.account.controller;
 using com.elroria.warlands.account.signals;
 using com.elroria.warlands.externalLogging.model.logVO.suberrorConsts;
 using com.elroria.warlands.gameplay.moreOptions;
 using com.elroria.warlands.gameServer.controller;
+using com.elroria.warlands.gameServer.model;
+using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.preferences.enums;
 using com.elroria.warlands.startup;
 using GameServerStub;
@@ -109,6 +112,30 @@ namespace Tests.Login
 			Assert.False(finished);
 			// AccountLoginResponseCommand logs the refused password (sub error 4002).
 			Assert.Contains("subErrorId=" + AccountExtLogVOSubErrorID.LoginPasswordFailed, warnings);
+		}
+
+		[Fact]
+		public void AnAccountSwitchChecksTheCredentialsOnASecondConnectionAndRestarts()
+		{
+			IInjectionBinder binder = StartAndLogIn(out bool loggedIn, out bool finished);
+			var prefs = binder.GetInstance<AccountPrefsController>();
+			bool restarted = false;
+			binder.GetInstance<RestartAppSignal>().AddListener(() => restarted = true);
+			binder.GetInstance<RequestAccountSwitchSignal>().Dispatch(new AccountSwitchVO
+			{
+				ServerInstanceVO = binder.GetInstance<GameServerNetworkConfigModel>().SelectedInstanceVO,
+				Name = prefs.GetZoneString(PreferenceKey.AccountEmail),
+				Password = prefs.GetZoneString(PreferenceKey.AccountPassword),
+				IgnoreConfirmation = true
+			});
+			var watch = Stopwatch.StartNew();
+			while (!restarted && watch.ElapsedMilliseconds < 10000)
+			{
+				EngineLoop.RunFrame();
+				Thread.Sleep(5);
+			}
+			Assert.True(restarted);
+			Assert.True(prefs.HaveSavedAccount);
 		}
 	}
 }

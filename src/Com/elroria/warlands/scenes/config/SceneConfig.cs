@@ -1,11 +1,13 @@
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.scenes.model;
+using com.elroria.warlands.startup.signal;
 using strange.extensions.injector.api;
 
 namespace com.elroria.warlands.scenes.config
 {
 	/// <summary>
 	/// The one scene model: the scene loading writes it, the dialogs and the tutorial read it.
+	/// The app restart that an account change asks for (nothing reloads the start scene yet).
 	/// </summary>
 	public class SceneConfig : AGameplayConfig
 	{
@@ -13,6 +15,7 @@ namespace com.elroria.warlands.scenes.config
 		{
 			base.SetupBindings(injectionBinder);
 			BindSingletonToInterface<SceneModel, ISceneModelReader>(injectionBinder);
+			BindSingleton<RestartAppSignal>(injectionBinder);
 		}
 	}
 }
