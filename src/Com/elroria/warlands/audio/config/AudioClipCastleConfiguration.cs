@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.elroria.warlands.audio.enums;
 using com.elroria.warlands.audio.vos;
-using com.elroria.warlands.gameplay.location.components.buildings.enums;
 using UnityEngine;
 
 namespace com.elroria.warlands.audio.config

@@ -1,6 +1,5 @@
 using com.elroria.warlands.audio.enums;
 using com.elroria.warlands.audio.vos;
-using com.elroria.warlands.gameplay.location.components.buildings.enums;
 using UnityEngine;
 
 namespace com.elroria.warlands.audio.config

@@ -3,11 +3,7 @@ namespace com.elroria.warlands.gameplay.rewards.components
     using UnityEngine;
     using UnityEngine.UI;
 
-    using com.elroria.warlands.gameplay.location.view.UI.lootCalculator;
     using com.elroria.warlands.gameplay.callOuts.xmlInfo.components;
-    using com.elroria.warlands.gameplay.location.view.UI.buildingWidgets.information;
-    using com.elroria.warlands.gameplay.balancing.vos.itemsXml.units;
-    using com.elroria.warlands.propertyIDs;
     using uiWidgets;
 
     /// <summary>

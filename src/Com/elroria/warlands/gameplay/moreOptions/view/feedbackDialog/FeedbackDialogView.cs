@@ -138,7 +138,7 @@ namespace com.elroria.warlands.gameplay.moreOptions.view.feedbackDialog
 		}
 		#endregion
 
-		private Boolean CanSendMessage
+		private bool CanSendMessage
 		{
 			get
 			{
