@@ -7,8 +7,8 @@ using Newtonsoft.Json.Linq;
 namespace com.elroria.warlands.privateOfferSystem.utils.json
 {
     /// <summary>
-    /// Reads a reward context's params, a JSON object of item xml id to amount
-    /// (e.g. {"1001": 5}), as a list of RewardVO, and writes the list back in that form.
+    /// Reads a JSON object of item xml ids to amounts ({"101000001": 5, ...}) as a list of
+    /// rewards, in the object's order, and writes such a list back the same way.
     /// </summary>
     public class IntToIntKeyValuePairJsonConverter : JsonConverter
     {
@@ -23,11 +23,13 @@ namespace com.elroria.warlands.privateOfferSystem.utils.json
             {
                 return null;
             }
+
             var rewards = new List<RewardVO>();
-            foreach (JProperty pair in JObject.Load(reader).Properties())
+            foreach (KeyValuePair<string, JToken> pair in JObject.Load(reader))
             {
-                rewards.Add(new RewardVO(int.Parse(pair.Name), pair.Value.Value<int>()));
+                rewards.Add(new RewardVO(int.Parse(pair.Key), pair.Value.Value<int>()));
             }
+
             return rewards;
         }
 
@@ -39,6 +41,7 @@ namespace com.elroria.warlands.privateOfferSystem.utils.json
                 writer.WritePropertyName(reward.XmlId.ToString());
                 writer.WriteValue(reward.Amount);
             }
+
             writer.WriteEndObject();
         }
     }
