@@ -1,4 +1,5 @@
 using System;
+using com.elroria.warlands.audio.config;
 using com.elroria.warlands.configuration;
 using com.elroria.warlands.gameplay.kingdoms.config;
 using com.elroria.warlands.specialEventSystem.config;
@@ -38,6 +39,9 @@ namespace com.elroria.warlands.gameplay.configuration
 
 		[SerializeField]
 		WorldMapViewConfiguration worldMapViewConfiguration;
+
+		[SerializeField]
+		AudioClipConfigutation audioClipConfiguration;
 
 		public static GameConfigurations Instance {
 			get {
@@ -87,6 +91,12 @@ namespace com.elroria.warlands.gameplay.configuration
 		public WorldMapViewConfiguration WorldMapViewConfiguration {
 			get {
 				return this.worldMapViewConfiguration;
+			}
+		}
+
+		public AudioClipConfigutation AudioClipConfiguration {
+			get {
+				return this.audioClipConfiguration;
 			}
 		}
 	}
