@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.cameras.view;
 using com.elroria.warlands.gameplay.lootBubbles.component;
-using com.elroria.warlands.gameplay.lootBubbles.model;
-using com.elroria.warlands.gameplay.lootBubbles.state;
 using com.elroria.warlands.gameplay.lootBubbles.vo;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.utils;
-using com.elroria.warlands.utils.MapUtility;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

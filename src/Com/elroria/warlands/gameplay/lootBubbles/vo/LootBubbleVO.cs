@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using com.elroria.warlands.logic.cauldron.command;
 using com.elroria.warlands.utils.helpers;
-using com.elroria.warlands.utils.MapUtility;
 
 namespace com.elroria.warlands.gameplay.lootBubbles.vo
 {
