@@ -99,5 +99,14 @@ namespace com.elroria.warlands.gameplay.configuration
 				return this.audioClipConfiguration;
 			}
 		}
+
+		/// <summary>
+		/// The fake (tutorial) world map's positions, kept in the world map view configuration.
+		/// </summary>
+		public FakeWorldmapConfigVO FakeWorldmapConfigurations {
+			get {
+				return this.worldMapViewConfiguration != null ? this.worldMapViewConfiguration.FakeWorldmapConfiguration : null;
+			}
+		}
 	}
 }

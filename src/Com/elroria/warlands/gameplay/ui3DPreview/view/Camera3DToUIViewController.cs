@@ -1,13 +1,14 @@
+using System.Collections.Generic;
 using com.elroria.warlands.gameplay.ui3DPreview.enums;
 using strange.extensions.mediation.impl;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.ui3DPreview.view
 {
     /// <summary>
-    /// The 3D preview that the UI shows: one container per preview slot (primary and secondary);
-    /// previewed objects are parented to their slot's container until the slot is cleaned.
+    /// The 3D preview shown in dialogs: a camera renders two containers (primary and secondary
+    /// slot) into the UI. Previewed objects are placed at their slot's origin, under its
+    /// container; cleaning a slot forgets its objects (the mediator returns or destroys them).
     /// </summary>
     public class Camera3DToUIViewController : View
     {
@@ -17,28 +18,15 @@ namespace com.elroria.warlands.gameplay.ui3DPreview.view
         [SerializeField]
         private Transform secondaryContainer;
 
-        /// <summary>
-        /// Parents the objects to the slot's container at its origin and shows them.
-        /// </summary>
-        public void PreviewGameObjects(List<GameObject> gameObjects, PreviewType previewType)
-        {
-            Transform container = GetContainerTransform(previewType);
-            container.gameObject.SetActive(true);
-            foreach (GameObject go in gameObjects)
-            {
-                go.transform.SetParent(container, false);
-                go.transform.localPosition = Vector3.zero;
-                go.SetActive(true);
-            }
-        }
+        private readonly Dictionary<PreviewType, List<GameObject>> previewed = new Dictionary<PreviewType, List<GameObject>>();
 
         public Transform GetContainerTransform(PreviewType previewType)
         {
             Transform container = previewType == PreviewType.Primary ? primaryContainer : secondaryContainer;
             if (container == null)
             {
-                container = new GameObject(previewType + "PreviewContainer").transform;
-                container.SetParent(transform, false);
+                container = new GameObject(previewType + "Preview").transform;
+                container.SetParent(transform);
                 if (previewType == PreviewType.Primary)
                 {
                     primaryContainer = container;
@@ -51,12 +39,27 @@ namespace com.elroria.warlands.gameplay.ui3DPreview.view
             return container;
         }
 
-        /// <summary>
-        /// Hides the slot's (by then empty) container.
-        /// </summary>
+        public void PreviewGameObjects(List<GameObject> gameObjects, PreviewType previewType)
+        {
+            Transform container = GetContainerTransform(previewType);
+            List<GameObject> shown;
+            if (!previewed.TryGetValue(previewType, out shown))
+            {
+                shown = new List<GameObject>();
+                previewed.Add(previewType, shown);
+            }
+            foreach (GameObject previewObject in gameObjects)
+            {
+                previewObject.transform.SetParent(container);
+                previewObject.transform.localPosition = Vector3.zero;
+                previewObject.SetActive(true);
+                shown.Add(previewObject);
+            }
+        }
+
         public void CleanPreview(PreviewType previewType)
         {
-            GetContainerTransform(previewType).gameObject.SetActive(false);
+            previewed.Remove(previewType);
         }
     }
 }
