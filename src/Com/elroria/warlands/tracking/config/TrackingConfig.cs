@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using com.elroria.warlands.startup.strange;
 using com.elroria.warlands.tracking.model;
+using com.elroria.warlands.tracking.signal;
 using com.elroria.warlands.tracking.vos;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using strange.extensions.injector.api;
@@ -9,6 +10,7 @@ namespace com.elroria.warlands.tracking.config
 {
 	/// <summary>
 	/// Binds the one tracking model of the session; the session's first login is still ahead.
+	/// The feedback event signal is shared by the feedback dialog and whatever tracks it.
 	/// </summary>
 	public class TrackingConfig : AStrangeConfig
 	{
@@ -22,6 +24,7 @@ namespace com.elroria.warlands.tracking.config
 				IsFirstLogin = true,
 				NetworkMessageResponseTimeVos = new Dictionary<DataMobileCommandNetwork.DataMobileCommandType, TrackingResponseTimeVO>()
 			});
+			injectionBinder.Bind<TrackFeedbackEventSignal>().ToSingleton();
 		}
 	}
 }
