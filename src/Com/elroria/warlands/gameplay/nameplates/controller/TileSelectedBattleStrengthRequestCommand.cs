@@ -11,7 +11,6 @@ using com.elroria.warlands.restriction;
 using com.elroria.warlands.utils.helpers;
 using strange.extensions.command.impl;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Battle;
-using com.elroria.warlands.utils.Signals;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Player;
 using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
