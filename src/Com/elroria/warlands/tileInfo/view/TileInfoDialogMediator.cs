@@ -13,13 +13,10 @@ using com.elroria.warlands.utils.helpers;
 using Assets.Source.com.elroria.warlands.gameplay.tileInfo.consts;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Protocol.Data.IEN;
 using strange.extensions.injector.impl;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using localization;
-using Development;
 
 namespace com.elroria.warlands.tileInfo.view
 {

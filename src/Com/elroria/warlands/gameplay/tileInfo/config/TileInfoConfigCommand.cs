@@ -1,5 +1,4 @@
 using com.elroria.warlands.startup.strange;
-using com.elroria.warlands.timer;
 using com.elroria.warlands.tileInfo.view;
 using strange.extensions.mediation.api;
 
