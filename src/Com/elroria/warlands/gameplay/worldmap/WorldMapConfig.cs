@@ -4,7 +4,6 @@ using strange.extensions.injector.api;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.mediation.api;
-using com.elroria.warlands.factories;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.gameplay.heroes;

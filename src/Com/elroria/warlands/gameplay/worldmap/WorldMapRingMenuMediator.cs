@@ -32,7 +32,6 @@ using strange.extensions.signal.impl;
 using UnityEngine;
 using Vector2 = UnityEngine.Vector2;
 using SilentOrbit.ProtocolBuffers;
-using com.elroria.warlands.gameplay.battles.movement;
 using com.elroria.warlands.gameplay.worldmap.signals;
 
 namespace com.elroria.warlands.gameplay.worldmap

@@ -4,7 +4,6 @@ namespace com.elroria.warlands.gameplay.worldmap
 
     using com.elroria.warlands.gameplay.balancing.model;
     using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
-    using com.elroria.warlands.gameplay.balancing.vos.itemsXml.units;
     using com.elroria.warlands.gameplay.battles;
     using com.elroria.warlands.gameplay.castle.model;
     using com.elroria.warlands.gameplay.castle.vos;
