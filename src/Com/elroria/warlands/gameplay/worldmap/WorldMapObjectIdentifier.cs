@@ -34,6 +34,16 @@ namespace com.elroria.warlands.gameplay.worldmap
             return Id * 31 + (int)ObjectType;
         }
 
+        public static bool operator ==(WorldMapObjectIdentifier left, WorldMapObjectIdentifier right)
+        {
+            return left.Equals(right);
+        }
+
+        public static bool operator !=(WorldMapObjectIdentifier left, WorldMapObjectIdentifier right)
+        {
+            return !left.Equals(right);
+        }
+
         public override string ToString()
         {
             return ObjectType + ":" + Id;

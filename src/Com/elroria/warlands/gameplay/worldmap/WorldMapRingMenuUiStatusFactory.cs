@@ -941,7 +941,7 @@ namespace com.elroria.warlands.gameplay.worldmap
             List<BattleVO> listOfBattles = this.BattleModel.GetListOfBattleOnPosition(coordinate);
             foreach (BattleVO battle in listOfBattles)
             {
-                if (battle.BattleType == BattleType.KingdomBattle || battle.BattleType == BattleType.AllianceBattle)
+                if (battle.BattleType == BattleType.OwnBattle || battle.BattleType == BattleType.AllianceBattle)
                 {
                     if (!battle.IsDestruction && battle.CanSupportAttacker)
                     {
