@@ -4,6 +4,8 @@ using com.elroria.warlands.locale.model;
 using com.elroria.warlands.platform.model;
 using com.elroria.warlands.platform.platforms;
 using com.elroria.warlands.startup;
+using com.elroria.warlands.gameplay.configuration;
+using com.elroria.warlands.tutorial;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
 using UnityEngine;
@@ -38,6 +40,21 @@ namespace Tests.Start
                 // LocaleInitCommand reads the device locale (java.util.Locale, from the process
                 // culture) and composes it.
                 Assert.Matches("^[a-z]{2,3}_", binder.GetInstance<ILocaleModel>().LocaleCode);
+            }
+            finally
+            {
+                EngineLoop.Reset();
+            }
+        }
+
+        [Fact]
+        public void TutorialInitCommandLoadsTheTutorialConfiguration()
+        {
+            IInjectionBinder binder = StartRootContext();
+            try
+            {
+                // TutorialSystemConfigCommand binds the model, TutorialSystemInitCommand fills it.
+                Assert.Same(GameConfigurations.Instance.TutorialConfiguration, binder.GetInstance<TutorialModel>().Configuration);
             }
             finally
             {
