@@ -4,7 +4,6 @@ namespace com.elroria.warlands.gameplay.worldmap
 
     using com.elroria.warlands.gameplay.balancing.model;
     using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
-    using com.elroria.warlands.gameplay.balancing.vos.itemsXml.units;
     using com.elroria.warlands.gameplay.battles;
     using com.elroria.warlands.gameplay.castle.model;
     using com.elroria.warlands.gameplay.castle.vos;
@@ -942,7 +941,7 @@ namespace com.elroria.warlands.gameplay.worldmap
             List<BattleVO> listOfBattles = this.BattleModel.GetListOfBattleOnPosition(coordinate);
             foreach (BattleVO battle in listOfBattles)
             {
-                if (battle.BattleType == BattleType.KingdomBattle || battle.BattleType == BattleType.AllianceBattle)
+                if (battle.BattleType == BattleType.OwnBattle || battle.BattleType == BattleType.AllianceBattle)
                 {
                     if (!battle.IsDestruction && battle.CanSupportAttacker)
                     {
