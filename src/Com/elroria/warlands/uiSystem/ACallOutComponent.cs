@@ -15,8 +15,15 @@ namespace com.elroria.warlands.uiSystem
 			get { return transform as RectTransform; }
 		}
 
+		/// <summary>
+		/// A non-interactable element opens no callout.
+		/// </summary>
+		public bool Interactable { get; set; } = true;
+
 		public void Activate()
 		{
+			if (Interactable == false)
+				return;
 			var screen = GetComponentInParent<AScreenView>();
 			if (screen != null)
 				screen.ActivateCallOut(this);

@@ -1,7 +1,6 @@
 using com.elroria.warlands.assetprovider;
 using com.elroria.warlands.fileLoading.model.assetBundles;
 using com.elroria.warlands.gameplay.location.components.buildings;
-using com.elroria.warlands.services.uiConditionResolving;
 using com.elroria.warlands.tutorial.actions;
 using com.elroria.warlands.uiSystem.view;
 using strange.extensions.command.impl;

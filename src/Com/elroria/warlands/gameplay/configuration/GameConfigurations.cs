@@ -43,6 +43,9 @@ namespace com.elroria.warlands.gameplay.configuration
 		[SerializeField]
 		AudioClipConfigutation audioClipConfiguration;
 
+		[SerializeField]
+		RewardSystemConfiguration rewardSystemConfiguration;
+
 		public static GameConfigurations Instance {
 			get {
 				if (instance == null) {
@@ -97,6 +100,12 @@ namespace com.elroria.warlands.gameplay.configuration
 		public AudioClipConfigutation AudioClipConfiguration {
 			get {
 				return this.audioClipConfiguration;
+			}
+		}
+
+		public RewardSystemConfiguration RewardSystemConfiguration {
+			get {
+				return this.rewardSystemConfiguration;
 			}
 		}
 

@@ -2,6 +2,7 @@ using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
+using com.elroria.warlands.gameplay.location.components.buildings;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.rewards.factory;
 using com.elroria.warlands.gameplay.rewards.view;
@@ -30,6 +31,8 @@ namespace com.elroria.warlands.privateOfferSystem.config
 			// and one state-change signal.
 			BindSingleton<PrivateOfferModel>(injectionBinder);
 			BindSingleton<GenericRewardFactory>(injectionBinder);
+			BindSingleton<PrizeIconProvider>(injectionBinder);
+			BindSingleton<BuildingDataProvider>(injectionBinder);
 			BindSingleton<PrivateOfferStateChangedSignal>(injectionBinder);
 		}
 

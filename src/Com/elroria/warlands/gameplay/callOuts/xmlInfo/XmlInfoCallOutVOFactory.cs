@@ -10,7 +10,6 @@ using com.elroria.warlands.gameplay.balancing.vos.itemsXml.tools;
 using com.elroria.warlands.gameplay.rewards.factory;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
-using com.elroria.warlands.gameplay.balancing.lists;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldiers;
 using com.elroria.warlands.uiWidgets.UIHelpers;

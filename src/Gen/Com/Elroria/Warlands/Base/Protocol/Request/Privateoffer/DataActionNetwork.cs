@@ -22,13 +22,13 @@ namespace Gen.Com.Elroria.Warlands.Base.Protocol.Request.Privateoffer
     /// </summary>
     public enum DataActionType
     {
-            ACCEPT_QUEST = 0,
+            AcceptQuest = 0,
       
-            ACCEPT_OFFER = 1,
+            AcceptOffer = 1,
       
-            REJECT_QUEST = 2,
+            DeclineQuest = 2,
       
-            REJECT_OFFER = 3
+            DeclineOffer = 3
           
     }
   

@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using com.elroria.warlands.gameplay.location.components;
+
+namespace com.elroria.warlands.gameplay.location.components.buildings
+{
+	/// <summary>
+	/// Gives the text id and preview sprite id of a building by its catalogue name. Entries set for a
+	/// name (the inspector data of BuildingDataVO) win; a name without an entry gets the keys
+	/// built the same way as BuildingXmlDataExtension does ("building_" / "buildmenu_preview_" + name).
+	/// </summary>
+	public class BuildingDataProvider
+	{
+		private const string BuildingTextIDPrefix = "building_";
+		private const string BuildmenuPreviewTextIdPrefix = "buildmenu_preview_";
+
+		private readonly Dictionary<string, BuildingDataVO> buildingData = new Dictionary<string, BuildingDataVO>();
+
+		public void SetBuildingData(string buildingName, BuildingDataVO data)
+		{
+			buildingData[buildingName] = data;
+		}
+
+		public string GetTextId(string buildingName)
+		{
+			BuildingDataVO data;
+			if (buildingData.TryGetValue(buildingName, out data) && string.IsNullOrEmpty(data.TextID) == false)
+				return data.TextID;
+			return BuildingTextIDPrefix + buildingName;
+		}
+
+		public string GetBuildingPreviewSpriteID(string buildingName)
+		{
+			BuildingDataVO data;
+			if (buildingData.TryGetValue(buildingName, out data) && string.IsNullOrEmpty(data.PreviewSpriteProviderID) == false)
+				return data.PreviewSpriteProviderID;
+			return BuildmenuPreviewTextIdPrefix + buildingName;
+		}
+	}
+}
