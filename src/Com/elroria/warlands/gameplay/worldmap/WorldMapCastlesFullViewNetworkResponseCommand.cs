@@ -55,7 +55,7 @@ namespace com.elroria.warlands.gameplay.worldmap
                     continue;
                 }
 
-                if (entry.Type.Value == Gen.Com.Elroria.Warlands.Worldmap.Entity.Api.DataIWorldMapObject.EntityTypeType.CASTLE)
+                if (entry.Type.Value == Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork.DataEntityTypeType.AREA)
                 {
                     // OR-ed so one match anywhere in the list is enough to trigger a single
                     // refresh after the loop.

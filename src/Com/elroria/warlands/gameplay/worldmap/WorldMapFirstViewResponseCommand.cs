@@ -24,8 +24,6 @@ using com.elroria.warlands.utils.helpers;
 using Gen.Com.Elroria.Warlands.Base.Entity.Api;
 using Gen.Com.Elroria.Warlands.Base.Entity.Api.View;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data.Entity;
-using Gen.Com.Elroria.Warlands.Util.Protocol.Data.MapGroup;
 using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api;
 using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Worldmap;
 using UnityEngine;

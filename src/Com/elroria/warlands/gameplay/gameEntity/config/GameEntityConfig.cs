@@ -25,6 +25,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.config
             base.SetupBindings(injectionBinder);
             BindSingletonToInterface<GameEntityModel, IGameEntityModelReader>(injectionBinder);
             BindSingleton<GameEntityFactory>(injectionBinder);
+            BindSingleton<formulas.FormulaHonorableOpponents>(injectionBinder);
             BindSingletonToInterface<CastleModel, ICastleModelReader>(injectionBinder);
             BindSingleton<UpdateGameEntitiesResponseSignal>(injectionBinder);
             BindSingleton<ChangeParentEntitySignal>(injectionBinder);
