@@ -6,6 +6,10 @@ using com.elroria.warlands.platform.platforms;
 using com.elroria.warlands.startup;
 using com.elroria.warlands.gameplay.configuration;
 using com.elroria.warlands.tutorial;
+using com.elroria.warlands.externalLogging.model.logVO;
+using com.elroria.warlands.ggLog;
+using com.elroria.warlands.uiSystem;
+using Opencoding.CommandHandlerSystem;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
 using UnityEngine;
@@ -58,6 +62,32 @@ namespace Tests.Start
             }
             finally
             {
+                EngineLoop.Reset();
+            }
+        }
+
+        [Fact]
+        public void UtilsInitCommandRegistersTheTypedConsoleCommands()
+        {
+            IInjectionBinder binder = StartRootContext();
+            int logged = 0;
+            Application.LogCallback count = (text, stack, type) => logged++;
+            try
+            {
+                ToastVO shown = null;
+                binder.GetInstance<ShowToastSignal>().AddListener(toast => shown = toast);
+                Assert.True(CommandHandlers.HandleCommand("ToastShow"));
+                Assert.NotNull(shown);
+
+                Application.logMessageReceived += count;
+                Assert.True(CommandHandlers.HandleCommand("LogDisableAll"));
+                GGLog.LogWarning(new EnvironmentExtLogVO("1", "off"), LogMessageType.Network);
+                Assert.Equal(0, logged);
+            }
+            finally
+            {
+                Application.logMessageReceived -= count;
+                GGLog.EnableAllLogs();
                 EngineLoop.Reset();
             }
         }

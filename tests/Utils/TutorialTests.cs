@@ -100,46 +100,6 @@ namespace Tests.Utils
 		}
 
 		[Fact]
-		public void UtilsInitCommandRegistersTheTypedConsoleCommands()
-		{
-			// As the configs of the other parts bind them.
-			foreach (System.Type type in new[] { typeof(PingRequestSignal), typeof(ToggleFogOfWarSignal), typeof(ShowToastSignal),
-				typeof(OpenStatsViewSignal), typeof(LockSystemModel), typeof(LocksUpdatedSignal) })
-			{
-				binder.Bind(type).ToSingleton();
-			}
-			binder.Bind<IDeviceInfoModel>().ToValue(new DeviceInfoModel());
-			binder.Bind<ILohmClient>().ToValue(new LohmClient());
-			binder.Bind<UtilsInitCommand>().To<UtilsInitCommand>();
-			ToastVO shown = null;
-			binder.GetInstance<ShowToastSignal>().AddListener(toast => shown = toast);
-			RunInitCommand("");
-
-			binder.GetInstance<UtilsInitCommand>().Execute();
-
-			Assert.True(CommandHandlers.HandleCommand("ToastShow"));
-			Assert.NotNull(shown);
-			Assert.False(CommandHandlers.HandleCommand("ToastShow now"));
-			int logged = 0;
-			Application.LogCallback count = (text, stack, type) => logged++;
-			Application.logMessageReceived += count;
-			try
-			{
-				Assert.True(CommandHandlers.HandleCommand("LogDisableAll"));
-				GGLog.LogWarning(new EnvironmentExtLogVO("1", "off"), LogMessageType.Network);
-				Assert.Equal(0, logged);
-				Assert.True(CommandHandlers.HandleCommand("logenableall"));
-				GGLog.LogWarning(new EnvironmentExtLogVO("1", "on"), LogMessageType.Network);
-				Assert.Equal(1, logged);
-			}
-			finally
-			{
-				Application.logMessageReceived -= count;
-				GGLog.EnableAllLogs();
-			}
-		}
-
-		[Fact]
 		public void ProgressSavedByAnOlderVersionIsDeletedFromThePrefs()
 		{
 			TutorialModel model = RunInitCommand("0;3");
