@@ -86,7 +86,7 @@ namespace Gen.Com.Elroria.Warlands.Base.Protocol.Request.Privateoffer
 
     public static DataActionNetwork Deserialize(Stream stream, DataActionNetwork instance)
     {
-        // An empty stream leaves Value at its default, ACCEPT_QUEST (0).
+        // An empty stream leaves Value at its default, AcceptQuest (0).
         while (true)
         {
             int keyByte = stream.ReadByte();
@@ -204,7 +204,7 @@ namespace Gen.Com.Elroria.Warlands.Base.Protocol.Request.Privateoffer
 		
 	
 		
-			// Value is always written, even when it is ACCEPT_QUEST (0).
+			// Value is always written, even when it is AcceptQuest (0).
 			stream.WriteByte(8);
 		ProtocolParser.WriteUInt64(stream, (ulong)instance.Value);
 	
