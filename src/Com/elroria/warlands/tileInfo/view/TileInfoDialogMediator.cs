@@ -155,15 +155,15 @@ namespace com.elroria.warlands.tileInfo.view
 					// first, then range, cavalry, health.
 					if (buff.ScopeIDs.Contains(115100000))
 					{
-						effectType = (propertyItemName.Contains(TileInfoConstants.ItemXMLAttackModifierPropertyName)) ? TerrainTypeEffectType.AttackInfantry : TerrainTypeEffectType.DefenseInfantry;
+						effectType = (propertyItemName.Contains(TileInfoConstants.ItemXMLAttackModifierPropertyName)) ? TerrainTypeEffectType.InfantryAttack : TerrainTypeEffectType.InfantryDefense;
 					}
 					else if (buff.ScopeIDs.Contains(115100002))
 					{
-						effectType = (propertyItemName.Contains(TileInfoConstants.ItemXMLAttackModifierPropertyName)) ? TerrainTypeEffectType.AttackRange : TerrainTypeEffectType.DefenseRange;
+						effectType = (propertyItemName.Contains(TileInfoConstants.ItemXMLAttackModifierPropertyName)) ? TerrainTypeEffectType.RangedAttack : TerrainTypeEffectType.RangedDefense;
 					}
 					else if (buff.ScopeIDs.Contains(115100001))
 					{
-						effectType = (propertyItemName.Contains(TileInfoConstants.ItemXMLAttackModifierPropertyName)) ? TerrainTypeEffectType.AttackCavalry : TerrainTypeEffectType.DefenseCavalry;
+						effectType = (propertyItemName.Contains(TileInfoConstants.ItemXMLAttackModifierPropertyName)) ? TerrainTypeEffectType.CavalryAttack : TerrainTypeEffectType.CavalryDefense;
 					}
 					else if (buff.ScopeIDs.Contains(115100012))
 					{
@@ -183,7 +183,7 @@ namespace com.elroria.warlands.tileInfo.view
 				else if(!combatOnly && (propertyItemName.Contains(TileInfoConstants.ItemXMLSightPropertyName)))
 				{
 					// Sight values are absolute, not fractions, and zero counts as negative.
-					effectType = (buff.Value > 0 ) ? TerrainTypeEffectType.SightPositive : TerrainTypeEffectType.SightNegative;
+					effectType = (buff.Value > 0 ) ? TerrainTypeEffectType.SightRangePlus : TerrainTypeEffectType.SightRangeMinus;
 					stringParameters["{AMOUNT}"] = Mathf.Abs(buff.Value).ToString();
 				}
 				else
