@@ -17,6 +17,7 @@ using Com.Quabeto.Core.Protocol.Player;
 using Core.Net;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Basic;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Quest;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Player;
 using Gen.Protocol;
 using SilentOrbit.ProtocolBuffers;
@@ -235,6 +236,11 @@ namespace GameServerStub
                     }
                 }
                 Reply(session, id, new ResponseSavePlayerPrefsNetwork { StatusCode = StatusForSession(session) });
+            }
+            else if (id == (int)DataMobileCommandType.FinishedQuestsInfo)
+            {
+                // The stand-in keeps no quests, so none is finished.
+                Reply(session, id, new ResponseFinishedQuestsInfoNetwork { StatusCode = StatusForSession(session) });
             }
             else
             {

@@ -593,6 +593,13 @@ namespace UnityEngine
 
 	public enum NavMeshPathStatus { PathComplete = 0, PathPartial = 1, PathInvalid = 2 }
 
+	/// <summary>Holds its carving settings; with no navigation mesh there is nothing to carve.</summary>
+	public sealed class NavMeshObstacle : Behaviour
+	{
+		public bool carving { get; set; }
+		public bool carveOnlyStationary { get; set; }
+	}
+
 	/// <summary>Holds its destination; with no navigation mesh there is no path to walk.</summary>
 	public sealed class NavMeshAgent : Behaviour
 	{

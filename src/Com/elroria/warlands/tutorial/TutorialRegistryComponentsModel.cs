@@ -46,6 +46,26 @@ namespace com.elroria.warlands.tutorial
         }
 
         /// <summary>
+        /// A scene object is kept under its name alone; a later one of the same name replaces it.
+        /// </summary>
+        public void Add(ATutorialRegistryComponent component)
+        {
+            components[component.Name] = component;
+        }
+
+        /// <summary>
+        /// Removes the scene object only if it is the one registered under its name.
+        /// </summary>
+        public void Remove(ATutorialRegistryComponent component)
+        {
+            ATutorialRegistryComponent registered;
+            if (components.TryGetValue(component.Name, out registered) && registered == component)
+            {
+                components.Remove(component.Name);
+            }
+        }
+
+        /// <summary>
         /// Removes the component only if it is the one registered under its key.
         /// </summary>
         public void Remove(ATutorialRegistryComponent component, ScreenIdentifier screenIdentifier)

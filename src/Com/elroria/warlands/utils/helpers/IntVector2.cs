@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 namespace com.elroria.warlands.utils.helpers
 {
@@ -38,6 +39,27 @@ namespace com.elroria.warlands.utils.helpers
 		public static IntVector2 operator *(IntVector2 a, int factor)
 		{
 			return new IntVector2(a.x * factor, a.y * factor);
+		}
+
+		/// <summary>
+		/// Whole-number division of both numbers, e.g. a size of (5, 3) halved gives (2, 1).
+		/// </summary>
+		public static IntVector2 operator /(IntVector2 a, int divisor)
+		{
+			return new IntVector2(a.x / divisor, a.y / divisor);
+		}
+
+		public static implicit operator Vector2(IntVector2 a)
+		{
+			return new Vector2(a.x, a.y);
+		}
+
+		/// <summary>
+		/// The direction as a vector of length 1, e.g. (0, 1) for (0, 7); zero stays zero.
+		/// </summary>
+		public Vector2 normalized
+		{
+			get { return ((Vector2)this).normalized; }
 		}
 
 		public static bool operator ==(IntVector2 a, IntVector2 b)

@@ -38,7 +38,7 @@ namespace com.elroria.warlands.gameplay.location.helpers
             return position;
         }
 
-        public static Vector3 GridToWorldPosition(IntVector2 position)
+        public static Vector3 GridToWorldPosition(this IntVector2 position)
         {
             // Returns the cell's corner at height 0, the inverse of the floor mapping.
             return new Vector3(position.x * config.GridConst, 0, -position.y * config.GridConst);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.location.components;
+using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.location.components.buildings
 {
@@ -7,6 +8,7 @@ namespace com.elroria.warlands.gameplay.location.components.buildings
 	/// Gives the text id and preview sprite id of a building by its catalogue name. Entries set for a
 	/// name (the inspector data of BuildingDataVO) win; a name without an entry gets the keys
 	/// built the same way as BuildingXmlDataExtension does ("building_" / "buildmenu_preview_" + name).
+	/// The 3D asset of a building is named by its catalogue name and asset level ("farm_2").
 	/// </summary>
 	public class BuildingDataProvider
 	{
@@ -34,6 +36,24 @@ namespace com.elroria.warlands.gameplay.location.components.buildings
 			if (buildingData.TryGetValue(buildingName, out data) && string.IsNullOrEmpty(data.PreviewSpriteProviderID) == false)
 				return data.PreviewSpriteProviderID;
 			return BuildmenuPreviewTextIdPrefix + buildingName;
+		}
+
+		public string GetBuilding3DAssetId(string buildingName, int assetLevel)
+		{
+			return buildingName + "_" + assetLevel;
+		}
+
+		/// <summary>
+		/// A new scene object for the building, named after it, whose model loads by itself. The
+		/// model of a building still being built is only noted: it is requested once the building
+		/// changes (BuildingInfoComponent.Setup), while scaffolding stands in for it.
+		/// </summary>
+		public BuildingInfoComponent GetBuilding3DAsset(string buildingName, int assetLevel, bool isBuildInProgress = false)
+		{
+			BuildingInfoComponent info = new GameObject(buildingName).AddComponent<BuildingInfoComponent>();
+			info.XmlItemName = buildingName;
+			info.Setup(GetBuilding3DAssetId(buildingName, assetLevel), !isBuildInProgress);
+			return info;
 		}
 	}
 }

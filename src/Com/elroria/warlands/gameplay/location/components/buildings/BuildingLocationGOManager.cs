@@ -14,7 +14,6 @@ using com.elroria.warlands.gameplay.player;
 using com.elroria.warlands.preferences.enums;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.utils.helpers;
-using Source.com.elroria.warlands.location;
 
 namespace com.elroria.warlands.gameplay.location.components.buildings
 {
@@ -421,8 +420,8 @@ namespace com.elroria.warlands.gameplay.location.components.buildings
         			if (!option)
         			{
         				BuildingVO construction = ((IAreaEntity)EntryPoint.BuildingModel).GetConstruction(building3DAsset.BuildingToken);
-        				// Only buildings in the Upgraded status can show an arrow.
-        				if (construction.BuildingStatus == BuildingStatus.Upgraded)
+        				// Only buildings that are ready (no job running) can show an arrow.
+        				if (construction.BuildingStatus == BuildingStatus.Ready)
         				{
         					int reqUpgradeBuildingLevel = EntryPoint.BalancingXmlModel.GetReqUpgradeBuildingLevel(construction.XmlNode);
         					// A required level of -1 means no further upgrade; otherwise the arrow
@@ -441,7 +440,7 @@ namespace com.elroria.warlands.gameplay.location.components.buildings
         		// created or changed.
         		if (EntryPoint.AccountPrefsController.HasZoneKey(PreferenceKey.UpgradeArrowsInLocation) && EntryPoint.AccountPrefsController.GetZoneInt(PreferenceKey.UpgradeArrowsInLocation) == 0)
         			return false;
-        		if (buildingVO.BuildingStatus != BuildingStatus.Upgraded || !EntryPoint.AreaEntity.IsOwnEntity)
+        		if (buildingVO.BuildingStatus != BuildingStatus.Ready || !EntryPoint.AreaEntity.IsOwnEntity)
         			return false;
         		int reqUpgradeBuildingLevel = EntryPoint.BalancingXmlModel.GetReqUpgradeBuildingLevel(buildingVO.XmlNode);
         		return reqUpgradeBuildingLevel > -1 && reqUpgradeBuildingLevel <= EntryPoint.GameEntityModelReader.OwnPlayer.GetLevel();

@@ -12,7 +12,7 @@ using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.player;
 using com.elroria.warlands.preferences.enums;
 
-using Source.com.elroria.warlands.location;
+using com.elroria.warlands.gameplay.location.enums;
 
 using UnityEngine;
 
@@ -186,7 +186,7 @@ namespace com.elroria.warlands.gameplay.location.view.fortification
             var area = EntryPoint.AreaEntity;
 
             // Passing isStart = true makes buildings that are under construction show the
-            // scaffolding start state rather than Show.
+            // scaffolding idle rather than constructing.
             SpawnTiles(area.WallVO, true);
             SpawnTiles(area.GateVO, true);
             SpawnTiles(area.KeepVO, true);
@@ -228,11 +228,11 @@ namespace com.elroria.warlands.gameplay.location.view.fortification
                 return;
             }
 
-            // In-place updates use Finish instead of Hide, which lets already spawned tiles end
-            // their scaffolding differently from freshly spawned ones.
+            // In-place updates use Deconstructing instead of Hide, which lets already spawned tiles
+            // take their scaffolding down differently from freshly spawned ones.
             ScaffholdingState scaffHoldingState = fortificationBuilding.IsUnderConstruction
-                                                      ? ScaffholdingState.Show
-                                                      : ScaffholdingState.Finish;
+                                                      ? ScaffholdingState.Constructing
+                                                      : ScaffholdingState.Deconstructing;
 
             List<BuildingInfoComponent> components = this.spawnedGameObjects[token];
 
@@ -265,7 +265,7 @@ namespace com.elroria.warlands.gameplay.location.view.fortification
             if (fortificationBuilding != null)
             {
                 ScaffholdingState scaffHoldingState = fortificationBuilding.IsUnderConstruction
-                                                          ? isStart ? ScaffholdingState.Start : ScaffholdingState.Show
+                                                          ? isStart ? ScaffholdingState.Idle : ScaffholdingState.Constructing
                                                           : ScaffholdingState.Hide;
 
 
@@ -369,7 +369,7 @@ namespace com.elroria.warlands.gameplay.location.view.fortification
                 return false;
 
             //no indicator for buildings under construction or other players buildings
-            if (buildingVO.BuildingStatus != BuildingStatusEnum.Built || !EntryPoint.AreaEntity.IsOwnEntity)
+            if (buildingVO.BuildingStatus != BuildingStatus.Ready || !EntryPoint.AreaEntity.IsOwnEntity)
                 return false;
 
             int reqLvl = EntryPoint.BalancingXmlModel.GetReqUpgradeBuildingLevel(buildingVO.XmlNode);
@@ -402,7 +402,7 @@ namespace com.elroria.warlands.gameplay.location.view.fortification
                     var buildingVO = EntryPoint.BuildingModel.GetConstruction(buildingGO.Key);
                 
                     //no indicator for buildings under construction or other players buildings
-                    if (buildingVO.BuildingStatus == BuildingStatusEnum.Built)
+                    if (buildingVO.BuildingStatus == BuildingStatus.Ready)
                     {
                         var reqLvl = EntryPoint.BalancingXmlModel.GetReqUpgradeBuildingLevel(buildingVO.XmlNode);
                         //there is no next level then display no indicator
