@@ -71,6 +71,8 @@ namespace UnityEngine
 						json = JObject.Load(reader);
 					SerializedFields.FillFromJson(so, json, 0);
 				}
+				// A loaded asset has no null serializable class, array or list field, as with the engine.
+				SerializedFields.CreateMissingSerializableFields(so, 0);
 				Lifecycle.Invoke(so, "Awake");
 				Lifecycle.Invoke(so, "OnEnable");
 				return so;

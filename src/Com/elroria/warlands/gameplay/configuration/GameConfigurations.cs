@@ -50,6 +50,11 @@ namespace com.elroria.warlands.gameplay.configuration
 			get {
 				if (instance == null) {
 					instance = Resources.Load<GameConfigurations>(ResourcePath);
+					// The location view works out its scale values and sets up the coordinates
+					// helper once, before any location view uses them.
+					if (instance != null && instance.locationViewConfiguration != null) {
+						instance.locationViewConfiguration.Initialize();
+					}
 				}
 				return instance;
 			}

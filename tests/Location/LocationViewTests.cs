@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using com.elroria.warlands.gameplay.gameEntity.entities;
+using com.elroria.warlands.gameplay.gameEntity.entities.area;
+using com.elroria.warlands.gameplay.gameEntity.entities.vos;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.gameEntity.serverData;
+using com.elroria.warlands.gameplay.input;
+using com.elroria.warlands.gameplay.location.components.buildings;
+using com.elroria.warlands.gameplay.location.controller;
+using com.elroria.warlands.gameplay.location.enums;
+using com.elroria.warlands.gameplay.location.signals.building;
+using com.elroria.warlands.gameplay.location.vos;
+using com.elroria.warlands.gameplay.player;
+using com.elroria.warlands.startup;
+using com.elroria.warlands.utils.helpers;
+using strange.extensions.context.impl;
+using strange.extensions.injector.api;
+using UnityEngine;
+using Xunit;
+using EntityType = com.elroria.warlands.gameplay.gameEntity.serverData.DataEntityTypeClient.DataEntityTypeType;
+
+namespace Tests.Location
+{
+	public class LocationViewTests
+	{
+		private IInjectionBinder binder;
+		private AreaEntity area;
+
+		/// <summary>
+		/// Starts the root context as host/ does and gives the own player (of a faction) an own
+		/// active area.
+		/// </summary>
+		private void StartWithOwnArea()
+		{
+			EngineLoop.Reset();
+			GameStrangeContextView view = new GameObject("GameStrangeContextView").AddComponent<GameStrangeContextView>();
+			EngineLoop.RunFrames(2);
+			binder = ((SingleContextSignalCommandMediationContext)view.context).InjectionBinder;
+			GameEntityModel model = binder.GetInstance<GameEntityModel>();
+			AGameEntity faction = Create(model, (int)FactionEnum.Lion, EntityType.FACTION);
+			AGameEntity player = Create(model, 5, EntityType.PLAYER);
+			player.Parent = faction;
+			area = (AreaEntity)Create(model, 40, EntityType.AREA);
+			area.Parent = player;
+			model.ActiveArea = area;
+			model.OwnActiveArea = area;
+		}
+
+		private static AGameEntity Create(GameEntityModel model, int id, EntityType type)
+		{
+			return model.CreateOrGetGameEntity(new GameEntityCreationVO { Token = new GameEntityToken(id, type), IsOwnEntity = true }, out _);
+		}
+
+		private BuildingVO Build(int id, string name, int x, int y)
+		{
+			BuildingVO building = new BuildingVO(new BuildingItemXmlNodeVo { Id = 100000 + id, Name = name, Width = 3, Height = 3, AssetLevel = 2 }, id);
+			building.Coordinates = new IntVector2(x, y);
+			area.Build(building);
+			return building;
+		}
+
+		/// <summary>
+		/// As LocationSceneController.InitGameObjects does; the managers start at the next frame.
+		/// </summary>
+		private LocationViewEntryPoint OpenLocationView()
+		{
+			LocationViewEntryPoint entryPoint = new GameObject("EntryPoint").AddComponent<LocationViewEntryPoint>();
+			entryPoint.Init(binder);
+			EngineLoop.RunFrame();
+			return entryPoint;
+		}
+
+		private void Stop()
+		{
+			// The input manager stays on the touch events after the frame loop is reset.
+			binder.GetInstance<IInputManager>().Clear();
+			EngineLoop.Reset();
+		}
+
+		[Fact]
+		public void InitBuildsTheAreasBuildingThroughTheManagers()
+		{
+			StartWithOwnArea();
+			try
+			{
+				BuildingVO farm = Build(11, "farm", 4, 6);
+				LocationViewEntryPoint entryPoint = OpenLocationView();
+
+				GameObject building = entryPoint.BuildingLocationGoManager.GetBuildingToId(11);
+				Assert.NotNull(building);
+				BuildingInfoComponent info = building.GetComponent<BuildingInfoComponent>();
+				Assert.Equal(farm.Token, info.BuildingToken);
+				Assert.Equal("farm_2", info.AssetId);
+				Assert.Equal(FactionEnum.Lion, info.Faction);
+				Assert.Same(entryPoint.BuildingLocationGoManager.transform, building.transform.parent);
+				Assert.Equal(new Vector3(8, 0, -12), building.transform.position);
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+
+		[Fact]
+		public void LookupByXmlNameFindsOnlyThatBuildingAndNotOnceDemolished()
+		{
+			StartWithOwnArea();
+			try
+			{
+				Build(11, "farm", 4, 6);
+				BuildingVO secondFarm = Build(12, "farm", 10, 6);
+				Build(13, "barracks", 4, 12);
+				LocationViewEntryPoint entryPoint = OpenLocationView();
+				List<GameObject> found = null;
+				GetBuildingGOsByXmlNameSignal lookup = binder.GetInstance<GetBuildingGOsByXmlNameSignal>();
+
+				lookup.Dispatch("farm", gos => found = gos);
+				Assert.Equal(2, found.Count);
+				Assert.DoesNotContain(entryPoint.BuildingLocationGoManager.GetBuildingToId(13), found);
+
+				secondFarm.BuildingStatus = BuildingStatus.Demolished;
+				binder.GetInstance<BuildingChangedSignal>().Dispatch(secondFarm.Token);
+				lookup.Dispatch("farm", gos => found = gos);
+				Assert.Single(found);
+				Assert.Null(entryPoint.BuildingLocationGoManager.GetBuildingToId(12));
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+	}
+}
