@@ -1,7 +1,8 @@
 // The engine's part of running the game, and no more: it makes the start scene's root object
 // (a GameObject carrying GameStrangeContextView, whose Awake starts the root context, with the UI
 // canvas under it), runs the engine stand-in's frames at about real time, and feeds each line of
-// standard input to the debug console as a typed command, until `quit` or the end of input.
+// standard input to the debug console as a typed command (`back` presses the device's back
+// button), until `quit` or the end of input.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -17,6 +18,8 @@ namespace Host
     public static class Program
     {
         public const string QuitCommand = "quit";
+        /// <summary>Presses the device's back button (the Escape key) for the next frame.</summary>
+        public const string BackCommand = "back";
 
         public static int Main(string[] args)
         {
@@ -81,6 +84,11 @@ namespace Host
             if (string.Equals(line, QuitCommand, StringComparison.OrdinalIgnoreCase))
             {
                 Application.Quit();
+                return;
+            }
+            if (string.Equals(line, BackCommand, StringComparison.OrdinalIgnoreCase))
+            {
+                Input.PressKey(KeyCode.Escape);
                 return;
             }
             try

@@ -650,9 +650,21 @@ namespace UnityEngine
 		Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
 	}
 
-	/// <summary>No input device: no key, button or touch is ever down.</summary>
+	/// <summary>No touch, mouse or axis input; a key is down for the one frame after the host presses it (a device button).</summary>
 	public static class Input
 	{
+		private static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
+		private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+
+		/// <summary>The host presses a key: it is down (and up) in the next frame only.</summary>
+		public static void PressKey(KeyCode key) { lock (pressed) pressed.Add(key); }
+
+		internal static void NextFrame()
+		{
+			down.Clear();
+			lock (pressed) { down.UnionWith(pressed); pressed.Clear(); }
+		}
+
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
 		public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
 		public static bool anyKey { get { return false; } }
@@ -667,7 +679,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
 		public static bool GetKey(KeyCode key) { return false; }
 		public static bool GetKey(string name) { return false; }
-		public static bool GetKeyDown(KeyCode key) { return false; }
+		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyDown(string name) { return false; }
 		public static bool GetKeyUp(KeyCode key) { return false; }
 		public static bool GetKeyUp(string name) { return false; }

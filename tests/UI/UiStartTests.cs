@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.elroria.warlands.commons.view.dialog.vos;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.startup;
 using com.elroria.warlands.uiSystem;
@@ -14,8 +13,8 @@ namespace Tests.UI
 {
 	/// <summary>
 	/// The UI of the started program: the start scene (root context view with the canvas under it,
-	/// as host/ makes it), a toast from the ToastShow console command, and a dialog that is opened
-	/// and closed by its signals.
+	/// as host/ makes it), a toast from the ToastShow console command, and the dialog of the
+	/// ShowVersion console command with the device's back button.
 	/// </summary>
 	public class UiStartTests
 	{
@@ -45,16 +44,23 @@ namespace Tests.UI
 				Assert.True(CommandHandlers.HandleCommand("ToastShow"));
 				Assert.Contains(log, line => line.StartsWith("Toast: "));
 
-				var id = new ScreenIdentifier(DialogConstants.ConfirmationDialog, "Test");
+				// The typed ShowVersion opens its dialog; the device's back button then asks to quit
+				// (the version dialog goes to history), and the next back closes that question.
+				var version = new ScreenIdentifier(DialogConstants.ConfirmationDialog, "Version");
+				var quit = new ScreenIdentifier(DialogConstants.ConfirmationDialog, "QuitApp");
 				var layer = Object.FindObjectOfType<DialogLayerView>();
-				binder.GetInstance<OpenDialogSignal>().Dispatch(new OpenDialogVO(id, new ConfirmationDialogVO("Title", "Text")), DialogPriority.ForceForeground);
-				Assert.Equal(id, binder.GetInstance<IDialogModelReader>().CurrentDialog.Id);
-				Assert.True(layer.HasScreen(id));
-
-				binder.GetInstance<CloseDialogSignal>().Dispatch(id);
-				Assert.Null(binder.GetInstance<IDialogModelReader>().CurrentDialog);
-				Assert.False(layer.HasScreen(id));
-				Assert.Contains(log, line => line.EndsWith("closed " + id));
+				IDialogModelReader dialogs = binder.GetInstance<IDialogModelReader>();
+				Assert.True(CommandHandlers.HandleCommand("ShowVersion"));
+				Assert.Equal(version, dialogs.CurrentDialog.Id);
+				Input.PressKey(KeyCode.Escape);
+				EngineLoop.RunFrame();
+				Assert.Equal(quit, dialogs.CurrentDialog.Id);
+				Assert.True(layer.HasScreen(quit));
+				Input.PressKey(KeyCode.Escape);
+				EngineLoop.RunFrame();
+				Assert.Equal(version, dialogs.CurrentDialog.Id);
+				Assert.False(layer.HasScreen(quit));
+				Assert.Contains(log, line => line.EndsWith("closed " + quit));
 			}
 			finally
 			{

@@ -9,6 +9,7 @@ using com.elroria.warlands.scenes.model;
 using strange.extensions.mediation.api;
 using com.elroria.warlands.uiSystem.components;
 using com.elroria.warlands.uiSystem.layers;
+using com.elroria.warlands.startup;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.utils;
 
@@ -51,6 +52,7 @@ namespace com.elroria.warlands.uiSystem
 			BindSingleton<EnableUILoadTestSignal>( injectionBinder );
 			BindSingleton<ShowToastSignal>( injectionBinder );
 			BindSingleton<HideTutorialLayerSignal>( injectionBinder );
+			BindSingleton<UpdateEachSecondSignal>( injectionBinder );
 		}
 
 		public override void SetupCommandBindings( ICommandBinder commandBinder )
@@ -66,6 +68,8 @@ namespace com.elroria.warlands.uiSystem
 			// This signal carries a panel asset name string, not a ScreenIdentifier.
 			commandBinder.Bind<ClosePanelsOfTypeSignal>().To<ClosePanelsByTypeCommand>();
 			commandBinder.Bind<CloseHistoryDialogsSignal>().To<CloseHistoryDialogsCommand>();
+			commandBinder.Bind<BackButtonPressedSignal>().To<BackButtonPressedCommand>();
+			commandBinder.Bind<CloseGameSignal>().To<CloseGameCommand>();
 		}
 
 		public override void SetupMediatorBindings( IMediationBinder mediationBinder )
