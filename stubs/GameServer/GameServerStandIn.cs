@@ -1,7 +1,7 @@
 // Stand-in for the game server: listens on 127.0.0.1, reads the client's packets (Core.Net's
 // PacketFraming), parses each request with the client's own protocol classes and answers from a
-// small in-memory state: zone select, version check, accounts (register, login), login finished
-// and the player prefs. Any other game request is answered with its reply class and an error
+// small in-memory state: zone select, version check, accounts (register, login), the player's
+// entities (the player and the home area in the main kingdom) with login finished, and the player prefs. Any other game request is answered with its reply class and an error
 // status, so the client's error path runs instead of waiting.
 using System;
 using System.Collections.Generic;
@@ -16,7 +16,9 @@ using Com.Quabeto.Core.Protocol;
 using Com.Quabeto.Core.Protocol.Player;
 using Core.Net;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Basic;
+using Gen.Com.Elroria.Warlands.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Player;
 using Gen.Protocol;
 using SilentOrbit.ProtocolBuffers;
@@ -39,6 +41,12 @@ namespace GameServerStub
         public const int WrongPassword = 10011;
         public const int UnknownAccount = 10018;
         public const int AccountExists = 10012;
+
+        /// <summary> The main kingdom's map id. </summary>
+        public const int MainKingdomMapId = 1;
+
+        /// <summary> A player's home area id: this offset plus the player id. </summary>
+        public const int AreaIdOffset = 1000;
 
         private class Account
         {
@@ -204,7 +212,7 @@ namespace GameServerStub
                 Reply(session, id, response);
                 if (response.ErrorCode == Success)
                 {
-                    Reply(session, (int)DataMobileCommandType.LoginFinished, new ResponseLoginFinishedNetwork { StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK) });
+                    SendEntities(session);
                 }
             }
             else if (id == (int)WLMobileCoreCommand.Ping)
@@ -308,6 +316,45 @@ namespace GameServerStub
                 Log("logged in player " + account.PlayerId + " " + account.Email);
                 return new LoginResponseMsg { ErrorCode = Success, LoginResult = "{\"PID\":" + account.PlayerId + "}" };
             }
+        }
+
+        /// <summary>
+        /// The player's entities as the client reads them: the player and its home area come with an
+        /// entity update; the area's position then puts it on the main kingdom's map, and login
+        /// finished carries the area again, which the client then takes as its own active area.
+        /// </summary>
+        private void SendEntities(Session session)
+        {
+            int playerId = session.Account.PlayerId;
+            DataEntityTokenNetwork player = Token(playerId, DataEntityTypeNetwork.DataEntityTypeType.PLAYER);
+            DataEntityTokenNetwork area = Token(AreaIdOffset + playerId, DataEntityTypeNetwork.DataEntityTypeType.AREA);
+            Reply(session, (int)DataMobileCommandType.EntityUpdate, new ResponseEntityUpdateNetwork
+            {
+                StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
+                EntityUpdates = new List<DataEntityUpdateNetwork> { OwnEntity(player, null), OwnEntity(area, player) }
+            });
+            Reply(session, (int)DataMobileCommandType.UpdateAreaPosition, new ResponseUpdateAreaPositionNetwork
+            {
+                StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
+                AreaId = area.EntityId,
+                MapId = MainKingdomMapId
+            });
+            Reply(session, (int)DataMobileCommandType.LoginFinished, new ResponseLoginFinishedNetwork
+            {
+                StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
+                EntityUpdates = new List<DataEntityUpdateNetwork> { OwnEntity(area, player) }
+            });
+            Log("sent the entities of player " + playerId + " (home area " + area.EntityId + ")");
+        }
+
+        private static DataEntityTokenNetwork Token(int id, DataEntityTypeNetwork.DataEntityTypeType type)
+        {
+            return new DataEntityTokenNetwork { EntityId = id, EntityType = new DataEntityTypeNetwork { Value = type } };
+        }
+
+        private static DataEntityUpdateNetwork OwnEntity(DataEntityTokenNetwork token, DataEntityTokenNetwork parent)
+        {
+            return new DataEntityUpdateNetwork { EntityToken = token, ParentEntityToken = parent, IsOwnEntity = true };
         }
 
         /// <summary> By email; by player name only when one account has that name. </summary>

@@ -10,6 +10,7 @@ using com.elroria.warlands.network.messageHandling.signal;
 using com.elroria.warlands.preferences.controller;
 using com.elroria.warlands.preferences.enums;
 using com.elroria.warlands.preferences.model;
+using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.uiSystem;
 using Core.Net;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
@@ -47,6 +48,7 @@ namespace Tests.Utils
 			binder.Bind<LockSystemModel>().ToSingleton();
 			binder.Bind<GameEntityModel>().ToValue(new GameEntityModel());
 			binder.Bind<UpdateGameEntitiesResponseSignal>().ToSingleton();
+			binder.Bind<LoadSceneSignal>().ToSingleton();
 			binder.Bind<SavePrefsToServerCommand>().To<SavePrefsToServerCommand>();
 			binder.Bind<LoadPrefsFromServerResponseCommand>().To<LoadPrefsFromServerResponseCommand>();
 			binder.GetInstance<SendServerMessageSignal>().AddListener((type, request, lockCondition) => sentPrefs = ((RequestSavePlayerPrefsNetwork)request).Prefs);

@@ -1,12 +1,16 @@
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.scenes.controller;
 using com.elroria.warlands.scenes.model;
+using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.startup.signal;
+using strange.extensions.command.api;
 using strange.extensions.injector.api;
 
 namespace com.elroria.warlands.scenes.config
 {
 	/// <summary>
 	/// The one scene model: the scene loading writes it, the dialogs and the tutorial read it.
+	/// Loading and switching scenes, with the init signals that the scene controllers send.
 	/// The app restart that an account change asks for (nothing reloads the start scene yet).
 	/// </summary>
 	public class SceneConfig : AGameplayConfig
@@ -16,6 +20,16 @@ namespace com.elroria.warlands.scenes.config
 			base.SetupBindings(injectionBinder);
 			BindSingletonToInterface<SceneModel, ISceneModelReader>(injectionBinder);
 			BindSingleton<RestartAppSignal>(injectionBinder);
+			BindSingleton<SceneInitServerDataIsLoadedSignal>(injectionBinder);
+			BindSingleton<SceneInitAssetBundlesAreLoadedSignal>(injectionBinder);
+			BindSingleton<LevelLoadedSignal>(injectionBinder);
+		}
+
+		public override void SetupCommandBindings(ICommandBinder commandBinder)
+		{
+			base.SetupCommandBindings(commandBinder);
+			commandBinder.Bind<LoadSceneSignal>().To<LoadSceneCommand>();
+			commandBinder.Bind<SwitchSceneSignal>().To<SwitchSceneCommand>();
 		}
 	}
 }

@@ -1,0 +1,117 @@
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.loadingscreen;
+using com.elroria.warlands.scenes.enums;
+using com.elroria.warlands.scenes.model;
+using com.elroria.warlands.scenes.signal;
+using com.elroria.warlands.startup.signal;
+using strange.extensions.command.impl;
+using UnityEngine;
+
+namespace com.elroria.warlands.scenes.controller
+{
+	/// <summary>
+	/// Loads a scene for a kingdom: the active scene's controller destroys its scene, then the new
+	/// scene's controller loads its server data and its asset bundles. Once both init signals have
+	/// come (in either order), it builds the game objects; then the scene is the active one, the
+	/// scene mode follows what the player views, the loading screen is told and LevelLoadedSignal
+	/// goes out. A scene without a controller is not loaded.
+	/// </summary>
+	public class LoadSceneCommand : Command
+	{
+		[Inject]
+		public SceneEnum Scene { private get; set; }
+
+		[Inject]
+		public KingdomType KingdomType { private get; set; }
+
+		[Inject]
+		public SceneModel SceneModel { private get; set; }
+
+		[Inject]
+		public IGameEntityModelReader GameEntityModel { private get; set; }
+
+		[Inject]
+		public SceneInitServerDataIsLoadedSignal SceneInitServerDataIsLoadedSignal { private get; set; }
+
+		[Inject]
+		public SceneInitAssetBundlesAreLoadedSignal SceneInitAssetBundlesAreLoadedSignal { private get; set; }
+
+		[Inject]
+		public LevelLoadedSignal LevelLoadedSignal { private get; set; }
+
+		private ISceneController controller;
+		private bool serverDataLoaded;
+		private bool assetBundlesLoaded;
+
+		public override void Execute()
+		{
+			controller = SceneModel.Get(Scene);
+			if (controller == null)
+			{
+				Debug.LogWarning("LoadSceneCommand: no controller for scene " + Scene);
+				return;
+			}
+
+			ISceneController activeController = SceneModel.Get(SceneModel.ActiveScene);
+			if (activeController != null)
+			{
+				activeController.DestroyScene();
+			}
+
+			Retain();
+			SceneModel.IsLoading = true;
+			// Listened to before the steps start: a controller may dispatch both at once.
+			SceneInitServerDataIsLoadedSignal.AddListener(OnServerDataLoaded);
+			SceneInitAssetBundlesAreLoadedSignal.AddListener(OnAssetBundlesLoaded);
+			controller.LoadServerData(KingdomType);
+			controller.LoadAssetBundles();
+		}
+
+		private void OnServerDataLoaded()
+		{
+			SceneInitServerDataIsLoadedSignal.RemoveListener(OnServerDataLoaded);
+			serverDataLoaded = true;
+			InitWhenLoaded();
+		}
+
+		private void OnAssetBundlesLoaded()
+		{
+			SceneInitAssetBundlesAreLoadedSignal.RemoveListener(OnAssetBundlesLoaded);
+			assetBundlesLoaded = true;
+			InitWhenLoaded();
+		}
+
+		private void InitWhenLoaded()
+		{
+			if (!serverDataLoaded || !assetBundlesLoaded)
+			{
+				return;
+			}
+
+			SceneModel.ActiveScene = Scene;
+			SceneModel.SceneMode = GetSceneMode();
+			controller.InitGameObjects();
+			SceneModel.IsLoading = false;
+			if (LoadingScreenManager.Instance != null)
+			{
+				LoadingScreenManager.Instance.SceneLoaded(Scene);
+			}
+			LevelLoadedSignal.Dispatch(Scene);
+			Release();
+		}
+
+		private SceneModeEnum GetSceneMode()
+		{
+			switch (Scene)
+			{
+				case SceneEnum.Worldmap:
+					return SceneModeEnum.WorldMap;
+				case SceneEnum.Location:
+					return GameEntityModel.ActiveArea != null && GameEntityModel.ActiveArea.IsOwnEntity ? SceneModeEnum.OwnCastle : SceneModeEnum.OtherCastle;
+				default:
+					return SceneModeEnum.SomewhereElse;
+			}
+		}
+	}
+}
