@@ -3,7 +3,6 @@ using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.location.enums;
 using com.elroria.warlands.gameplay.location.vos;
-using com.elroria.warlands.gameplay.missions.model;
 using HutongGames.PlayMaker;
 
 namespace com.elroria.warlands.tutorial.playmaker

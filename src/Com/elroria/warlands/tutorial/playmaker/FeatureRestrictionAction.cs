@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using com.elroria.warlands.restriction;
-using com.elroria.warlands.tweens;
 using HutongGames.PlayMaker;
 
 namespace com.elroria.warlands.tutorial.playmaker

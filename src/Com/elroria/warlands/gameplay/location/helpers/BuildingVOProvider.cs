@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
-using com.elroria.warlands.gameplay.balancing.vos.itemsXml.costs;
-using Localization.Helper;
-using Localization.Model;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.location.components.buildings;

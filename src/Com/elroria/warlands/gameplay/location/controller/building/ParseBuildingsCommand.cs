@@ -4,6 +4,7 @@ using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
 using com.elroria.warlands.gameplay.configuration;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.gameplay.location.enums;
 using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.signals.expansion;

@@ -1,0 +1,41 @@
+using com.elroria.warlands.gameplay.helpers.factories;
+using com.elroria.warlands.gameplay.location.controller;
+using com.elroria.warlands.gameplay.location.controller.building;
+using com.elroria.warlands.gameplay.location.signals.building;
+using com.elroria.warlands.gameplay.location.signals.request;
+using com.elroria.warlands.gameplay.location.signals.ui;
+using com.elroria.warlands.gameplay.location.view.UI.buildingWidgets;
+using com.elroria.warlands.gameplay.network.controller;
+using strange.extensions.command.api;
+using strange.extensions.injector.api;
+
+namespace com.elroria.warlands.gameplay.location.config
+{
+	/// <summary>
+	/// The castle's building commands: the dialogs the ring menu opens (upgrade, demolish, repair,
+	/// repair all, construction skip), the server's building list and single building updates, and
+	/// the factory of the building widgets' costs and stats.
+	/// </summary>
+	public class LocationCommandsConfig : AGameplayConfig
+	{
+		public override void SetupBindings(IInjectionBinder injectionBinder)
+		{
+			base.SetupBindings(injectionBinder);
+			BindSingleton<CostVOFactory>(injectionBinder);
+			BindSingleton<BuildingWidgetsVOFactory>(injectionBinder);
+			BindSingleton<SkipConstructionRequestSignal>(injectionBinder);
+		}
+
+		public override void SetupCommandBindings(ICommandBinder commandBinder)
+		{
+			base.SetupCommandBindings(commandBinder);
+			commandBinder.Bind<OpenUpgradeDialogSignal>().To<OpenUpgradeDialogCommand>();
+			commandBinder.Bind<OpenDemolishDialogSignal>().To<OpenDemolishDialogCommand>();
+			commandBinder.Bind<OpenRepairDialogSignal>().To<OpenRepairDialogCommand>();
+			commandBinder.Bind<OpenRepairAllDialogSignal>().To<OpenRepairAllDialogCommand>();
+			commandBinder.Bind<OpenConstructionSkipConfirmationDialogSignal>().To<OpenConstructionSkipConfirmationDialogCommand>();
+			commandBinder.Bind<ParseBuildingsSignal>().To<ParseBuildingsCommand>();
+			commandBinder.Bind<RepairBuildingSignal>().To<RepairBuildingCommand>();
+		}
+	}
+}
