@@ -2,6 +2,8 @@ using com.elroria.warlands.gameplay.helpers.factories;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.controller.building;
 using com.elroria.warlands.gameplay.location.signals.building;
+using com.elroria.warlands.gameplay.location.signals.expansion;
+using com.elroria.warlands.gameplay.location.signals.fortification;
 using com.elroria.warlands.gameplay.location.signals.request;
 using com.elroria.warlands.gameplay.location.signals.ui;
 using com.elroria.warlands.gameplay.location.view.UI.buildingWidgets;
@@ -24,6 +26,10 @@ namespace com.elroria.warlands.gameplay.location.config
 			BindSingleton<CostVOFactory>(injectionBinder);
 			BindSingleton<BuildingWidgetsVOFactory>(injectionBinder);
 			BindSingleton<SkipConstructionRequestSignal>(injectionBinder);
+			// What ParseBuildingsCommand hands on.
+			BindSingleton<AddExpansionsSignal>(injectionBinder);
+			BindSingleton<AddFortificationsSignal>(injectionBinder);
+			BindSingleton<AddBuildingsSignal>(injectionBinder);
 		}
 
 		public override void SetupCommandBindings(ICommandBinder commandBinder)

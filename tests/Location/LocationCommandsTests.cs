@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using com.elroria.warlands.gameplay.gameEntity.entities;
+using com.elroria.warlands.gameplay.gameEntity.entities.area;
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.gameplay.gameEntity.serverData;
+using com.elroria.warlands.gameplay.location.config;
+using com.elroria.warlands.gameplay.location.enums;
+using com.elroria.warlands.gameplay.location.signals.building;
+using com.elroria.warlands.gameplay.location.signals.expansion;
+using com.elroria.warlands.gameplay.location.signals.fortification;
+using com.elroria.warlands.gameplay.location.signals.ui;
+using com.elroria.warlands.gameplay.location.view.UI.upgrade.vo;
+using com.elroria.warlands.gameplay.location.vos;
+using com.elroria.warlands.gameplay.progressTracking.enums;
+using com.elroria.warlands.gameplay.progressTracking.signal;
+using com.elroria.warlands.uiSystem;
+using Gen.Com.Elroria.Warlands.Base.Data.Area;
+using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
+using strange.extensions.command.api;
+using strange.extensions.command.impl;
+using strange.extensions.injector.api;
+using strange.extensions.injector.impl;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Location
+{
+	/// <summary>
+	/// The castle's building commands as LocationCommandsConfig binds them.
+	/// </summary>
+	public class LocationCommandsTests
+	{
+		const int Ground = 102500021, Wall = 3001, Farm = 3002;
+
+		readonly InjectionBinder binder = new InjectionBinder();
+		readonly List<string> events = new List<string>();
+
+		public LocationCommandsTests()
+		{
+			var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Ground, Name = "ground", Group = "Ground" });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Wall, Name = "wall", Group = "Defence" });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Group = "Production" });
+			binder.Bind<IInjectionBinder>().ToValue(binder);
+			binder.Bind<ICommandBinder>().To<SignalCommandBinder>().ToSingleton();
+			binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
+			binder.Bind<OpenDialogSignal>().ToSingleton();
+			binder.Bind<UpdateFortificationSignal>().ToSingleton();
+			binder.Bind<UpdateProgressEntrySignal>().ToSingleton();
+			var config = new LocationCommandsConfig();
+			config.SetupBindings(binder);
+			config.SetupCommandBindings(binder.GetInstance<ICommandBinder>());
+		}
+
+		static DataIBuildingViewNetwork Server(int id, int xmlId, int x, int y, DataConstructionStatusNetwork.DataConstructionStatusType state)
+		{
+			return new DataIBuildingViewNetwork { Id = id, XmlId = xmlId, X = x, Y = y, ConstructionCompletionInSec = 60, BuildingState = new DataConstructionStatusNetwork { Value = state } };
+		}
+
+		[Fact]
+		public void TheBuildingListIsSplitIntoExpansionsFortificationsAndBuildingsInThatOrder()
+		{
+			var area = new AreaEntity(new GameEntityToken(7, DataEntityTypeClient.DataEntityTypeType.AREA)) { IsOwnEntity = true, MapId = (int)KingdomType.IceKingdom };
+			area.InitEntity();
+			List<ExpansionVO> expansions = null;
+			List<BuildingVO> fortifications = null, buildings = null;
+			binder.GetInstance<AddExpansionsSignal>().AddListener((list, model) => { events.Add("expansions"); expansions = list; });
+			binder.GetInstance<AddFortificationsSignal>().AddListener((list, model) => { events.Add("fortifications"); fortifications = list; });
+			binder.GetInstance<UpdateFortificationSignal>().AddListener((grid, model) => events.Add("layout"));
+			binder.GetInstance<AddBuildingsSignal>().AddListener((list, model) => { events.Add("buildings"); buildings = list; });
+			binder.GetInstance<UpdateProgressEntrySignal>().AddListener((seconds, type, kingdom) => events.Add("progress " + type + " " + kingdom));
+
+			var ready = DataConstructionStatusNetwork.DataConstructionStatusType.READY;
+			binder.GetInstance<ParseBuildingsSignal>().Dispatch(area, new List<DataIBuildingViewNetwork>
+			{
+				Server(1, Ground, 180, 190, ready),
+				Server(2, Wall, 5, 5, ready),
+				Server(3, Farm, 12, 14, DataConstructionStatusNetwork.DataConstructionStatusType.UPGRADE_IN_PROGRESS),
+				Server(4, 999, 0, 0, ready),
+			});
+
+			Assert.Equal(new[] { "progress Building IceKingdom", "expansions", "fortifications", "layout", "buildings" }, events);
+			Assert.Equal(ExpansionDirection.Horizontal, Assert.Single(expansions).Direction);
+			Assert.Equal(2, Assert.Single(fortifications).ID);
+			BuildingVO farm = Assert.Single(buildings);
+			Assert.Equal(BuildingStatus.UpgradeInProgress, farm.BuildingStatus);
+			Assert.Equal(12, farm.ServerCoordinates.x);
+			Assert.Equal(14, farm.ServerCoordinates.y);
+		}
+
+		[Fact]
+		public void TheUpgradeDialogOpensOnlyForASelectedBuilding()
+		{
+			var opened = new List<OpenDialogVO>();
+			binder.GetInstance<OpenDialogSignal>().AddListener((dialog, priority) => opened.Add(dialog));
+			var farm = new BuildingVO(binder.GetInstance<BalancingXmlModel>().GetItemVO<BuildingItemXmlNodeVo>(Farm), 3);
+
+			binder.GetInstance<OpenUpgradeDialogSignal>().Dispatch(null);
+			binder.GetInstance<OpenUpgradeDialogSignal>().Dispatch(farm);
+
+			OpenDialogVO dialog = Assert.Single(opened);
+			Assert.Equal("UpgradeDialog", dialog.Id.AssetId);
+			Assert.Same(farm, ((UpgradeUIPropertyVO)dialog.Properties).BuildingVO);
+		}
+	}
+}
