@@ -5,6 +5,8 @@ using com.elroria.warlands.platform.model;
 using com.elroria.warlands.platform.platforms;
 using com.elroria.warlands.startup;
 using com.elroria.warlands.gameplay.configuration;
+using com.elroria.warlands.gameplay.player;
+using com.elroria.warlands.gameplay.reputation.utils.provider;
 using com.elroria.warlands.tutorial;
 using com.elroria.warlands.externalLogging.model.logVO;
 using com.elroria.warlands.ggLog;
@@ -44,6 +46,9 @@ namespace Tests.Start
                 // LocaleInitCommand reads the device locale (java.util.Locale, from the process
                 // culture) and composes it.
                 Assert.Matches("^[a-z]{2,3}_", binder.GetInstance<ILocaleModel>().LocaleCode);
+                // PlayerConfig and ReputationConfig are set up as well: their singletons are bound.
+                Assert.NotNull(binder.GetBinding<OpenPlayerInfoDialogSignal>());
+                Assert.NotNull(binder.GetBinding<HonorLevelItemVOProvider>());
             }
             finally
             {

@@ -8,6 +8,11 @@ namespace com.elroria.warlands.messages.vo
     /// </summary>
     public class MessageWritePropertiesVO : IScreenPropertiesVO
     {
+        public MessageWritePropertiesVO(string playerName)
+        {
+            PlayerName = playerName;
+        }
+
         public MessageWritePropertiesVO(string playerName, string subject)
         {
             PlayerName = playerName;

@@ -1,3 +1,5 @@
+using Gen.Com.Elroria.Warlands.Base.Entity.Impl;
+
 namespace com.elroria.warlands.gameplay.gameEntity.entities
 {
     /// <summary>
@@ -6,5 +8,10 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities
     public class AllianceEntity : AGameEntity
     {
         public AllianceEntity(GameEntityToken gameEntityToken) : base(gameEntityToken) { }
+
+        /// <summary>
+        /// The own player's rank in this alliance; the default (0) is a member who is not the leader.
+        /// </summary>
+        public DataAllianceRankNetwork.DataAllianceRankType MyRank { get; set; }
     }
 }

@@ -18,6 +18,7 @@ namespace com.elroria.warlands.gameplay.military.config
             BindSingleton<MilitaryProductionModel>(injectionBinder);
             BindSingleton<MilitaryItemNavigatorModel>(injectionBinder);
             BindSingleton<MilitaryTypeProvider>(injectionBinder);
+            BindSingleton<RegimentTextIdProvider>(injectionBinder);
 
             BindSingleton<CancelMilitaryRecruitingSignal>(injectionBinder);
             BindSingleton<DoubleMilitaryRecruitingItemSignal>(injectionBinder);

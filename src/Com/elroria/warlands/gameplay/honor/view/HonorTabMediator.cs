@@ -1,0 +1,18 @@
+using com.elroria.warlands.commons.view.dialog.tabDialog;
+
+namespace com.elroria.warlands.gameplay.honor.view
+{
+    /// <summary>
+    /// The honor tab has no showing or hiding handling of its own yet.
+    /// </summary>
+    public class HonorTabMediator : ATabMediator<HonorTabView>
+    {
+        protected override void OnOpen()
+        {
+        }
+
+        protected override void OnClose()
+        {
+        }
+    }
+}
