@@ -11,12 +11,17 @@ using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.enums;
 using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.vos;
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.player;
+using com.elroria.warlands.network.messageHandling.signal;
+using com.elroria.warlands.uiSystem;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 using com.elroria.warlands.startup;
 using com.elroria.warlands.utils.helpers;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 using EntityType = com.elroria.warlands.gameplay.gameEntity.serverData.DataEntityTypeClient.DataEntityTypeType;
 
@@ -124,6 +129,36 @@ namespace Tests.Location
 				lookup.Dispatch("farm", gos => found = gos);
 				Assert.Single(found);
 				Assert.Null(entryPoint.BuildingLocationGoManager.GetBuildingToId(12));
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+
+		[Fact]
+		public void SceneControllerAsksForFinishedQuestsThenOpensTheOwnCastle()
+		{
+			StartWithOwnArea();
+			try
+			{
+				Build(11, "farm", 4, 6);
+				binder.Bind<LocationSceneController>().ToSingleton();
+				LocationSceneController controller = binder.GetInstance<LocationSceneController>();
+				var requests = new List<DataMobileCommandType>();
+				binder.GetInstance<SendServerMessageSignal>().AddListener((type, message, lockCondition) => requests.Add(type));
+				var panels = new List<string>();
+				binder.GetInstance<OpenPanelSignal>().AddListener(panel => panels.Add(panel.Id.AssetId));
+
+				controller.LoadServerData(KingdomType.MainKingdom);
+				Assert.Contains(DataMobileCommandType.FinishedQuestsInfo, requests);
+
+				controller.InitGameObjects();
+				EngineLoop.RunFrame();
+				LocationViewEntryPoint entryPoint = Object.FindObjectOfType<LocationViewEntryPoint>();
+				Assert.NotNull(entryPoint.BuildingLocationGoManager.GetBuildingToId(11));
+				Assert.Contains("ResourcesPanel", panels);
+				Assert.DoesNotContain("VisitTopPanel", panels);
 			}
 			finally
 			{

@@ -1,3 +1,4 @@
+using com.elroria.warlands.controller;
 using com.elroria.warlands.gameplay.cameras.signal;
 using com.elroria.warlands.gameplay.cameras.view;
 using com.elroria.warlands.gameplay.location.model;
@@ -9,8 +10,10 @@ using com.elroria.warlands.gameplay.location.signals.fortification;
 using com.elroria.warlands.gameplay.location.signals.responce;
 using com.elroria.warlands.gameplay.location.view.signals;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.notifications.signal;
 using com.elroria.warlands.gameplay.progressTracking.signal;
 using com.elroria.warlands.scenes.signal;
+using com.elroria.warlands.tracking.signal;
 using strange.extensions.injector.api;
 
 namespace com.elroria.warlands.gameplay.location.config
@@ -19,7 +22,7 @@ namespace com.elroria.warlands.gameplay.location.config
 	/// What the location (castle) view takes from the injection binder when
 	/// LocationViewEntryPoint.Init runs and no other config binds: the shared signals between its
 	/// game-object managers, commands and mediators, the cookie clicker model and the game camera
-	/// provider of the scenes.
+	/// provider of the scenes; and the signals LocationSceneController sends on entering.
 	/// </summary>
 	public class LocationViewConfig : AGameplayConfig
 	{
@@ -67,6 +70,11 @@ namespace com.elroria.warlands.gameplay.location.config
 			BindSingleton<LocationCameraMoveToBuildingSignal>(injectionBinder);
 			BindSingleton<SwitchCameraControlSignal>(injectionBinder);
 			BindSingleton<LoadSceneSignal>(injectionBinder);
+
+			// what LocationSceneController dispatches on entering and nothing else binds yet
+			BindSingleton<SetUpStartUpNotificationsSignal>(injectionBinder);
+			BindSingleton<TrackFirstInstanceEventSignal>(injectionBinder);
+			BindSingleton<UpdateHappinessSignal>(injectionBinder);
 		}
 	}
 }
