@@ -9,7 +9,12 @@ using com.elroria.warlands.gameplay.input;
 using com.elroria.warlands.gameplay.location.components.buildings;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.enums;
+using com.elroria.warlands.gameplay.location.components.buildings.utils;
+using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.location.signals.building;
+using com.elroria.warlands.gameplay.location.signals.fortification;
+using com.elroria.warlands.gameplay.location.view.castleview;
+using com.elroria.warlands.gameplay.location.view.castleview.factories.tilevo;
 using com.elroria.warlands.gameplay.location.vos;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.player;
@@ -159,6 +164,41 @@ namespace Tests.Location
 				Assert.NotNull(entryPoint.BuildingLocationGoManager.GetBuildingToId(11));
 				Assert.Contains("ResourcesPanel", panels);
 				Assert.DoesNotContain("VisitTopPanel", panels);
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+
+		[Fact]
+		public void FortificationTilesAreUpdatedInPlaceUnlessTheirCountChanges()
+		{
+			StartWithOwnArea();
+			try
+			{
+				area.AddFortifications(new List<BuildingVO> { new BuildingVO(new BuildingItemXmlNodeVo { Id = 100021, Name = "wall", AssetLevel = 1 }, 21) });
+				FortificationBuildingVO wall = area.WallVO;
+				wall.AppendTileVO(new FortificationTileVO(1, 1, TileType.WallNorth));
+				wall.AppendTileVO(new FortificationTileVO(5, 1, TileType.WallNorth));
+				LocationViewEntryPoint entryPoint = OpenLocationView();
+				binder.GetInstance<FortificationModelUpdatedSignal>().Dispatch();
+				GameObject first = entryPoint.FortificationGoManager.GetFirstFortificationGO(wall.Token);
+				Assert.Equal(CoordinatesHelper.GridToWorldPosition(new IntVector2(0, 0)), first.transform.position);
+
+				// Same number of tiles: the tile objects stay and take the new status.
+				wall.BuildingStatus = BuildingStatus.UpgradeInProgress;
+				FortificationChangedSignal changed = binder.GetInstance<FortificationChangedSignal>();
+				changed.Dispatch(wall.Token);
+				Assert.Same(first, entryPoint.FortificationGoManager.GetFirstFortificationGO(wall.Token));
+				Assert.Equal(ScaffholdingState.Constructing, first.GetComponent<BuildingInfoComponent>().ScaffholdingState);
+
+				// Another number of tiles: all are spawned anew.
+				wall.AppendTileVO(new FortificationTileVO(9, 1, TileType.WallNorth));
+				changed.Dispatch(wall.Token);
+				Assert.NotSame(first, entryPoint.FortificationGoManager.GetFirstFortificationGO(wall.Token));
+				EngineLoop.RunFrame();
+				Assert.Equal(3, entryPoint.FortificationGoManager.transform.Find("Fortification").childCount);
 			}
 			finally
 			{
