@@ -1,6 +1,7 @@
 using com.elroria.warlands.controller;
 using com.elroria.warlands.gameplay.cameras.signal;
 using com.elroria.warlands.gameplay.cameras.view;
+using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.location.model;
 using com.elroria.warlands.gameplay.location.signals;
 using com.elroria.warlands.gameplay.location.signals.building;
@@ -21,8 +22,9 @@ namespace com.elroria.warlands.gameplay.location.config
 	/// <summary>
 	/// What the location (castle) view takes from the injection binder when
 	/// LocationViewEntryPoint.Init runs and no other config binds: the shared signals between its
-	/// game-object managers, commands and mediators, the cookie clicker model and the game camera
-	/// provider of the scenes; and the signals LocationSceneController sends on entering.
+	/// game-object managers, commands and mediators, the cookie clicker model, the building VO
+	/// provider of the dialogs and the game camera provider of the scenes; and the signals
+	/// LocationSceneController sends on entering.
 	/// </summary>
 	public class LocationViewConfig : AGameplayConfig
 	{
@@ -33,6 +35,7 @@ namespace com.elroria.warlands.gameplay.location.config
 			// models and services
 			BindSingletonToInterface<CookieClickerLocationDataModel, ICookieClickerLocationDataModel>(injectionBinder);
 			injectionBinder.Bind<IGameCameraProvider>().Bind<IGameCameraProviderReader>().To<GameCameraProvider>().ToSingleton();
+			BindSingleton<BuildingVOProvider>(injectionBinder);
 
 			// buildings
 			BindSingleton<BuildingPlacedSignal>(injectionBinder);

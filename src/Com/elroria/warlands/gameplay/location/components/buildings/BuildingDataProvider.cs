@@ -16,10 +16,39 @@ namespace com.elroria.warlands.gameplay.location.components.buildings
 		private const string BuildmenuPreviewTextIdPrefix = "buildmenu_preview_";
 
 		private readonly Dictionary<string, BuildingDataVO> buildingData = new Dictionary<string, BuildingDataVO>();
+		private readonly Dictionary<string, FortificationDataVO> fortificationData = new Dictionary<string, FortificationDataVO>();
 
 		public void SetBuildingData(string buildingName, BuildingDataVO data)
 		{
 			buildingData[buildingName] = data;
+		}
+
+		public void SetFortificationData(string fortificationName, FortificationDataVO data)
+		{
+			fortificationData[fortificationName] = data;
+		}
+
+		/// <summary>
+		/// Whether the fortification's preview is a sprite instead of its 3D asset; false without an
+		/// entry.
+		/// </summary>
+		public bool FortificationPreviewIsSprite(string fortificationName)
+		{
+			FortificationDataVO data;
+			return fortificationData.TryGetValue(fortificationName, out data) && data.Preview3DIsSprite;
+		}
+
+		/// <summary>
+		/// The preview sprite of a fortification's level: its entry's sprite id (else the building
+		/// preview key) and the asset level, e.g. "buildmenu_preview_wall_2".
+		/// </summary>
+		public string GetFortificationPreviewSpriteAssetId(string fortificationName, int assetLevel)
+		{
+			FortificationDataVO data;
+			string spriteId = fortificationData.TryGetValue(fortificationName, out data) && string.IsNullOrEmpty(data.PreviewSpriteProviderID) == false
+				? data.PreviewSpriteProviderID
+				: BuildmenuPreviewTextIdPrefix + fortificationName;
+			return spriteId + "_" + assetLevel;
 		}
 
 		public string GetTextId(string buildingName)
