@@ -46,6 +46,9 @@ namespace GameServerStub
         /// <summary> The main kingdom's map id. </summary>
         public const int MainKingdomMapId = 1;
 
+        /// <summary> The faction every player of the stand-in belongs to (the client's FactionEnum.Lion). </summary>
+        public const int FactionId = 119100000;
+
         /// <summary> A player's home area id: this offset plus the player id. </summary>
         public const int AreaIdOffset = 1000;
 
@@ -325,19 +328,25 @@ namespace GameServerStub
         }
 
         /// <summary>
-        /// The player's entities as the client reads them: the player and its home area come with an
-        /// entity update; the area's position then puts it on the main kingdom's map, and login
+        /// The player's entities as the client reads them: its faction, the player and its home area
+        /// come with an entity update; the area's position then puts it on the main kingdom's map, and login
         /// finished carries the area again, which the client then takes as its own active area.
         /// </summary>
         private void SendEntities(Session session)
         {
             int playerId = session.Account.PlayerId;
+            DataEntityTokenNetwork faction = Token(FactionId, DataEntityTypeNetwork.DataEntityTypeType.FACTION);
             DataEntityTokenNetwork player = Token(playerId, DataEntityTypeNetwork.DataEntityTypeType.PLAYER);
             DataEntityTokenNetwork area = Token(AreaIdOffset + playerId, DataEntityTypeNetwork.DataEntityTypeType.AREA);
             Reply(session, (int)DataMobileCommandType.EntityUpdate, new ResponseEntityUpdateNetwork
             {
                 StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
-                EntityUpdates = new List<DataEntityUpdateNetwork> { OwnEntity(player, null), OwnEntity(area, player) }
+                EntityUpdates = new List<DataEntityUpdateNetwork>
+                {
+                    new DataEntityUpdateNetwork { EntityToken = faction },
+                    OwnEntity(player, faction),
+                    OwnEntity(area, player)
+                }
             });
             Reply(session, (int)DataMobileCommandType.UpdateAreaPosition, new ResponseUpdateAreaPositionNetwork
             {

@@ -32,7 +32,6 @@ namespace com.elroria.warlands.assetprovider
 
         public bool GetAsset<T>(string assetId, RetrieveAssetFromAssetBundleDelegate<T> callback) where T : UnityEngine.Object
         {
-            // Returns false only when no candidate id, the default included, is in the bundles.
             bool result = LoadVariation(assetId, callback);
             return result;
         }
@@ -92,7 +91,10 @@ namespace com.elroria.warlands.assetprovider
                 BundleModel.GetAssetFromAssetBundle(assetId, callback);
                 return true;
             }
-            return false;
+            // Without the engine's build there are no asset bundles: an asset that no bundle
+            // holds loads from the resources, as the screens do (ScreenAssetLoader).
+            callback(Resources.Load<T>(assetId));
+            return true;
         }
 
         private bool AttemptMixedVariation(AssetVariationDefinition definition, out string id)

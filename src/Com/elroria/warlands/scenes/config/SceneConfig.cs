@@ -1,8 +1,14 @@
+using com.elroria.warlands.controller;
+using com.elroria.warlands.gameplay.location.controller;
+using com.elroria.warlands.gameplay.notifications.signal;
+using com.elroria.warlands.gameplay.player;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.controller;
 using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.startup.signal;
+using com.elroria.warlands.tracking.signal;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 
@@ -10,7 +16,8 @@ namespace com.elroria.warlands.scenes.config
 {
 	/// <summary>
 	/// The one scene model: the scene loading writes it, the dialogs and the tutorial read it.
-	/// Loading and switching scenes, with the init signals that the scene controllers send.
+	/// Loading and switching scenes, with the init signals that the scene controllers send; the
+	/// location's controller is registered for its scene once every binding exists.
 	/// The app restart that an account change asks for (nothing reloads the start scene yet).
 	/// </summary>
 	public class SceneConfig : AGameplayConfig
@@ -23,6 +30,19 @@ namespace com.elroria.warlands.scenes.config
 			BindSingleton<SceneInitServerDataIsLoadedSignal>(injectionBinder);
 			BindSingleton<SceneInitAssetBundlesAreLoadedSignal>(injectionBinder);
 			BindSingleton<LevelLoadedSignal>(injectionBinder);
+			BindSingleton<LocationSceneController>(injectionBinder);
+		}
+
+		public override void SetupCustomThings(IInjectionBinder injectionBinder, ICommandBinder commandBinder)
+		{
+			base.SetupCustomThings(injectionBinder, commandBinder);
+			// Signals the location's controller sends that no config binds yet (nothing answers them).
+			BindSingletonIfUnbound<SetUpStartUpNotificationsSignal>(injectionBinder);
+			BindSingletonIfUnbound<TrackFirstInstanceEventSignal>(injectionBinder);
+			BindSingletonIfUnbound<UpdateHappinessSignal>(injectionBinder);
+			BindSingletonIfUnbound<CheckPlayerNameForceDialogSignal>(injectionBinder);
+			BindSingletonIfUnbound<CheckSaveAccountHintSignal>(injectionBinder);
+			injectionBinder.GetInstance<SceneModel>().SetController(SceneEnum.Location, injectionBinder.GetInstance<LocationSceneController>());
 		}
 
 		public override void SetupCommandBindings(ICommandBinder commandBinder)
@@ -30,6 +50,14 @@ namespace com.elroria.warlands.scenes.config
 			base.SetupCommandBindings(commandBinder);
 			commandBinder.Bind<LoadSceneSignal>().To<LoadSceneCommand>();
 			commandBinder.Bind<SwitchSceneSignal>().To<SwitchSceneCommand>();
+		}
+
+		private void BindSingletonIfUnbound<T>(IInjectionBinder injectionBinder)
+		{
+			if (injectionBinder.GetBinding<T>() == null)
+			{
+				BindSingleton<T>(injectionBinder);
+			}
 		}
 	}
 }

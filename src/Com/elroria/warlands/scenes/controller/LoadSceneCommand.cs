@@ -89,16 +89,18 @@ namespace com.elroria.warlands.scenes.controller
 				return;
 			}
 
+			// Set before the game objects are built: the controller opens the dialogs queued for
+			// the scene mode.
 			SceneModel.ActiveScene = Scene;
 			SceneModel.SceneMode = GetSceneMode();
 			controller.InitGameObjects();
 			SceneModel.IsLoading = false;
+			Release();
 			if (LoadingScreenManager.Instance != null)
 			{
 				LoadingScreenManager.Instance.SceneLoaded(Scene);
 			}
 			LevelLoadedSignal.Dispatch(Scene);
-			Release();
 		}
 
 		private SceneModeEnum GetSceneMode()
