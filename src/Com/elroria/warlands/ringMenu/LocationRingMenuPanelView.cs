@@ -97,7 +97,7 @@ namespace com.elroria.warlands.ringMenu
         private void ShowHappiness(LocationRingMenuStatusVO statusVO)
         {
             // Happiness is shown only for constructed buildings with a non-zero value.
-            if (statusVO.Happiness == 0 || statusVO.BuildingStatus != BuildingStatus.Constructed)
+            if (statusVO.Happiness == 0 || statusVO.BuildingStatus != BuildingStatus.Ready)
             {
                 decorationParent.SetActive(false);
             }

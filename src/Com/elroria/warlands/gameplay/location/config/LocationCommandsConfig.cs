@@ -9,12 +9,14 @@ using com.elroria.warlands.gameplay.location.signals.ui;
 using com.elroria.warlands.gameplay.location.view.UI.buildingWidgets;
 using com.elroria.warlands.gameplay.network.controller;
 using strange.extensions.command.api;
+using com.elroria.warlands.ringMenu;
 using strange.extensions.injector.api;
+using strange.extensions.mediation.api;
 
 namespace com.elroria.warlands.gameplay.location.config
 {
 	/// <summary>
-	/// The castle's building commands: the dialogs the ring menu opens (upgrade, demolish, repair,
+	/// The castle's ring menu (its mediator and status factory) and building commands: the dialogs the ring menu opens (upgrade, demolish, repair,
 	/// repair all, construction skip), the server's building list and single building updates, and
 	/// the factory of the building widgets' costs and stats.
 	/// </summary>
@@ -25,6 +27,7 @@ namespace com.elroria.warlands.gameplay.location.config
 			base.SetupBindings(injectionBinder);
 			BindSingleton<CostVOFactory>(injectionBinder);
 			BindSingleton<BuildingWidgetsVOFactory>(injectionBinder);
+			BindSingleton<LocationRingMenuStatusVOFactory>(injectionBinder);
 			BindSingleton<SkipConstructionRequestSignal>(injectionBinder);
 			// What ParseBuildingsCommand hands on.
 			BindSingleton<AddExpansionsSignal>(injectionBinder);
@@ -42,6 +45,12 @@ namespace com.elroria.warlands.gameplay.location.config
 			commandBinder.Bind<OpenConstructionSkipConfirmationDialogSignal>().To<OpenConstructionSkipConfirmationDialogCommand>();
 			commandBinder.Bind<ParseBuildingsSignal>().To<ParseBuildingsCommand>();
 			commandBinder.Bind<RepairBuildingSignal>().To<RepairBuildingCommand>();
+		}
+
+		public override void SetupMediatorBindings(IMediationBinder mediationBinder)
+		{
+			base.SetupMediatorBindings(mediationBinder);
+			mediationBinder.Bind<LocationRingMenuPanelView>().To<LocationRingMenuPanelMediator>();
 		}
 	}
 }
