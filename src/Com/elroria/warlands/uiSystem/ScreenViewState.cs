@@ -15,9 +15,13 @@ namespace com.elroria.warlands.uiSystem
 			values[key] = value;
 		}
 
-		public void AddIntState(string key, int value)
+		/// <summary>
+		/// Returns this state, so a view can save and return it in one expression.
+		/// </summary>
+		public ScreenViewState AddIntState(string key, int value)
 		{
 			values[key] = value;
+			return this;
 		}
 
 		public void AddStringState(string key, string value)

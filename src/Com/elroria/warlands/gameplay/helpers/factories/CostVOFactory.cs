@@ -5,7 +5,6 @@ using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.location.view.UI.buildingWidgets.costs;
 using com.elroria.warlands.gameplay.player.controller;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
-using com.elroria.warlands.resourceManager;
 using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.helpers.factories

@@ -1,15 +1,22 @@
+using com.elroria.warlands.gameplay.military.controller.commands;
 using com.elroria.warlands.gameplay.military.controller.signals;
 using com.elroria.warlands.gameplay.military.model;
+using com.elroria.warlands.gameplay.military.tools.factories;
 using com.elroria.warlands.gameplay.military.tools.provider;
+using com.elroria.warlands.gameplay.military.view.infoDialog;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.startup.signal;
+using strange.extensions.command.api;
 using strange.extensions.injector.api;
+using strange.extensions.mediation.api;
 
 namespace com.elroria.warlands.gameplay.military.config
 {
     /// <summary>
     /// Wires the military part: the production model (queues and upgrades of every kingdom) and
     /// the regiment filter, shared by the dialogs, the HUD and the ring menu, and the signals
-    /// that report recruiting, healing and upgrades.
+    /// that report recruiting, healing and upgrades; the factories that build the unit items of the
+    /// dialogs from the balancing data, and the unit info, recruiting and upgrade dialogs.
     /// </summary>
     public class MilitaryConfig : AGameplayConfig
     {
@@ -18,6 +25,11 @@ namespace com.elroria.warlands.gameplay.military.config
             BindSingleton<MilitaryProductionModel>(injectionBinder);
             BindSingleton<MilitaryItemNavigatorModel>(injectionBinder);
             BindSingleton<MilitaryTypeProvider>(injectionBinder);
+            BindSingleton<BuildingInfoProvider>(injectionBinder);
+            BindSingleton<WoundedUnitsAmountProvider>(injectionBinder);
+            BindSingleton<HospitalCostCalculator>(injectionBinder);
+            BindSingleton<MilitaryItemVOFactory>(injectionBinder);
+            BindSingleton<MilitaryInfoDialogVOFactory>(injectionBinder);
 
             BindSingleton<CancelMilitaryRecruitingSignal>(injectionBinder);
             BindSingleton<DoubleMilitaryRecruitingItemSignal>(injectionBinder);
@@ -51,6 +63,24 @@ namespace com.elroria.warlands.gameplay.military.config
             BindSingleton<UpdateHospitalCapacityIndicatorSignal>(injectionBinder);
             BindSingleton<UpgradeMilitaryItemSignal>(injectionBinder);
             BindSingleton<UpgradeMilitaryItemVOsCreatedSignal>(injectionBinder);
+            // The recruiting dialog refreshes its resources on it.
+            if (injectionBinder.GetBinding<UpdateEachSecondSignal>() == null)
+            {
+                BindSingleton<UpdateEachSecondSignal>(injectionBinder);
+            }
+        }
+
+        public override void SetupCommandBindings(ICommandBinder commandBinder)
+        {
+            // The production dialog asks for the item list of a tab (kingdom, type, production).
+            commandBinder.Bind<UpdateAllMilitaryItemsSignal>().To<CreateMilitaryItemVOsCommand>();
+        }
+
+        public override void SetupMediatorBindings(IMediationBinder mediationBinder)
+        {
+            mediationBinder.BindView<MilitaryInfoDialogView>().To<MilitaryInfoDialogMediator>();
+            mediationBinder.BindView<RecruitingInfoDialogView>().To<RecruitingInfoDialogMediator>();
+            mediationBinder.BindView<UpgradeInfoDialogView>().To<UpgradeInfoDialogMediator>();
         }
     }
 }

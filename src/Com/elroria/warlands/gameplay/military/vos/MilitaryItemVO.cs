@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.rockpaperscissors;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.military.enums;
 
@@ -28,6 +29,16 @@ namespace com.elroria.warlands.gameplay.military.vos
 
         public string ToolFightType { get; set; }
 
+        /// <summary>
+        /// The regiment this soldier's regiment beats (its id and name), or null.
+        /// </summary>
+        public RockPaperScissorItemsXmlNodeVO StrongAgainstItem { get; set; }
+
+        /// <summary>
+        /// The regiment that beats this soldier's regiment (its id and name), or null.
+        /// </summary>
+        public RockPaperScissorItemsXmlNodeVO WeakAgainstItem { get; set; }
+
         public KingdomType KingdomType { get; set; }
 
         public MilitaryType MilitaryType { get; set; }
@@ -38,7 +49,15 @@ namespace com.elroria.warlands.gameplay.military.vos
 
         public List<BuffVO> Buffs { get; set; }
 
+        /// <summary>
+        /// The costs of the unit (recruiting, doubling, skipping, ...).
+        /// </summary>
         public List<CostVO> Costs { get; set; }
+
+        /// <summary>
+        /// The costs of the level (upgrading to it, skipping the upgrade).
+        /// </summary>
+        public List<CostVO> LevelCosts { get; set; }
 
         public float RecruitmentTime { get; set; }
 

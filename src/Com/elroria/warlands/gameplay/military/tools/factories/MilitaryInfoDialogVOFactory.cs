@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ElroRia.Utility;
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldierlevels;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldiers;

@@ -3,7 +3,6 @@ using com.elroria.warlands.gameplay.military.controller.signals;
 using com.elroria.warlands.gameplay.military.enums;
 using com.elroria.warlands.gameplay.military.model;
 using com.elroria.warlands.gameplay.military.vos;
-using com.elroria.warlands.warlordTitles.controller.signals;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 
