@@ -6,6 +6,7 @@ using com.elroria.warlands.gameplay.balancing.vos.itemsXml.rockpaperscissors;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldierlevels;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldiers;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.tools;
+using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
@@ -102,7 +103,7 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
             }
             foreach (WoundedSoldierItemXmlNodeVo wounded in BalancingXmlModel.GetItemVOs<WoundedSoldierItemXmlNodeVo>())
             {
-                int amount = area.GetIntValue(wounded.Id);
+                int amount = AmountHeld(area, wounded.Id);
                 SoldierItemXmlNodeVo soldier = BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(wounded.LinkedSoldierID);
                 if (amount <= 0 || soldier == null)
                 {
@@ -165,7 +166,7 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
                 KingdomType = kingdomType,
                 MilitaryType = MilitaryType.Soldier,
                 MilitaryProductionType = militaryProductionType,
-                CurrentAmount = area != null ? area.GetIntValue(soldier.Id) : 0,
+                CurrentAmount = area != null ? AmountHeld(area, soldier.Id) : 0,
                 Buffs = CreateBuffVOs(level.Buffs),
                 Costs = CreateCostVOs(soldier.Costs),
                 LevelCosts = CreateCostVOs(level.Costs),
@@ -198,7 +199,7 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
                 KingdomType = kingdomType,
                 MilitaryType = MilitaryType.Tool,
                 MilitaryProductionType = militaryProductionType,
-                CurrentAmount = area != null ? area.GetIntValue(tool.Id) : 0,
+                CurrentAmount = area != null ? AmountHeld(area, tool.Id) : 0,
                 Buffs = CreateBuffVOs(level.Buffs),
                 Costs = CreateCostVOs(tool.Costs),
                 LevelCosts = CreateCostVOs(level.Costs),
@@ -260,7 +261,7 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
         /// </summary>
         private int GetOwnHonorLevel()
         {
-            int honor = GameEntityModel.OwnPlayer.GetCurrentHonor();
+            int honor = AmountHeld(GameEntityModel.OwnPlayer, 101100124);
             int level = 0;
             foreach (HonorLevelItemsXmlNodeVO honorLevel in BalancingXmlModel.GetItemVOs<HonorLevelItemsXmlNodeVO>())
             {
@@ -293,6 +294,14 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
                 }
             }
             return level;
+        }
+
+        /// <summary>
+        /// An entity holds only the items the server sent it; any other counts as none.
+        /// </summary>
+        private static int AmountHeld(AGameEntity entity, int itemId)
+        {
+            return entity.HasItem(itemId) ? entity.GetIntValue(itemId) : 0;
         }
 
         private static List<BuffVO> CreateBuffVOs(List<BuffXmlNodeVO> buffs)

@@ -32,7 +32,7 @@ namespace com.elroria.warlands.gameplay.military.tools.provider
             }
             foreach (WoundedSoldierItemXmlNodeVo wounded in BalancingXmlModel.GetItemVOs<WoundedSoldierItemXmlNodeVo>())
             {
-                int amount = area.GetIntValue(wounded.Id);
+                int amount = area.HasItem(wounded.Id) ? area.GetIntValue(wounded.Id) : 0;
                 if (amount > 0)
                 {
                     costs += amount * GetCostPerUnit(wounded);

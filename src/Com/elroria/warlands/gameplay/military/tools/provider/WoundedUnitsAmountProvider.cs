@@ -31,7 +31,7 @@ namespace com.elroria.warlands.gameplay.military.tools.provider
             }
             foreach (WoundedSoldierItemXmlNodeVo wounded in BalancingXmlModel.GetItemVOs<WoundedSoldierItemXmlNodeVo>())
             {
-                amount += area.GetIntValue(wounded.Id);
+                amount += area.HasItem(wounded.Id) ? area.GetIntValue(wounded.Id) : 0;
             }
             return amount;
         }

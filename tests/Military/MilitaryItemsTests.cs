@@ -1,0 +1,173 @@
+using System.Collections.Generic;
+using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.rockpaperscissors;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldierlevels;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldiers;
+using com.elroria.warlands.gameplay.gameEntity.entities;
+using com.elroria.warlands.gameplay.gameEntity.entities.area;
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.gameplay.gameEntity.entities.factories;
+using com.elroria.warlands.gameplay.gameEntity.entities.vos;
+using com.elroria.warlands.gameplay.gameEntity.items;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.gameEntity.serverData;
+using com.elroria.warlands.gameplay.location.vos;
+using com.elroria.warlands.gameplay.military.config;
+using com.elroria.warlands.gameplay.military.controller.signals;
+using com.elroria.warlands.gameplay.military.enums;
+using com.elroria.warlands.gameplay.military.model;
+using com.elroria.warlands.gameplay.military.tools.factories;
+using com.elroria.warlands.gameplay.military.vos;
+using com.elroria.warlands.gameplay.player;
+using strange.extensions.command.api;
+using strange.extensions.command.impl;
+using strange.extensions.injector.api;
+using strange.extensions.injector.impl;
+using Xunit;
+using EntityType = com.elroria.warlands.gameplay.gameEntity.serverData.DataEntityTypeClient.DataEntityTypeType;
+
+namespace Tests.Military
+{
+    /// <summary>
+    /// The military dialogs' unit items, built by the commands and factories MilitaryConfig binds
+    /// from the balancing data and the own player's kingdom area.
+    /// </summary>
+    public class MilitaryItemsTests
+    {
+        private const int Spearman = 1001, SpearmanL1 = 2001, SpearmanL2 = 2002, Hidden = 1002, HiddenL1 = 2003;
+        private const int WoundedSpearman = 3001, WoundedArcher = 3002, Archer = 1003;
+        private const int Barracks1 = 4001, Barracks2 = 4002, Barracks3 = 4003;
+        private readonly InjectionBinder binder = new InjectionBinder();
+        private readonly AreaEntity area;
+
+        private static CostXmlNodeVO Cost(string type, int property, int amount)
+        {
+            return new CostXmlNodeVO { CostType = type, PropertyID = property, Amount = amount };
+        }
+
+        private static BuildingItemXmlNodeVo Building(int id, int level, int downgrade)
+        {
+            return new BuildingItemXmlNodeVo { Id = id, Name = "barracks", Level = level, DowngradeBuildingId = downgrade, Group = "Military" };
+        }
+
+        private void Hold(int itemId, int amount)
+        {
+            area.Inventory.AddItem(new InventoryItem(itemId, amount));
+        }
+
+        public MilitaryItemsTests()
+        {
+            var items = UnityEngine.ScriptableObject.CreateInstance<ItemsXmlVO>();
+            items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Spearman, Name = "spearman", Tier = 1, RegimentTypeID = 115100000, RegimentTypeName = "infantry" });
+            items.Soldiers[0].costs.Add(Cost("recruiting", 101100001, 40));
+            items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Hidden, Name = "hidden", HideInMilitaryMenu = true });
+            items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Archer, Name = "archer", RegimentTypeID = 115100002 });
+            var level1 = new SoldierLevelItemXmlNodeVo { Id = SpearmanL1, SoldierID = Spearman, Level = 1, UpgradeSoldierLevelID = SpearmanL2, UpgradeDuration = 60 };
+            level1.buffs.Add(new BuffXmlNodeVO { PropertyID = 101100005, Value = 12, ValueType = "normal" });
+            level1.costs.Add(Cost("upgrading", 101100003, 500));
+            items.Soldierlevels.Add(level1);
+            items.Soldierlevels.Add(new SoldierLevelItemXmlNodeVo { Id = SpearmanL2, SoldierID = Spearman, Level = 2, UpgradeDuration = 90, RequiredBuildingID = Barracks3 });
+            items.Soldierlevels.Add(new SoldierLevelItemXmlNodeVo { Id = HiddenL1, SoldierID = Hidden, Level = 1 });
+            var wounded = new WoundedSoldierItemXmlNodeVo { Id = WoundedSpearman, LinkedSoldierID = Spearman };
+            wounded.costs.Add(Cost("reviveAll", 101100000, 2));
+            items.Woundedsoldiers.Add(wounded);
+            var woundedArcher = new WoundedSoldierItemXmlNodeVo { Id = WoundedArcher, LinkedSoldierID = Archer };
+            woundedArcher.costs.Add(Cost("reviveAll", 101100000, 3));
+            items.Woundedsoldiers.Add(woundedArcher);
+            items.Buildings.AddRange(new[] { Building(Barracks1, 1, 0), Building(Barracks2, 2, Barracks1), Building(Barracks3, 3, Barracks2) });
+            items.RockPaperScissorItems.Add(new RockPaperScissorItemsXmlNodeVO { Id = 1, RegimentTypeID = 115100000, BonusAgainstID = 115100001, RegimentTypeName = "infantry" });
+            items.RockPaperScissorItems.Add(new RockPaperScissorItemsXmlNodeVO { Id = 2, RegimentTypeID = 115100001, BonusAgainstID = 115100002, RegimentTypeName = "cavalry" });
+            items.RockPaperScissorItems.Add(new RockPaperScissorItemsXmlNodeVO { Id = 3, RegimentTypeID = 115100002, BonusAgainstID = 115100000, RegimentTypeName = "range" });
+
+            binder.Bind<IInjectionBinder>().ToValue(binder);
+            binder.Bind<ICommandBinder>().To<SignalCommandBinder>().ToSingleton();
+            binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
+            binder.Bind<GameEntityFactory>().ToSingleton();
+            binder.Bind<GameEntityModel>().Bind<IGameEntityModelReader>().To<GameEntityModel>().ToSingleton();
+            var config = new MilitaryConfig();
+            config.SetupBindings(binder);
+            config.SetupCommandBindings(binder.GetInstance<ICommandBinder>());
+
+            var entities = binder.GetInstance<GameEntityModel>();
+            AGameEntity faction = entities.CreateOrGetGameEntity(new GameEntityCreationVO { Token = new GameEntityToken((int)FactionEnum.Lion, EntityType.FACTION) }, out _);
+            var player = (PlayerEntity)entities.CreateOrGetGameEntity(new GameEntityCreationVO { Token = new GameEntityToken(5, EntityType.PLAYER), IsOwnEntity = true }, out _);
+            player.SetParent(faction);
+            area = (AreaEntity)entities.CreateOrGetGameEntity(new GameEntityCreationVO { Token = new GameEntityToken(9, EntityType.AREA), IsOwnEntity = true }, out _);
+            area.MapId = (int)KingdomType.MainKingdom;
+            area.Build(new BuildingVO(items.Buildings[1], 70));
+            player.AreaIds = new List<int> { 9 };
+            player.SoldierLevels = new List<int> { SpearmanL1, HiddenL1 };
+            player.ToolLevels = new List<int>();
+        }
+
+        [Fact]
+        public void RecruitingTabListsTheOwnSoldierLevelsFromTheBalancingData()
+        {
+            Hold(Spearman, 30);
+            MilitaryProductionVO list = null;
+            binder.GetInstance<MilitaryRecruitingItemVOsCreatedSignal>().AddListener((kingdom, vo) => list = vo);
+
+            binder.GetInstance<UpdateAllMilitaryItemsSignal>().Dispatch(KingdomType.MainKingdom, MilitaryType.Soldier, MilitaryProductionType.Recruiting);
+
+            Assert.Equal(MilitaryProductionType.Recruiting, binder.GetInstance<MilitaryProductionModel>().CurrentMilitaryProductionType);
+            Assert.Equal("lion", list.FactionName);
+            // The soldier hidden from the military menu gets no card.
+            MilitaryItemVO spearman = Assert.Single(list.ItemVOs);
+            Assert.Equal(SpearmanL1, spearman.LevelId);
+            Assert.Equal(30, spearman.CurrentAmount);
+            Assert.Equal(40, Assert.Single(spearman.Costs).Amount);
+            Assert.Equal(12, spearman.GetBuff(101100005).Value);
+            Assert.False(spearman.MaxLevelReached);
+            Assert.Equal("cavalry", spearman.StrongAgainstItem.RegimentTypeName);
+            Assert.Equal("range", spearman.WeakAgainstItem.RegimentTypeName);
+        }
+
+        [Fact]
+        public void HospitalTabListsOnlyWoundedTypesHeldAndPricesHealingAll()
+        {
+            Hold(WoundedSpearman, 10);
+            Hold(WoundedArcher, 5);
+            MilitaryProductionVO list = null;
+            float healAll = -1;
+            binder.GetInstance<HospitalItemVOsCreatedSignal>().AddListener((kingdom, vo) => list = vo);
+            binder.GetInstance<UpdateHealAllButtonSignal>().AddListener(costs => healAll = costs);
+
+            binder.GetInstance<UpdateAllMilitaryItemsSignal>().Dispatch(KingdomType.MainKingdom, MilitaryType.Soldier, MilitaryProductionType.Healing);
+
+            Assert.Equal(10 * 2 + 5 * 3, healAll);
+            Assert.Equal(2, list.ItemVOs.Count);
+            var spearman = (MilitaryHospitalItemVO)list.ItemVOs.Find(item => item.UnitId == WoundedSpearman);
+            Assert.Equal(Spearman, spearman.LinkedSoldierID);
+            Assert.Equal(SpearmanL1, spearman.LevelId);
+            // The archer has no level of the player's: it is shown without one.
+            Assert.Equal(0, list.ItemVOs.Find(item => item.UnitId == WoundedArcher).LevelId);
+
+            Hold(WoundedArcher, 0);
+            binder.GetInstance<UpdateAllMilitaryItemsSignal>().Dispatch(KingdomType.MainKingdom, MilitaryType.Soldier, MilitaryProductionType.Healing);
+            Assert.Equal(WoundedSpearman, Assert.Single(list.ItemVOs).UnitId);
+            Assert.Equal(20, healAll);
+        }
+
+        [Fact]
+        public void UpgradeDialogTakesDurationAndBuildingRequirementFromTheNextLevel()
+        {
+            var factory = binder.GetInstance<MilitaryInfoDialogVOFactory>();
+
+            UpgradeInfoDialogVO upgrade = factory.CreateUpgradeInfoDialogVO(MilitaryType.Soldier, KingdomType.MainKingdom, SpearmanL1);
+
+            Assert.Equal(90, upgrade.UpgradeDuration);
+            Assert.Equal(SpearmanL2, upgrade.NextMilitaryItemVO.LevelId);
+            Assert.True(upgrade.NextMilitaryItemVO.MaxLevelReached);
+            Assert.Equal(3, upgrade.NextMilitaryItemVO.RequiredBuildingLevel);
+            // The area's barracks are at level 2 of 3.
+            Assert.False(upgrade.NextMilitaryItemVO.RequiredBuildingConstructed);
+            Assert.Equal(500, Assert.Single(upgrade.CurrentMilitaryItemVO.LevelCosts).Amount);
+            // A building of a higher level meets the requirement of a lower one.
+            Assert.True(binder.GetInstance<com.elroria.warlands.gameplay.military.tools.provider.BuildingInfoProvider>().IsRequiredBuildingConstructedInAnyKingdom(Barracks1));
+            Assert.False(binder.GetInstance<com.elroria.warlands.gameplay.military.tools.provider.BuildingInfoProvider>().IsRequiredBuildingConstructedInAnyKingdom(Barracks3));
+        }
+    }
+}
