@@ -162,18 +162,19 @@ namespace com.elroria.warlands.uiWidgets
 
         /// <summary>
         /// Scrolls so that the element at the index starts at the start of the view; an index
-        /// past either end is clamped.
+        /// past either end is clamped. Returns the focused element's object, null for an empty list.
         /// </summary>
-        public void FocusOnItem(int index)
+        public GameObject FocusOnItem(int index)
         {
             if (elements.Count == 0)
             {
-                return;
+                return null;
             }
 
             index = Mathf.Clamp(index, 0, elements.Count - 1);
             Vector2 position = elements[index].anchoredPosition;
             Content.anchoredPosition = -position;
+            return elements[index].gameObject;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using com.elroria.warlands.gameplay.military.model;
 using com.elroria.warlands.gameplay.military.tools.factories;
 using com.elroria.warlands.gameplay.military.tools.provider;
 using com.elroria.warlands.gameplay.military.view.infoDialog;
+using com.elroria.warlands.gameplay.military.view.productionDialog;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.startup.signal;
 using strange.extensions.command.api;
@@ -16,7 +17,8 @@ namespace com.elroria.warlands.gameplay.military.config
     /// Wires the military part: the production model (queues and upgrades of every kingdom) and
     /// the regiment filter, shared by the dialogs, the HUD and the ring menu, and the signals
     /// that report recruiting, healing and upgrades; the factories that build the unit items of the
-    /// dialogs from the balancing data, and the unit info, recruiting and upgrade dialogs.
+    /// dialogs from the balancing data, the production dialog and the unit info, recruiting and
+    /// upgrade dialogs.
     /// </summary>
     public class MilitaryConfig : AGameplayConfig
     {
@@ -25,6 +27,7 @@ namespace com.elroria.warlands.gameplay.military.config
             BindSingleton<MilitaryProductionModel>(injectionBinder);
             BindSingleton<MilitaryItemNavigatorModel>(injectionBinder);
             BindSingleton<MilitaryTypeProvider>(injectionBinder);
+            BindSingleton<RegimentTextIdProvider>(injectionBinder);
             BindSingleton<BuildingInfoProvider>(injectionBinder);
             BindSingleton<WoundedUnitsAmountProvider>(injectionBinder);
             BindSingleton<HospitalCostCalculator>(injectionBinder);
@@ -81,6 +84,7 @@ namespace com.elroria.warlands.gameplay.military.config
             mediationBinder.BindView<MilitaryInfoDialogView>().To<MilitaryInfoDialogMediator>();
             mediationBinder.BindView<RecruitingInfoDialogView>().To<RecruitingInfoDialogMediator>();
             mediationBinder.BindView<UpgradeInfoDialogView>().To<UpgradeInfoDialogMediator>();
+            mediationBinder.BindView<MilitaryProductionDialogView>().To<MilitaryProductionDialogMediator>();
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.elroria.warlands.commons.helper;
-using com.elroria.warlands.commons.mvce.items.vos;
-using com.elroria.warlands.commons.mvce.progressTracking.vos;
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.soldiers;
 using com.elroria.warlands.gameplay.gameEntity.entities;
