@@ -96,7 +96,7 @@ namespace com.elroria.warlands.gameplay.heroes
 			this.InitIDs();
 			// The soldiers tab opens only when the properties ask for the assign-units screen;
 			// otherwise the overview tab is shown.
-			this.View.CurrentTab = base.CurrentProperties.AssignUnitsScreen ? HeroOverviewTabType.Soldiers : HeroOverviewTabType.Overview;
+			this.View.CurrentTab = base.CurrentProperties.AssignUnitsScreen ? HeroOverviewTabType.Units : HeroOverviewTabType.Overview;
 			this.View.UpdateMessageWithIdleText();
 			this.InitViewForHero();
 			// Counts wounded units of the current kingdom type only, not of every kingdom.

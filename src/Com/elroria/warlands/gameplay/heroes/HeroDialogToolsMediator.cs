@@ -113,8 +113,8 @@ namespace com.elroria.warlands.gameplay.heroes
                     }
                 };
 
-            network.messageHandling.LockConditionVO lockObject = new network.messageHandling.LockConditionVO(
-                new uiSystem.events.GenericEvent<SilentOrbit.ProtocolBuffers.IProtoBuf >(ApplyDefenseToolStateToModel), network.messageHandling.GameLockBehaviourType.Lock);
+            com.elroria.warlands.network.messageHandling.LockConditionVO lockObject = new com.elroria.warlands.network.messageHandling.LockConditionVO(
+                new uiSystem.events.GenericEvent<SilentOrbit.ProtocolBuffers.IProtoBuf >(ApplyDefenseToolStateToModel), com.elroria.warlands.network.messageHandling.GameLockBehaviourType.Lock);
 
             SendServerMessageSignal.Dispatch(Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType.ChangeHeroToolTierSettings,
                 requestPackage, lockObject);

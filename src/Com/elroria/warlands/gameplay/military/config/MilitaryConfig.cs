@@ -1,3 +1,4 @@
+using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.military.controller.commands;
 using com.elroria.warlands.gameplay.military.controller.signals;
 using com.elroria.warlands.gameplay.military.model;
@@ -17,8 +18,8 @@ namespace com.elroria.warlands.gameplay.military.config
     /// Wires the military part: the production model (queues and upgrades of every kingdom) and
     /// the regiment filter, shared by the dialogs, the HUD and the ring menu, and the signals
     /// that report recruiting, healing and upgrades; the factories that build the unit items of the
-    /// dialogs from the balancing data, the production dialog and the unit info, recruiting and
-    /// upgrade dialogs.
+    /// dialogs from the balancing data, the production dialog, the unit info, recruiting and
+    /// upgrade dialogs, and the hero dialog with its soldier and tool tabs.
     /// </summary>
     public class MilitaryConfig : AGameplayConfig
     {
@@ -66,6 +67,11 @@ namespace com.elroria.warlands.gameplay.military.config
             BindSingleton<UpdateHospitalCapacityIndicatorSignal>(injectionBinder);
             BindSingleton<UpgradeMilitaryItemSignal>(injectionBinder);
             BindSingleton<UpgradeMilitaryItemVOsCreatedSignal>(injectionBinder);
+            // The hero dialog's signals: a hero's troops, skin and strength changed.
+            BindSingleton<HeroUnitsChangedSignal>(injectionBinder);
+            BindSingleton<HeroOverviewChangedSignal>(injectionBinder);
+            BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
+            BindSingleton<ChangeHeroSkinSignal>(injectionBinder);
             // The recruiting dialog refreshes its resources on it.
             if (injectionBinder.GetBinding<UpdateEachSecondSignal>() == null)
             {
@@ -85,6 +91,10 @@ namespace com.elroria.warlands.gameplay.military.config
             mediationBinder.BindView<RecruitingInfoDialogView>().To<RecruitingInfoDialogMediator>();
             mediationBinder.BindView<UpgradeInfoDialogView>().To<UpgradeInfoDialogMediator>();
             mediationBinder.BindView<MilitaryProductionDialogView>().To<MilitaryProductionDialogMediator>();
+            // The hero dialog, where troops and tools are assigned to a hero.
+            mediationBinder.BindView<HeroDialogView>().To<HeroDialogMediator>();
+            mediationBinder.BindView<HeroDialogSoldiersTabView>().To<HeroDialogSoldiersMediator>();
+            mediationBinder.BindView<HeroDialogToolsTabView>().To<HeroDialogToolsMediator>();
         }
     }
 }
