@@ -50,7 +50,10 @@ namespace Tests.Military
 
         private static BuildingItemXmlNodeVo Building(int id, int level, int downgrade)
         {
-            return new BuildingItemXmlNodeVo { Id = id, Name = "barracks", Level = level, DowngradeBuildingId = downgrade, Group = "Military" };
+            var building = new BuildingItemXmlNodeVo { Id = id, Name = "barracks", Level = level, DowngradeBuildingId = downgrade, Group = "Military" };
+            // The barracks grant the recruitment slots.
+            building.Buffs.Add(new BuffXmlNodeVO { PropertyID = 101100027, Value = level });
+            return building;
         }
 
         private void Hold(int itemId, int amount)
@@ -61,7 +64,7 @@ namespace Tests.Military
         public MilitaryItemsTests()
         {
             var items = UnityEngine.ScriptableObject.CreateInstance<ItemsXmlVO>();
-            items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Spearman, Name = "spearman", Tier = 1, RegimentTypeID = 115100000, RegimentTypeName = "infantry" });
+            items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Spearman, Name = "spearman", Tier = 1, RegimentTypeID = 115100000, RegimentTypeName = "infantry", RequiredBarracksLevel = 2 });
             items.Soldiers[0].costs.Add(Cost("recruiting", 101100001, 40));
             items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Hidden, Name = "hidden", HideInMilitaryMenu = true });
             items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Archer, Name = "archer", RegimentTypeID = 115100002 });
@@ -121,6 +124,8 @@ namespace Tests.Military
             Assert.Equal(40, Assert.Single(spearman.Costs).Amount);
             Assert.Equal(12, spearman.GetBuff(101100005).Value);
             Assert.False(spearman.MaxLevelReached);
+            // The area's barracks (level 2) unlock it.
+            Assert.True(spearman.RequiredBarrackLevelReached);
             Assert.Equal("cavalry", spearman.StrongAgainstItem.RegimentTypeName);
             Assert.Equal("range", spearman.WeakAgainstItem.RegimentTypeName);
         }
@@ -149,6 +154,29 @@ namespace Tests.Military
             binder.GetInstance<UpdateAllMilitaryItemsSignal>().Dispatch(KingdomType.MainKingdom, MilitaryType.Soldier, MilitaryProductionType.Healing);
             Assert.Equal(WoundedSpearman, Assert.Single(list.ItemVOs).UnitId);
             Assert.Equal(20, healAll);
+        }
+
+        [Fact]
+        public void HospitalInfoDialogShowsTheWoundedAtThePlayersLevelOfTheSoldierTheyHealInto()
+        {
+            Hold(WoundedSpearman, 12);
+            foreach (int resource in new[] { 101100002, 101100003, 101100004, 101100027, 101100030, 101100161 })
+                Hold(resource, 0);
+            Hold(101100161, 8);
+            var player = binder.GetInstance<GameEntityModel>().OwnPlayer;
+            player.Inventory.AddItem(new InventoryItem(101100000, 100));
+            player.Inventory.AddItem(new InventoryItem(101100001, 250));
+
+            RecruitingInfoDialogVO dialog = binder.GetInstance<MilitaryInfoDialogVOFactory>().CreateHospitalInfoDialogVO(MilitaryType.Soldier, KingdomType.MainKingdom, WoundedSpearman);
+
+            var wounded = (MilitaryHospitalItemVO)dialog.MilitaryItemVO;
+            Assert.Equal(WoundedSpearman, dialog.LevelId);
+            Assert.Equal(12, wounded.CurrentAmount);
+            Assert.Equal(Spearman, wounded.LinkedSoldierID);
+            Assert.Equal(SpearmanL1, wounded.LevelId);
+            Assert.Equal(MilitaryProductionType.Healing, wounded.MilitaryProductionType);
+            Assert.Equal(8, dialog.HealingSlotCapacity);
+            Assert.Equal(100, dialog.GemsAmount);
         }
 
         [Fact]
