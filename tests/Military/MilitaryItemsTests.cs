@@ -180,6 +180,24 @@ namespace Tests.Military
         }
 
         [Fact]
+        public void CostRowsAreScaledAndTruncatedAndTintedWhenThePlayerCannotPay()
+        {
+            var player = binder.GetInstance<GameEntityModel>().OwnPlayer;
+            player.Inventory.AddItem(new InventoryItem(101100001, 100));
+            player.Inventory.AddItem(new InventoryItem(101100000, 100));
+            var costs = new List<CostXmlNodeVO> { Cost("recruiting", 101100001, 150), Cost("recruiting", 101100003, 0), Cost("recruiting", 101100002, 80), Cost("recruiting", 101100000, 30) };
+            var factory = new com.elroria.warlands.gameplay.helpers.factories.CostVOFactory { CostChecker = new com.elroria.warlands.gameplay.player.controller.CostChecker() };
+
+            // Food is the ignored resource; the wood row costs nothing.
+            var rows = factory.GetCosts(costs, true, 0.75f, 101100002, area, player);
+
+            Assert.Equal(new[] { 112, 22 }, rows.ConvertAll(row => row.Amount));
+            // 112 coins are more than the player's 100; 22 gems are not.
+            Assert.True(rows[0].TintRed);
+            Assert.False(rows[1].TintRed);
+        }
+
+        [Fact]
         public void UpgradeDialogTakesDurationAndBuildingRequirementFromTheNextLevel()
         {
             var factory = binder.GetInstance<MilitaryInfoDialogVOFactory>();
