@@ -1,17 +1,21 @@
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.messages.battleReports;
 using com.elroria.warlands.messages.battleReports.parsing;
+using com.elroria.warlands.messages.battleReports.view;
+using com.elroria.warlands.messages.controller;
 using com.elroria.warlands.messages.model;
 using com.elroria.warlands.messages.signal;
 using com.elroria.warlands.messages.view;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
 namespace com.elroria.warlands.messages.config
 {
     /// <summary>
     /// Wires the mails: the model of the player's mail boxes, the signals that report changed and
-    /// deleted mails, the battle report parser and the read dialog.
+    /// deleted mails, the battle report parser, the replies that fill and empty the boxes, and
+    /// the list, read, write and battle report dialogs.
     /// </summary>
     public class MessagesConfig : AGameplayConfig
     {
@@ -27,6 +31,16 @@ namespace com.elroria.warlands.messages.config
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
         {
             mediationBinder.BindView<MessageReadDialogView>().To<MessageReadDialogMediator>();
+            mediationBinder.BindView<MessageListDialogView>().To<MessageListDialogMediator>();
+            mediationBinder.BindView<MessageWriteDialogView>().To<MessageWriteDialogMediator>();
+            mediationBinder.BindView<BattleReportDialogView>().To<BattleReportDialogMediator>();
+        }
+
+        protected override void SetupServerCommandBindings()
+        {
+            MapServerCommand<MailBoxNetworkResponseCommand>(DataMobileCommandType.MailBox);
+            MapServerCommand<MailBodyNetworkResponseCommand>(DataMobileCommandType.MailBody);
+            MapServerCommand<DeleteMailsNetworkResponseCommand>(DataMobileCommandType.DeleteMails);
         }
     }
 }

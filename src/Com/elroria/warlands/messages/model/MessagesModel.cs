@@ -42,6 +42,18 @@ namespace com.elroria.warlands.messages.model
         }
 
         /// <summary>
+        /// Takes deleted mails out of their boxes.
+        /// </summary>
+        public void RemoveMessages(List<int> mailIds)
+        {
+            foreach (List<int> box in boxes.Values)
+            {
+                box.RemoveAll(mailIds.Contains);
+            }
+            mailIds.ForEach(id => messages.Remove(id));
+        }
+
+        /// <summary>
         /// Null for an unknown id.
         /// </summary>
         public MessageVO GetMessage(int mailId)

@@ -439,7 +439,7 @@ namespace com.elroria.warlands.messages.battleReports.view
 					this.battleTypeIcon.sprite = this.battleTypeNormalSprite;
 					this.battleTypeIcon.GetComponent<TextIdCallOutComponent>().Index = 0;
 					break;
-				case BattleReportBattleType.BattleTypeSiege:
+				case BattleReportBattleType.DestructionBattle:
 					this.battleTypeIcon.sprite = this.battleTypeDestructionSprite;
 					this.battleTypeIcon.GetComponent<TextIdCallOutComponent>().Index = 1;
 					break;
