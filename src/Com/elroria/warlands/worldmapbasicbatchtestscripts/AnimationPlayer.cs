@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.elroria.warlands.controller.constants.gameconfig;
 
 namespace com.elroria.warlands.worldmapbasicbatchtestscripts
 {

@@ -1,12 +1,6 @@
 using System;
 using UnityEngine;
 using System.ComponentModel;
-using com.elroria.warlands.gameplay.characters.entities;
-using com.elroria.warlands.gameplay.battles.entities;
-using com.elroria.warlands.gameplay.water;
-using com.elroria.warlands.gameplay.worldmaps.factions;
-using com.elroria.warlands.gameplay.characters.attributes;
-using com.elroria.warlands.uiWidgets.events;
 
 using com.elroria.warlands.uiWidgets.vos;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using com.elroria.warlands.uiSystem.events;
-using com.elroria.warlands.uiSystem.vos;
 
 namespace com.elroria.warlands.gameplay.battles
 {
