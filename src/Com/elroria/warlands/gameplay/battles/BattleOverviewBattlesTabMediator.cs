@@ -8,6 +8,7 @@ namespace com.elroria.warlands.gameplay.battles
     using com.elroria.warlands.uiSystem;
     using com.elroria.warlands.utils;
     using com.elroria.warlands.utils.helpers;
+    using com.elroria.warlands.gameplay.worldmap;
     using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
     using Gen.Com.Elroria.Warlands.Protocol.Request.Battle;
 
@@ -78,7 +79,7 @@ namespace com.elroria.warlands.gameplay.battles
             {
                 switch (battleVO.BattleType)
                 {
-                    case BattleType.OwnHeroBattle:
+                    case BattleType.OwnBattle:
                         ownHeroBattles.Add(battleVO);
                         break;
                     case BattleType.AllianceBattle:
@@ -173,7 +174,7 @@ namespace com.elroria.warlands.gameplay.battles
         {
             int position = 0;
 
-            if (battleType == BattleType.OwnHeroBattle && !ownHeroBattles.Contains(battleVO))
+            if (battleType == BattleType.OwnBattle && !ownHeroBattles.Contains(battleVO))
             {
                 position = ownHeroBattles.Count;
             }

@@ -5,6 +5,7 @@ using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.npcs;
 using com.elroria.warlands.gameplay.outposts;
 using strange.extensions.injector.api;
+using strange.extensions.mediation.api;
 using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
 namespace com.elroria.warlands.gameplay.battles.config
@@ -12,7 +13,8 @@ namespace com.elroria.warlands.gameplay.battles.config
     /// <summary>
     /// Wires heroes and battles on the world map: the hero, battle, boss monster, villain and
     /// outpost models, the factories that build their VOs from the server's views, the signals
-    /// the battle and hero replies send, and those replies' commands.
+    /// the battle and hero replies send, those replies' commands, and the battle overview dialog
+    /// with its battles and heroes tabs.
     /// </summary>
     public class BattlesConfig : AGameplayConfig
     {
@@ -37,6 +39,16 @@ namespace com.elroria.warlands.gameplay.battles.config
             BindSingleton<BattleParticipantUpdated>(injectionBinder);
             BindSingleton<UpdateHeroNetworkSignal>(injectionBinder);
             BindSingleton<RemoveHeroSignal>(injectionBinder);
+            BindSingleton<VisibleMovementsNetworkSignal>(injectionBinder);
+            BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
+            BindSingleton<HeroBattleLootUpdatedSignal>(injectionBinder);
+        }
+
+        public override void SetupMediatorBindings(IMediationBinder mediationBinder)
+        {
+            mediationBinder.BindView<BattleOverviewDialogView>().To<BattleOverviewDialogMediator>();
+            mediationBinder.BindView<BattleOverviewBattlesTabView>().To<BattleOverviewBattlesTabMediator>();
+            mediationBinder.BindView<BattleOverviewHeroesTabView>().To<BattleOverviewHeroesTabMediator>();
         }
 
         protected override void SetupServerCommandBindings()
@@ -47,6 +59,8 @@ namespace com.elroria.warlands.gameplay.battles.config
             MapServerCommand<BattleInfoNetworkResponseCommand>(DataMobileCommandType.BattleInfo);
             MapServerCommand<DefendingCastleToolTierNetworkResponseCommand>(DataMobileCommandType.SetDefendingCastleToolTier);
             MapServerCommand<WorldMapUpdateHeroNetworkResponseCommand>(DataMobileCommandType.WorldMapUpdateHero);
+            MapServerCommand<GetBattleStrengthHeroNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthHero);
+            MapServerCommand<GetLootHeroNetworkResponseCommand>(DataMobileCommandType.GetLootHero);
         }
     }
 }
