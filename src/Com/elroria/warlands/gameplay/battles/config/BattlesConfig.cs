@@ -14,7 +14,8 @@ namespace com.elroria.warlands.gameplay.battles.config
     /// Wires heroes and battles on the world map: the hero, battle, boss monster, villain and
     /// outpost models, the factories that build their VOs from the server's views, the signals
     /// the battle and hero replies send, those replies' commands, and the battle overview dialog
-    /// with its battles and heroes tabs.
+    /// with its battles and heroes tabs, and the battle setup dialog with the regiments'
+    /// rock-paper-scissors rules.
     /// </summary>
     public class BattlesConfig : AGameplayConfig
     {
@@ -30,6 +31,7 @@ namespace com.elroria.warlands.gameplay.battles.config
             BindSingleton<HeroInfoFactory>(injectionBinder);
             BindSingleton<BattleVOFactory>(injectionBinder);
             BindSingleton<BattleParticipantVOFactory>(injectionBinder);
+            BindSingleton<RockPaperScissorModel>(injectionBinder);
 
             BindSingleton<BattleEndedSignal>(injectionBinder);
             BindSingleton<BattleRemoveSignal>(injectionBinder);
@@ -49,6 +51,7 @@ namespace com.elroria.warlands.gameplay.battles.config
             mediationBinder.BindView<BattleOverviewDialogView>().To<BattleOverviewDialogMediator>();
             mediationBinder.BindView<BattleOverviewBattlesTabView>().To<BattleOverviewBattlesTabMediator>();
             mediationBinder.BindView<BattleOverviewHeroesTabView>().To<BattleOverviewHeroesTabMediator>();
+            mediationBinder.BindView<BattleSetupDialogView>().To<BattleSetupDialogMediator>();
         }
 
         protected override void SetupServerCommandBindings()
