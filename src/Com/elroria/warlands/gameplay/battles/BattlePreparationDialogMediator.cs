@@ -1,14 +1,16 @@
 using System;
 using System.Collections.Generic;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Battle;
+using Gen.Com.Elroria.Warlands.Protocol.Request.Battle;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Hero;
 using Gen.Com.Elroria.Warlands.Base.Service.Context.Api;
 using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
+using Gen.Com.Elroria.Warlands.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Area;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Movement;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.formulas;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.heroes;
@@ -391,7 +393,7 @@ namespace com.elroria.warlands.gameplay.battles
 					NewSettings = tools,
 					Usage = new DataToolTierUsageNetwork
 					{
-						Value = isAttacker ? DataToolTierUsageNetwork.DataToolTierUsageType.OFFENSIVE : DataToolTierUsageNetwork.DataToolTierUsageType.DEFENSIVE
+						Value = isAttacker ? DataToolTierUsageNetwork.DataToolTierUsageType.ATTACK : DataToolTierUsageNetwork.DataToolTierUsageType.DEFENSE
 					}
 				};
 
@@ -399,7 +401,7 @@ namespace com.elroria.warlands.gameplay.battles
 				// for fresh battle info, which comes back through UpdateBattleInformationSignal.
 				SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.ChangeHeroToolTierSettings, requestChangeHeroToolTierSettingsNetwork, new LockConditionVO(new GenericEvent<IProtoBuf>(ToolsUpdated), GameLockBehaviourType.Lock));
 			}
-			else if (type == DataEntityTypeType.DEFENDING_CASTLE)
+			else if (type == DataEntityTypeType.AREA)
 			{
 				RequestSetDefendingCastleToolTierNetwork requestSetDefendingCastleToolTierNetwork = new RequestSetDefendingCastleToolTierNetwork
 				{
@@ -456,7 +458,7 @@ namespace com.elroria.warlands.gameplay.battles
 				return true;
 			}
 
-			if ((battleVO.BattleType == BattleType.MainBattle || battleVO.BattleType == BattleType.AllianceBattle)
+			if ((battleVO.BattleType == BattleType.OwnBattle || battleVO.BattleType == BattleType.AllianceBattle)
 			    && battleVO.CanSupportAttacker)
 			{
 				return true;
@@ -472,7 +474,7 @@ namespace com.elroria.warlands.gameplay.battles
 				return true;
 			}
 
-			if ((battleVO.BattleType == BattleType.MainBattle || battleVO.BattleType == BattleType.AllianceBattle)
+			if ((battleVO.BattleType == BattleType.OwnBattle || battleVO.BattleType == BattleType.AllianceBattle)
 			    && !battleVO.CanSupportAttacker)
 			{
 				return true;

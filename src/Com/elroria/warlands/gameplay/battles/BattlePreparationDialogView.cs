@@ -2,18 +2,15 @@
 
 using System;
 using System.Collections.Generic;
-using com.elroria.warlands.gameplay.battles.events;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.formulas;
 using com.elroria.warlands.gameplay.outposts;
 using com.elroria.warlands.gameplay.specialEvents.resourceTrader;
-using com.elroria.warlands.gameplay.time;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.uiWidgets;
 using com.elroria.warlands.utils;
 using com.elroria.warlands.utils.attributes;
-using com.elroria.warlands.offer;
 using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 using Elroria.Core.Localization;
 using UnityEngine;

@@ -14,8 +14,8 @@ namespace com.elroria.warlands.gameplay.battles.config
     /// Wires heroes and battles on the world map: the hero, battle, boss monster, villain and
     /// outpost models, the factories that build their VOs from the server's views, the signals
     /// the battle and hero replies send, those replies' commands, and the battle overview dialog
-    /// with its battles and heroes tabs, and the battle setup dialog with the regiments'
-    /// rock-paper-scissors rules.
+    /// with its battles and heroes tabs, the battle setup and preparation dialogs with the
+    /// regiments' rock-paper-scissors rules.
     /// </summary>
     public class BattlesConfig : AGameplayConfig
     {
@@ -52,6 +52,7 @@ namespace com.elroria.warlands.gameplay.battles.config
             mediationBinder.BindView<BattleOverviewBattlesTabView>().To<BattleOverviewBattlesTabMediator>();
             mediationBinder.BindView<BattleOverviewHeroesTabView>().To<BattleOverviewHeroesTabMediator>();
             mediationBinder.BindView<BattleSetupDialogView>().To<BattleSetupDialogMediator>();
+            mediationBinder.BindView<BattlePreparationDialogView>().To<BattlePreparationDialogMediator>();
         }
 
         protected override void SetupServerCommandBindings()
