@@ -49,7 +49,7 @@ namespace Tests.Messages
 			if (type == typeof(Transform))
 				return child.transform;
 			Component made = child.AddComponent(type);
-			if (type.Namespace != null && type.Namespace.StartsWith("com.elroria.warlands.messages"))
+			if (type.Namespace != null && (type.Namespace.StartsWith("com.elroria.warlands.messages") || type.Namespace == "com.elroria.warlands.gameplay.battles"))
 				Fill(made);
 			return made;
 		}
