@@ -1,6 +1,4 @@
 using com.elroria.warlands.commons.view.dialog.tabDialog;
-using com.elroria.warlands.gameplay.ranking.view;
-using com.elroria.warlands.gameplay.ranking.widgets;
 using com.elroria.warlands.uiWidgets;
 using com.elroria.warlands.utils.attributes;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using com.elroria.warlands.gameplay.alliance.helpers;
 using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;

@@ -2,7 +2,7 @@ using com.elroria.warlands.commons.view.dialog.tabDialog;
 using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.gameplay.alliance.signals;
 using com.elroria.warlands.gameplay.gameEntity.model;
-using AllianceTabType = com.elroria.warlands.gameplay.alliance.vo.AllianceTabType;
+using AllianceTabType = com.elroria.warlands.gameplay.alliance.view.allianceInfo.AllianceTabType;
 using AllianceDialogPropertiesVO = com.elroria.warlands.gameplay.alliance.vo.AllianceDialogPropertiesVO;
 using com.elroria.warlands.gameplay.alliance.vo;
 

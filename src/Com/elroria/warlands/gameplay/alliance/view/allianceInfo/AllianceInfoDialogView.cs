@@ -1,7 +1,7 @@
 using com.elroria.warlands.commons.view.dialog.tabDialog;
 using UnityEngine;
 using UnityEngine.UI;
-using AllianceTabType = com.elroria.warlands.gameplay.alliance.vo.AllianceTabType;
+using AllianceTabType = com.elroria.warlands.gameplay.alliance.view.allianceInfo.AllianceTabType;
 
 namespace com.elroria.warlands.gameplay.alliance.view.allianceInfo
 {

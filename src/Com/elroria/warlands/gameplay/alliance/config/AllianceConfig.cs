@@ -1,0 +1,68 @@
+using com.elroria.warlands.gameplay.alliance.allianceHelp;
+using com.elroria.warlands.gameplay.alliance.model;
+using com.elroria.warlands.gameplay.alliance.signals;
+using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
+using com.elroria.warlands.gameplay.location.signals.building;
+using com.elroria.warlands.gameplay.location.signals.fortification;
+using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.progressTracking.signal;
+using strange.extensions.command.api;
+using strange.extensions.injector.api;
+using strange.extensions.mediation.api;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
+
+namespace com.elroria.warlands.gameplay.alliance.config
+{
+    /// <summary>
+    /// Wires up the alliance module: the alliance and alliance help models and signals, the alliance
+    /// dialogs, the help request command and the server replies of alliance help.
+    /// </summary>
+    public class AllianceConfig : AGameplayConfig
+    {
+        public override void SetupMediatorBindings(IMediationBinder mediationBinder)
+        {
+            base.SetupMediatorBindings(mediationBinder);
+
+            mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
+            mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
+        }
+
+        public override void SetupBindings(IInjectionBinder injectionBinder)
+        {
+            base.SetupBindings(injectionBinder);
+
+            // Singletons, so the response commands fill the models that the mediators read and
+            // dispatch the signal instances that they listen to.
+            BindSingleton<AlliancesModel>(injectionBinder);
+            BindSingleton<AllianceHelpModel>(injectionBinder);
+            BindSingleton<AllianceDataUpdatedSignal>(injectionBinder);
+            BindSingleton<ChangedAllianceSignal>(injectionBinder);
+            BindSingleton<AllianceHelpAcceptedSignal>(injectionBinder);
+            BindSingleton<AllianceHelpAskResponseSignal>(injectionBinder);
+            BindSingleton<AllianceHelpFullUpdateSignal>(injectionBinder);
+            BindSingleton<AllianceHelpRemovedResponseSignal>(injectionBinder);
+
+            // The area construction reply reports the changed building on the location signals.
+            BindSingleton<BuildingChangedSignal>(injectionBinder);
+            BindSingleton<FortificationChangedSignal>(injectionBinder);
+            BindSingleton<UpdateProgressEntrySignal>(injectionBinder);
+        }
+
+        public override void SetupCommandBindings(ICommandBinder commandBinder)
+        {
+            commandBinder.Bind<AllianceHelpAskSignal>().To<AllianceHelpAskCommand>();
+        }
+
+        protected override void SetupServerCommandBindings()
+        {
+            base.SetupServerCommandBindings();
+            MapServerCommand<UpdateAllianceHelpsResponseCommand>(DataMobileCommandType.UpdateAllianceHelps);
+            MapServerCommand<AcceptAllianceHelpResponseCommand>(DataMobileCommandType.AcceptAllianceHelp);
+            MapServerCommand<AskForAllianceHelpResponseCommand>(DataMobileCommandType.AskForAllianceHelp);
+            MapServerCommand<RemoveAllianceHelpResponseCommand>(DataMobileCommandType.RemoveAllianceHelp);
+            MapServerCommand<UpdateAreaConstructionResponseCommand>(DataMobileCommandType.UpdateAreaConstruction);
+            MapServerCommand<UpdatePlayerResearchResponseCommand>(DataMobileCommandType.UpdatePlayerResearch);
+            MapServerCommand<SkipAllAllianceHelpResponseCommand>(DataMobileCommandType.SkipAllAllianceHelp);
+        }
+    }
+}
