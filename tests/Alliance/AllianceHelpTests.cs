@@ -1,5 +1,13 @@
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.alliance.allianceHelp;
+using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using com.elroria.warlands.gameplay.location.enums;
+using com.elroria.warlands.gameplay.location.signals.building;
+using com.elroria.warlands.gameplay.location.vos;
+using com.elroria.warlands.gameplay.progressTracking.enums;
+using com.elroria.warlands.gameplay.progressTracking.signal;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
@@ -11,7 +19,10 @@ using com.elroria.warlands.uiSystem;
 using Core.Net;
 using Gen.Com.Elroria.Warlands.Base.Entity.Api.View.Alliance;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Base.Data.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Alliance;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
+using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Player;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
@@ -152,6 +163,42 @@ namespace Tests.Alliance
                 AllianceHelpVO offered = Assert.Single(model.GetAllianceHelpsList());
                 Assert.Equal(6, offered.HelpId);
                 Assert.True(offered.HelpAllowed);
+            }
+            finally
+            {
+                EngineLoop.Reset();
+            }
+        }
+            /// <summary>
+        /// A building under construction that an alliance help sped up replaces the area's one, its
+        /// progress entry is restarted and the change is announced; an item id that the balancing
+        /// data does not know changes nothing.
+        /// </summary>
+        [Fact]
+        public void AConstructionUpdateReplacesTheBuildingOfItsArea()
+        {
+            IInjectionBinder binder = StartWithOwnPlayer();
+            try
+            {
+                var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
+                items.Buildings.Add(new BuildingItemXmlNodeVo { Id = 1001, Name = "farm", Group = "Production", Width = 2, Height = 2 });
+                binder.Unbind<BalancingXmlModel>();
+                binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
+                var changed = new List<BuildingToken>();
+                var progress = new List<string>();
+                binder.GetInstance<BuildingChangedSignal>().AddListener(changed.Add);
+                binder.GetInstance<UpdateProgressEntrySignal>().AddListener((seconds, type, kingdom) => progress.Add(seconds + " " + type + " " + kingdom));
+
+                foreach (int xmlId in new[] { 999, 1001 })
+                {
+                    var building = new DataIBuildingViewNetwork { Id = 3, XmlId = xmlId, X = 4, Y = 6, ConstructionCompletionInSec = 30, BuildingState = new DataConstructionStatusNetwork { Value = DataConstructionStatusNetwork.DataConstructionStatusType.UPGRADE_IN_PROGRESS } };
+                    Receive(binder, CommandType.UpdateAreaConstruction, new ResponseUpdateAreaConstructionNetwork { StatusCode = Ok, AreaId = 11, ConstructionBuilding = building }.ToBytes());
+                }
+
+                BuildingVO stored = binder.GetInstance<GameEntityModel>().GetArea(11).GetConstruction(ConstructionType.Building, 3);
+                Assert.Equal(BuildingStatus.UpgradeInProgress, stored.BuildingStatus);
+                Assert.Equal(stored.Token, Assert.Single(changed));
+                Assert.Equal("30 " + ProgressTrackingType.Building + " " + KingdomType.IceKingdom, Assert.Single(progress));
             }
             finally
             {

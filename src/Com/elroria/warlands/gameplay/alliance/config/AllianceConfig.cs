@@ -24,6 +24,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
             base.SetupMediatorBindings(mediationBinder);
 
             mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
+            mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
             mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
         }
 
