@@ -1,11 +1,14 @@
 using com.elroria.warlands.gameplay.alliance.allianceHelp;
+using com.elroria.warlands.gameplay.alliance.helper;
 using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.gameplay.alliance.signals;
+using com.elroria.warlands.gameplay.alliance.view;
 using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
 using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.signals.fortification;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.progressTracking.signal;
+using com.elroria.warlands.gameplay.research;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
@@ -15,7 +18,8 @@ namespace com.elroria.warlands.gameplay.alliance.config
 {
     /// <summary>
     /// Wires up the alliance module: the alliance and alliance help models and signals, the alliance
-    /// dialogs, the help request command and the server replies of alliance help.
+    /// dialogs and tabs, the researches of the research tab, the help request command and the
+    /// server replies of alliance help.
     /// </summary>
     public class AllianceConfig : AGameplayConfig
     {
@@ -25,6 +29,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
 
             mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
             mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
+            mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();
             mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
         }
 
@@ -42,6 +47,12 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<AllianceHelpAskResponseSignal>(injectionBinder);
             BindSingleton<AllianceHelpFullUpdateSignal>(injectionBinder);
             BindSingleton<AllianceHelpRemovedResponseSignal>(injectionBinder);
+
+            // The research tab reads the researches and their lock states and follows their
+            // updates.
+            BindSingleton<ResearchModel>(injectionBinder);
+            BindSingleton<ResearchUpdatedSignal>(injectionBinder);
+            BindSingleton<ResearchItemLockUpdater>(injectionBinder);
 
             // The area construction reply reports the changed building on the location signals.
             BindSingleton<BuildingChangedSignal>(injectionBinder);
