@@ -1,4 +1,6 @@
+using System.Linq;
 using com.elroria.warlands.gameplay.player;
+using com.elroria.warlands.gameplay.specialEvents.pointsEvent;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
 
 namespace com.elroria.warlands.gameplay.ranking
@@ -31,6 +33,11 @@ namespace com.elroria.warlands.gameplay.ranking
 
         public int TargetId { get; set; }
 
+        /// <summary>
+        /// The period of the points event whose ranking is asked for.
+        /// </summary>
+        public PointsEventType PointsEventType { get; set; }
+
         public bool IsAlliance
         {
             get { return Ranking == RankingType.Alliances || Ranking == RankingType.PointsEventAlliance; }
@@ -53,6 +60,35 @@ namespace com.elroria.warlands.gameplay.ranking
                     return DataRankingFilterNetwork.DataRankingFilterType.LEVEL_BRACKET;
                 }
                 return DataRankingFilterNetwork.DataRankingFilterType.OVERALL;
+            }
+        }
+
+        /// <summary>
+        /// The parameter of the filter: the faction's id, or the item id of the level bracket (of
+        /// the weekly event table when the running points event uses one of its brackets); 0
+        /// for the overall ranking.
+        /// </summary>
+        public int GetFilterParam(PlayerRankingModel playerRankingModel, PointsEventModel pointsEventModel)
+        {
+            switch (RankingFilterType)
+            {
+                case DataRankingFilterNetwork.DataRankingFilterType.FACTION:
+                    return (int)Faction.Value;
+                case DataRankingFilterNetwork.DataRankingFilterType.LEVEL_BRACKET:
+                    if (Ranking != RankingType.PointsEvent && Ranking != RankingType.PointsEventAlliance)
+                    {
+                        return playerRankingModel.cachedLevelbracketInfo[LevelBracket].Id;
+                    }
+                    PointsEventVO pointsEvent;
+                    var weekly = playerRankingModel.cachedWeeklyPointsEventLevelbracketInfo;
+                    if (pointsEventModel.TryGetEventVO(PointsEventType.ConvertToServerType(IsAlliance), out pointsEvent)
+                        && weekly.ContainsKey(LevelBracket) && weekly.Values.Any(bracket => bracket.Id == pointsEvent.LevelBracketXmlId))
+                    {
+                        return weekly[LevelBracket].Id;
+                    }
+                    return playerRankingModel.cachedPointsEventLevelbracketInfo[LevelBracket].Id;
+                default:
+                    return 0;
             }
         }
 

@@ -273,7 +273,7 @@ namespace com.elroria.warlands.gameplay.ranking
             // Level stays 0 for points event rankings, so a bracket filter compares against level
             // 0 for them.
             int level = 0;
-            if (PlayerRankingModel.HonorRankingEntry != null && type == RankingType.Honor)
+            if (PlayerRankingModel.HonorRankingEntry != null && type == RankingType.Players)
             {
                 ownEntryVO = PlayerRankingModel.HonorRankingEntry;
                 level = BalancingXmlModel.GetItemVO<ReputationLevelItemsXmlNodeVO>(GameEntityModelReader.OwnPlayer.PlayerData.HonorLevelId).Level;

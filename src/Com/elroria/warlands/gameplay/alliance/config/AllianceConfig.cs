@@ -2,6 +2,7 @@ using com.elroria.warlands.gameplay.alliance.allianceHelp;
 using com.elroria.warlands.gameplay.alliance.helper;
 using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.gameplay.alliance.signals;
+using com.elroria.warlands.gameplay.alliance.signals.request;
 using com.elroria.warlands.gameplay.alliance.view;
 using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
 using com.elroria.warlands.gameplay.location.signals.building;
@@ -43,6 +44,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<AllianceHelpModel>(injectionBinder);
             BindSingleton<AllianceDataUpdatedSignal>(injectionBinder);
             BindSingleton<ChangedAllianceSignal>(injectionBinder);
+            BindSingleton<OpenAllianceInfoDialogSignal>(injectionBinder);
             BindSingleton<AllianceHelpAcceptedSignal>(injectionBinder);
             BindSingleton<AllianceHelpAskResponseSignal>(injectionBinder);
             BindSingleton<AllianceHelpFullUpdateSignal>(injectionBinder);

@@ -1,12 +1,15 @@
+using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.specialEvents.pointsEvent;
+using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
 
 namespace com.elroria.warlands.gameplay.ranking.config
 {
     /// <summary>
-    /// Wires up the ranking dialog with the player and alliance ranking tables and the ranking
-    /// signals.
+    /// Wires up the ranking dialog and its tabs with the player and alliance ranking tables, the
+    /// running points events and the ranking signals.
     /// </summary>
     public class RankingConfig : AGameplayConfig
     {
@@ -15,6 +18,7 @@ namespace com.elroria.warlands.gameplay.ranking.config
             base.SetupMediatorBindings(mediationBinder);
 
             mediationBinder.BindView<RankingDialogView>().To<RankingDialogMediator>();
+            mediationBinder.BindView<RankingTabView>().To<RankingTabMediator>();
         }
 
         public override void SetupBindings(IInjectionBinder injectionBinder)
@@ -28,6 +32,17 @@ namespace com.elroria.warlands.gameplay.ranking.config
             BindSingleton<RankingUpdatedSignal>(injectionBinder);
             BindSingleton<SingleRankingUpdatedSignal>(injectionBinder);
             BindSingleton<RankingCleanupSignal>(injectionBinder);
+            BindSingleton<PointsEventModel>(injectionBinder);
+        }
+
+        /// <summary>
+        /// The ranking tab offers the level brackets of the balancing data from its first opening,
+        /// so their tables are built once here.
+        /// </summary>
+        public override void SetupCustomThings(IInjectionBinder injectionBinder, ICommandBinder commandBinder)
+        {
+            base.SetupCustomThings(injectionBinder, commandBinder);
+            injectionBinder.GetInstance<PlayerRankingModel>().BuildLevelBracketCache(injectionBinder.GetInstance<BalancingXmlModel>());
         }
     }
 }
