@@ -5,9 +5,13 @@ using com.elroria.warlands.gameplay.alliance.signals;
 using com.elroria.warlands.gameplay.alliance.signals.request;
 using com.elroria.warlands.gameplay.alliance.view;
 using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
+using com.elroria.warlands.gameplay.gameEntity.entities.reader;
+using com.elroria.warlands.gameplay.kingdoms.controller;
+using com.elroria.warlands.gameplay.kingdoms.controller.signals.sendDialog;
 using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.signals.fortification;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.progressTracking.model;
 using com.elroria.warlands.gameplay.progressTracking.signal;
 using com.elroria.warlands.gameplay.research;
 using strange.extensions.command.api;
@@ -32,6 +36,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
             mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
             mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();
             mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
+            mediationBinder.BindView<AllianceTradingTabView>().To<AllianceTradingTabMediator>();
         }
 
         public override void SetupBindings(IInjectionBinder injectionBinder)
@@ -55,6 +60,15 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<ResearchModel>(injectionBinder);
             BindSingleton<ResearchUpdatedSignal>(injectionBinder);
             BindSingleton<ResearchItemLockUpdater>(injectionBinder);
+
+            // The trading tab reads the resources and the transports under way and follows the
+            // kingdom switches and transport updates.
+            BindSingleton<ResourcesReader>(injectionBinder);
+            BindSingleton<ProgressTrackingModel>(injectionBinder);
+            BindSingleton<ProgressEntryFinishedSignal>(injectionBinder);
+            BindSingleton<SwitchToKingdomSignal>(injectionBinder);
+            BindSingleton<SkipAllianceTradeSignal>(injectionBinder);
+            BindSingleton<KingdomTransferProgressTrackingUpdatedSignal>(injectionBinder);
 
             // The area construction reply reports the changed building on the location signals.
             BindSingleton<BuildingChangedSignal>(injectionBinder);
