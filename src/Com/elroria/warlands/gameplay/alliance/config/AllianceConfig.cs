@@ -8,8 +8,6 @@ using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
 using com.elroria.warlands.gameplay.gameEntity.entities.reader;
 using com.elroria.warlands.gameplay.kingdoms.controller;
 using com.elroria.warlands.gameplay.kingdoms.controller.signals.sendDialog;
-using com.elroria.warlands.gameplay.location.signals.building;
-using com.elroria.warlands.gameplay.location.signals.fortification;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.progressTracking.model;
 using com.elroria.warlands.gameplay.progressTracking.signal;
@@ -69,11 +67,6 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<SwitchToKingdomSignal>(injectionBinder);
             BindSingleton<SkipAllianceTradeSignal>(injectionBinder);
             BindSingleton<KingdomTransferProgressTrackingUpdatedSignal>(injectionBinder);
-
-            // The area construction reply reports the changed building on the location signals.
-            BindSingleton<BuildingChangedSignal>(injectionBinder);
-            BindSingleton<FortificationChangedSignal>(injectionBinder);
-            BindSingleton<UpdateProgressEntrySignal>(injectionBinder);
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder)
