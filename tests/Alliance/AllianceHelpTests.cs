@@ -41,7 +41,7 @@ namespace Tests.Alliance
     {
         private static DataStatusCodeNetwork Ok = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK };
 
-        private static IInjectionBinder StartWithOwnPlayer()
+        internal static IInjectionBinder StartWithOwnPlayer()
         {
             EngineLoop.Reset();
             var view = new GameObject("GameStrangeContextView").AddComponent<GameStrangeContextView>();

@@ -33,6 +33,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
             mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
             mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
             mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();
+            mediationBinder.BindView<ResearchUnlockedDialogView>().To<ResearchUnlockedDialogMediator>();
             mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
             mediationBinder.BindView<AllianceTradingTabView>().To<AllianceTradingTabMediator>();
         }
@@ -53,11 +54,14 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<AllianceHelpFullUpdateSignal>(injectionBinder);
             BindSingleton<AllianceHelpRemovedResponseSignal>(injectionBinder);
 
-            // The research tab reads the researches and their lock states and follows their
-            // updates.
+            // The research tab and dialog read the researches and their lock states, follow their
+            // updates and ask to start or skip one.
             BindSingleton<ResearchModel>(injectionBinder);
             BindSingleton<ResearchUpdatedSignal>(injectionBinder);
             BindSingleton<ResearchItemLockUpdater>(injectionBinder);
+            BindSingleton<RequestResearchStartSignal>(injectionBinder);
+            BindSingleton<RequestResearchSkipSignal>(injectionBinder);
+            BindSingleton<RequestResearchInstantSkipSignal>(injectionBinder);
 
             // The trading tab reads the resources and the transports under way and follows the
             // kingdom switches and transport updates.
