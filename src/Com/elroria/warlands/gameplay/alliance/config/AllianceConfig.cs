@@ -1,0 +1,93 @@
+using com.elroria.warlands.gameplay.alliance.allianceHelp;
+using com.elroria.warlands.gameplay.alliance.helper;
+using com.elroria.warlands.gameplay.alliance.model;
+using com.elroria.warlands.gameplay.alliance.signals;
+using com.elroria.warlands.gameplay.alliance.signals.request;
+using com.elroria.warlands.gameplay.alliance.view;
+using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
+using com.elroria.warlands.gameplay.gameEntity.entities.reader;
+using com.elroria.warlands.gameplay.kingdoms.controller;
+using com.elroria.warlands.gameplay.kingdoms.controller.signals.sendDialog;
+using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.progressTracking.model;
+using com.elroria.warlands.gameplay.progressTracking.signal;
+using com.elroria.warlands.gameplay.research;
+using strange.extensions.command.api;
+using strange.extensions.injector.api;
+using strange.extensions.mediation.api;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
+
+namespace com.elroria.warlands.gameplay.alliance.config
+{
+    /// <summary>
+    /// Wires up the alliance module: the alliance and alliance help models and signals, the alliance
+    /// dialogs and tabs, the researches of the research tab, the help request command and the
+    /// server replies of alliance help.
+    /// </summary>
+    public class AllianceConfig : AGameplayConfig
+    {
+        public override void SetupMediatorBindings(IMediationBinder mediationBinder)
+        {
+            base.SetupMediatorBindings(mediationBinder);
+
+            mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
+            mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
+            mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();
+            mediationBinder.BindView<ResearchUnlockedDialogView>().To<ResearchUnlockedDialogMediator>();
+            mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
+            mediationBinder.BindView<AllianceTradingTabView>().To<AllianceTradingTabMediator>();
+        }
+
+        public override void SetupBindings(IInjectionBinder injectionBinder)
+        {
+            base.SetupBindings(injectionBinder);
+
+            // Singletons, so the response commands fill the models that the mediators read and
+            // dispatch the signal instances that they listen to.
+            BindSingleton<AlliancesModel>(injectionBinder);
+            BindSingleton<AllianceHelpModel>(injectionBinder);
+            BindSingleton<AllianceDataUpdatedSignal>(injectionBinder);
+            BindSingleton<ChangedAllianceSignal>(injectionBinder);
+            BindSingleton<OpenAllianceInfoDialogSignal>(injectionBinder);
+            BindSingleton<AllianceHelpAcceptedSignal>(injectionBinder);
+            BindSingleton<AllianceHelpAskResponseSignal>(injectionBinder);
+            BindSingleton<AllianceHelpFullUpdateSignal>(injectionBinder);
+            BindSingleton<AllianceHelpRemovedResponseSignal>(injectionBinder);
+
+            // The research tab and dialog read the researches and their lock states, follow their
+            // updates and ask to start or skip one.
+            BindSingleton<ResearchModel>(injectionBinder);
+            BindSingleton<ResearchUpdatedSignal>(injectionBinder);
+            BindSingleton<ResearchItemLockUpdater>(injectionBinder);
+            BindSingleton<RequestResearchStartSignal>(injectionBinder);
+            BindSingleton<RequestResearchSkipSignal>(injectionBinder);
+            BindSingleton<RequestResearchInstantSkipSignal>(injectionBinder);
+
+            // The trading tab reads the resources and the transports under way and follows the
+            // kingdom switches and transport updates.
+            BindSingleton<ResourcesReader>(injectionBinder);
+            BindSingleton<ProgressTrackingModel>(injectionBinder);
+            BindSingleton<ProgressEntryFinishedSignal>(injectionBinder);
+            BindSingleton<SwitchToKingdomSignal>(injectionBinder);
+            BindSingleton<SkipAllianceTradeSignal>(injectionBinder);
+            BindSingleton<KingdomTransferProgressTrackingUpdatedSignal>(injectionBinder);
+        }
+
+        public override void SetupCommandBindings(ICommandBinder commandBinder)
+        {
+            commandBinder.Bind<AllianceHelpAskSignal>().To<AllianceHelpAskCommand>();
+        }
+
+        protected override void SetupServerCommandBindings()
+        {
+            base.SetupServerCommandBindings();
+            MapServerCommand<UpdateAllianceHelpsResponseCommand>(DataMobileCommandType.UpdateAllianceHelps);
+            MapServerCommand<AcceptAllianceHelpResponseCommand>(DataMobileCommandType.AcceptAllianceHelp);
+            MapServerCommand<AskForAllianceHelpResponseCommand>(DataMobileCommandType.AskForAllianceHelp);
+            MapServerCommand<RemoveAllianceHelpResponseCommand>(DataMobileCommandType.RemoveAllianceHelp);
+            MapServerCommand<UpdateAreaConstructionResponseCommand>(DataMobileCommandType.UpdateAreaConstruction);
+            MapServerCommand<UpdatePlayerResearchResponseCommand>(DataMobileCommandType.UpdatePlayerResearch);
+            MapServerCommand<SkipAllAllianceHelpResponseCommand>(DataMobileCommandType.SkipAllAllianceHelp);
+        }
+    }
+}
