@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.honor;
 using com.elroria.warlands.gameplay.castle.model;
 using com.elroria.warlands.gameplay.castle.vos;
 using com.elroria.warlands.gameplay.factions.model;
@@ -226,6 +229,11 @@ namespace Tests.Entities
                 binder.GetInstance<GameEntityModel>().OwnPlayer.Inventory.AddItem(new InventoryItem(101100124, 30));
                 var announced = new List<double>();
                 binder.GetInstance<HonorItemValueChangedSignal>().AddListener(announced.Add);
+                // ReputationConfig's command on the signal reads the honor levels of the balancing data.
+                var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
+                items.Honorlevels.Add(new HonorLevelItemsXmlNodeVO { Id = 122100000 });
+                binder.Unbind<BalancingXmlModel>();
+                binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
 
                 DataEntityUpdateClient update = OwnUpdate(player, new GameEntityToken((int)FactionEnum.Lion, EntityType.FACTION));
                 update.InventoryChanges.Add(new DataDoubleInventoryEntryClient { XmlId = 101100124, Value = 45 });

@@ -1,5 +1,4 @@
 using com.elroria.warlands.network.messageHandling.signal;
-using com.elroria.warlands.gameplay.gameEntity.helpers.recreatableTimer;
 using com.elroria.warlands.gameplay.gameEntity.helpers;
 using UnityEngine;
 using Gen.Com.Elroria.Warlands.Base.Data.Quest;

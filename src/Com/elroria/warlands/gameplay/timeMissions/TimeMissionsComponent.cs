@@ -1,6 +1,5 @@
 using System.Collections;
 using Elroria.Core.Localization;
-using com.elroria.warlands.events;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.utils;
 using com.elroria.warlands.uiWidgets;

@@ -34,9 +34,9 @@ namespace com.elroria.warlands.gameplay.gameEntity.helpers
 
         /// <summary>
         /// Adds the buffs' values to the base value, as buffed properties do. With onlyActive a
-        /// buff that has not started yet counts nothing.
+        /// buff that has not started yet counts nothing. Without a base value it is the buffs' sum.
         /// </summary>
-        public static double CalcBuffs(List<IBuff> buffs, double baseValue, bool onlyActive = true)
+        public static double CalcBuffs(this List<IBuff> buffs, double baseValue = 0, bool onlyActive = true)
         {
             if (buffs == null)
             {
