@@ -45,6 +45,8 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<AllianceDataUpdatedSignal>(injectionBinder);
             BindSingleton<ChangedAllianceSignal>(injectionBinder);
             BindSingleton<OpenAllianceInfoDialogSignal>(injectionBinder);
+            BindSingleton<OpenAllianceTradingDialogSignal>(injectionBinder);
+            BindSingleton<NewAllianceMemberSignal>(injectionBinder);
             BindSingleton<AllianceHelpAcceptedSignal>(injectionBinder);
             BindSingleton<AllianceHelpAskResponseSignal>(injectionBinder);
             BindSingleton<AllianceHelpFullUpdateSignal>(injectionBinder);
