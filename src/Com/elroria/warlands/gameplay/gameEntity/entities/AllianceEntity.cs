@@ -10,9 +10,6 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities
     {
         public AllianceEntity(GameEntityToken gameEntityToken) : base(gameEntityToken) { }
 
-        /// <summary>
-        /// The own player's rank in this alliance; the default (0) is a member who is not the leader.
-        /// </summary>
         public DataAllianceRankNetwork.DataAllianceRankType MyRank { get; set; }
     }
 }
