@@ -123,6 +123,13 @@ namespace DG.Tweening
                 (start, t) => Snap(Lerp(start, endValue, t), snapping), duration);
         }
 
+        public static Tweener DOSizeDelta(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
+        {
+            return new ValueTweener<Vector2>(target, () => target.sizeDelta, v => target.sizeDelta = v,
+                (start, t) => snapping ? new Vector2(Snap(Lerp(start.x, endValue.x, t), true), Snap(Lerp(start.y, endValue.y, t), true)) : Lerp(start, endValue, t),
+                duration);
+        }
+
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
         {
             return new ValueTweener<float>(target, () => target.alpha, a => target.alpha = a,

@@ -3,6 +3,7 @@ namespace Core.Commons.Modularity
     /// <summary> Where a module maps the services it offers. </summary>
     public interface IDependencyMapper
     {
+        void Map<T>(T service);
     }
 
     /// <summary> Where a module finds the services of other modules. </summary>
@@ -13,5 +14,6 @@ namespace Core.Commons.Modularity
     /// <summary> Where a module takes its services back. </summary>
     public interface IDependencyUnmapper
     {
+        void Unmap<T>();
     }
 }

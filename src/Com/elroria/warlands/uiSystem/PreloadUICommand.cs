@@ -1,6 +1,5 @@
 using com.elroria.warlands.assetprovider;
 using com.elroria.warlands.fileLoading.model.assetBundles;
-using com.elroria.warlands.services.uiConditionResolving;
 using com.elroria.warlands.tutorial.actions;
 using strange.extensions.command.impl;
 using UnityEngine;

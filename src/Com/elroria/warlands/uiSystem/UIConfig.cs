@@ -9,6 +9,7 @@ using com.elroria.warlands.scenes.model;
 using strange.extensions.mediation.api;
 using com.elroria.warlands.uiSystem.components;
 using com.elroria.warlands.uiSystem.layers;
+using com.elroria.warlands.uiWidgets.DialogNavigator;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.utils;
 
@@ -51,6 +52,8 @@ namespace com.elroria.warlands.uiSystem
 			BindSingleton<EnableUILoadTestSignal>( injectionBinder );
 			BindSingleton<ShowToastSignal>( injectionBinder );
 			BindSingleton<HideTutorialLayerSignal>( injectionBinder );
+			// The dialog navigator shows the kingdom switches; no kingdom config binds the signal.
+			BindSingleton<gameplay.kingdoms.controller.SwitchToKingdomSignal>( injectionBinder );
 		}
 
 		public override void SetupCommandBindings( ICommandBinder commandBinder )
@@ -82,6 +85,7 @@ namespace com.elroria.warlands.uiSystem
 			mediationBinder.Bind<CallOutPanelLayerView>().To<PanelLayerMediator<CallOutPanelLayerView>>();
 
 			mediationBinder.Bind<ToastPanelView>().To<ToastPanelMediator>();
+			mediationBinder.Bind<DialogNavigatorComponentView>().To<DialogNavigatorComponentMediator>();
 		}
 	}
 }

@@ -50,6 +50,7 @@ namespace com.elroria.warlands.account.config
             commandBinder.Bind<RequestAccountRegistrationSignal>().To<RequestAccountRegistrationCommand>();
             commandBinder.Bind<RequestAccountSwitchSignal>().To<RequestAccountSwitchCommand>();
             commandBinder.Bind<RequestUserAppRestartSignal>().To<Assets.Source.com.elroria.warlands.account.controller.RequestUserAppRestartCommand>();
+            commandBinder.Bind<InitializePaymentCoreModuleSignal>().To<gameplay.paymentShop.InitializePaymentCoreModuleCommand>();
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)

@@ -15,7 +15,6 @@ using com.elroria.warlands.gameServer.model;
 using com.elroria.warlands.gameServer.vos;
 using com.elroria.warlands.preferences;
 using com.elroria.warlands.preferences.enums;
-using com.elroria.warlands.ruleset.model.vo;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.tracking.signal;

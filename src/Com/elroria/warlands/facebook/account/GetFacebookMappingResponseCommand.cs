@@ -16,7 +16,6 @@ using com.elroria.warlands.account.vos;
 using System.Diagnostics;
 using com.elroria.warlands.account.signals;
 using System;
-using com.elroria.warlands.gameplay.commons;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.gameplay.configuration;
@@ -24,7 +23,6 @@ using com.elroria.warlands.tracking.signal;
 using com.elroria.warlands.facebook;
 using Core;
 using Elroria.Core.Localization;
-using com.elroria.warlands.ruleset.model.vo;
 
 namespace com.elroria.warlands.facebook.account
 {

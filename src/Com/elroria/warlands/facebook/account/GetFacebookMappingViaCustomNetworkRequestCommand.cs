@@ -1,14 +1,11 @@
 using System;
-using Core.Net.GameCommand;
 using Com.Quabeto.Core.Protocol.Facebook;
-using WLMobileGateway;
 using Core.Net;
 using com.elroria.warlands.facebook.account.command;
 using com.elroria.warlands.gameServer.vos;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.ggLog;
-using com.elroria.warlands.networkMessages.constants;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 
 namespace com.elroria.warlands.facebook.account

@@ -1,11 +1,17 @@
+using com.elroria.warlands.account.signals;
+using com.elroria.warlands.facebook.account;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.tracking.signal;
+using Gen.Protocol;
+using strange.extensions.command.api;
 using strange.extensions.injector.api;
 
 namespace com.elroria.warlands.facebook.config
 {
 	/// <summary>
 	/// The Facebook sign-in: one shared wrapper around the SDK (account registration logs it out
-	/// first) and the signals with which it reports a login or logout.
+	/// first), the signals with which it reports a login or logout, and the binding of the
+	/// Facebook account to the game account.
 	/// </summary>
 	public class FacebookConfig : AGameplayConfig
 	{
@@ -15,6 +21,36 @@ namespace com.elroria.warlands.facebook.config
 			BindSingleton<FacebookWrapper>(injectionBinder);
 			BindSingleton<FacebookLoggedInSignal>(injectionBinder);
 			BindSingleton<FacebookLoggedOutSignal>(injectionBinder);
+			BindSingleton<SocialModel>(injectionBinder);
+			BindSingleton<NoFacebookAccountMappingSignal>(injectionBinder);
+			BindSingleton<FacebookMappingExistsSignal>(injectionBinder);
+			BindSingleton<FacebookGetMappingErrorSignal>(injectionBinder);
+			BindSingleton<SetFacebookMappingResponseProcessedSignal>(injectionBinder);
+			BindSingleton<FacebookAccountSwitchFailureSignal>(injectionBinder);
+			BindSingleton<FacebookAccountSwitchConfirmedSignal>(injectionBinder);
+			BindSingleton<CheckFacebookRequestsSignal>(injectionBinder);
+			BindSingleton<GenerateInviteCodeRequestSignal>(injectionBinder);
+			BindSingleton<TrackFacebookConnectionSignal>(injectionBinder);
+			BindSingleton<TrackFacebookUserDataSignal>(injectionBinder);
+		}
+
+		/// <summary>
+		/// Logging in with Facebook binds the account to the sign-in: the mapping of the Facebook
+		/// account to a game account is asked of this server, or of another server's connection.
+		/// </summary>
+		public override void SetupCommandBindings(ICommandBinder commandBinder)
+		{
+			base.SetupCommandBindings(commandBinder);
+			commandBinder.Bind<FacebookLoginSignal>().To<FacebookLoginCommand>();
+			commandBinder.Bind<GetFacebookMappingRequestSignal>().To<GetFacebookMappingRequestCommand>();
+			commandBinder.Bind<GetFacebookMappingViaCustomNetworkRequestSignal>().To<GetFacebookMappingViaCustomNetworkRequestCommand>();
+			commandBinder.Bind<SetFacebookMappingRequestSignal>().To<SetFacebookMappingRequestCommand>();
+		}
+
+		protected override void SetupServerCoreCommandBindings()
+		{
+			MapServerCoreCommand<GetFacebookMappingResponseCommand>(WLMobileCoreCommand.FacebookGetMappingLogic);
+			MapServerCoreCommand<SetFacebookMappingResponseCommand>(WLMobileCoreCommand.FacebookSetMappingLogic);
 		}
 	}
 }

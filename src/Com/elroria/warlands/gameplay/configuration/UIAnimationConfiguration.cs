@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using com.elroria.warlands.gameplay.factory.model;
 using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.location.components;
 using com.elroria.warlands.gameplay.location.model;

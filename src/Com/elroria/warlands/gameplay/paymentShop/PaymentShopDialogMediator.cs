@@ -7,7 +7,6 @@ using com.elroria.warlands.specialEventSystem.signal;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.gameplay.balancing.model;
-using enums.PropertyItem;
 
 namespace com.elroria.warlands.gameplay.paymentShop
 {

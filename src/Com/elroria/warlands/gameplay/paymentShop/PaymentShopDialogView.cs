@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using com.elroria.warlands.gameplay.enums;
 using com.elroria.warlands.specialEventSystem.model.vos;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;

@@ -1,23 +1,18 @@
 using System.Collections.Generic;
-using com.elroria.warlands.gameplay.enums;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
-using com.elroria.warlands.gameplay.gameEntity.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.model.vo.stats;
 using com.elroria.warlands.gameplay.gameEntity.signals;
-using com.elroria.warlands.gameplay.heroSelection.signal;
 using com.elroria.warlands.gameplay.kingdoms;
 using com.elroria.warlands.gameplay.kingdoms.controller;
 using com.elroria.warlands.gameplay.kingdoms.enums;
 using com.elroria.warlands.gameplay.kingdoms.vo;
 using com.elroria.warlands.gameplay.paymentShop;
-using com.elroria.warlands.gameplay.ui;
 using com.elroria.warlands.tracking.enums;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.utils;
 using com.elroria.warlands.uiWidgets.DialogNavigator;
-using com.elroria.warlands.uiWidgets.heroSkillbar;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using Elroria.Core.Localization;
@@ -85,8 +80,9 @@ namespace com.elroria.warlands.uiWidgets.DialogNavigator
 		private void UpdateInventory(int xmlId)
         {
             // The inventory signal fires for any stat, so only the local gems id refreshes the
-            // label. The balance is rounded to zero decimal places.
-            if (xmlId == (int)SoftStatIds.GemsLocal_id101100000)
+            // label, once the own player is known (dialogs open before login too). The balance is
+            // rounded to zero decimal places.
+            if (xmlId == (int)SoftStatIds.GemsLocal_id101100000 && GameEntityModelReader.OwnPlayer != null)
 		        View.HardCurrencyLabel = Localize.Number(GameEntityModelReader.OwnPlayer.GetCurrentGems(), 0, LocalizeRoundOption.Round);
         }
 
