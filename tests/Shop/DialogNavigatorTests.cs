@@ -20,24 +20,31 @@ namespace Tests.Shop
 	/// </summary>
 	public class DialogNavigatorTests
 	{
+		/// <summary> Opens a dialog (with its navigation bar) in the started program. </summary>
+		static IInjectionBinder OpenADialog()
+		{
+			EngineLoop.Reset();
+			var root = new GameObject("GameStrangeContextView");
+			var contextView = root.AddComponent<GameStrangeContextView>();
+			new GameObject("Canvas").AddComponent<CanvasView>().transform.SetParent(root.transform, false);
+			EngineLoop.RunFrame();
+			var context = (SingleContextSignalCommandMediationContext)contextView.context;
+			IInjectionBinder binder = context.InjectionBinder;
+			if (binder.GetBinding<LockSystemModel>() == null)
+				binder.Bind<LockSystemModel>().ToSingleton();
+			context.MediationBinder.Bind<MaintenanceDialogView>().To<MaintenanceDialogMediator>();
+			Singleton<SpriteProvider>.CreateInstance();
+			binder.GetInstance<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.MaintenanceDialog, "Test")), DialogPriority.ForceForeground);
+			EngineLoop.RunFrames(2);
+			return binder;
+		}
+
 		[Fact]
 		public void TheKingdomButtonOpensTheKingdomChooser()
 		{
-			EngineLoop.Reset();
 			try
 			{
-				var root = new GameObject("GameStrangeContextView");
-				var contextView = root.AddComponent<GameStrangeContextView>();
-				new GameObject("Canvas").AddComponent<CanvasView>().transform.SetParent(root.transform, false);
-				EngineLoop.RunFrame();
-				var context = (SingleContextSignalCommandMediationContext)contextView.context;
-				IInjectionBinder binder = context.InjectionBinder;
-				if (binder.GetBinding<LockSystemModel>() == null)
-					binder.Bind<LockSystemModel>().ToSingleton();
-				context.MediationBinder.Bind<MaintenanceDialogView>().To<MaintenanceDialogMediator>();
-				Singleton<SpriteProvider>.CreateInstance();
-				binder.GetInstance<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.MaintenanceDialog, "Test")), DialogPriority.ForceForeground);
-				EngineLoop.RunFrames(2);
+				IInjectionBinder binder = OpenADialog();
 				OpenDialogVO opened = null;
 				DialogPriority priority = DialogPriority.Enqueue;
 				binder.GetInstance<OpenDialogSignal>().AddListener((vo, p) => { opened = vo; priority = p; });
@@ -47,6 +54,25 @@ namespace Tests.Shop
 				Assert.Equal("KingdomChooseDialog", opened.Id.AssetId);
 				Assert.Equal(DialogPriority.ForceForeground, priority);
 				Assert.Equal(KingdomChooseDialogType.OnlyUnlocked, ((KingdomChooseWindowPropertiesVO)opened.Properties).KingdomChooseDialogType);
+			}
+			finally
+			{
+				EngineLoop.Reset();
+			}
+		}
+
+		[Fact]
+		public void TheGemsButtonOpensThePaymentShopInFront()
+		{
+			try
+			{
+				IInjectionBinder binder = OpenADialog();
+				var opened = new System.Collections.Generic.List<string>();
+				binder.GetInstance<OpenDialogSignal>().AddListener((vo, p) => opened.Add(vo.Id.AssetId + " " + p));
+
+				Object.FindObjectOfType<DialogNavigatorComponentView>().UI_OnGemButtonPress();
+
+				Assert.Equal(new[] { DialogConstants.ShopDialog + " " + DialogPriority.ForceForeground }, opened);
 			}
 			finally
 			{

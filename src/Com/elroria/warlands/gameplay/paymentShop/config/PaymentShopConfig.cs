@@ -6,8 +6,8 @@ using com.elroria.warlands.gameplay.network.controller;
 namespace com.elroria.warlands.gameplay.paymentShop.config
 {
     /// <summary>
-    /// The payment shop: the model of the packages on sale, its signals, the buying of a package
-    /// and the shop dialog's mediator.
+    /// The payment shop: the model of the packages on sale, its signals, the opening of the shop
+    /// dialog, the buying of a package and the shop dialog's mediator.
     /// </summary>
     public class PaymentShopConfig : AGameplayConfig
     {
@@ -18,12 +18,12 @@ namespace com.elroria.warlands.gameplay.paymentShop.config
             BindSingleton<UpdatedShopPackagesSignal>(injectionBinder);
             BindSingleton<ShopDialogOpenedSignal>(injectionBinder);
             BindSingleton<MobilePaymentPackageListRequestSignal>(injectionBinder);
-            BindSingleton<OpenShopDialogSignal>(injectionBinder);
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder)
         {
             base.SetupCommandBindings(commandBinder);
+            commandBinder.Bind<OpenShopDialogSignal>().To<OpenShopDialogCommand>();
             commandBinder.Bind<BuyPaymentPackageSignal>().To<BuyPaymentPackageCommand>();
         }
 
