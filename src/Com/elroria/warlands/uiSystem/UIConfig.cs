@@ -9,6 +9,7 @@ using com.elroria.warlands.scenes.model;
 using strange.extensions.mediation.api;
 using com.elroria.warlands.uiSystem.components;
 using com.elroria.warlands.uiSystem.layers;
+using com.elroria.warlands.startup;
 using com.elroria.warlands.uiWidgets.DialogNavigator;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.utils;
@@ -52,6 +53,7 @@ namespace com.elroria.warlands.uiSystem
 			BindSingleton<EnableUILoadTestSignal>( injectionBinder );
 			BindSingleton<ShowToastSignal>( injectionBinder );
 			BindSingleton<HideTutorialLayerSignal>( injectionBinder );
+			BindSingleton<UpdateEachSecondSignal>( injectionBinder );
 			// The dialog navigator shows the kingdom switches; no kingdom config binds the signal.
 			BindSingleton<gameplay.kingdoms.controller.SwitchToKingdomSignal>( injectionBinder );
 		}
@@ -69,6 +71,8 @@ namespace com.elroria.warlands.uiSystem
 			// This signal carries a panel asset name string, not a ScreenIdentifier.
 			commandBinder.Bind<ClosePanelsOfTypeSignal>().To<ClosePanelsByTypeCommand>();
 			commandBinder.Bind<CloseHistoryDialogsSignal>().To<CloseHistoryDialogsCommand>();
+			commandBinder.Bind<BackButtonPressedSignal>().To<BackButtonPressedCommand>();
+			commandBinder.Bind<CloseGameSignal>().To<CloseGameCommand>();
 		}
 
 		public override void SetupMediatorBindings( IMediationBinder mediationBinder )
