@@ -126,5 +126,24 @@ namespace Tests.Shop
 			var mediator = view.GetComponent<PaymentShopDialogMediator>();
 			Assert.False(mediator.IsBuying);
 		}
+
+		/// <summary>
+		/// Only one payment module may exist; a second start (as after a restart of the program's
+		/// context) takes the first one down and binds a service of its own.
+		/// </summary>
+		[Fact]
+		public void ASecondStartReplacesThePaymentModule()
+		{
+			IInjectionBinder first = StartWithShopPrefab();
+			first.GetInstance<InitializePaymentCoreModuleSignal>().Dispatch();
+			IPaymentService firstService = first.GetInstance<IPaymentService>();
+
+			IInjectionBinder second = StartWithShopPrefab();
+			second.GetInstance<InitializePaymentCoreModuleSignal>().Dispatch();
+
+			Assert.Null(first.GetBinding<IPaymentService>());
+			Assert.NotSame(firstService, second.GetInstance<IPaymentService>());
+			Assert.True(second.GetInstance<IPaymentService>().IsInitialized);
+		}
 	}
 }
