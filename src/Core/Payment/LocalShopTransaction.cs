@@ -3,8 +3,8 @@ using Newtonsoft.Json;
 namespace Core.Payment
 {
     /// <summary>
-    /// A purchase of the local (in-editor) store, as its receipt holds it in JSON: the bought
-    /// product, the transaction id and the store's error (code 0 when the purchase went through).
+    /// A purchase of the local (in-editor) store, as its receipt holds it in JSON: the store's
+    /// error (code 0 when the purchase went through).
     /// </summary>
     public class LocalShopTransaction
     {
@@ -14,18 +14,11 @@ namespace Core.Payment
             public string Description { get; set; }
         }
 
-        public string TransactionId { get; set; }
-        public string ProductIdentifier { get; set; }
         public TransactionError Error { get; set; }
 
         public static LocalShopTransaction FromJSONString(string json)
         {
             return JsonConvert.DeserializeObject<LocalShopTransaction>(json);
-        }
-
-        public string ToJSONString()
-        {
-            return JsonConvert.SerializeObject(this);
         }
     }
 }
