@@ -57,6 +57,25 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// A blank placeholder prefab carries none of the parts that the real one wires into its
+		/// scripts: each unset serialized reference of an engine type (a GameObject or an engine
+		/// component such as Text or Image) gets a blank child object of its own, named after the field.
+		/// </summary>
+		public static void AddBlankParts(Component script)
+		{
+			foreach (System.Reflection.FieldInfo field in SerializedFields.Fields(script.GetType()))
+			{
+				System.Type type = field.FieldType;
+				if (type.Assembly != typeof(Object).Assembly || type.IsAbstract || !(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+					|| field.GetValue(script) as Object != null)
+					continue;
+				GameObject part = new GameObject(field.Name);
+				part.transform.SetParent(script.transform, false);
+				field.SetValue(script, type == typeof(GameObject) ? part : typeof(Transform).IsAssignableFrom(type) ? part.transform : (object)part.AddComponent(type));
+			}
+		}
+
 		public static void RunFrames(int count)
 		{
 			for (int i = 0; i < count; i++) RunFrame();

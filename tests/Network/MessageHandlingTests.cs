@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using Com.Quabeto.Core.Protocol;
 using com.elroria.warlands.gameServer.config;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.quests.config;
+using com.elroria.warlands.gameplay.quests.model;
 using com.elroria.warlands.native.config;
 using com.elroria.warlands.native.controller;
 using com.elroria.warlands.network.config;
@@ -26,6 +28,7 @@ using Core.Net;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Alliance;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Quest;
 using Gen.Protocol;
 using SilentOrbit.ProtocolBuffers;
 using strange.extensions.command.api;
@@ -148,6 +151,24 @@ namespace Tests.Network
             var reply = Assert.IsType<ResponseAllianceInfoNetwork>(callbackGot);
             Assert.Equal(DataStatusCodeNetwork.DataStatusCodeType.INVALID_PLAYER, reply.StatusCode.Value);
             Assert.False(injectionBinder.GetInstance<LockSystemModel>().HasLocks);
+        }
+
+        [Fact]
+        public void TheFinishedQuestsReplyMarksItsQuestsFinished()
+        {
+            // QuestConfig maps the reply to the finished-quests request that the location sends.
+            var config = new QuestConfig();
+            config.SetupBindings(injectionBinder);
+            config.SetupCustomThings(injectionBinder, commandBinder);
+
+            Receive((int)DataMobileCommandType.FinishedQuestsInfo, new ResponseFinishedQuestsInfoNetwork
+            {
+                StatusCode = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK },
+                FinishedQuestIds = new List<int> { 7 },
+            });
+
+            Assert.True(injectionBinder.GetInstance<QuestModel>().IsQuestFinished(7));
+            Assert.False(injectionBinder.GetInstance<QuestModel>().IsQuestFinished(8));
         }
 
         [Fact]

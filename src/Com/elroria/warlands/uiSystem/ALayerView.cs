@@ -117,12 +117,20 @@ namespace com.elroria.warlands.uiSystem
 
 		/// <summary>
 		/// The placeholder prefabs carry no components; a screen's view class is named after its
-		/// asset (ToastPanel: ToastPanelView), so it is added the way the prefab would carry it.
+		/// asset (ToastPanel: ToastPanelView), so it is added the way the prefab would carry it,
+		/// with blank parts in its engine fields before it wakes.
 		/// </summary>
 		private static View AddPlaceholderView(GameObject instance, string assetId)
 		{
 			Type viewType = FindViewType(assetId + "View");
-			return viewType != null ? (View)instance.AddComponent(viewType) : null;
+			if (viewType == null)
+				return null;
+			bool active = instance.activeSelf;
+			instance.SetActive(false);
+			var view = (View)instance.AddComponent(viewType);
+			EngineLoop.AddBlankParts(view);
+			instance.SetActive(active);
+			return view;
 		}
 
 		private static Type FindViewType(string typeName)

@@ -18,6 +18,7 @@ namespace com.elroria.warlands.gameplay.heroCave.config
 	        // Singletons so every mediator and command shares one instance of each signal.
 	        BindSingleton<HeroCaveStateChangedSignal>(injectionBinder);
 	        BindSingleton<HeroCaveRewardsCollectedSignal>(injectionBinder);
+	        BindSingleton<HeroUnlockedSignal>(injectionBinder);
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)

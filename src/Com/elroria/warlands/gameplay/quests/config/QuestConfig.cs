@@ -23,6 +23,7 @@ namespace com.elroria.warlands.gameplay.quests.config
 		protected override void SetupServerCommandBindings()
 		{
 			MapServerCommand<QuestUpdatesNetworkResponseCommand>(DataMobileCommandType.QuestUpdates);
+			MapServerCommand<FinishedQuestsInfoNetworkResponseCommand>(DataMobileCommandType.FinishedQuestsInfo);
 		}
 	}
 }
