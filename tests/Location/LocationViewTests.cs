@@ -14,6 +14,7 @@ using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.signals.fortification;
 using com.elroria.warlands.gameplay.location.view.castleview;
+using com.elroria.warlands.gameplay.location.view.UI.placment;
 using com.elroria.warlands.gameplay.location.view.castleview.factories.tilevo;
 using com.elroria.warlands.gameplay.location.vos;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
@@ -199,6 +200,45 @@ namespace Tests.Location
 				Assert.NotSame(first, entryPoint.FortificationGoManager.GetFirstFortificationGO(wall.Token));
 				EngineLoop.RunFrame();
 				Assert.Equal(3, entryPoint.FortificationGoManager.transform.Find("Fortification").childCount);
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+
+		[Fact]
+		public void ANewBuildingIsBoughtOnlyWhenItsPlacementIsConfirmed()
+		{
+			StartWithOwnArea();
+			try
+			{
+				area.Expand(new ExpansionVO(new IntVector2(0, 0), ExpansionDirection.Vertical));
+				area.Expand(new ExpansionVO(new IntVector2(0, 0), ExpansionDirection.Horizontal));
+				OpenLocationView();
+				var bought = new List<IBasicBuildingVO>();
+				binder.GetInstance<BuyBuildingSignal>().AddListener(bought.Add);
+				var placements = new List<BuildingPlacementUIPropertyVO>();
+				binder.GetInstance<OpenPanelSignal>().AddListener(panel =>
+				{
+					if (panel.Properties is BuildingPlacementUIPropertyVO placement) placements.Add(placement);
+				});
+				StartPlaceMentModeSignal startPlacement = binder.GetInstance<StartPlaceMentModeSignal>();
+				ConfirmBuildingPlacementSignal confirm = binder.GetInstance<ConfirmBuildingPlacementSignal>();
+				BuildingVO mill = new BuildingVO(new BuildingItemXmlNodeVo { Id = 100031, Name = "mill", Width = 3, Height = 3 });
+
+				// Outside the explored cells: the panel says it cannot stand there; cancelled.
+				mill.Coordinates = new IntVector2(40, 40);
+				startPlacement.Dispatch(mill);
+				Assert.False(placements[0].IsValidPosition);
+				confirm.Dispatch(false);
+				Assert.Empty(bought);
+
+				mill.Coordinates = new IntVector2(1, 1);
+				startPlacement.Dispatch(mill);
+				Assert.True(placements[1].IsValidPosition);
+				confirm.Dispatch(true);
+				Assert.Equal(new IntVector2(1, 1), Assert.Single(bought).Coordinates);
 			}
 			finally
 			{
