@@ -10,6 +10,7 @@ using strange.extensions.mediation.api;
 using com.elroria.warlands.uiSystem.components;
 using com.elroria.warlands.uiSystem.layers;
 using com.elroria.warlands.startup;
+using com.elroria.warlands.uiWidgets.DialogNavigator;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.utils;
 
@@ -53,6 +54,8 @@ namespace com.elroria.warlands.uiSystem
 			BindSingleton<ShowToastSignal>( injectionBinder );
 			BindSingleton<HideTutorialLayerSignal>( injectionBinder );
 			BindSingleton<UpdateEachSecondSignal>( injectionBinder );
+			// The dialog navigator shows the kingdom switches; no kingdom config binds the signal.
+			BindSingleton<gameplay.kingdoms.controller.SwitchToKingdomSignal>( injectionBinder );
 		}
 
 		public override void SetupCommandBindings( ICommandBinder commandBinder )
@@ -86,6 +89,7 @@ namespace com.elroria.warlands.uiSystem
 			mediationBinder.Bind<CallOutPanelLayerView>().To<PanelLayerMediator<CallOutPanelLayerView>>();
 
 			mediationBinder.Bind<ToastPanelView>().To<ToastPanelMediator>();
+			mediationBinder.Bind<DialogNavigatorComponentView>().To<DialogNavigatorComponentMediator>();
 		}
 	}
 }
