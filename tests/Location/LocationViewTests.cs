@@ -1,5 +1,9 @@
 using System.Collections.Generic;
+using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.playerLevels;
+using com.elroria.warlands.gameplay.gameEntity.items;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.vos;
@@ -42,13 +46,19 @@ namespace Tests.Location
 		/// Starts the root context as host/ does and gives the own player (of a faction) an own
 		/// active area.
 		/// </summary>
-		private void StartWithOwnArea()
+		private void StartWithOwnArea(ItemsXmlVO items = null)
 		{
 			EngineLoop.Reset();
 			GameStrangeContextView view = new GameObject("GameStrangeContextView").AddComponent<GameStrangeContextView>();
 			EngineLoop.RunFrames(2);
 			binder = ((SingleContextSignalCommandMediationContext)view.context).InjectionBinder;
 			GameEntityModel model = binder.GetInstance<GameEntityModel>();
+			if (items != null)
+			{
+				BalancingXmlModel balancing = new BalancingXmlModel(items);
+				binder.Bind<BalancingXmlModel>().ToValue(balancing);
+				model.GameEntityFactory.BalancingXmlModel = balancing;
+			}
 			AGameEntity faction = Create(model, (int)FactionEnum.Lion, EntityType.FACTION);
 			AGameEntity player = Create(model, 5, EntityType.PLAYER);
 			player.Parent = faction;
@@ -239,6 +249,38 @@ namespace Tests.Location
 				Assert.True(placements[1].IsValidPosition);
 				confirm.Dispatch(true);
 				Assert.Equal(new IntVector2(1, 1), Assert.Single(bought).Coordinates);
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+
+		[Fact]
+		public void AReadyBuildingShowsTheUpgradeArrowOnceThePlayerReachesTheNextLevel()
+		{
+			ItemsXmlVO items = ScriptableObject.CreateInstance<ItemsXmlVO>();
+			items.Playerlevels.Add(new PlayerLevelItemXmlNodeVo { Level = 1, RequiredXP = 0 });
+			items.Playerlevels.Add(new PlayerLevelItemXmlNodeVo { Level = 2, RequiredXP = 100 });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = 100102, Name = "farm", RequiredLevel = 2 });
+			StartWithOwnArea(items);
+			try
+			{
+				BuildingItemXmlNodeVo farmLevel1 = new BuildingItemXmlNodeVo { Id = 100101, Name = "farm", Width = 3, Height = 3, UpgradeBuildingID = 100102 };
+				BuildingVO farm = new BuildingVO(farmLevel1, 11) { Coordinates = new IntVector2(4, 6) };
+				BuildingVO upgrading = new BuildingVO(farmLevel1, 12) { Coordinates = new IntVector2(10, 6), BuildingStatus = BuildingStatus.UpgradeInProgress };
+				area.Build(farm);
+				area.Build(upgrading);
+				PlayerEntity player = binder.GetInstance<GameEntityModel>().OwnPlayer;
+				player.Inventory.AddItem(new InventoryItem(101100058, 0));
+				LocationViewEntryPoint entryPoint = OpenLocationView();
+				BuildingInfoComponent farmInfo = entryPoint.BuildingLocationGoManager.GetBuildingToId(11).GetComponent<BuildingInfoComponent>();
+				Assert.False(farmInfo.ShowUpgradeIndicator);
+
+				player.SetValue(101100058, 100);
+				binder.GetInstance<PlayerLeveledUpSignal>().Dispatch();
+				Assert.True(farmInfo.ShowUpgradeIndicator);
+				Assert.False(entryPoint.BuildingLocationGoManager.GetBuildingToId(12).GetComponent<BuildingInfoComponent>().ShowUpgradeIndicator);
 			}
 			finally
 			{
