@@ -90,8 +90,17 @@ namespace com.elroria.warlands.gameplay.input
             if (dirty)
                 Rebuild();
             Action<Gesture> action;
-            if (active.TryGetValue(touch, out action) && action != null)
-                action(gesture);
+            if (!active.TryGetValue(touch, out action) || action == null)
+                return;
+            foreach (Action<Gesture> each in action.GetInvocationList())
+            {
+                // The action of a scene object destroyed with its scene (nothing removes it) is
+                // left out.
+                UnityEngine.Object owner = each.Target as UnityEngine.Object;
+                if (each.Target is UnityEngine.Object && owner == null)
+                    continue;
+                ((Action<Gesture>)each)(gesture);
+            }
         }
 
         private void Rebuild()
