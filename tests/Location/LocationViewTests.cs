@@ -9,7 +9,6 @@ using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.vos;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.serverData;
-using com.elroria.warlands.gameplay.input;
 using com.elroria.warlands.gameplay.location.components.buildings;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.enums;
@@ -94,8 +93,6 @@ namespace Tests.Location
 
 		private void Stop()
 		{
-			// The input manager stays on the touch events after the frame loop is reset.
-			binder.GetInstance<IInputManager>().Clear();
 			EngineLoop.Reset();
 		}
 
@@ -281,6 +278,22 @@ namespace Tests.Location
 				binder.GetInstance<PlayerLeveledUpSignal>().Dispatch();
 				Assert.True(farmInfo.ShowUpgradeIndicator);
 				Assert.False(entryPoint.BuildingLocationGoManager.GetBuildingToId(12).GetComponent<BuildingInfoComponent>().ShowUpgradeIndicator);
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+
+		[Fact]
+		public void ATapAfterTheLocationIsLeftReachesNoDestroyedManager()
+		{
+			StartWithOwnArea();
+			try
+			{
+				Object.Destroy(OpenLocationView().gameObject);
+				EngineLoop.RunFrame();
+				EasyTouch.Raise(EasyTouch.EvtType.On_SimpleTap, new Gesture());
 			}
 			finally
 			{
