@@ -72,6 +72,9 @@ namespace com.elroria.warlands.gameplay.location.config
 			BindSingleton<LocationCameraMoveToWorldPositionSignal>(injectionBinder);
 			BindSingleton<LocationCameraMoveToBuildingSignal>(injectionBinder);
 			BindSingleton<SwitchCameraControlSignal>(injectionBinder);
+			BindSingleton<CameraMovedSignal>(injectionBinder);
+			BindSingleton<ActiveCameraChangedSignal>(injectionBinder);
+			BindSingleton<ChangeCameraZoomSignal>(injectionBinder);
 			BindSingleton<LoadSceneSignal>(injectionBinder);
 
 			// what LocationSceneController dispatches on entering and nothing else binds yet
