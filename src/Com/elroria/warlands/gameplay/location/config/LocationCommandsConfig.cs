@@ -1,7 +1,6 @@
 using com.elroria.warlands.gameplay.helpers.factories;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.controller.building;
-using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.signals.expansion;
 using com.elroria.warlands.gameplay.location.signals.fortification;
@@ -29,7 +28,6 @@ namespace com.elroria.warlands.gameplay.location.config
 			BindSingleton<CostVOFactory>(injectionBinder);
 			BindSingleton<BuildingWidgetsVOFactory>(injectionBinder);
 			BindSingleton<LocationRingMenuStatusVOFactory>(injectionBinder);
-			BindSingleton<BuildingVOProvider>(injectionBinder);
 			BindSingleton<SkipConstructionRequestSignal>(injectionBinder);
 			// What ParseBuildingsCommand hands on.
 			BindSingleton<AddExpansionsSignal>(injectionBinder);

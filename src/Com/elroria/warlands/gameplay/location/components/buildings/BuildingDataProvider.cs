@@ -67,23 +67,6 @@ namespace com.elroria.warlands.gameplay.location.components.buildings
 			return BuildmenuPreviewTextIdPrefix + buildingName;
 		}
 
-		/// <summary>
-		/// A fortification's preview is a sprite, unless its entry marks a 5x5 3D asset (the keep).
-		/// </summary>
-		public bool FortificationPreviewIsSprite(string buildingName)
-		{
-			BuildingDataVO data;
-			return !(buildingData.TryGetValue(buildingName, out data) && data.Asset3DIs5x5);
-		}
-
-		/// <summary>
-		/// The preview sprite of one level of a fortification: its preview sprite id and the level ("wall_3").
-		/// </summary>
-		public string GetFortificationPreviewSpriteAssetId(string buildingName, int assetLevel)
-		{
-			return GetBuildingPreviewSpriteID(buildingName) + "_" + assetLevel;
-		}
-
 		public string GetBuilding3DAssetId(string buildingName, int assetLevel)
 		{
 			return buildingName + "_" + assetLevel;
