@@ -12,6 +12,7 @@ using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.signals.expansion;
 using com.elroria.warlands.gameplay.location.signals.fortification;
 using com.elroria.warlands.gameplay.location.signals.ui;
+using com.elroria.warlands.gameplay.location.view.signals;
 using com.elroria.warlands.gameplay.location.view.UI.upgrade.vo;
 using com.elroria.warlands.gameplay.location.vos;
 using com.elroria.warlands.gameplay.progressTracking.enums;
@@ -50,6 +51,7 @@ namespace Tests.Location
 			binder.Bind<OpenDialogSignal>().ToSingleton();
 			binder.Bind<UpdateFortificationSignal>().ToSingleton();
 			binder.Bind<UpdateProgressEntrySignal>().ToSingleton();
+			binder.Bind<StartPlaceMentModeSignal>().ToSingleton();
 			var config = new LocationCommandsConfig();
 			config.SetupBindings(binder);
 			config.SetupCommandBindings(binder.GetInstance<ICommandBinder>());
@@ -104,6 +106,25 @@ namespace Tests.Location
 			OpenDialogVO dialog = Assert.Single(opened);
 			Assert.Equal("UpgradeDialog", dialog.Id.AssetId);
 			Assert.Same(farm, ((UpgradeUIPropertyVO)dialog.Properties).BuildingVO);
+		}
+
+		[Fact]
+		public void ANewBuildingIsPlacedOnTheFirstFreeExploredPlaceOrTheCastleIsFull()
+		{
+			var area = new AreaEntity(new GameEntityToken(7, DataEntityTypeClient.DataEntityTypeType.AREA)) { IsOwnEntity = true };
+			area.InitEntity();
+			var placed = new List<BuildingVO>();
+			var answers = new List<bool>();
+			binder.GetInstance<StartPlaceMentModeSignal>().AddListener(placed.Add);
+			var small = new BuildingVO(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Width = 2, Height = 2 });
+			var huge = new BuildingVO(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Width = 500, Height = 500 });
+
+			binder.GetInstance<LocationPlaceBuildingSignal>().Dispatch(small, area, answers.Add);
+			binder.GetInstance<LocationPlaceBuildingSignal>().Dispatch(huge, area, answers.Add);
+
+			Assert.Equal(new[] { true, false }, answers);
+			Assert.Same(small, Assert.Single(placed));
+			Assert.True(area.IsExplored(small.Coordinates));
 		}
 	}
 }

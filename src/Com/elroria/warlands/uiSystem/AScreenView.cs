@@ -1,6 +1,7 @@
 using System;
 using com.elroria.warlands.assetprovider;
 using com.elroria.warlands.network.lockSystem;
+using com.elroria.warlands.tutorial;
 using com.elroria.warlands.uiSystem.events;
 using strange.extensions.mediation.impl;
 using UnityEngine;
@@ -12,7 +13,7 @@ namespace com.elroria.warlands.uiSystem
 	/// creation assets and reports NotifyCreated, then Open and Close raise WasOpened and
 	/// WasClosed. An Open that comes before creation is finished is carried out by NotifyCreated.
 	/// </summary>
-	public abstract class AScreenView : View
+	public abstract class AScreenView : View, ITutorialRegistrableView
 	{
 		[Header("AScreenView")]
 		[SerializeField]
@@ -37,8 +38,8 @@ namespace com.elroria.warlands.uiSystem
 		public bool IsOpen { get; private set; }
 
 		public GenericEvent CreationAssetsLoaded { get; set; }
-		public GenericEvent WasOpened { get; set; }
-		public GenericEvent WasClosed { get; set; }
+		public event GenericEvent WasOpened;
+		public event GenericEvent WasClosed;
 		public GenericEvent<ACallOutComponent> CallOutActivated { get; set; }
 
 		/// <summary>

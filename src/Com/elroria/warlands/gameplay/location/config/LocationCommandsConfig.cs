@@ -1,3 +1,4 @@
+using com.elroria.warlands.buildings;
 using com.elroria.warlands.gameplay.helpers.factories;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.controller.building;
@@ -6,6 +7,7 @@ using com.elroria.warlands.gameplay.location.signals.expansion;
 using com.elroria.warlands.gameplay.location.signals.fortification;
 using com.elroria.warlands.gameplay.location.signals.request;
 using com.elroria.warlands.gameplay.location.signals.ui;
+using com.elroria.warlands.gameplay.location.view.signals;
 using com.elroria.warlands.gameplay.location.view.UI.buildingWidgets;
 using com.elroria.warlands.gameplay.network.controller;
 using strange.extensions.command.api;
@@ -16,7 +18,8 @@ using strange.extensions.mediation.api;
 namespace com.elroria.warlands.gameplay.location.config
 {
 	/// <summary>
-	/// The castle's ring menu (its mediator and status factory) and building commands: the dialogs the ring menu opens (upgrade, demolish, repair,
+	/// The castle's build menu (its mediator, data factory and the placing of a new building), ring
+	/// menu (its mediator and status factory) and building commands: the dialogs the ring menu opens (upgrade, demolish, repair,
 	/// repair all, construction skip), the server's building list and single building updates, and
 	/// the factory of the building widgets' costs and stats.
 	/// </summary>
@@ -28,6 +31,7 @@ namespace com.elroria.warlands.gameplay.location.config
 			BindSingleton<CostVOFactory>(injectionBinder);
 			BindSingleton<BuildingWidgetsVOFactory>(injectionBinder);
 			BindSingleton<LocationRingMenuStatusVOFactory>(injectionBinder);
+			BindSingleton<BuildMenuViewDataFactory>(injectionBinder);
 			BindSingleton<SkipConstructionRequestSignal>(injectionBinder);
 			// What ParseBuildingsCommand hands on.
 			BindSingleton<AddExpansionsSignal>(injectionBinder);
@@ -45,12 +49,14 @@ namespace com.elroria.warlands.gameplay.location.config
 			commandBinder.Bind<OpenConstructionSkipConfirmationDialogSignal>().To<OpenConstructionSkipConfirmationDialogCommand>();
 			commandBinder.Bind<ParseBuildingsSignal>().To<ParseBuildingsCommand>();
 			commandBinder.Bind<RepairBuildingSignal>().To<RepairBuildingCommand>();
+			commandBinder.Bind<LocationPlaceBuildingSignal>().To<PlaceBuildingCommand>();
 		}
 
 		public override void SetupMediatorBindings(IMediationBinder mediationBinder)
 		{
 			base.SetupMediatorBindings(mediationBinder);
 			mediationBinder.Bind<LocationRingMenuPanelView>().To<LocationRingMenuPanelMediator>();
+			mediationBinder.Bind<BuildMenuDialogView>().To<BuildMenuDialogMediator>();
 		}
 	}
 }
