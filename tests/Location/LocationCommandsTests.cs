@@ -5,6 +5,7 @@ using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.serverData;
 using com.elroria.warlands.gameplay.location.config;
 using com.elroria.warlands.gameplay.location.enums;
@@ -15,6 +16,9 @@ using com.elroria.warlands.gameplay.location.signals.ui;
 using com.elroria.warlands.gameplay.location.view.signals;
 using com.elroria.warlands.gameplay.location.view.UI.upgrade.vo;
 using com.elroria.warlands.gameplay.location.vos;
+using com.elroria.warlands.gameplay.player.controller;
+using com.elroria.warlands.gameplay.progressTracking.model;
+using com.elroria.warlands.ringMenu;
 using com.elroria.warlands.gameplay.progressTracking.enums;
 using com.elroria.warlands.gameplay.progressTracking.signal;
 using com.elroria.warlands.uiSystem;
@@ -34,7 +38,7 @@ namespace Tests.Location
 	/// </summary>
 	public class LocationCommandsTests
 	{
-		const int Ground = 102500021, Wall = 3001, Farm = 3002;
+		const int Ground = 102500021, Wall = 3001, Farm = 3002, Farm2 = 3003;
 
 		readonly InjectionBinder binder = new InjectionBinder();
 		readonly List<string> events = new List<string>();
@@ -44,7 +48,8 @@ namespace Tests.Location
 			var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Ground, Name = "ground", Group = "Ground" });
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Wall, Name = "wall", Group = "Defence" });
-			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Group = "Production" });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Group = "Production", Demolishable = true, UpgradeBuildingID = Farm2 });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm2, Name = "farm", Group = "Production", RequiredLevel = 12 });
 			binder.Bind<IInjectionBinder>().ToValue(binder);
 			binder.Bind<ICommandBinder>().To<SignalCommandBinder>().ToSingleton();
 			binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
@@ -52,6 +57,9 @@ namespace Tests.Location
 			binder.Bind<UpdateFortificationSignal>().ToSingleton();
 			binder.Bind<UpdateProgressEntrySignal>().ToSingleton();
 			binder.Bind<StartPlaceMentModeSignal>().ToSingleton();
+			binder.Bind<IGameEntityModelReader>().ToValue(new GameEntityModel());
+			binder.Bind<ProgressTrackingModel>().ToSingleton();
+			binder.Bind<CostChecker>().ToValue(new CostChecker());
 			var config = new LocationCommandsConfig();
 			config.SetupBindings(binder);
 			config.SetupCommandBindings(binder.GetInstance<ICommandBinder>());
@@ -125,6 +133,24 @@ namespace Tests.Location
 			Assert.Equal(new[] { true, false }, answers);
 			Assert.Same(small, Assert.Single(placed));
 			Assert.True(area.IsExplored(small.Coordinates));
+		}
+
+		[Fact]
+		public void TheRingMenuOffersRepairsForABurningBuildingAndUpgradeAndDemolishForAReadyOne()
+		{
+			var factory = binder.GetInstance<LocationRingMenuStatusVOFactory>();
+			var farm = new BuildingVO(binder.GetInstance<BalancingXmlModel>().GetItemVO<BuildingItemXmlNodeVo>(Farm), 3);
+
+			farm.BuildingStatus = BuildingStatus.Burning;
+			LocationRingMenuStatusVO burning = factory.CreateStatusVO(farm);
+			Assert.Equal(new[] { BuildingSelectionButtonType.Info, BuildingSelectionButtonType.Repair, BuildingSelectionButtonType.RepairAll }, burning.ButtonsToView);
+			Assert.True(burning.TimeTillFreeSkip < 0);
+
+			farm.BuildingStatus = BuildingStatus.Ready;
+			LocationRingMenuStatusVO ready = factory.CreateStatusVO(farm);
+			Assert.Equal(new[] { BuildingSelectionButtonType.Info, BuildingSelectionButtonType.Upgrade, BuildingSelectionButtonType.Demolish }, ready.ButtonsToView);
+			Assert.Equal(12, ready.RequieredUpgradeLevel);
+			Assert.Empty(ready.ButtonsToGreyOut);
 		}
 	}
 }
