@@ -7,7 +7,6 @@ using com.elroria.warlands.gameplay.military.tools.provider;
 using com.elroria.warlands.gameplay.military.view.infoDialog;
 using com.elroria.warlands.gameplay.military.view.productionDialog;
 using com.elroria.warlands.gameplay.network.controller;
-using com.elroria.warlands.startup.signal;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
@@ -72,11 +71,6 @@ namespace com.elroria.warlands.gameplay.military.config
             BindSingleton<HeroOverviewChangedSignal>(injectionBinder);
             BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
             BindSingleton<ChangeHeroSkinSignal>(injectionBinder);
-            // The recruiting dialog refreshes its resources on it.
-            if (injectionBinder.GetBinding<UpdateEachSecondSignal>() == null)
-            {
-                BindSingleton<UpdateEachSecondSignal>(injectionBinder);
-            }
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder)
