@@ -131,6 +131,27 @@ namespace Tests.Military
         }
 
         [Fact]
+        public void UpgradeTabPairsEachLevelWithItsNextOrItselfAtTheLastLevel()
+        {
+            var current = new List<int>();
+            var next = new List<int>();
+            binder.GetInstance<UpgradeMilitaryItemVOsCreatedSignal>().AddListener((currentVO, nextVO) =>
+            {
+                current = currentVO.ItemVOs.ConvertAll(item => item.LevelId);
+                next = nextVO.ItemVOs.ConvertAll(item => item.LevelId);
+            });
+
+            binder.GetInstance<UpdateAllMilitaryItemsSignal>().Dispatch(KingdomType.MainKingdom, MilitaryType.Soldier, MilitaryProductionType.Upgrade);
+            Assert.Equal(new[] { SpearmanL1 }, current);
+            Assert.Equal(new[] { SpearmanL2 }, next);
+
+            binder.GetInstance<GameEntityModel>().OwnPlayer.SoldierLevels = new List<int> { SpearmanL2 };
+            binder.GetInstance<UpdateAllMilitaryItemsSignal>().Dispatch(KingdomType.MainKingdom, MilitaryType.Soldier, MilitaryProductionType.Upgrade);
+            Assert.Equal(new[] { SpearmanL2 }, current);
+            Assert.Equal(new[] { SpearmanL2 }, next);
+        }
+
+        [Fact]
         public void HospitalTabListsOnlyWoundedTypesHeldAndPricesHealingAll()
         {
             Hold(WoundedSpearman, 10);
