@@ -22,6 +22,11 @@ using com.elroria.warlands.gameplay.military.model;
 using com.elroria.warlands.gameplay.military.tools.factories;
 using com.elroria.warlands.gameplay.military.vos;
 using com.elroria.warlands.gameplay.player;
+using com.elroria.warlands.commons.view.dialog.vos;
+using com.elroria.warlands.network.lockSystem.signal;
+using com.elroria.warlands.network.messageHandling.signal;
+using com.elroria.warlands.uiSystem;
+using Gen.Com.Elroria.Warlands.Protocol.Request.Militaryproduction;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.injector.api;
@@ -149,6 +154,32 @@ namespace Tests.Military
             binder.GetInstance<UpdateAllMilitaryItemsSignal>().Dispatch(KingdomType.MainKingdom, MilitaryType.Soldier, MilitaryProductionType.Upgrade);
             Assert.Equal(new[] { SpearmanL2 }, current);
             Assert.Equal(new[] { SpearmanL2 }, next);
+        }
+
+        [Fact]
+        public void CancellingAnOrderIsConfirmedThenSentForTheSelectedSlot()
+        {
+            binder.Bind<OpenDialogSignal>().ToSingleton();
+            binder.Bind<CloseDialogSignal>().ToSingleton();
+            binder.Bind<SendServerMessageSignal>().ToSingleton();
+            binder.Bind<CustomLockSignal>().ToSingleton();
+            var model = binder.GetInstance<MilitaryProductionModel>();
+            model.SetAvailableRecruitingSlotAmount(KingdomType.MainKingdom, 2, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
+            model.AddRecruitingSlotVO(KingdomType.MainKingdom, new RecruitingSlotVO { ProcessId = 40 }, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
+            model.AddRecruitingSlotVO(KingdomType.MainKingdom, new RecruitingSlotVO { ProcessId = 41 }, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
+            model.SetSelectedRecruitingItemSlotId(KingdomType.MainKingdom, 1, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
+            ConfirmationDialogVO question = null;
+            RequestMilitaryProductionCancelNetwork sent = null;
+            binder.GetInstance<OpenDialogSignal>().AddListener((vo, priority) => question = (ConfirmationDialogVO)vo.Properties);
+            binder.GetInstance<SendServerMessageSignal>().AddListener((type, message, lockVO) => sent = (RequestMilitaryProductionCancelNetwork)message);
+
+            binder.GetInstance<CancelMilitaryRecruitingSignal>().Dispatch(KingdomType.MainKingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
+            Assert.Null(sent);
+            // "Yes" is the second button.
+            question.Buttons[1].Callback();
+
+            Assert.Equal(41, sent.SlotId);
+            Assert.Equal(9, sent.AreaId);
         }
 
         [Fact]

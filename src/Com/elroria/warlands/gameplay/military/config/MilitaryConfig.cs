@@ -77,6 +77,8 @@ namespace com.elroria.warlands.gameplay.military.config
         {
             // The production dialog asks for the item list of a tab (kingdom, type, production).
             commandBinder.Bind<UpdateAllMilitaryItemsSignal>().To<CreateMilitaryItemVOsCommand>();
+            // The queue's cancel button: confirm, then cancel the selected order at the server.
+            commandBinder.Bind<CancelMilitaryRecruitingSignal>().To<CancelMilitaryRecruitingCommand>();
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
