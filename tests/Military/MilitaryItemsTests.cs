@@ -44,6 +44,7 @@ namespace Tests.Military
     {
         private const int Spearman = 1001, SpearmanL1 = 2001, SpearmanL2 = 2002, Hidden = 1002, HiddenL1 = 2003;
         private const int WoundedSpearman = 3001, WoundedArcher = 3002, Archer = 1003;
+        private const int ArcherL1 = 2004;
         private const int Barracks1 = 4001, Barracks2 = 4002, Barracks3 = 4003;
         private readonly InjectionBinder binder = new InjectionBinder();
         private readonly AreaEntity area;
@@ -72,13 +73,14 @@ namespace Tests.Military
             items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Spearman, Name = "spearman", Tier = 1, RegimentTypeID = 115100000, RegimentTypeName = "infantry", RequiredBarracksLevel = 2 });
             items.Soldiers[0].costs.Add(Cost("recruiting", 101100001, 40));
             items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Hidden, Name = "hidden", HideInMilitaryMenu = true });
-            items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Archer, Name = "archer", RegimentTypeID = 115100002 });
+            items.Soldiers.Add(new SoldierItemXmlNodeVo { Id = Archer, Name = "archer", RegimentTypeID = 115100002, RegimentTypeName = "range" });
             var level1 = new SoldierLevelItemXmlNodeVo { Id = SpearmanL1, SoldierID = Spearman, Level = 1, UpgradeSoldierLevelID = SpearmanL2, UpgradeDuration = 60 };
             level1.buffs.Add(new BuffXmlNodeVO { PropertyID = 101100005, Value = 12, ValueType = "normal" });
             level1.costs.Add(Cost("upgrading", 101100003, 500));
             items.Soldierlevels.Add(level1);
             items.Soldierlevels.Add(new SoldierLevelItemXmlNodeVo { Id = SpearmanL2, SoldierID = Spearman, Level = 2, UpgradeDuration = 90, RequiredBuildingID = Barracks3 });
             items.Soldierlevels.Add(new SoldierLevelItemXmlNodeVo { Id = HiddenL1, SoldierID = Hidden, Level = 1 });
+            items.Soldierlevels.Add(new SoldierLevelItemXmlNodeVo { Id = ArcherL1, SoldierID = Archer, Level = 1 });
             var wounded = new WoundedSoldierItemXmlNodeVo { Id = WoundedSpearman, LinkedSoldierID = Spearman };
             wounded.costs.Add(Cost("reviveAll", 101100000, 2));
             items.Woundedsoldiers.Add(wounded);
@@ -180,6 +182,26 @@ namespace Tests.Military
 
             Assert.Equal(41, sent.SlotId);
             Assert.Equal(9, sent.AreaId);
+        }
+
+        [Fact]
+        public void TheRegimentFilterStepsThroughTheRegimentsAndIsResetToAllUnits()
+        {
+            binder.GetInstance<GameEntityModel>().OwnPlayer.SoldierLevels = new List<int> { SpearmanL1, ArcherL1 };
+            var listed = new List<int>();
+            binder.GetInstance<MilitaryRecruitingItemVOsCreatedSignal>().AddListener((kingdom, vo) => listed = vo.ItemVOs.ConvertAll(item => item.UnitId));
+            binder.GetInstance<UpdateAllMilitaryItemsSignal>().Dispatch(KingdomType.MainKingdom, MilitaryType.Soldier, MilitaryProductionType.Recruiting);
+            Assert.Equal(new[] { Spearman, Archer }, listed);
+
+            var filter = binder.GetInstance<FilterMilitaryItemsSignal>();
+            filter.Dispatch(ItemNavigatorButtonType.Next);
+            Assert.Equal(new[] { Spearman }, listed);
+            filter.Dispatch(ItemNavigatorButtonType.Next);
+            Assert.Equal(new[] { Archer }, listed);
+
+            binder.GetInstance<ResetMilitaryFiltersSignal>().Dispatch();
+            binder.GetInstance<UpdateAllMilitaryItemsSignal>().Dispatch(KingdomType.MainKingdom, MilitaryType.Soldier, MilitaryProductionType.Recruiting);
+            Assert.Equal(2, listed.Count);
         }
 
         [Fact]

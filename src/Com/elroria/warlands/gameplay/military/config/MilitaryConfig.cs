@@ -79,6 +79,9 @@ namespace com.elroria.warlands.gameplay.military.config
             commandBinder.Bind<UpdateAllMilitaryItemsSignal>().To<CreateMilitaryItemVOsCommand>();
             // The queue's cancel button: confirm, then cancel the selected order at the server.
             commandBinder.Bind<CancelMilitaryRecruitingSignal>().To<CancelMilitaryRecruitingCommand>();
+            // The regiment filter of the lists: stepped by the item navigator, reset by the tutorial.
+            commandBinder.Bind<FilterMilitaryItemsSignal>().To<FilterMilitaryItemsCommand>();
+            commandBinder.Bind<ResetMilitaryFiltersSignal>().To<ResetMilitaryFiltersCommand>();
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)

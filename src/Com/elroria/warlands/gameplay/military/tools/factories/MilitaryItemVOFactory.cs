@@ -10,7 +10,10 @@ using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.location.enums;
+using com.elroria.warlands.gameplay.location.vos;
 using com.elroria.warlands.gameplay.military.enums;
+using com.elroria.warlands.gameplay.military.model;
 using com.elroria.warlands.gameplay.military.tools.provider;
 using com.elroria.warlands.gameplay.military.vos;
 
@@ -37,6 +40,9 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
         [Inject]
         public BuildingInfoProvider BuildingInfoProvider { private get; set; }
 
+        [Inject]
+        public MilitaryItemNavigatorModel MilitaryItemNavigatorModel { private get; set; }
+
         /// <summary>
         /// The item of a soldier or tool level id; null for an id that is no level of that type.
         /// </summary>
@@ -52,8 +58,8 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
         }
 
         /// <summary>
-        /// One item per level id, in the order given; soldiers hidden from the military menu are
-        /// left out.
+        /// One item per level id, in the order given; soldiers hidden from the military menu, and
+        /// units outside the regiment filter of the lists, are left out.
         /// </summary>
         public List<MilitaryItemVO> CreateSoldierItemVOs(KingdomType kingdomType, List<int> levelIds, MilitaryType militaryType, MilitaryProductionType militaryProductionType)
         {
@@ -66,7 +72,7 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
                     continue;
                 }
                 SoldierItemXmlNodeVo soldier = BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(level.SoldierID);
-                if (soldier == null || soldier.HideInMilitaryMenu)
+                if (soldier == null || soldier.HideInMilitaryMenu || !PassesRegimentFilter(soldier.RegimentTypeName))
                 {
                     continue;
                 }
@@ -81,7 +87,8 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
             for (int i = 0; i < levelIds.Count; i++)
             {
                 ToolLevelItemXmlNodeVo level = BalancingXmlModel.GetItemVO<ToolLevelItemXmlNodeVo>(levelIds[i]);
-                if (level != null && BalancingXmlModel.GetItemVO<ToolItemXmlNodeVo>(level.ToolID) != null)
+                ToolItemXmlNodeVo tool = level != null ? BalancingXmlModel.GetItemVO<ToolItemXmlNodeVo>(level.ToolID) : null;
+                if (tool != null && PassesRegimentFilter(tool.RegimentTypeName))
                 {
                     result.Add(CreateToolItemVO(level, kingdomType, militaryProductionType));
                 }
@@ -214,6 +221,17 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
         }
 
         /// <summary>
+        /// The filter of all units passes every unit; a regiment's filter passes the units whose
+        /// regiment name contains the regiment's ("infantry", "range", "cavalry").
+        /// </summary>
+        private bool PassesRegimentFilter(string regimentTypeName)
+        {
+            RegimentTypeName filter = MilitaryItemNavigatorModel.GetCurrentFilteredRegimentType();
+            return filter == RegimentTypeName.GeneralAllUnits
+                || (regimentTypeName != null && regimentTypeName.ToLowerInvariant().Contains(filter.ToString().ToLowerInvariant()));
+        }
+
+        /// <summary>
         /// The building a level needs before it can be reached by an upgrade; no building (id 0)
         /// counts as constructed.
         /// </summary>
@@ -284,11 +302,11 @@ namespace com.elroria.warlands.gameplay.military.tools.factories
             {
                 return level;
             }
-            foreach (var building in area.GetConstructions())
+            foreach (BuildingVO building in area.GetConstructions())
             {
                 BuffXmlNodeVO buff;
                 if (building.XmlNode != null && building.XmlNode.TryGetBuffById(RecruitmentSlotCapacityId, out buff) && building.Level > level
-                    && building.BuildingStatus != location.enums.BuildingStatus.BuildInProgress)
+                    && building.BuildingStatus != BuildingStatus.BuildInProgress)
                 {
                     level = building.Level;
                 }
