@@ -66,10 +66,9 @@ namespace com.elroria.warlands.gameplay.military.config
             BindSingleton<UpdateHospitalCapacityIndicatorSignal>(injectionBinder);
             BindSingleton<UpgradeMilitaryItemSignal>(injectionBinder);
             BindSingleton<UpgradeMilitaryItemVOsCreatedSignal>(injectionBinder);
-            // The hero dialog's signals: a hero's troops, skin and strength changed.
+            // The hero dialog's signals: a hero's troops and skin changed (its strength: BattlesConfig).
             BindSingleton<HeroUnitsChangedSignal>(injectionBinder);
             BindSingleton<HeroOverviewChangedSignal>(injectionBinder);
-            BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
             BindSingleton<ChangeHeroSkinSignal>(injectionBinder);
         }
 
