@@ -40,6 +40,7 @@ namespace com.elroria.warlands.messages.config
         {
             MapServerCommand<MailBoxNetworkResponseCommand>(DataMobileCommandType.MailBox);
             MapServerCommand<MailBodyNetworkResponseCommand>(DataMobileCommandType.MailBody);
+            MapServerCommand<DeleteMailsNetworkResponseCommand>(DataMobileCommandType.DeleteMail);
             MapServerCommand<DeleteMailsNetworkResponseCommand>(DataMobileCommandType.DeleteMails);
         }
     }

@@ -7,8 +7,8 @@ using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Mail;
 namespace com.elroria.warlands.messages.controller
 {
 	/// <summary>
-	/// Receives the server's confirmation of deleted mails: they leave the messages model and the
-	/// list dialog hides their rows.
+	/// Receives the server's confirmation of deleted mails (one from the report dialog or several
+	/// from the list): they leave the messages model and the list dialog hides their rows.
 	/// </summary>
 	public class DeleteMailsNetworkResponseCommand : AGameServerMessageCommand<ResponseDeleteMailNetwork>
 	{
