@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.gameplay.battles;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.vos;
@@ -36,9 +35,6 @@ namespace Tests.Battles
 			IInjectionBinder binder = MessageListDialogTests.StartProgram(out GameObject root);
 			try
 			{
-				// The mailbox's mass mail button reads the alliances, which no config binds yet.
-				if (binder.GetBinding<AlliancesModel>() == null)
-					binder.Bind<AlliancesModel>().ToSingleton();
 				var views = new[]
 				{
 					typeof(BattleOverviewDialogView), typeof(BattleOverviewBattlesTabView), typeof(BattleOverviewHeroesTabView),

@@ -1,5 +1,4 @@
 using System.Linq;
-using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.messages;
 using com.elroria.warlands.messages.battleReports.vo;
 using com.elroria.warlands.messages.model;
@@ -59,9 +58,6 @@ namespace Tests.Messages
 
 		private static MessageListDialogView OpenList(IInjectionBinder binder, GameObject root)
 		{
-			// The list's mass mail button reads the alliances, which no config binds yet.
-			if (binder.GetBinding<AlliancesModel>() == null)
-				binder.Bind<AlliancesModel>().ToSingleton();
 			var view = new GameObject("MessageListTab").AddComponent<MessageListDialogView>();
 			view.transform.SetParent(root.transform, false);
 			SerializedFields.Fill(view);
