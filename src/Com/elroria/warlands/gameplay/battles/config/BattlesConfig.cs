@@ -42,7 +42,6 @@ namespace com.elroria.warlands.gameplay.battles.config
             BindSingleton<UpdateHeroNetworkSignal>(injectionBinder);
             BindSingleton<RemoveHeroSignal>(injectionBinder);
             BindSingleton<VisibleMovementsNetworkSignal>(injectionBinder);
-            BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
             BindSingleton<HeroBattleLootUpdatedSignal>(injectionBinder);
         }
 
