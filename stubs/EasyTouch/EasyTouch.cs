@@ -33,20 +33,6 @@ public class EasyTouch
         return fingersDown.Count;
     }
 
-    /// <summary>
-    /// Forgets every handler and finger, as a new process starts without them (tests start
-    /// several programs in one process).
-    /// </summary>
-    public static void Reset()
-    {
-        On_TouchStart = null;
-        On_TouchUp = null;
-        On_SimpleTap = null;
-        On_OverUIElement = null;
-        On_UIElementTouchUp = null;
-        fingersDown.Clear();
-    }
-
     /// <summary>Raises one event; a touch start puts the gesture's finger down, a touch up lifts it.</summary>
     public static void Raise(EvtType type, Gesture gesture)
     {

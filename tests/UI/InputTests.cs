@@ -20,8 +20,6 @@ namespace Tests.UI
 		public void ATapReachesTheCurrentStatesActionsUnlessALockBlocksInput()
 		{
 			EngineLoop.Reset();
-			// Input managers of programs started by earlier tests still listen to the static events.
-			EasyTouch.Reset();
 			try
 			{
 				var root = new GameObject("GameStrangeContextView");

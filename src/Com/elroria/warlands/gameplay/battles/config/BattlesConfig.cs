@@ -43,6 +43,7 @@ namespace com.elroria.warlands.gameplay.battles.config
             BindSingleton<RemoveHeroSignal>(injectionBinder);
             BindSingleton<VisibleMovementsNetworkSignal>(injectionBinder);
             BindSingleton<HeroBattleLootUpdatedSignal>(injectionBinder);
+            BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
