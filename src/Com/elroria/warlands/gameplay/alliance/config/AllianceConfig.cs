@@ -8,6 +8,7 @@ using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
 using com.elroria.warlands.gameplay.gameEntity.entities.reader;
 using com.elroria.warlands.gameplay.kingdoms.controller;
 using com.elroria.warlands.gameplay.kingdoms.controller.signals.sendDialog;
+using com.elroria.warlands.gameplay.kingdoms.model;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.progressTracking.model;
 using com.elroria.warlands.gameplay.progressTracking.signal;
@@ -31,6 +32,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
             base.SetupMediatorBindings(mediationBinder);
 
             mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
+            mediationBinder.BindView<AllianceDonateDialogView>().To<AllianceDonateDialogMediator>();
             mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
             mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();
             mediationBinder.BindView<ResearchUnlockedDialogView>().To<ResearchUnlockedDialogMediator>();
@@ -53,6 +55,13 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<AllianceHelpAskResponseSignal>(injectionBinder);
             BindSingleton<AllianceHelpFullUpdateSignal>(injectionBinder);
             BindSingleton<AllianceHelpRemovedResponseSignal>(injectionBinder);
+
+            // The donate dialog: what is offered and chosen, the source kingdom chosen, and the
+            // donation and its success.
+            BindSingleton<AllianceDonateDialogModel>(injectionBinder);
+            BindSingleton<KingdomModel>(injectionBinder);
+            BindSingleton<DonateToAllianceSignal>(injectionBinder);
+            BindSingleton<DonateToAllianceSucceededSignal>(injectionBinder);
 
             // The research tab and dialog read the researches and their lock states, follow their
             // updates and ask to start or skip one.
