@@ -34,6 +34,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
             mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
             mediationBinder.BindView<AllianceDonateDialogView>().To<AllianceDonateDialogMediator>();
             mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
+            mediationBinder.BindView<AllianceMemberListTabView>().To<AllianceMemberListTabMediator>();
             mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();
             mediationBinder.BindView<ResearchUnlockedDialogView>().To<ResearchUnlockedDialogMediator>();
             mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
@@ -51,6 +52,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<AllianceDataUpdatedSignal>(injectionBinder);
             BindSingleton<ChangedAllianceSignal>(injectionBinder);
             BindSingleton<OpenAllianceInfoDialogSignal>(injectionBinder);
+            BindSingleton<LoadAllianceMemberListSignal>(injectionBinder);
             BindSingleton<OpenAllianceTradingDialogSignal>(injectionBinder);
             BindSingleton<NewAllianceMemberSignal>(injectionBinder);
             BindSingleton<AllianceHelpAcceptedSignal>(injectionBinder);
