@@ -44,9 +44,6 @@ namespace Tests.Alliance
             IInjectionBinder binder = AllianceHelpTests.StartWithOwnPlayer();
             try
             {
-                // PlayerConfig, which binds it, does not compile yet.
-                if (binder.GetBinding<OpenPlayerInfoDialogSignal>() == null)
-                    binder.Bind<OpenPlayerInfoDialogSignal>().ToSingleton();
                 var rankings = binder.GetInstance<PlayerRankingModel>();
                 rankings.cachedLevelbracketInfo = new Dictionary<int, LevelBracketXmlNodeVO>();
                 rankings.cachedPointsEventLevelbracketInfo = new Dictionary<int, LevelBracketXmlNodeVO>();
