@@ -6,7 +6,6 @@ using com.elroria.warlands.gameplay.alliance.signals.request;
 using com.elroria.warlands.gameplay.alliance.view;
 using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
 using com.elroria.warlands.gameplay.gameEntity.entities.reader;
-using com.elroria.warlands.gameplay.kingdoms.controller;
 using com.elroria.warlands.gameplay.kingdoms.controller.signals.sendDialog;
 using com.elroria.warlands.gameplay.kingdoms.model;
 using com.elroria.warlands.gameplay.network.controller;
@@ -77,11 +76,10 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<RequestResearchInstantSkipSignal>(injectionBinder);
 
             // The trading tab reads the resources and the transports under way and follows the
-            // kingdom switches and transport updates.
+            // transport updates (UIConfig binds the kingdom switch).
             BindSingleton<ResourcesReader>(injectionBinder);
             BindSingleton<ProgressTrackingModel>(injectionBinder);
             BindSingleton<ProgressEntryFinishedSignal>(injectionBinder);
-            BindSingleton<SwitchToKingdomSignal>(injectionBinder);
             BindSingleton<SkipAllianceTradeSignal>(injectionBinder);
             BindSingleton<KingdomTransferProgressTrackingUpdatedSignal>(injectionBinder);
         }
