@@ -6,8 +6,8 @@ using com.elroria.warlands.gameplay.alliance.signals.request;
 using com.elroria.warlands.gameplay.alliance.view;
 using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
 using com.elroria.warlands.gameplay.gameEntity.entities.reader;
-using com.elroria.warlands.gameplay.kingdoms.controller;
 using com.elroria.warlands.gameplay.kingdoms.controller.signals.sendDialog;
+using com.elroria.warlands.gameplay.kingdoms.model;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.progressTracking.model;
 using com.elroria.warlands.gameplay.progressTracking.signal;
@@ -31,7 +31,9 @@ namespace com.elroria.warlands.gameplay.alliance.config
             base.SetupMediatorBindings(mediationBinder);
 
             mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
+            mediationBinder.BindView<AllianceDonateDialogView>().To<AllianceDonateDialogMediator>();
             mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
+            mediationBinder.BindView<AllianceMemberListTabView>().To<AllianceMemberListTabMediator>();
             mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();
             mediationBinder.BindView<ResearchUnlockedDialogView>().To<ResearchUnlockedDialogMediator>();
             mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
@@ -49,12 +51,20 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<AllianceDataUpdatedSignal>(injectionBinder);
             BindSingleton<ChangedAllianceSignal>(injectionBinder);
             BindSingleton<OpenAllianceInfoDialogSignal>(injectionBinder);
+            BindSingleton<LoadAllianceMemberListSignal>(injectionBinder);
             BindSingleton<OpenAllianceTradingDialogSignal>(injectionBinder);
             BindSingleton<NewAllianceMemberSignal>(injectionBinder);
             BindSingleton<AllianceHelpAcceptedSignal>(injectionBinder);
             BindSingleton<AllianceHelpAskResponseSignal>(injectionBinder);
             BindSingleton<AllianceHelpFullUpdateSignal>(injectionBinder);
             BindSingleton<AllianceHelpRemovedResponseSignal>(injectionBinder);
+
+            // The donate dialog: what is offered and chosen, the source kingdom chosen, and the
+            // donation and its success.
+            BindSingleton<AllianceDonateDialogModel>(injectionBinder);
+            BindSingleton<KingdomModel>(injectionBinder);
+            BindSingleton<DonateToAllianceSignal>(injectionBinder);
+            BindSingleton<DonateToAllianceSucceededSignal>(injectionBinder);
 
             // The research tab and dialog read the researches and their lock states, follow their
             // updates and ask to start or skip one.
@@ -66,11 +76,10 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<RequestResearchInstantSkipSignal>(injectionBinder);
 
             // The trading tab reads the resources and the transports under way and follows the
-            // kingdom switches and transport updates.
+            // transport updates (UIConfig binds the kingdom switch).
             BindSingleton<ResourcesReader>(injectionBinder);
             BindSingleton<ProgressTrackingModel>(injectionBinder);
             BindSingleton<ProgressEntryFinishedSignal>(injectionBinder);
-            BindSingleton<SwitchToKingdomSignal>(injectionBinder);
             BindSingleton<SkipAllianceTradeSignal>(injectionBinder);
             BindSingleton<KingdomTransferProgressTrackingUpdatedSignal>(injectionBinder);
         }
