@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using com.elroria.warlands.commons.helper;
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
@@ -12,13 +11,8 @@ using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.gameplay.player;
 using com.elroria.warlands.gameplay.player.view;
 using com.elroria.warlands.gameplay.player.vos;
-using com.elroria.warlands.network.lockSystem.model;
-using com.elroria.warlands.startup;
 using com.elroria.warlands.uiSystem;
-using com.elroria.warlands.uiWidgets.UIHelpers;
-using com.elroria.warlands.utils;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Player;
-using strange.extensions.context.impl;
 using strange.extensions.injector.api;
 using UnityEngine;
 using UnityEngine.UI;
@@ -30,50 +24,15 @@ namespace Tests.Player
     public class PlayerInfoDialogTests
     {
         /// <summary>
-        /// The screen's prefab as the asset bundles would give it: the view with a blank object
-        /// for each of its serialized references (their own references left empty).
-        /// </summary>
-        private static void FillReferences(Component component, Transform root)
-        {
-            for (System.Type type = component.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
-            {
-                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (field.GetValue(component) != null || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null))
-                        continue;
-                    var child = new GameObject(field.Name);
-                    child.transform.SetParent(root, false);
-                    if (field.FieldType == typeof(GameObject))
-                        field.SetValue(component, child);
-                    else if (typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract)
-                        field.SetValue(component, child.AddComponent(field.FieldType));
-                }
-            }
-        }
-
-        private static T Field<T>(object view, string name)
-        {
-            return (T)typeof(PlayerInfoDialogView).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
-        }
-
-        /// <summary>
         /// Opened for the own player by the started program, the dialog shows the player's name,
         /// honor and fear and the ranks from the opening properties, and no message button.
         /// </summary>
         [Fact]
         public void TheDialogShowsTheOpenedPlayersData()
         {
-            EngineLoop.Reset();
+            IInjectionBinder binder = ScreenTestHelper.StartWithCanvas();
             try
             {
-                var root = new GameObject("GameStrangeContextView");
-                var contextView = root.AddComponent<GameStrangeContextView>();
-                new GameObject("Canvas").AddComponent<CanvasView>().transform.SetParent(root.transform, false);
-                EngineLoop.RunFrame();
-                IInjectionBinder binder = ((SingleContextSignalCommandMediationContext)contextView.context).InjectionBinder;
-                if (binder.GetBinding<LockSystemModel>() == null)
-                    binder.Bind<LockSystemModel>().ToSingleton();
-                Singleton<SpriteProvider>.CreateInstance();
                 var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
                 items.Honorlevels.Add(new HonorLevelItemsXmlNodeVO { Id = 122100000 });
                 binder.Unbind<BalancingXmlModel>();
@@ -95,21 +54,18 @@ namespace Tests.Player
                 player.Inventory.AddItem(new InventoryItem(101100125, 40));
                 player.Inventory.AddItem(new InventoryItem(101100058, 0));
 
-                GameObject prefab = Resources.Load<GameObject>(DialogConstants.PlayerInfoDialog);
-                FillReferences(prefab.AddComponent<PlayerInfoDialogView>(), prefab.transform);
+                GameObject prefab = ScreenTestHelper.Prefab<PlayerInfoDialogView>(DialogConstants.PlayerInfoDialog);
 
                 binder.GetInstance<OpenDialogSignal>().Dispatch(new OpenDialogVO(ScreenIdentifierCreator.PlayerInfoDialog(5), new PlayerInfoDialogVO(5, 12, 34)), DialogPriority.ForceForeground);
                 EngineLoop.RunFrames(2);
 
-                PlayerInfoDialogView view = null;
-                foreach (PlayerInfoDialogView found in Object.FindObjectsOfType<PlayerInfoDialogView>())
-                    if (found.gameObject != prefab) view = found;
-                Assert.Equal("Aldric", Field<Text>(view, "playerNameText").text);
-                Assert.Equal("250", Field<Text>(view, "honorValue").text);
-                Assert.Equal("40", Field<Text>(view, "fearValue").text);
-                Assert.Equal("12", Field<Text>(view, "honorRankingValue").text);
-                Assert.Equal("34", Field<Text>(view, "fearRankingValue").text);
-                Assert.False(Field<Button>(view, "sendMessageButton").gameObject.activeSelf);
+                PlayerInfoDialogView view = ScreenTestHelper.Opened<PlayerInfoDialogView>(prefab);
+                Assert.Equal("Aldric", ScreenTestHelper.Field<Text>(view, "playerNameText").text);
+                Assert.Equal("250", ScreenTestHelper.Field<Text>(view, "honorValue").text);
+                Assert.Equal("40", ScreenTestHelper.Field<Text>(view, "fearValue").text);
+                Assert.Equal("12", ScreenTestHelper.Field<Text>(view, "honorRankingValue").text);
+                Assert.Equal("34", ScreenTestHelper.Field<Text>(view, "fearRankingValue").text);
+                Assert.False(ScreenTestHelper.Field<Button>(view, "sendMessageButton").gameObject.activeSelf);
             }
             finally
             {

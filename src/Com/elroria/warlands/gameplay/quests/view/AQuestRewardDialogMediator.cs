@@ -1,7 +1,6 @@
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Quest;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Quest;
-using com.elroria.warlands.gameplay.friends;
 using com.elroria.warlands.gameplay.quests.view.factories;
 using com.elroria.warlands.gameplay.quests.vos;
 using com.elroria.warlands.network.messageHandling;
