@@ -12,9 +12,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.elroria.warlands.restriction;
 using com.elroria.warlands.gameplay.location.vos;
-using Gen.Com.Elroria.Warlands.Protocol.Data.IEN;
 using System;
-using com.elroria.warlands.gameplay.balancing.vos.itemsXml.kingdoms;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
 using Random = System.Random;
 
