@@ -5,9 +5,11 @@ using com.elroria.warlands.gameplay.alliance.signals;
 using com.elroria.warlands.gameplay.alliance.signals.request;
 using com.elroria.warlands.gameplay.alliance.view;
 using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
-using com.elroria.warlands.gameplay.location.signals.building;
-using com.elroria.warlands.gameplay.location.signals.fortification;
+using com.elroria.warlands.gameplay.gameEntity.entities.reader;
+using com.elroria.warlands.gameplay.kingdoms.controller;
+using com.elroria.warlands.gameplay.kingdoms.controller.signals.sendDialog;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.progressTracking.model;
 using com.elroria.warlands.gameplay.progressTracking.signal;
 using com.elroria.warlands.gameplay.research;
 using strange.extensions.command.api;
@@ -31,7 +33,9 @@ namespace com.elroria.warlands.gameplay.alliance.config
             mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
             mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
             mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();
+            mediationBinder.BindView<ResearchUnlockedDialogView>().To<ResearchUnlockedDialogMediator>();
             mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
+            mediationBinder.BindView<AllianceTradingTabView>().To<AllianceTradingTabMediator>();
         }
 
         public override void SetupBindings(IInjectionBinder injectionBinder)
@@ -52,16 +56,23 @@ namespace com.elroria.warlands.gameplay.alliance.config
             BindSingleton<AllianceHelpFullUpdateSignal>(injectionBinder);
             BindSingleton<AllianceHelpRemovedResponseSignal>(injectionBinder);
 
-            // The research tab reads the researches and their lock states and follows their
-            // updates.
+            // The research tab and dialog read the researches and their lock states, follow their
+            // updates and ask to start or skip one.
             BindSingleton<ResearchModel>(injectionBinder);
             BindSingleton<ResearchUpdatedSignal>(injectionBinder);
             BindSingleton<ResearchItemLockUpdater>(injectionBinder);
+            BindSingleton<RequestResearchStartSignal>(injectionBinder);
+            BindSingleton<RequestResearchSkipSignal>(injectionBinder);
+            BindSingleton<RequestResearchInstantSkipSignal>(injectionBinder);
 
-            // The area construction reply reports the changed building on the location signals.
-            BindSingleton<BuildingChangedSignal>(injectionBinder);
-            BindSingleton<FortificationChangedSignal>(injectionBinder);
-            BindSingleton<UpdateProgressEntrySignal>(injectionBinder);
+            // The trading tab reads the resources and the transports under way and follows the
+            // kingdom switches and transport updates.
+            BindSingleton<ResourcesReader>(injectionBinder);
+            BindSingleton<ProgressTrackingModel>(injectionBinder);
+            BindSingleton<ProgressEntryFinishedSignal>(injectionBinder);
+            BindSingleton<SwitchToKingdomSignal>(injectionBinder);
+            BindSingleton<SkipAllianceTradeSignal>(injectionBinder);
+            BindSingleton<KingdomTransferProgressTrackingUpdatedSignal>(injectionBinder);
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder)
