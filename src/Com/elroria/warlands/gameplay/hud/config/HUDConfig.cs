@@ -1,0 +1,18 @@
+using com.elroria.warlands.gameplay.hud.view.alliancePanel;
+using com.elroria.warlands.gameplay.network.controller;
+using strange.extensions.mediation.api;
+
+namespace com.elroria.warlands.gameplay.hud.config
+{
+    /// <summary>
+    /// Wires the HUD panels: the alliance panel with its open help requests.
+    /// </summary>
+    public class HUDConfig : AGameplayConfig
+    {
+        public override void SetupMediatorBindings(IMediationBinder mediationBinder)
+        {
+            base.SetupMediatorBindings(mediationBinder);
+            mediationBinder.BindView<AlliancePanelView>().To<AlliancePanelMediator>();
+        }
+    }
+}
