@@ -12,7 +12,6 @@ namespace com.elroria.warlands.gameplay.hud.view.TopVisitPanel
 	using com.elroria.warlands.gameplay.hud.view.TopBarPanel;
 	using com.elroria.warlands.messages.vo;
 	using com.elroria.warlands.gameplay.player;
-	using com.elroria.warlands.gameplay.signals;
 	using com.elroria.warlands.gameplay.worldmap;
 	using com.elroria.warlands.network.messageHandling;
 	using com.elroria.warlands.network.messageHandling.signal;
