@@ -23,6 +23,12 @@ namespace com.elroria.warlands.uiSystem
 		private float lastFadeOutTime = float.MinValue;
 
 		/// <summary>
+		/// Seconds left for a panel that counts its own fading down in CheckForFading (the world
+		/// map indicators); the base class does not use it.
+		/// </summary>
+		protected float counterToFadeIn;
+
+		/// <summary>
 		/// True hides the panel while a full-screen dialog is on screen.
 		/// </summary>
 		public bool DeactiveOnDialogOpen

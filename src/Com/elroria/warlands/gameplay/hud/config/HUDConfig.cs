@@ -1,22 +1,34 @@
+using com.elroria.warlands.gameplay.worldmap;
+using com.elroria.warlands.gameplay.hud.signal;
 using com.elroria.warlands.gameplay.hud.view.alliancePanel;
+using com.elroria.warlands.gameplay.hud.view.WorldMapIndicatorPanel;
 using com.elroria.warlands.gameplay.hud.view.TopVisitPanel;
 using com.elroria.warlands.gameplay.hud.view.TopBarPanel;
 using com.elroria.warlands.gameplay.network.controller;
+using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
 
 namespace com.elroria.warlands.gameplay.hud.config
 {
     /// <summary>
     /// Wires the HUD panels: the alliance panel with its open help requests and the top panel of a
-    /// visited castle.
+    /// visited castle, the world map indicators of the own castles and heroes (with the own castle
+    /// update signal and the hero portrait factory that they use).
     /// </summary>
     public class HUDConfig : AGameplayConfig
     {
+        public override void SetupBindings(IInjectionBinder injectionBinder)
+        {
+            BindSingleton<OwnCastleUpdatedSignal>(injectionBinder);
+            injectionBinder.Bind<WorldMapHeroSelectionVOFactory>().To<WorldMapHeroSelectionVOFactory>();
+        }
+
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
         {
             base.SetupMediatorBindings(mediationBinder);
             mediationBinder.BindView<AlliancePanelView>().To<AlliancePanelMediator>();
             mediationBinder.BindView<VisitTopPanelView>().To<VisitTopPanelMediator>();
+            mediationBinder.BindView<WorldMapIndicatorPanelView>().To<WorldMapIndicatorPanelMediator>();
         }
     }
 }

@@ -2,7 +2,6 @@ namespace com.elroria.warlands.gameplay.hud.view.WorldMapIndicatorPanel
 {
 
 	using System.Collections.Generic;
-	using com.elroria.warlands.configModel;
 	using com.elroria.warlands.gameplay.castle.model;
 	using com.elroria.warlands.gameplay.castle.vos;
 	using com.elroria.warlands.gameplay.gameEntity.entities;
@@ -12,7 +11,6 @@ namespace com.elroria.warlands.gameplay.hud.view.WorldMapIndicatorPanel
 	using com.elroria.warlands.gameplay.worldmap;
 	using com.elroria.warlands.network.messageHandling.model;
 	using com.elroria.warlands.uiSystem;
-	using com.elroria.warlands.utils.vo;
 	using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 	using com.elroria.warlands.uiSystem.events;
 	using com.elroria.warlands.uiWidgets;

@@ -2,7 +2,6 @@ namespace com.elroria.warlands.gameplay.hud.view.WorldMapIndicatorPanel
 {
 	using com.elroria.warlands.gameplay.castle.vos;
 	using com.elroria.warlands.gameplay.heroes;
-	using com.elroria.warlands.gameplay.vote.trigger.model;
 	using com.elroria.warlands.gameplay.worldmap;
 	using com.elroria.warlands.uiSystem;
 	using com.elroria.warlands.uiSystem.events;
