@@ -1,6 +1,8 @@
 using com.elroria.warlands.gameplay.worldmap;
 using com.elroria.warlands.gameplay.hud.signal;
 using com.elroria.warlands.gameplay.hud.view.alliancePanel;
+using com.elroria.warlands.gameplay.hud.view.ProductionPanel;
+using com.elroria.warlands.gameplay.progressTracking.signal;
 using com.elroria.warlands.gameplay.hud.view.WorldMapIndicatorPanel;
 using com.elroria.warlands.gameplay.hud.view.TopVisitPanel;
 using com.elroria.warlands.gameplay.hud.view.TopBarPanel;
@@ -13,7 +15,8 @@ namespace com.elroria.warlands.gameplay.hud.config
     /// <summary>
     /// Wires the HUD panels: the alliance panel with its open help requests and the top panel of a
     /// visited castle, the world map indicators of the own castles and heroes (with the own castle
-    /// update signal and the hero portrait factory that they use).
+    /// update signal and the hero portrait factory that they use), and the production panel with
+    /// its row factory and signals.
     /// </summary>
     public class HUDConfig : AGameplayConfig
     {
@@ -21,6 +24,9 @@ namespace com.elroria.warlands.gameplay.hud.config
         {
             BindSingleton<OwnCastleUpdatedSignal>(injectionBinder);
             injectionBinder.Bind<WorldMapHeroSelectionVOFactory>().To<WorldMapHeroSelectionVOFactory>();
+            BindSingleton<ProductionPanelExpansionChangedSignal>(injectionBinder);
+            BindSingleton<ProgressTrackingModelChangedSignal>(injectionBinder);
+            BindSingleton<HUDProductionItemVOFactory>(injectionBinder);
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
@@ -29,6 +35,7 @@ namespace com.elroria.warlands.gameplay.hud.config
             mediationBinder.BindView<AlliancePanelView>().To<AlliancePanelMediator>();
             mediationBinder.BindView<VisitTopPanelView>().To<VisitTopPanelMediator>();
             mediationBinder.BindView<WorldMapIndicatorPanelView>().To<WorldMapIndicatorPanelMediator>();
+            mediationBinder.BindView<HUDProductionPanelView>().To<HUDProductionPanelMediator>();
         }
     }
 }

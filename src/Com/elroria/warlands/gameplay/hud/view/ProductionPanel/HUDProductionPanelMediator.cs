@@ -2,7 +2,7 @@ using com.elroria.warlands.gameplay.alliance.allianceHelp;
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
-using com.elroria.warlands.gameplay.gameEntity.entities.types;
+using com.elroria.warlands.gameplay.hud.view.ProductionPanel.vos;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.gameplay.location.signals.ui;
