@@ -1,11 +1,14 @@
 using System.Collections.Generic;
+using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.playerLevels;
+using com.elroria.warlands.gameplay.gameEntity.items;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.vos;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.serverData;
-using com.elroria.warlands.gameplay.input;
 using com.elroria.warlands.gameplay.location.components.buildings;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.enums;
@@ -14,6 +17,7 @@ using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.signals.fortification;
 using com.elroria.warlands.gameplay.location.view.castleview;
+using com.elroria.warlands.gameplay.location.view.UI.placment;
 using com.elroria.warlands.gameplay.location.view.castleview.factories.tilevo;
 using com.elroria.warlands.gameplay.location.vos;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
@@ -41,13 +45,19 @@ namespace Tests.Location
 		/// Starts the root context as host/ does and gives the own player (of a faction) an own
 		/// active area.
 		/// </summary>
-		private void StartWithOwnArea()
+		private void StartWithOwnArea(ItemsXmlVO items = null)
 		{
 			EngineLoop.Reset();
 			GameStrangeContextView view = new GameObject("GameStrangeContextView").AddComponent<GameStrangeContextView>();
 			EngineLoop.RunFrames(2);
 			binder = ((SingleContextSignalCommandMediationContext)view.context).InjectionBinder;
 			GameEntityModel model = binder.GetInstance<GameEntityModel>();
+			if (items != null)
+			{
+				BalancingXmlModel balancing = new BalancingXmlModel(items);
+				binder.Bind<BalancingXmlModel>().ToValue(balancing);
+				model.GameEntityFactory.BalancingXmlModel = balancing;
+			}
 			AGameEntity faction = Create(model, (int)FactionEnum.Lion, EntityType.FACTION);
 			AGameEntity player = Create(model, 5, EntityType.PLAYER);
 			player.Parent = faction;
@@ -83,8 +93,6 @@ namespace Tests.Location
 
 		private void Stop()
 		{
-			// The input manager stays on the touch events after the frame loop is reset.
-			binder.GetInstance<IInputManager>().Clear();
 			EngineLoop.Reset();
 		}
 
@@ -199,6 +207,93 @@ namespace Tests.Location
 				Assert.NotSame(first, entryPoint.FortificationGoManager.GetFirstFortificationGO(wall.Token));
 				EngineLoop.RunFrame();
 				Assert.Equal(3, entryPoint.FortificationGoManager.transform.Find("Fortification").childCount);
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+
+		[Fact]
+		public void ANewBuildingIsBoughtOnlyWhenItsPlacementIsConfirmed()
+		{
+			StartWithOwnArea();
+			try
+			{
+				area.Expand(new ExpansionVO(new IntVector2(0, 0), ExpansionDirection.Vertical));
+				area.Expand(new ExpansionVO(new IntVector2(0, 0), ExpansionDirection.Horizontal));
+				OpenLocationView();
+				var bought = new List<IBasicBuildingVO>();
+				binder.GetInstance<BuyBuildingSignal>().AddListener(bought.Add);
+				var placements = new List<BuildingPlacementUIPropertyVO>();
+				binder.GetInstance<OpenPanelSignal>().AddListener(panel =>
+				{
+					if (panel.Properties is BuildingPlacementUIPropertyVO placement) placements.Add(placement);
+				});
+				StartPlaceMentModeSignal startPlacement = binder.GetInstance<StartPlaceMentModeSignal>();
+				ConfirmBuildingPlacementSignal confirm = binder.GetInstance<ConfirmBuildingPlacementSignal>();
+				BuildingVO mill = new BuildingVO(new BuildingItemXmlNodeVo { Id = 100031, Name = "mill", Width = 3, Height = 3 });
+
+				// Outside the explored cells: the panel says it cannot stand there; cancelled.
+				mill.Coordinates = new IntVector2(40, 40);
+				startPlacement.Dispatch(mill);
+				Assert.False(placements[0].IsValidPosition);
+				confirm.Dispatch(false);
+				Assert.Empty(bought);
+
+				mill.Coordinates = new IntVector2(1, 1);
+				startPlacement.Dispatch(mill);
+				Assert.True(placements[1].IsValidPosition);
+				confirm.Dispatch(true);
+				Assert.Equal(new IntVector2(1, 1), Assert.Single(bought).Coordinates);
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+
+		[Fact]
+		public void AReadyBuildingShowsTheUpgradeArrowOnceThePlayerReachesTheNextLevel()
+		{
+			ItemsXmlVO items = ScriptableObject.CreateInstance<ItemsXmlVO>();
+			items.Playerlevels.Add(new PlayerLevelItemXmlNodeVo { Level = 1, RequiredXP = 0 });
+			items.Playerlevels.Add(new PlayerLevelItemXmlNodeVo { Level = 2, RequiredXP = 100 });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = 100102, Name = "farm", RequiredLevel = 2 });
+			StartWithOwnArea(items);
+			try
+			{
+				BuildingItemXmlNodeVo farmLevel1 = new BuildingItemXmlNodeVo { Id = 100101, Name = "farm", Width = 3, Height = 3, UpgradeBuildingID = 100102 };
+				BuildingVO farm = new BuildingVO(farmLevel1, 11) { Coordinates = new IntVector2(4, 6) };
+				BuildingVO upgrading = new BuildingVO(farmLevel1, 12) { Coordinates = new IntVector2(10, 6), BuildingStatus = BuildingStatus.UpgradeInProgress };
+				area.Build(farm);
+				area.Build(upgrading);
+				PlayerEntity player = binder.GetInstance<GameEntityModel>().OwnPlayer;
+				player.Inventory.AddItem(new InventoryItem(101100058, 0));
+				LocationViewEntryPoint entryPoint = OpenLocationView();
+				BuildingInfoComponent farmInfo = entryPoint.BuildingLocationGoManager.GetBuildingToId(11).GetComponent<BuildingInfoComponent>();
+				Assert.False(farmInfo.ShowUpgradeIndicator);
+
+				player.SetValue(101100058, 100);
+				binder.GetInstance<PlayerLeveledUpSignal>().Dispatch();
+				Assert.True(farmInfo.ShowUpgradeIndicator);
+				Assert.False(entryPoint.BuildingLocationGoManager.GetBuildingToId(12).GetComponent<BuildingInfoComponent>().ShowUpgradeIndicator);
+			}
+			finally
+			{
+				Stop();
+			}
+		}
+
+		[Fact]
+		public void ATapAfterTheLocationIsLeftReachesNoDestroyedManager()
+		{
+			StartWithOwnArea();
+			try
+			{
+				Object.Destroy(OpenLocationView().gameObject);
+				EngineLoop.RunFrame();
+				EasyTouch.Raise(EasyTouch.EvtType.On_SimpleTap, new Gesture());
 			}
 			finally
 			{

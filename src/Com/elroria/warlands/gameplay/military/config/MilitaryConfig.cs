@@ -7,7 +7,6 @@ using com.elroria.warlands.gameplay.military.tools.provider;
 using com.elroria.warlands.gameplay.military.view.infoDialog;
 using com.elroria.warlands.gameplay.military.view.productionDialog;
 using com.elroria.warlands.gameplay.network.controller;
-using com.elroria.warlands.startup.signal;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
@@ -67,22 +66,21 @@ namespace com.elroria.warlands.gameplay.military.config
             BindSingleton<UpdateHospitalCapacityIndicatorSignal>(injectionBinder);
             BindSingleton<UpgradeMilitaryItemSignal>(injectionBinder);
             BindSingleton<UpgradeMilitaryItemVOsCreatedSignal>(injectionBinder);
-            // The hero dialog's signals: a hero's troops, skin and strength changed.
+            // The hero dialog's signals: a hero's troops and skin changed (its strength: BattlesConfig).
             BindSingleton<HeroUnitsChangedSignal>(injectionBinder);
             BindSingleton<HeroOverviewChangedSignal>(injectionBinder);
-            BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
             BindSingleton<ChangeHeroSkinSignal>(injectionBinder);
-            // The recruiting dialog refreshes its resources on it.
-            if (injectionBinder.GetBinding<UpdateEachSecondSignal>() == null)
-            {
-                BindSingleton<UpdateEachSecondSignal>(injectionBinder);
-            }
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder)
         {
             // The production dialog asks for the item list of a tab (kingdom, type, production).
             commandBinder.Bind<UpdateAllMilitaryItemsSignal>().To<CreateMilitaryItemVOsCommand>();
+            // The queue's cancel button: confirm, then cancel the selected order at the server.
+            commandBinder.Bind<CancelMilitaryRecruitingSignal>().To<CancelMilitaryRecruitingCommand>();
+            // The regiment filter of the lists: stepped by the item navigator, reset by the tutorial.
+            commandBinder.Bind<FilterMilitaryItemsSignal>().To<FilterMilitaryItemsCommand>();
+            commandBinder.Bind<ResetMilitaryFiltersSignal>().To<ResetMilitaryFiltersCommand>();
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
