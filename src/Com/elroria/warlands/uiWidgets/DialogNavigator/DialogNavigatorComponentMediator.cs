@@ -80,9 +80,8 @@ namespace com.elroria.warlands.uiWidgets.DialogNavigator
 		private void UpdateInventory(int xmlId)
         {
             // The inventory signal fires for any stat, so only the local gems id refreshes the
-            // label, once the own player is known (dialogs open before login too). The balance is
-            // rounded to zero decimal places.
-            if (xmlId == (int)SoftStatIds.GemsLocal_id101100000 && GameEntityModelReader.OwnPlayer != null)
+            // label. The balance is rounded to zero decimal places.
+            if (xmlId == (int)SoftStatIds.GemsLocal_id101100000)
 		        View.HardCurrencyLabel = Localize.Number(GameEntityModelReader.OwnPlayer.GetCurrentGems(), 0, LocalizeRoundOption.Round);
         }
 
