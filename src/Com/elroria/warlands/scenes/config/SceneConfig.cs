@@ -1,14 +1,10 @@
-using com.elroria.warlands.controller;
 using com.elroria.warlands.gameplay.location.controller;
-using com.elroria.warlands.gameplay.notifications.signal;
-using com.elroria.warlands.gameplay.player;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.controller;
 using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.startup.signal;
-using com.elroria.warlands.tracking.signal;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 
@@ -36,12 +32,6 @@ namespace com.elroria.warlands.scenes.config
 		public override void SetupCustomThings(IInjectionBinder injectionBinder, ICommandBinder commandBinder)
 		{
 			base.SetupCustomThings(injectionBinder, commandBinder);
-			// Signals the location's controller sends that no config binds yet (nothing answers them).
-			BindSingletonIfUnbound<SetUpStartUpNotificationsSignal>(injectionBinder);
-			BindSingletonIfUnbound<TrackFirstInstanceEventSignal>(injectionBinder);
-			BindSingletonIfUnbound<UpdateHappinessSignal>(injectionBinder);
-			BindSingletonIfUnbound<CheckPlayerNameForceDialogSignal>(injectionBinder);
-			BindSingletonIfUnbound<CheckSaveAccountHintSignal>(injectionBinder);
 			injectionBinder.GetInstance<SceneModel>().SetController(SceneEnum.Location, injectionBinder.GetInstance<LocationSceneController>());
 		}
 
@@ -50,14 +40,6 @@ namespace com.elroria.warlands.scenes.config
 			base.SetupCommandBindings(commandBinder);
 			commandBinder.Bind<LoadSceneSignal>().To<LoadSceneCommand>();
 			commandBinder.Bind<SwitchSceneSignal>().To<SwitchSceneCommand>();
-		}
-
-		private void BindSingletonIfUnbound<T>(IInjectionBinder injectionBinder)
-		{
-			if (injectionBinder.GetBinding<T>() == null)
-			{
-				BindSingleton<T>(injectionBinder);
-			}
 		}
 	}
 }
