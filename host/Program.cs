@@ -36,12 +36,7 @@ namespace Host
             });
             reader.IsBackground = true;
 
-            GameObject root = new GameObject("GameStrangeContextView");
-            root.AddComponent<GameStrangeContextView>();
-            // The start scene's UI canvas; its view builds the layers under it.
-            GameObject canvas = new GameObject("Canvas");
-            canvas.transform.SetParent(root.transform, false);
-            canvas.AddComponent<CanvasView>();
+            StartScene();
             reader.Start();
 
             Stopwatch clock = Stopwatch.StartNew();
@@ -75,7 +70,23 @@ namespace Host
             return 0;
         }
 
-        private static void RunTypedLine(string line)
+        /// <summary>
+        /// The start scene's objects, as the engine makes them when it loads that scene: the root
+        /// object with the project's ContextView, whose Awake starts the root context.
+        /// </summary>
+        public static GameStrangeContextView StartScene()
+        {
+            GameObject root = new GameObject("GameStrangeContextView");
+            GameStrangeContextView view = root.AddComponent<GameStrangeContextView>();
+            // The start scene's UI canvas; its view builds the layers under it.
+            GameObject canvas = new GameObject("Canvas");
+            canvas.transform.SetParent(root.transform, false);
+            canvas.AddComponent<CanvasView>();
+            return view;
+        }
+
+        /// <summary> One typed line: a host line (quit, back) or a debug console command. </summary>
+        public static void RunTypedLine(string line)
         {
             if (line.Length == 0)
             {

@@ -16,6 +16,7 @@ using Com.Quabeto.Core.Protocol;
 using Com.Quabeto.Core.Protocol.Player;
 using Core.Net;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Cheats;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Basic;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Quest;
@@ -27,7 +28,12 @@ using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMo
 
 namespace GameServerStub
 {
-    public class GameServerStandIn
+    /// <remarks>
+    /// Partial: each part of the game answers its requests in its own file
+    /// (GameServerStandIn.&lt;Part&gt;.cs), which fills <see cref="handlers"/> and <see cref="cheats"/>
+    /// in its Add...Handlers method and keeps its own state in <see cref="Account"/>.
+    /// </remarks>
+    public partial class GameServerStandIn
     {
         public const int ZoneSelectCommand = 999;
 
@@ -52,7 +58,7 @@ namespace GameServerStub
         /// <summary> A player's home area id: this offset plus the player id. </summary>
         public const int AreaIdOffset = 1000;
 
-        private class Account
+        private partial class Account
         {
             public int PlayerId;
             public string Name;
@@ -61,7 +67,7 @@ namespace GameServerStub
             public string Prefs = string.Empty;
         }
 
-        private class Session
+        private partial class Session
         {
             public Stream Stream;
             public string Zone;
@@ -75,12 +81,39 @@ namespace GameServerStub
         private Thread acceptThread;
         private static Dictionary<string, Type> responseTypes;
 
+        /// <summary> Answers by command id, filled by the parts' Add...Handlers methods. </summary>
+        private readonly Dictionary<int, Action<Session, BinaryServerCommand>> handlers = new Dictionary<int, Action<Session, BinaryServerCommand>>();
+
+        /// <summary> Cheats by their name in lower case, with the request's parameters. </summary>
+        private readonly Dictionary<string, Action<Session, RequestCheatNetwork>> cheats = new Dictionary<string, Action<Session, RequestCheatNetwork>>();
+
         public GameServerStandIn()
         {
             MinClientVersion = 1027000;
             MaxClientVersion = 1027999;
             Log = message => { };
+            AddPlayerHandlers();
+            AddCastleHandlers();
+            AddMilitaryHandlers();
+            AddWorldMapHandlers();
+            AddSocialHandlers();
+            AddProgressHandlers();
+            AddSystemHandlers();
         }
+
+        partial void AddPlayerHandlers();
+
+        partial void AddCastleHandlers();
+
+        partial void AddMilitaryHandlers();
+
+        partial void AddWorldMapHandlers();
+
+        partial void AddSocialHandlers();
+
+        partial void AddProgressHandlers();
+
+        partial void AddSystemHandlers();
 
         /// <summary> Client versions below this get "too low", with StoreUpdateUrl. </summary>
         public int MinClientVersion { get; set; }
@@ -252,6 +285,10 @@ namespace GameServerStub
             {
                 // The stand-in keeps no quests, so none is finished.
                 Reply(session, id, new ResponseFinishedQuestsInfoNetwork { StatusCode = StatusForSession(session) });
+            }
+            else if (handlers.ContainsKey(id))
+            {
+                handlers[id](session, request);
             }
             else
             {
