@@ -1,14 +1,14 @@
-// The engine's part of running the game, and no more: it makes the start scene's root object
-// (a GameObject carrying GameStrangeContextView, whose Awake starts the root context, with the UI
-// canvas under it), runs the engine stand-in's frames at about real time, and feeds each line of
-// standard input to the debug console as a typed command (`back` presses the device's back
-// button), until `quit` or the end of input.
+// The engine's part of running the game, and no more: it makes the start scene's objects (from
+// Resources/Scenes/Init.json: the root object carrying GameStrangeContextView, whose Awake starts
+// the root context, with the UI canvas under it, the audio player, the loading screen ...), runs the
+// engine stand-in's frames at about real time, and feeds each line of standard input to the debug
+// console as a typed command (`back` presses the device's back button, `pause` and `resume` send
+// the application to the background and back), until `quit` or the end of input.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Threading;
 using com.elroria.warlands.startup;
-using com.elroria.warlands.uiSystem;
 using Opencoding.CommandHandlerSystem;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
@@ -20,6 +20,15 @@ namespace Host
         public const string QuitCommand = "quit";
         /// <summary>Presses the device's back button (the Escape key) for the next frame.</summary>
         public const string BackCommand = "back";
+        /// <summary>Sends the application to the background: no frames run until `resume`.</summary>
+        public const string PauseCommand = "pause";
+        /// <summary>Brings the application back from the background.</summary>
+        public const string ResumeCommand = "resume";
+        /// <summary>The start scene, the first of the build (SceneEnum.Init).</summary>
+        public const string StartSceneName = "Init";
+
+        /// <summary>True between `pause` and `resume`: the engine runs no frames in the background.</summary>
+        private static bool paused;
 
         public static int Main(string[] args)
         {
@@ -55,7 +64,10 @@ namespace Host
                     break;
                 }
 
-                EngineLoop.RunFrame();
+                if (!paused)
+                {
+                    EngineLoop.RunFrame();
+                }
 
                 nextFrame += EngineLoop.FrameSeconds;
                 double wait = nextFrame - clock.Elapsed.TotalSeconds;
@@ -71,21 +83,17 @@ namespace Host
         }
 
         /// <summary>
-        /// The start scene's objects, as the engine makes them when it loads that scene: the root
+        /// The start scene's objects, as the engine makes them when it starts: among them the root
         /// object with the project's ContextView, whose Awake starts the root context.
         /// </summary>
         public static GameStrangeContextView StartScene()
         {
-            GameObject root = new GameObject("GameStrangeContextView");
-            GameStrangeContextView view = root.AddComponent<GameStrangeContextView>();
-            // The start scene's UI canvas; its view builds the layers under it.
-            GameObject canvas = new GameObject("Canvas");
-            canvas.transform.SetParent(root.transform, false);
-            canvas.AddComponent<CanvasView>();
-            return view;
+            paused = false;
+            EngineLoop.LoadFirstScene(StartSceneName);
+            return UnityEngine.Object.FindObjectOfType<GameStrangeContextView>();
         }
 
-        /// <summary> One typed line: a host line (quit, back) or a debug console command. </summary>
+        /// <summary> One typed line: a host line (quit, back, pause, resume) or a debug console command. </summary>
         public static void RunTypedLine(string line)
         {
             if (line.Length == 0)
@@ -100,6 +108,12 @@ namespace Host
             if (string.Equals(line, BackCommand, StringComparison.OrdinalIgnoreCase))
             {
                 Input.PressKey(KeyCode.Escape);
+                return;
+            }
+            if (string.Equals(line, PauseCommand, StringComparison.OrdinalIgnoreCase) || string.Equals(line, ResumeCommand, StringComparison.OrdinalIgnoreCase))
+            {
+                paused = string.Equals(line, PauseCommand, StringComparison.OrdinalIgnoreCase);
+                EngineLoop.PauseApplication(paused);
                 return;
             }
             try

@@ -76,6 +76,22 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Makes the start scene's objects at once, as the player does when it starts.</summary>
+		public static void LoadFirstScene(string sceneName)
+		{
+			SceneManagement.SceneManager.LoadFirstScene(sceneName);
+		}
+
+		/// <summary>
+		/// The application goes to the background (true) or comes back (false): every active
+		/// behaviour gets OnApplicationPause, as the engine sends it.
+		/// </summary>
+		public static void PauseApplication(bool paused)
+		{
+			Debug.Log(paused ? "Application paused" : "Application resumed");
+			Lifecycle.Broadcast("OnApplicationPause", paused);
+		}
+
 		public static void RunFrames(int count)
 		{
 			for (int i = 0; i < count; i++) RunFrame();

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: physics (rays against collider boxes), animation, audio, particles,
-// navigation, input, screen and device information. Plain state holders: nothing plays, moves by
-// itself or reads a device.
+// navigation, input, screen and device information. Plain state holders: nothing plays (an
+// AudioSource logs what it would play), moves by itself or reads a device.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -539,7 +539,14 @@ namespace UnityEngine
 			}
 		}
 
-		public void Play() { playing = true; startedAt = Time.time; }
+		/// <summary>Nothing is heard: what would play is logged.</summary>
+		public void Play()
+		{
+			playing = true;
+			startedAt = Time.time;
+			Debug.Log("AudioSource: plays " + (clip != null ? clip.name : "no clip") + (outputAudioMixerGroup != null ? " in " + outputAudioMixerGroup.name : "") + (loop ? ", looping" : ""));
+		}
+
 		public void Play(ulong delay) { Play(); }
 		public void PlayDelayed(float delay) { Play(); }
 		public void PlayOneShot(AudioClip clip) { }
@@ -860,15 +867,27 @@ namespace UnityEngine
 
 namespace UnityEngine.Audio
 {
-	/// <summary>Holds its exposed parameters; nothing is mixed.</summary>
+	/// <summary>Holds its exposed parameters and its groups (as a scene gives them); nothing is mixed.</summary>
 	public class AudioMixer : Object
 	{
 		private readonly Dictionary<string, float> parameters = new Dictionary<string, float>();
+		/// <summary>The groups' paths ("Master", "Master/Music"); a group is named after the last part.</summary>
+		private string[] groups = new string[0];
+		private AudioMixerGroup[] groupObjects;
 		public AudioMixerGroup outputAudioMixerGroup { get; set; }
 		public bool SetFloat(string name, float value) { parameters[name] = value; return true; }
 		public bool GetFloat(string name, out float value) { return parameters.TryGetValue(name, out value); }
 		public bool ClearFloat(string name) { return parameters.Remove(name); }
-		public AudioMixerGroup[] FindMatchingGroups(string subPath) { return new AudioMixerGroup[0]; }
+		/// <summary>The groups whose path contains the sub-path.</summary>
+		public AudioMixerGroup[] FindMatchingGroups(string subPath)
+		{
+			if (groupObjects == null || groupObjects.Length != groups.Length)
+				groupObjects = Array.ConvertAll(groups, path => new AudioMixerGroup { RawName = path.Substring(path.LastIndexOf('/') + 1), audioMixer = this });
+			List<AudioMixerGroup> found = new List<AudioMixerGroup>();
+			for (int i = 0; i < groups.Length; i++)
+				if (groups[i].Contains(subPath)) found.Add(groupObjects[i]);
+			return found.ToArray();
+		}
 		public AudioMixerSnapshot FindSnapshot(string name) { return new AudioMixerSnapshot { RawName = name, audioMixer = this }; }
 	}
 

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: scenes. There are no scene files: loading a scene destroys the
-// objects not kept with DontDestroyOnLoad (single mode), makes an empty scene and raises sceneLoaded.
+// Stand-in for the Unity engine: scenes. Loading a scene destroys the objects not kept with
+// DontDestroyOnLoad (single mode), makes the scene's objects (SceneObjects: read from
+// Resources/Scenes/<name>.json, none without that file) and raises sceneLoaded.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -34,7 +35,8 @@ namespace UnityEngine.SceneManagement
 
 	/// <summary>
 	/// Scene loads happen at the start of the next frame, as in the engine: a single load destroys
-	/// the objects not kept with DontDestroyOnLoad, then sceneLoaded and OnLevelWasLoaded are sent.
+	/// the objects not kept with DontDestroyOnLoad, the scene's objects are made (Awake, OnEnable),
+	/// then sceneLoaded and OnLevelWasLoaded are sent, before the objects' Start.
 	/// Build indices are given to scene names in the order they are first loaded (the start scene is 0).
 	/// </summary>
 	public static class SceneManager
@@ -102,6 +104,7 @@ namespace UnityEngine.SceneManagement
 					active = loaded;
 					Time.timeSinceLevelLoad = 0f;
 				}
+				SceneObjects.Make(load.name);
 				load.operation.Complete();
 				sceneLoaded?.Invoke(loaded, load.mode);
 				if (load.mode == LoadSceneMode.Single)
@@ -112,9 +115,18 @@ namespace UnityEngine.SceneManagement
 			}
 		}
 
+		/// <summary>The first scene, made at once as the player makes it at its start (build index 0).</summary>
+		internal static void LoadFirstScene(string sceneName)
+		{
+			buildOrder[0] = sceneName;
+			active = new Scene { handle = nextHandle++, sceneName = sceneName, index = 0 };
+			SceneObjects.Make(sceneName);
+		}
+
 		internal static void ResetScenes()
 		{
 			pending.Clear();
+			buildOrder.Clear();
 			active = NewScene("Main");
 			sceneLoaded = null;
 			sceneUnloaded = null;

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: its serialization rules, used by Instantiate (copy of an object
-// and its components' serialized fields), by Resources (a ScriptableObject filled from JSON) and by
-// AddComponent (a script's serialized arrays, lists and serializable classes are never null).
+// and its components' serialized fields), by Resources (a ScriptableObject filled from JSON), by a
+// scene's load (its objects' values, SceneObjects) and by AddComponent (a script's serialized
+// arrays, lists and serializable classes are never null).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -149,9 +150,18 @@ namespace UnityEngine
 			if (IsPlain(type)) { value = token.ToObject(type); return true; }
 			if (typeof(Object).IsAssignableFrom(type))
 			{
-				// A reference to another asset is written as its Resources path.
+				// A reference to another asset is written as its Resources path; in a scene, "#path"
+				// names an object of the scene, and an engine asset may be written with its values.
+				if (token is JObject asset && !typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject) && depth < MaxDepth)
+				{
+					Object blank = (Object)New(type);
+					FillFromJson(blank, asset, depth + 1);
+					value = blank;
+					return true;
+				}
 				if (token.Type != JTokenType.String) return false;
-				value = Resources.Load((string)token, type);
+				string path = (string)token;
+				value = path.StartsWith("#") ? SceneObjects.Reference(path, type) : Resources.Load(path, type);
 				return true;
 			}
 			if (depth >= MaxDepth) return false;

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
@@ -14,6 +16,7 @@ using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.injector.api;
 using strange.extensions.injector.impl;
+using UnityEngine;
 using Xunit;
 
 namespace Tests.Scenes
@@ -21,9 +24,9 @@ namespace Tests.Scenes
 	/// <summary>
 	/// A scene load through SceneConfig's bindings: the old scene is destroyed, the new scene's
 	/// controller loads its data and bundles, and its game objects are built only once both init
-	/// signals have come.
+	/// signals have come, in the frame that loads the engine scene (here one without objects).
 	/// </summary>
-	public class SceneLoadingTests
+	public class SceneLoadingTests : IDisposable
 	{
 		/// <summary> Records its steps; with Immediate it reports both loads at once, as the location's controller can. </summary>
 		class RecordingController : ISceneController
@@ -53,9 +56,12 @@ namespace Tests.Scenes
 		readonly SceneModel sceneModel;
 		readonly GameEntityModel entities = new GameEntityModel();
 		readonly List<SceneEnum> levelsLoaded = new List<SceneEnum>();
+		readonly string resourcesRoot = Resources.Root;
 
 		public SceneLoadingTests()
 		{
+			EngineLoop.Reset();
+			Resources.Root = Path.Combine(Path.GetTempPath(), "no-scene-files");
 			binder.Bind<IInjectionBinder>().ToValue(binder);
 			binder.Bind<ICommandBinder>().To<SignalCommandBinder>().ToSingleton();
 			binder.Bind<GameEntityModel>().Bind<IGameEntityModelReader>().ToValue(entities);
@@ -64,6 +70,12 @@ namespace Tests.Scenes
 			config.SetupCommandBindings(binder.GetInstance<ICommandBinder>());
 			sceneModel = binder.GetInstance<SceneModel>();
 			binder.GetInstance<LevelLoadedSignal>().AddListener(levelsLoaded.Add);
+		}
+
+		public void Dispose()
+		{
+			EngineLoop.Reset();
+			Resources.Root = resourcesRoot;
 		}
 
 		RecordingController Register(SceneEnum scene, bool immediate)
@@ -86,6 +98,8 @@ namespace Tests.Scenes
 			Assert.Equal(SceneEnum.None, sceneModel.ActiveScene);
 
 			binder.GetInstance<SceneInitServerDataIsLoadedSignal>().Dispatch();
+			Assert.Equal(new[] { "LoadServerData IceKingdom", "LoadAssetBundles" }, location.Steps);
+			EngineLoop.RunFrame();
 			Assert.Equal(new[] { "LoadServerData IceKingdom", "LoadAssetBundles", "InitGameObjects" }, location.Steps);
 			Assert.False(sceneModel.IsLoading);
 			Assert.Equal(SceneEnum.Location, sceneModel.ActiveScene);
@@ -95,6 +109,7 @@ namespace Tests.Scenes
 			// A later init signal (another load's) builds nothing twice.
 			binder.GetInstance<SceneInitServerDataIsLoadedSignal>().Dispatch();
 			binder.GetInstance<SceneInitAssetBundlesAreLoadedSignal>().Dispatch();
+			EngineLoop.RunFrame();
 			Assert.Single(location.Steps, "InitGameObjects");
 		}
 
@@ -107,16 +122,19 @@ namespace Tests.Scenes
 			entities.OwnActiveArea = home;
 			entities.ActiveArea = new AreaEntity(new GameEntityToken(9, DataEntityTypeClient.DataEntityTypeType.AREA));
 			binder.GetInstance<LoadSceneSignal>().Dispatch(SceneEnum.Location, KingdomType.MainKingdom);
+			EngineLoop.RunFrame();
 			Assert.Equal(SceneModeEnum.OtherCastle, sceneModel.SceneMode);
 
 			binder.GetInstance<SwitchSceneSignal>().Dispatch(KingdomType.MainKingdom);
 			Assert.Equal("DestroyScene", location.Steps[location.Steps.Count - 1]);
+			EngineLoop.RunFrame();
 			Assert.Equal(new[] { "LoadServerData MainKingdom", "LoadAssetBundles", "InitGameObjects" }, worldmap.Steps);
 			Assert.Equal(SceneModeEnum.WorldMap, sceneModel.SceneMode);
 
 			location.Steps.Clear();
 			binder.GetInstance<SwitchSceneSignal>().Dispatch(KingdomType.MainKingdom);
 			Assert.Equal("DestroyScene", worldmap.Steps[worldmap.Steps.Count - 1]);
+			EngineLoop.RunFrame();
 			Assert.Equal(new[] { "LoadServerData MainKingdom", "LoadAssetBundles", "InitGameObjects" }, location.Steps);
 			Assert.Same(home, entities.ActiveArea);
 			Assert.Equal(SceneModeEnum.OwnCastle, sceneModel.SceneMode);
@@ -128,6 +146,7 @@ namespace Tests.Scenes
 		{
 			RecordingController location = Register(SceneEnum.Location, true);
 			binder.GetInstance<LoadSceneSignal>().Dispatch(SceneEnum.Location, KingdomType.MainKingdom);
+			EngineLoop.RunFrame();
 
 			binder.GetInstance<LoadSceneSignal>().Dispatch(SceneEnum.Worldmap, KingdomType.MainKingdom);
 			Assert.DoesNotContain("DestroyScene", location.Steps);

@@ -9,7 +9,8 @@ namespace com.elroria.warlands.startup
     /// <summary>
     /// The ContextView on the start scene's root object. Its Awake makes the one root context and
     /// launches it, which runs InitializeStrangeGameCommand. As the game loop's object it passes the
-    /// device's back button, each passed second and its own end on as the startup signals.
+    /// device's back button, each passed second, the application's return from the background and
+    /// its own end on as the startup signals.
     /// </summary>
     public class GameStrangeContextView : ContextView
     {
@@ -36,6 +37,18 @@ namespace com.elroria.warlands.startup
             {
                 secondTimer -= 1f;
                 GetSignal<UpdateEachSecondSignal>().Dispatch();
+            }
+        }
+
+        /// <summary>
+        /// The engine calls this when the application goes to the background (true) and when it
+        /// comes back (false).
+        /// </summary>
+        protected virtual void OnApplicationPause(bool pauseStatus)
+        {
+            if (!pauseStatus)
+            {
+                GetSignal<ApplicationResumedSignal>().Dispatch();
             }
         }
 

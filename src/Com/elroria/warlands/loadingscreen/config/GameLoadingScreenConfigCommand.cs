@@ -5,6 +5,13 @@ namespace com.elroria.warlands.loadingscreen.config
 {
 	public class GameLoadingScreenConfigCommand : AStrangeConfig
 	{
+		public override void SetupBindings(strange.extensions.injector.api.IInjectionBinder injectionBinder)
+		{
+			base.SetupBindings(injectionBinder);
+			// The start scene's loading screen listens to it for the step that it names.
+			BindSingleton<LoadingStepStartedSignal>(injectionBinder);
+		}
+
 		public override void SetupMediatorBindings(strange.extensions.mediation.api.IMediationBinder mediationBinder)
 		{
 			base.SetupMediatorBindings(mediationBinder);

@@ -7,15 +7,18 @@ using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.startup.signal;
 using strange.extensions.command.impl;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace com.elroria.warlands.scenes.controller
 {
 	/// <summary>
 	/// Loads a scene for a kingdom: the active scene's controller destroys its scene, then the new
 	/// scene's controller loads its server data and its asset bundles. Once both init signals have
-	/// come (in either order), it builds the game objects; then the scene is the active one, the
-	/// scene mode follows what the player views, the loading screen is told and LevelLoadedSignal
-	/// goes out. A scene without a controller is not loaded.
+	/// come (in either order), the engine scene of the same name is loaded (through the loading
+	/// screen when there is one), which replaces the old scene's objects by its own; in the frame
+	/// that makes them, before any of them starts, the controller builds the game objects. Then the
+	/// scene is the active one, the scene mode follows what the player views, the loading screen is
+	/// told and LevelLoadedSignal goes out. A scene without a controller is not loaded.
 	/// </summary>
 	public class LoadSceneCommand : Command
 	{
@@ -88,6 +91,25 @@ namespace com.elroria.warlands.scenes.controller
 			{
 				return;
 			}
+
+			SceneManager.sceneLoaded += OnEngineSceneLoaded;
+			if (LoadingScreenManager.Instance != null)
+			{
+				LoadingScreenManager.Instance.SwitchScenes(Scene.ToString());
+			}
+			else
+			{
+				SceneManager.LoadScene(Scene.ToString());
+			}
+		}
+
+		private void OnEngineSceneLoaded(UnityEngine.SceneManagement.Scene engineScene, LoadSceneMode mode)
+		{
+			if (engineScene.name != Scene.ToString())
+			{
+				return;
+			}
+			SceneManager.sceneLoaded -= OnEngineSceneLoaded;
 
 			// Set before the game objects are built: the controller opens the dialogs queued for
 			// the scene mode.
