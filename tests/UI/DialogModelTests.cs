@@ -124,7 +124,7 @@ namespace Tests.UI
 
 			Assert.Equal(Id("Queued"), model.CurrentDialog.Id);
 			Assert.False(model.IsDialogInHistory(Id("A")));
-			Assert.True(model.IsDialogInHistory(Id("Forced")));
+			Assert.False(model.IsDialogInHistory(Id("Forced")));
 		}
 	}
 }

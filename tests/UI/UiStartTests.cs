@@ -14,7 +14,8 @@ namespace Tests.UI
 	/// <summary>
 	/// The UI of the started program: the start scene (root context view with the canvas under it,
 	/// as host/ makes it), a toast from the ToastShow console command, and the dialog of the
-	/// ShowVersion console command with the device's back button.
+	/// ShowVersion console command with the device's back button, which closes the open dialog
+	/// and with none asks to quit.
 	/// </summary>
 	public class UiStartTests
 	{
@@ -44,8 +45,8 @@ namespace Tests.UI
 				Assert.True(CommandHandlers.HandleCommand("ToastShow"));
 				Assert.Contains(log, line => line.StartsWith("Toast: "));
 
-				// The typed ShowVersion opens its dialog; the device's back button then asks to quit
-				// (the version dialog goes to history), and the next back closes that question.
+				// The typed ShowVersion opens its dialog and the device's back button closes it; with
+				// no dialog open, back asks to quit, and the next back closes that question.
 				var version = new ScreenIdentifier(DialogConstants.ConfirmationDialog, "Version");
 				var quit = new ScreenIdentifier(DialogConstants.ConfirmationDialog, "QuitApp");
 				var layer = Object.FindObjectOfType<DialogLayerView>();
@@ -54,11 +55,15 @@ namespace Tests.UI
 				Assert.Equal(version, dialogs.CurrentDialog.Id);
 				Input.PressKey(KeyCode.Escape);
 				EngineLoop.RunFrame();
+				Assert.Null(dialogs.CurrentDialog);
+				Assert.False(layer.HasScreen(version));
+				Input.PressKey(KeyCode.Escape);
+				EngineLoop.RunFrame();
 				Assert.Equal(quit, dialogs.CurrentDialog.Id);
 				Assert.True(layer.HasScreen(quit));
 				Input.PressKey(KeyCode.Escape);
 				EngineLoop.RunFrame();
-				Assert.Equal(version, dialogs.CurrentDialog.Id);
+				Assert.Null(dialogs.CurrentDialog);
 				Assert.False(layer.HasScreen(quit));
 				Assert.Contains(log, line => line.EndsWith("closed " + quit));
 			}

@@ -48,10 +48,10 @@ namespace com.elroria.warlands.uiSystem
 				|| (DialogModel.CurrentDialog != null && !DialogModel.CurrentDialog.BackButtonCloseable))
 				return;
 
-			// If a dialog waits in history or in the queue for the current scene mode, back closes
-			// the current one. This reads CurrentDialog.Id, so a current dialog is expected
-			// whenever either check is true. Otherwise a quit confirmation opens with
-			// ForceForeground, even when a closeable dialog is showing.
+			// If a dialog is open (history holds the current one) or waits in the queue for the
+			// current scene mode, back closes the current one. This reads CurrentDialog.Id, so a
+			// current dialog is expected whenever either check is true. Otherwise a quit
+			// confirmation opens with ForceForeground.
 			if (DialogModel.HasDialogsInHistory || DialogModel.HasDialogsInQueue( SceneModel.SceneMode ))
 				CloseDialogSignal.Dispatch( DialogModel.CurrentDialog.Id );
 			else

@@ -4,9 +4,10 @@ using com.elroria.warlands.scenes.enums;
 namespace com.elroria.warlands.uiSystem
 {
 	/// <summary>
-	/// Which dialog is on screen, the dialogs it covered (history, a stack) and the dialogs that
-	/// wait their turn (queues). Dialogs queued with EnqueueOwnLocation only come up while the
-	/// player is in the own castle. When the current dialog goes, history comes before the queue.
+	/// Which dialog is on screen, the dialogs it covered (history, a stack whose top is the current
+	/// dialog) and the dialogs that wait their turn (queues). Dialogs queued with EnqueueOwnLocation
+	/// only come up while the player is in the own castle. When the current dialog goes, history
+	/// comes before the queue.
 	/// </summary>
 	public class DialogModel : IDialogModelReader
 	{
@@ -15,21 +16,28 @@ namespace com.elroria.warlands.uiSystem
 		readonly List<OpenDialogVO> ownLocationQueue = new List<OpenDialogVO>();
 		readonly Dictionary<int, ScreenViewState> screenStates = new Dictionary<int, ScreenViewState>();
 
-		public OpenDialogVO CurrentDialog { get; private set; }
+		public OpenDialogVO CurrentDialog
+		{
+			get { return history.Count > 0 ? history.Peek() : null; }
+		}
 
 		public bool HasDialogsInHistory
 		{
 			get { return history.Count > 0; }
 		}
 
+		/// <summary>
+		/// The dialog becomes the current one, on top of history (its callers have no current dialog).
+		/// </summary>
 		public void SetCurrentDialog(OpenDialogVO dialog)
 		{
-			CurrentDialog = dialog;
+			if (dialog != null)
+				history.Push(dialog);
 		}
 
 		public void RemoveCurrentDialog()
 		{
-			CurrentDialog = null;
+			history.Pop();
 		}
 
 		/// <summary>
@@ -37,9 +45,7 @@ namespace com.elroria.warlands.uiSystem
 		/// </summary>
 		public void PushCurrentToHistory(OpenDialogVO newCurrent)
 		{
-			if (CurrentDialog != null)
-				history.Push(CurrentDialog);
-			CurrentDialog = newCurrent;
+			history.Push(newCurrent);
 		}
 
 		public void ClearHistory()
@@ -103,7 +109,7 @@ namespace com.elroria.warlands.uiSystem
 		}
 
 		/// <summary>
-		/// The current dialog, then history, then the queues are searched.
+		/// History (the current dialog first), then the queues are searched.
 		/// </summary>
 		public OpenDialogVO Get(ScreenIdentifier uiid)
 		{

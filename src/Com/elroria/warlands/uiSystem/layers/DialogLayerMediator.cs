@@ -78,7 +78,7 @@ namespace com.elroria.warlands.uiSystem.layers
 		}
 
 		/// <summary>
-		/// The dialogs that were in history are closed; the current one stays.
+		/// The dialogs that were in history, the current one among them, are closed.
 		/// </summary>
 		private void OnHistoryCleared()
 		{
