@@ -59,21 +59,59 @@ namespace UnityEngine
 
 		/// <summary>
 		/// A blank placeholder prefab carries none of the parts that the real one wires into its
-		/// scripts: each unset serialized reference of an engine type (a GameObject or an engine
-		/// component such as Text or Image) gets a blank child object of its own, named after the field.
+		/// scripts; they are made as the engine's serializer would give them from a prefab: each unset
+		/// serialized reference to a GameObject or a component (an engine one such as Text or Image,
+		/// or one of the project's own, whose parts are made in turn) gets a blank child object of its
+		/// own, named after the field, and an empty array or list of the project's own components gets
+		/// one such item (the template that a view clones).
 		/// </summary>
 		public static void AddBlankParts(Component script)
+		{
+			AddBlankParts(script, 0);
+		}
+
+		private static void AddBlankParts(Component script, int depth)
 		{
 			foreach (System.Reflection.FieldInfo field in SerializedFields.Fields(script.GetType()))
 			{
 				System.Type type = field.FieldType;
-				if (type.Assembly != typeof(Object).Assembly || type.IsAbstract || !(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
-					|| field.GetValue(script) as Object != null)
+				object value = field.GetValue(script);
+				if (IsPartType(type))
+				{
+					if (value as Object == null)
+						field.SetValue(script, BlankPart(script, field.Name, type, depth));
 					continue;
-				GameObject part = new GameObject(field.Name);
-				part.transform.SetParent(script.transform, false);
-				field.SetValue(script, type == typeof(GameObject) ? part : typeof(Transform).IsAssignableFrom(type) ? part.transform : (object)part.AddComponent(type));
+				}
+				System.Type item = type.IsArray ? type.GetElementType()
+					: type.IsGenericType && type.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>) ? type.GetGenericArguments()[0] : null;
+				if (item == null || !IsPartType(item) || item.Assembly == typeof(Object).Assembly || (value != null && ((System.Collections.ICollection)value).Count > 0))
+					continue;
+				System.Collections.IList items = type.IsArray ? System.Array.CreateInstance(item, 1) : (System.Collections.IList)System.Activator.CreateInstance(type);
+				object part = BlankPart(script, field.Name, item, depth);
+				if (type.IsArray) items[0] = part;
+				else items.Add(part);
+				field.SetValue(script, items);
 			}
+		}
+
+		private static bool IsPartType(System.Type type)
+		{
+			return !type.IsAbstract && (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type));
+		}
+
+		private static object BlankPart(Component owner, string name, System.Type type, int depth)
+		{
+			GameObject part = new GameObject(name);
+			part.transform.SetParent(owner.transform, false);
+			if (type == typeof(GameObject))
+				return part;
+			if (typeof(Transform).IsAssignableFrom(type))
+				return part.transform;
+			Component component = part.AddComponent(type);
+			// A part's own parts, a few levels deep (a part may refer to its own kind).
+			if (type.Assembly != typeof(Object).Assembly && depth < 3)
+				AddBlankParts(component, depth + 1);
+			return component;
 		}
 
 		public static void RunFrames(int count)

@@ -116,13 +116,40 @@ namespace com.elroria.warlands.uiSystem
 		}
 
 		/// <summary>
+		/// The screens whose view class is not named after their asset: asset id, view class.
+		/// </summary>
+		static readonly Dictionary<string, string> ViewsByAsset = new Dictionary<string, string>
+		{
+			{ "TaxCollectionWidgetPanel", "TaxCollectionPanelView" },
+			{ "TimeMissionDialog", "TimeMissionsDialogView" },
+			{ "HeroCaveLvlUpDialog", "HeroCaveDialogView" },
+			{ "HeroCaveChooseHeroDialog", "HeroSelectDialogView" },
+			{ "HeroOverviewDialog", "HeroDialogView" },
+			{ DialogConstants.MilitaryProductionInfoDialog, "RecruitingInfoDialogView" },
+			{ DialogConstants.MilitaryUpgradeInfoDialog, "UpgradeInfoDialogView" },
+			{ "BattleHeroDialog", "BattleHeroListDialogView" },
+			{ "BackToCastleDialog", "WorldMapReturnToCastleDialogView" },
+			{ "AllianceHelpPanel", "AlliancePanelView" },
+			{ "ExtendedChatPanel", "ExtendedChatView" },
+			{ "MessageCreateDialog", "MessageWriteDialogView" },
+			{ "FactionSelectionDialog", "ChangeFactionDialogView" },
+			{ DialogConstants.ShopDialog, "PaymentShopDialogView" },
+			{ "CollectActivityChestDialog", "ActivityChestCollectDialogView" },
+			{ "RateMeDialog", "RatingDialogView" },
+			{ DialogConstants.SwitchAccountDialog, "AccountSwitchDialogView" },
+			{ "SwitchAccountConfirmDialog", "AccountSwitchConfirmationDialogView" },
+			{ "StatsPanel", "StatsView" },
+		};
+
+		/// <summary>
 		/// The placeholder prefabs carry no components; a screen's view class is named after its
-		/// asset (ToastPanel: ToastPanelView), so it is added the way the prefab would carry it,
-		/// with blank parts in its engine fields before it wakes.
+		/// asset (ToastPanel: ToastPanelView) or given in ViewsByAsset, so it is added the way the
+		/// prefab would carry it, with blank parts in its fields before it wakes.
 		/// </summary>
 		private static View AddPlaceholderView(GameObject instance, string assetId)
 		{
-			Type viewType = FindViewType(assetId + "View");
+			string viewName;
+			Type viewType = FindViewType(ViewsByAsset.TryGetValue(assetId, out viewName) ? viewName : assetId + "View");
 			if (viewType == null)
 				return null;
 			bool active = instance.activeSelf;

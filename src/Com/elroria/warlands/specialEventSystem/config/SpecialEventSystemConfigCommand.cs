@@ -3,6 +3,7 @@ using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwor
 using strange.extensions.mediation.api;
 
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.specialEvents.resourceTrader;
 using com.elroria.warlands.specialEventSystem.View;
 using com.elroria.warlands.specialEventSystem.controller;
 using com.elroria.warlands.specialEventSystem.signal;
@@ -25,6 +26,7 @@ namespace com.elroria.warlands.specialEventSystem.config
             base.SetupMediatorBindings(mediationBinder);
 			mediationBinder.BindView<EventStreamDialogView>().To<EventStreamDialogMediator>();
 			mediationBinder.BindView<ActivityChestCollectDialogView>().To<ActivityChestCollectDialogMediator>();
+			mediationBinder.BindView<CastleRefillPackPurchaseDialogView>().To<CastleRefillPackPurchaseDialogMediator>();
 
 
         }

@@ -1,6 +1,9 @@
 using com.elroria.warlands.gameplay.worldmap;
+using com.elroria.warlands.gameplay.happiness;
+using com.elroria.warlands.gameplay.header;
 using com.elroria.warlands.gameplay.hud.signal;
 using com.elroria.warlands.gameplay.hud.view.alliancePanel;
+using com.elroria.warlands.gameplay.hud.view.BottomMenuPanel;
 using com.elroria.warlands.gameplay.hud.view.ProductionPanel;
 using com.elroria.warlands.gameplay.progressTracking.signal;
 using com.elroria.warlands.gameplay.hud.view.WorldMapIndicatorPanel;
@@ -16,7 +19,8 @@ namespace com.elroria.warlands.gameplay.hud.config
     /// Wires the HUD panels: the alliance panel with its open help requests and the top panel of a
     /// visited castle, the world map indicators of the own castles and heroes (with the own castle
     /// update signal and the hero portrait factory that they use), and the production panel with
-    /// its row factory and signals.
+    /// its row factory and signals, the own player's top panel (honour, happiness, VIP) with the
+    /// happiness it shows, and the castle's bottom menu.
     /// </summary>
     public class HUDConfig : AGameplayConfig
     {
@@ -27,6 +31,8 @@ namespace com.elroria.warlands.gameplay.hud.config
             BindSingleton<ProductionPanelExpansionChangedSignal>(injectionBinder);
             BindSingleton<ProgressTrackingModelChangedSignal>(injectionBinder);
             BindSingleton<HUDProductionItemVOFactory>(injectionBinder);
+            BindSingleton<HappinessModel>(injectionBinder);
+            BindSingleton<HappinessUpdatedSignal>(injectionBinder);
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
@@ -36,6 +42,8 @@ namespace com.elroria.warlands.gameplay.hud.config
             mediationBinder.BindView<VisitTopPanelView>().To<VisitTopPanelMediator>();
             mediationBinder.BindView<WorldMapIndicatorPanelView>().To<WorldMapIndicatorPanelMediator>();
             mediationBinder.BindView<HUDProductionPanelView>().To<HUDProductionPanelMediator>();
+            mediationBinder.BindView<PlayerTopPanelView>().To<PlayerTopPanelMediator>();
+            mediationBinder.BindView<BottomMenuPanelView>().To<BottomMenuPanelMediator>();
         }
     }
 }
