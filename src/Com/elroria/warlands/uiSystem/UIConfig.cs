@@ -13,6 +13,7 @@ using com.elroria.warlands.startup;
 using com.elroria.warlands.uiWidgets.DialogNavigator;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.utils;
+using com.elroria.warlands.commons.view.dialog.confirmation;
 
 namespace com.elroria.warlands.uiSystem
 {
@@ -90,6 +91,7 @@ namespace com.elroria.warlands.uiSystem
 
 			mediationBinder.Bind<ToastPanelView>().To<ToastPanelMediator>();
 			mediationBinder.Bind<DialogNavigatorComponentView>().To<DialogNavigatorComponentMediator>();
+			mediationBinder.Bind<ConfirmationDialogView>().To<ConfirmationDialogMediator>();
 		}
 	}
 }

@@ -32,6 +32,7 @@ namespace com.elroria.warlands.gameplay.attackWarning.config {
         public override void SetupMediatorBindings(IMediationBinder mediationBinder) {
             mediationBinder.BindView<AttackWarningDialogView>().To<AttackWarningDialogMediator>();
             mediationBinder.BindView<ShieldOfPeaceDialogView>().To<ShieldOfPeaceDialogMediator>();
+            mediationBinder.BindView<AttackWarningButtonPanelView>().To<AttackWarningButtonPanelMediator>();
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder) {      
