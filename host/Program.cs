@@ -2,7 +2,8 @@
 // (a GameObject carrying GameStrangeContextView, whose Awake starts the root context, with the UI
 // canvas under it), runs the engine stand-in's frames at about real time, and feeds each line of
 // standard input to the debug console as a typed command (`back` presses the device's back
-// button), until `quit` or the end of input.
+// button; `tap`, `touch`, `longtap` and `drag` are the screen's input, see Taps), until `quit` or
+// the end of input.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -85,7 +86,7 @@ namespace Host
             return view;
         }
 
-        /// <summary> One typed line: a host line (quit, back) or a debug console command. </summary>
+        /// <summary> One typed line: a host line (quit, back, the input of Taps) or a debug console command. </summary>
         public static void RunTypedLine(string line)
         {
             if (line.Length == 0)
@@ -100,6 +101,10 @@ namespace Host
             if (string.Equals(line, BackCommand, StringComparison.OrdinalIgnoreCase))
             {
                 Input.PressKey(KeyCode.Escape);
+                return;
+            }
+            if (Taps.Run(line))
+            {
                 return;
             }
             try

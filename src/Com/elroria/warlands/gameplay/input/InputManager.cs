@@ -30,8 +30,10 @@ namespace com.elroria.warlands.gameplay.input
         public InputManager()
         {
             EasyTouch.On_TouchStart += gesture => Dispatch(Touches.TouchStart, gesture);
+            EasyTouch.On_TouchDown += gesture => Dispatch(Touches.TouchDown, gesture);
             EasyTouch.On_TouchUp += gesture => Dispatch(Touches.TouchUp, gesture);
             EasyTouch.On_SimpleTap += gesture => Dispatch(Touches.SimpleTap, gesture);
+            EasyTouch.On_LongTap += gesture => Dispatch(Touches.LongTap, gesture);
             EasyTouch.On_OverUIElement += gesture => Dispatch(Touches.OverUiElement, gesture);
             EasyTouch.On_UIElementTouchUp += gesture => Dispatch(Touches.UIElementTouchUp, gesture);
         }
