@@ -3,7 +3,8 @@
 // the root context, with the UI canvas under it, the audio player, the loading screen ...), runs the
 // engine stand-in's frames at about real time, and feeds each line of standard input to the debug
 // console as a typed command (`back` presses the device's back button, `pause` and `resume` send
-// the application to the background and back), until `quit` or the end of input.
+// the application to the background and back; `tap`, `touch`, `longtap` and `drag` are the
+// screen's input, see Taps), until `quit` or the end of input.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -93,7 +94,7 @@ namespace Host
             return UnityEngine.Object.FindObjectOfType<GameStrangeContextView>();
         }
 
-        /// <summary> One typed line: a host line (quit, back, pause, resume) or a debug console command. </summary>
+        /// <summary> One typed line: a host line (quit, back, pause, resume, the input of Taps) or a debug console command. </summary>
         public static void RunTypedLine(string line)
         {
             if (line.Length == 0)
@@ -114,6 +115,10 @@ namespace Host
             {
                 paused = string.Equals(line, PauseCommand, StringComparison.OrdinalIgnoreCase);
                 EngineLoop.PauseApplication(paused);
+                return;
+            }
+            if (Taps.Run(line))
+            {
                 return;
             }
             try
