@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Assets.Source.com.elroria.warlands.gameplay.research;
 using com.elroria.warlands.gameplay.balancing.model;
@@ -74,6 +75,44 @@ namespace com.elroria.warlands.gameplay.research
         {
             RunningResearchVO running = GetRunningResearch(type);
             return running != null && running.IsRunning;
+        }
+
+        /// <summary>
+        /// The research with this level runs towards it for the given seconds; a level that no
+        /// research has (0: none running) leaves none of the type running. Gives the research.
+        /// </summary>
+        public ResearchVO StartResearch(ResearchType type, int levelXmlId, int secondsLeft)
+        {
+            ResearchVO research = GetResearchByLevelXMLId(levelXmlId);
+            if (research == null)
+            {
+                runningResearches.Remove(type);
+                return null;
+            }
+
+            runningResearches[type] = new RunningResearchVO(research, DateTime.Now.AddSeconds(secondsLeft));
+            return research;
+        }
+
+        /// <summary>
+        /// The research with this level has reached it; when it was the running research of the
+        /// type, that ends. Gives the research, or null for an unknown level.
+        /// </summary>
+        public ResearchVO FinishResearch(ResearchType type, int levelXmlId)
+        {
+            ResearchVO research = GetResearchByLevelXMLId(levelXmlId);
+            if (research == null)
+            {
+                return null;
+            }
+
+            research.ReachLevel(levelXmlId);
+            RunningResearchVO running = GetRunningResearch(type);
+            if (running != null && running.Research == research)
+            {
+                runningResearches.Remove(type);
+            }
+            return research;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using com.elroria.warlands.gameplay.alliance.allianceHelp;
+using com.elroria.warlands.gameplay.alliance.controller;
 using com.elroria.warlands.gameplay.alliance.helper;
 using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.gameplay.alliance.signals;
@@ -21,8 +22,9 @@ namespace com.elroria.warlands.gameplay.alliance.config
 {
     /// <summary>
     /// Wires up the alliance module: the alliance and alliance help models and signals, the alliance
-    /// dialogs and tabs, the researches of the research tab, the help request command and the
-    /// server replies of alliance help.
+    /// dialogs and tabs, the researches of the research tab, the commands that open the alliance
+    /// dialogs and send the alliance's requests, and the server replies of the alliance, its
+    /// management, donations, trades, researches and help.
     /// </summary>
     public class AllianceConfig : AGameplayConfig
     {
@@ -87,6 +89,14 @@ namespace com.elroria.warlands.gameplay.alliance.config
         public override void SetupCommandBindings(ICommandBinder commandBinder)
         {
             commandBinder.Bind<AllianceHelpAskSignal>().To<AllianceHelpAskCommand>();
+            commandBinder.Bind<OpenAllianceInfoDialogSignal>().To<OpenAllianceInfoDialogCommand>();
+            commandBinder.Bind<OpenAllianceTradingDialogSignal>().To<OpenAllianceTradingDialogCommand>();
+            commandBinder.Bind<LoadAllianceMemberListSignal>().To<LoadAllianceMemberListCommand>();
+            commandBinder.Bind<DonateToAllianceSignal>().To<DonateToAllianceCommand>();
+            commandBinder.Bind<SkipAllianceTradeSignal>().To<SkipAllianceTradeCommand>();
+            commandBinder.Bind<RequestResearchStartSignal>().To<RequestResearchStartCommand>();
+            commandBinder.Bind<RequestResearchSkipSignal>().To<RequestResearchSkipCommand>();
+            commandBinder.Bind<RequestResearchInstantSkipSignal>().To<RequestResearchInstantSkipCommand>();
         }
 
         protected override void SetupServerCommandBindings()
@@ -99,6 +109,20 @@ namespace com.elroria.warlands.gameplay.alliance.config
             MapServerCommand<UpdateAreaConstructionResponseCommand>(DataMobileCommandType.UpdateAreaConstruction);
             MapServerCommand<UpdatePlayerResearchResponseCommand>(DataMobileCommandType.UpdatePlayerResearch);
             MapServerCommand<SkipAllAllianceHelpResponseCommand>(DataMobileCommandType.SkipAllAllianceHelp);
+            MapServerCommand<AllianceInfoResponseCommand>(DataMobileCommandType.AllianceInfo);
+            MapServerCommand<AllianceMembersInfoResponseCommand>(DataMobileCommandType.AllianceMembersInfo);
+            MapServerCommand<ChangeAllianceNameResponseCommand>(DataMobileCommandType.ChangeAllianceName);
+            MapServerCommand<ChangeAlliancePublicDescriptionResponseCommand>(DataMobileCommandType.ChangeAlliancePublicDescription);
+            MapServerCommand<ChangeAllianceStateResponseCommand>(DataMobileCommandType.ChangeAllianceState);
+            MapServerCommand<KickPlayerFromAllianceResponseCommand>(DataMobileCommandType.KickPlayerFromAlliance);
+            MapServerCommand<LeaveAllianceResponseCommand>(DataMobileCommandType.LeaveAlliance);
+            MapServerCommand<AcceptAllianceInviteResponseCommand>(DataMobileCommandType.AcceptAllianceInvite);
+            MapServerCommand<DonateToAllianceResponseCommand>(DataMobileCommandType.DonateToAlliance);
+            MapServerCommand<StartTradingResponseCommand>(DataMobileCommandType.StartTrading);
+            MapServerCommand<SkipTradingResponseCommand>(DataMobileCommandType.SkipTrading);
+            MapServerCommand<ResearchStartResponseCommand>(DataMobileCommandType.ResearchStart);
+            MapServerCommand<ResearchSkipResponseCommand>(DataMobileCommandType.ResearchSkip);
+            MapServerCommand<ResearchInstantSkipResponseCommand>(DataMobileCommandType.ResearchInstantSkip);
         }
     }
 }

@@ -15,6 +15,14 @@ namespace com.elroria.warlands.gameplay.alliance.model
         /// </summary>
         public float ResourcesSendingTime { get; set; }
 
+        /// <summary>
+        /// Adds the alliance, or replaces the one with its id.
+        /// </summary>
+        public void SetAlliance(AllianceVO alliance)
+        {
+            alliances[alliance.AllianceID] = alliance;
+        }
+
         public bool HasAlliance(int allianceId)
         {
             return alliances.ContainsKey(allianceId);

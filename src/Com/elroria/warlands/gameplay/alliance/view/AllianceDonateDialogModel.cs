@@ -81,6 +81,14 @@ namespace com.elroria.warlands.gameplay.alliance.view
             CreateResourceAmountChooseItemVOs(kingdomType);
         }
 
+        /// <summary>
+        /// The rows last read, keyed by resource item id, with the amounts chosen.
+        /// </summary>
+        public IEnumerable<KeyValuePair<int, ResourceAmountChooseItemVO>> ChosenItems
+        {
+            get { return items; }
+        }
+
         public void SetResourceAmount(int resourceId, int amount)
         {
             ResourceAmountChooseItemVO item;

@@ -6,13 +6,13 @@ namespace Assets.Source.com.elroria.warlands.gameplay.research
 {
     /// <summary>
     /// One research of a research graph: its balancing node, its levels in order (level 1 first),
-    /// the level reached (0 = not researched yet), its place in the graph and whether it can be
-    /// researched. The research dialogs open on it.
+    /// the level reached (0 = not researched yet; research replies raise it), its place in the
+    /// graph and whether it can be researched. The research dialogs open on it.
     /// </summary>
     public class ResearchVO : IScreenPropertiesVO
     {
         private readonly List<ResearchLevelXmlNodeVo> levels;
-        private readonly int researchLevel;
+        private int researchLevel;
 
         public ResearchVO(ResearchXmlNodeVo researchXmlVO, List<ResearchLevelXmlNodeVo> levels, int researchLevel)
         {
@@ -69,6 +69,14 @@ namespace Assets.Source.com.elroria.warlands.gameplay.research
         public ResearchLevelXmlNodeVo GetNextLevel()
         {
             return IsMaxLevel() ? null : levels[researchLevel];
+        }
+
+        /// <summary>
+        /// The level with this balancing id is reached; a lower one than reached changes nothing.
+        /// </summary>
+        internal void ReachLevel(int levelXmlId)
+        {
+            researchLevel = System.Math.Max(researchLevel, levels.FindIndex(level => level.Id == levelXmlId) + 1);
         }
 
         internal bool HasLevel(int levelXmlId)
