@@ -1,12 +1,13 @@
+using System;
 using com.elroria.warlands.gameplay.player;
 
 namespace com.elroria.warlands.gameplay.ranking
 {
     /// <summary>
     /// One row of a ranking table: the rank (Index) and score, and the player or alliance it
-    /// belongs to.
+    /// belongs to. Entries sort by rank.
     /// </summary>
-    public class RankingEntryVO
+    public class RankingEntryVO : IComparable<RankingEntryVO>
     {
         public int Index { get; set; }
 
@@ -25,5 +26,10 @@ namespace com.elroria.warlands.gameplay.ranking
         public int PointsEventId { get; set; }
 
         public bool IsOwnPlayer { get; set; }
+
+        public int CompareTo(RankingEntryVO other)
+        {
+            return Index.CompareTo(other.Index);
+        }
     }
 }

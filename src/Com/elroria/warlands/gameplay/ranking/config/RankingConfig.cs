@@ -1,15 +1,18 @@
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.player.signal;
 using com.elroria.warlands.gameplay.specialEvents.pointsEvent;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
 namespace com.elroria.warlands.gameplay.ranking.config
 {
     /// <summary>
     /// Wires up the ranking dialog and its tabs with the player and alliance ranking tables, the
-    /// running points events and the ranking signals.
+    /// running points events, the ranking signals, the single rank request and the ranking
+    /// replies.
     /// </summary>
     public class RankingConfig : AGameplayConfig
     {
@@ -33,6 +36,22 @@ namespace com.elroria.warlands.gameplay.ranking.config
             BindSingleton<SingleRankingUpdatedSignal>(injectionBinder);
             BindSingleton<RankingCleanupSignal>(injectionBinder);
             BindSingleton<PointsEventModel>(injectionBinder);
+            BindSingleton<PointsEventPlayerRankingUpdatedSignal>(injectionBinder);
+        }
+
+        public override void SetupCommandBindings(ICommandBinder commandBinder)
+        {
+            base.SetupCommandBindings(commandBinder);
+            commandBinder.Bind<GetSinglePlayerRankSignal>().To<GetSinglePlayerRankCommand>();
+        }
+
+        protected override void SetupServerCommandBindings()
+        {
+            base.SetupServerCommandBindings();
+            MapServerCommand<GetPlayerRankingResponseCommand>(DataMobileCommandType.GetPlayerRanking);
+            MapServerCommand<GetAllianceRankingResponseCommand>(DataMobileCommandType.GetAllianceRanking);
+            MapServerCommand<GetSinglePlayerRankResponseCommand>(DataMobileCommandType.GetSinglePlayerRank);
+            MapServerCommand<GetSingleAllianceRankResponseCommand>(DataMobileCommandType.GetSingleAllianceRank);
         }
 
         /// <summary>
