@@ -14,8 +14,8 @@ namespace com.elroria.warlands.messages.config
 {
     /// <summary>
     /// Wires the mails: the model of the player's mail boxes, the signals that report changed and
-    /// deleted mails, the battle report parser, the replies that fill and empty the boxes, and
-    /// the list, read, write and battle report dialogs.
+    /// deleted mails, the battle report parser, the replies that fill and empty the boxes and
+    /// answer sent mails, and the mailbox, list, read, write and battle report dialogs.
     /// </summary>
     public class MessagesConfig : AGameplayConfig
     {
@@ -34,6 +34,7 @@ namespace com.elroria.warlands.messages.config
             mediationBinder.BindView<MessageListDialogView>().To<MessageListDialogMediator>();
             mediationBinder.BindView<MessageWriteDialogView>().To<MessageWriteDialogMediator>();
             mediationBinder.BindView<BattleReportDialogView>().To<BattleReportDialogMediator>();
+            mediationBinder.BindView<MessagesDialogView>().To<MessagesDialogMediator>();
         }
 
         protected override void SetupServerCommandBindings()
@@ -42,6 +43,8 @@ namespace com.elroria.warlands.messages.config
             MapServerCommand<MailBodyNetworkResponseCommand>(DataMobileCommandType.MailBody);
             MapServerCommand<DeleteMailsNetworkResponseCommand>(DataMobileCommandType.DeleteMail);
             MapServerCommand<DeleteMailsNetworkResponseCommand>(DataMobileCommandType.DeleteMails);
+            MapServerCommand<MailFromPlayerNetworkResponseCommand>(DataMobileCommandType.MailFromPlayer);
+            MapServerCommand<MailFromAllianceNetworkResponseCommand>(DataMobileCommandType.MailFromAlliance);
         }
     }
 }
