@@ -52,6 +52,7 @@ namespace com.elroria.warlands.gameplay.player
             base.SetupCommandBindings(commandBinder);
             commandBinder.Bind<OpenPlayerInfoDialogSignal>().To<OpenPlayerInfoDialogCommand>();
             commandBinder.Bind<OpenPlayerNameDialogSignal>().To<OpenPlayerNameDialogCommand>();
+            commandBinder.Bind<PlayerLeveledUpSignal>().To<OpenPlayerLevelUpDialogCommand>();
             // RestrictionChangedSignal is bound to two commands, so one restriction change runs
             // both the rename check and the save-account hint check.
             commandBinder.Bind<RestrictionChangedSignal>().To<CheckPlayerNameForceDialogCommand>();

@@ -1,14 +1,20 @@
+using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.uiSystem;
 
 namespace com.elroria.warlands.gameplay.player.view
 {
     /// <summary>
-    /// The level-up dialog has no open or close handling of its own yet.
+    /// Shows the level the own player has reached.
     /// </summary>
     public class PlayerLevelUpDialogMediator : ADialogMediator<PlayerLevelUpDialogView>
     {
+        [Inject]
+        public IGameEntityModelReader GameEntityModelReader { private get; set; }
+
         protected override void OnOpen()
-        {}
+        {
+            View.SetLevel(GameEntityModelReader.OwnPlayer.GetLevel());
+        }
 
         protected override void OnClose()
         {}
