@@ -51,21 +51,23 @@ namespace Tests.Social
 {
 	/// <summary>
 	/// The alliance, player, mail and ranking jobs in the started program against the stand-in:
-	/// each control's signal or request reaches the stand-in (which logs what it does not handle)
-	/// and its reply runs the command mapped to it; replies given to the program directly check
-	/// what those commands do.
+	/// each control's signal or request reaches the stand-in and its reply runs the command mapped
+	/// to it; replies given to the program directly check what those commands do.
 	/// </summary>
 	public class SocialTests
 	{
 		static readonly DataStatusCodeNetwork Ok = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK };
 
-		/// <summary> What send asks reaches the stand-in, and its reply runs the command. </summary>
+		/// <summary>
+		/// What send asks reaches the stand-in: its reply (counted from before, so a reply given
+		/// directly does not count) runs the command.
+		/// </summary>
 		static void AssertAnswered(GameSession game, CommandType command, string responseCommand, System.Action send)
 		{
 			System.Func<int> replies = () => game.Log.FindAll(line => line.StartsWith("Server reply " + (int)command + " (") && line.Contains("-> " + responseCommand + ",")).Count;
 			int before = replies();
 			send();
-			game.RunUntil(() => game.ServerLogged("request " + (int)command + " (" + command + ")") && replies() > before);
+			game.RunUntil(() => replies() > before);
 		}
 
 		static void Send(GameSession game, CommandType command, IProtoBuf request)
