@@ -49,10 +49,10 @@ namespace Opencoding.CommandHandlerSystem
 
 		/// <summary>
 		/// Runs a typed line: the first word names the command (any case), the other words are its
-		/// arguments; "double quotes" keep spaces in one argument, and a last string parameter takes
-		/// the rest of the line. Missing arguments take the parameter's default value. Returns
-		/// false, with a message on the console, when no command matches, the arguments do not fit
-		/// or the command throws.
+		/// arguments; "double quotes" keep spaces in one argument, a last string parameter takes the
+		/// rest of the line and a last params string[] the remaining words. Missing arguments take
+		/// the parameter's default value. Returns false, with a message on the console, when no
+		/// command matches, the arguments do not fit or the command throws.
 		/// </summary>
 		public static bool HandleCommand(string line)
 		{
@@ -73,11 +73,18 @@ namespace Opencoding.CommandHandlerSystem
 			object[] args = new object[parameters.Length];
 			int given = words.Count - 1;
 			bool restOfLine = parameters.Length > 0 && parameters[parameters.Length - 1].ParameterType == typeof(string);
-			if (given > parameters.Length && !restOfLine)
+			bool paramsArray = parameters.Length > 0 && parameters[parameters.Length - 1].IsDefined(typeof(ParamArrayAttribute), false);
+			if (given > parameters.Length && !restOfLine && !paramsArray)
 				return Usage(method, "too many arguments");
 			for (int i = 0; i < parameters.Length; i++)
 			{
 				ParameterInfo parameter = parameters[i];
+				if (paramsArray && i == parameters.Length - 1)
+				{
+					// A params array takes the remaining words, none when none are left.
+					args[i] = words.GetRange(Math.Min(i + 1, words.Count), Math.Max(0, given - i)).ToArray();
+					continue;
+				}
 				if (i >= given)
 				{
 					if (!parameter.HasDefaultValue)

@@ -1,5 +1,6 @@
 using com.elroria.warlands.network.lockSystem.model;
 using Opencoding.CommandHandlerSystem;
+using UnityEngine;
 
 namespace com.elroria.warlands.network.lockSystem.console
 {
@@ -18,6 +19,7 @@ namespace com.elroria.warlands.network.lockSystem.console
 		[CommandHandler(Description = "Prints the locks from the model")]
 		private static void LockSystemPrint()
 		{
+			Debug.Log(lockSystemModel.HasLocks ? "Locks: " + string.Join(", ", lockSystemModel.Locks) : "Locks: none");
 		}
 	}
 }

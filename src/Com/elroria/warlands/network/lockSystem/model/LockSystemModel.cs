@@ -39,6 +39,18 @@ namespace com.elroria.warlands.network.lockSystem.model
 				customLocks.Remove(key);
 		}
 
+		/// <summary>
+		/// The held locks, one line each: reason, string and how many times it is held.
+		/// </summary>
+		public IEnumerable<string> Locks
+		{
+			get
+			{
+				foreach (KeyValuePair<KeyValuePair<CustomLockReason, string>, int> held in customLocks)
+					yield return held.Key.Key + " " + held.Key.Value + " x" + held.Value;
+			}
+		}
+
 		public bool ContainsCustomLock(CustomLockReason reason, string customString)
 		{
 			return customLocks.ContainsKey(new KeyValuePair<CustomLockReason, string>(reason, customString));
