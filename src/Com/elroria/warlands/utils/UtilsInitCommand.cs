@@ -17,6 +17,7 @@ using com.elroria.warlands.startup.strange;
 using com.elroria.warlands.account.controller;
 using com.elroria.warlands.tutorial;
 using com.elroria.warlands.uiSystem;
+using com.elroria.warlands.utils.stats;
 using com.elroria.warlands.utils.stats.signal;
 using strange.extensions.injector.api;
 
@@ -142,6 +143,7 @@ namespace com.elroria.warlands.utils
             NetworkConsoleCommands.Register(LohmClient);
             WorldMapConsoleCommands.Register(InjectionBinder);
             LocationConsoleCommands.Register(InjectionBinder);
+            StatsConsoleCommands.Register(OpenStatsViewSignal);
         }
 
         #endregion

@@ -5,6 +5,15 @@ namespace com.elroria.warlands.loadingscreen.config
 {
 	public class GameLoadingScreenConfigCommand : AStrangeConfig
 	{
+		/// <summary>
+		/// The loading screen (LoadingScreenManager) listens to the one step signal of the start.
+		/// </summary>
+		public override void SetupBindings(strange.extensions.injector.api.IInjectionBinder injectionBinder)
+		{
+			base.SetupBindings(injectionBinder);
+			BindSingleton<LoadingStepStartedSignal>(injectionBinder);
+		}
+
 		public override void SetupMediatorBindings(strange.extensions.mediation.api.IMediationBinder mediationBinder)
 		{
 			base.SetupMediatorBindings(mediationBinder);

@@ -11,8 +11,8 @@ using UnityEngine;
 namespace com.elroria.warlands.scenes.controller
 {
 	/// <summary>
-	/// Loads a scene for a kingdom: the active scene's controller destroys its scene, then the new
-	/// scene's controller loads its server data and its asset bundles. Once both init signals have
+	/// Loads a scene for a kingdom behind the loading screen: the active scene's controller destroys
+	/// its scene, then the new scene's controller loads its server data and its asset bundles. Once both init signals have
 	/// come (in either order), it builds the game objects; then the scene is the active one, the
 	/// scene mode follows what the player views, the loading screen is told and LevelLoadedSignal
 	/// goes out. A scene without a controller is not loaded.
@@ -61,6 +61,10 @@ namespace com.elroria.warlands.scenes.controller
 
 			Retain();
 			SceneModel.IsLoading = true;
+			if (LoadingScreenManager.Instance != null)
+			{
+				LoadingScreenManager.Instance.Show();
+			}
 			// Listened to before the steps start: a controller may dispatch both at once.
 			SceneInitServerDataIsLoadedSignal.AddListener(OnServerDataLoaded);
 			SceneInitAssetBundlesAreLoadedSignal.AddListener(OnAssetBundlesLoaded);
