@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using Facebook.Unity;
+using UnityEngine;
 
 namespace com.elroria.warlands.facebook
 {
     /// <summary>
     /// Signs in and out through the Facebook SDK and tells the game through FacebookLoggedInSignal
-    /// or FacebookLoggedOutSignal, on which FacebookLoginCommand waits.
+    /// or FacebookLoggedOutSignal, on which FacebookLoginCommand waits; a login that did not
+    /// succeed and a logout are logged.
     /// </summary>
     public class FacebookWrapper
     {
@@ -35,6 +37,7 @@ namespace com.elroria.warlands.facebook
         public void Logout()
         {
             FB.LogOut();
+            Debug.Log("FacebookWrapper: logged out");
             FacebookLoggedOutSignal.Dispatch();
         }
 
@@ -49,6 +52,7 @@ namespace com.elroria.warlands.facebook
             }
             else
             {
+                Debug.Log("FacebookWrapper: login " + (result == null || result.Cancelled ? "cancelled" : "failed: " + result.Error));
                 FacebookLoggedOutSignal.Dispatch();
             }
         }

@@ -7,7 +7,7 @@ namespace com.elroria.warlands.facebook.account
     /// Base of the commands that ask the game server about the mapping of a Facebook account to a
     /// game account: it takes the signed-in user's token and id (or, without a sign-in, the test
     /// values set from the debug console) and lets the subclass send its message, which it does
-    /// only when there is a token.
+    /// only when there is a token (without one, that is logged).
     /// </summary>
     public abstract class AFacebookMappingCommand : Command
     {
@@ -35,6 +35,10 @@ namespace com.elroria.warlands.facebook.account
             }
 
             facebookAppId = SocialModel.TestFacebookAppId;
+            if (string.IsNullOrEmpty(token))
+            {
+                UnityEngine.Debug.Log(GetType().Name + ": no Facebook token (not signed in, no test data), nothing is sent");
+            }
             SendCoreMessage();
         }
 

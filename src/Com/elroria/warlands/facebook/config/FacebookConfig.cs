@@ -1,3 +1,4 @@
+using Assets.Source.com.elroria.warlands.facebook.account.command;
 using com.elroria.warlands.account.signals;
 using com.elroria.warlands.facebook.account;
 using com.elroria.warlands.gameplay.network.controller;
@@ -45,12 +46,18 @@ namespace com.elroria.warlands.facebook.config
 			commandBinder.Bind<GetFacebookMappingRequestSignal>().To<GetFacebookMappingRequestCommand>();
 			commandBinder.Bind<GetFacebookMappingViaCustomNetworkRequestSignal>().To<GetFacebookMappingViaCustomNetworkRequestCommand>();
 			commandBinder.Bind<SetFacebookMappingRequestSignal>().To<SetFacebookMappingRequestCommand>();
+			commandBinder.Bind<DeleteFacebookMappingRequestSignal>().To<DeleteFacebookMappingRequestCommand>();
+			commandBinder.Bind<FacebookLogoutSignal>().To<FacebookLogoutCommand>();
+			commandBinder.Bind<VerifyBoundFacebookIdSignal>().To<VerifyBoundFacebookIdCommand>();
+			commandBinder.Bind<CheckFacebookRequestsSignal>().To<ProcessFacebookRequestsCommand>();
+			commandBinder.Bind<InviteFacebookFriendsSignal>().To<InviteFacebookFriendsCommand>();
 		}
 
 		protected override void SetupServerCoreCommandBindings()
 		{
 			MapServerCoreCommand<GetFacebookMappingResponseCommand>(WLMobileCoreCommand.FacebookGetMappingLogic);
 			MapServerCoreCommand<SetFacebookMappingResponseCommand>(WLMobileCoreCommand.FacebookSetMappingLogic);
+			MapServerCoreCommand<DeleteFacebookMappingResponseCommand>(WLMobileCoreCommand.FacebookDeleteMappingLogic);
 		}
 	}
 }

@@ -1,6 +1,8 @@
 using com.elroria.warlands.account.controller;
 using com.elroria.warlands.account.enums;
 using com.elroria.warlands.account.signals;
+using com.elroria.warlands.facebook;
+using com.elroria.warlands.facebook.account;
 using com.elroria.warlands.network.messageHandling;
 using com.elroria.warlands.network.messageHandling.signal;
 using com.elroria.warlands.preferences.enums;
@@ -13,7 +15,8 @@ namespace com.elroria.warlands.account.view.dialog
     /// <summary>
     /// Wires the account settings dialog: saving the account sends the login change request
     /// (AccountLoginChangeResponseCommand stores the reply and dispatches the changed or failure
-    /// signal), switching opens the account switch dialog.
+    /// signal), switching opens the account switch dialog. The Facebook part shows whether the
+    /// Facebook sign-in is connected, follows its logins and logouts, and its button logs in or out.
     /// </summary>
     public class AccountSettingsDialogMediator : ADialogMediator<AccountSettingsDialogView>
     {
@@ -29,21 +32,63 @@ namespace com.elroria.warlands.account.view.dialog
         [Inject]
         public AccountChangeFailureSignal AccountChangeFailureSignal { private get; set; }
 
+        [Inject]
+        public FacebookWrapper FacebookWrapper { private get; set; }
+
+        [Inject]
+        public SocialModel SocialModel { private get; set; }
+
+        [Inject]
+        public FacebookLoginSignal FacebookLoginSignal { private get; set; }
+
+        [Inject]
+        public FacebookLogoutSignal FacebookLogoutSignal { private get; set; }
+
+        [Inject]
+        public FacebookLoggedInSignal FacebookLoggedInSignal { private get; set; }
+
+        [Inject]
+        public FacebookLoggedOutSignal FacebookLoggedOutSignal { private get; set; }
+
         protected override void OnOpen()
         {
             View.SaveAccountClicked += OnSaveAccount;
             View.SwitchAccountClicked += OnSwitchAccount;
+            View.FacebookClicked += OnFacebook;
             AccountLoginChangedSignal.AddListener(UpdateAccount);
             AccountChangeFailureSignal.AddListener(OnAccountChangeFailure);
+            FacebookLoggedInSignal.AddListener(UpdateFacebook);
+            FacebookLoggedOutSignal.AddListener(UpdateFacebook);
             UpdateAccount();
+            UpdateFacebook();
         }
 
         protected override void OnClose()
         {
             View.SaveAccountClicked -= OnSaveAccount;
             View.SwitchAccountClicked -= OnSwitchAccount;
+            View.FacebookClicked -= OnFacebook;
             AccountLoginChangedSignal.RemoveListener(UpdateAccount);
             AccountChangeFailureSignal.RemoveListener(OnAccountChangeFailure);
+            FacebookLoggedInSignal.RemoveListener(UpdateFacebook);
+            FacebookLoggedOutSignal.RemoveListener(UpdateFacebook);
+        }
+
+        private void UpdateFacebook()
+        {
+            View.FacebookAccount.SetFacebookInformation(FacebookWrapper.IsLoggedIn, SocialModel.Name, SocialModel.ProfilePicture);
+        }
+
+        private void OnFacebook()
+        {
+            if (FacebookWrapper.IsLoggedIn)
+            {
+                FacebookLogoutSignal.Dispatch();
+            }
+            else
+            {
+                FacebookLoginSignal.Dispatch();
+            }
         }
 
         private void UpdateAccount()
