@@ -11,6 +11,7 @@ using com.elroria.warlands.startup;
 using com.elroria.warlands.uiSystem;
 using Opencoding.CommandHandlerSystem;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Debug = UnityEngine.Debug;
 
 namespace Host
@@ -82,7 +83,18 @@ namespace Host
             GameObject canvas = new GameObject("Canvas");
             canvas.transform.SetParent(root.transform, false);
             canvas.AddComponent<CanvasView>();
+            // Loading the start scene again (an app restart) makes its objects again.
+            SceneManager.sceneLoaded -= MakeStartSceneAgain;
+            SceneManager.sceneLoaded += MakeStartSceneAgain;
             return view;
+        }
+
+        private static void MakeStartSceneAgain(Scene scene, LoadSceneMode mode)
+        {
+            if (scene.buildIndex == 0)
+            {
+                StartScene();
+            }
         }
 
         /// <summary> One typed line: a host line (quit, back) or a debug console command. </summary>

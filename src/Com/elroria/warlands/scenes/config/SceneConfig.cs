@@ -4,6 +4,7 @@ using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.controller;
 using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.scenes.signal;
+using com.elroria.warlands.startup;
 using com.elroria.warlands.startup.signal;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
@@ -14,7 +15,7 @@ namespace com.elroria.warlands.scenes.config
 	/// The one scene model: the scene loading writes it, the dialogs and the tutorial read it.
 	/// Loading and switching scenes, with the init signals that the scene controllers send; the
 	/// location's controller is registered for its scene once every binding exists.
-	/// The app restart that an account change asks for (nothing reloads the start scene yet).
+	/// The app restart that an account change asks for reloads the start scene.
 	/// </summary>
 	public class SceneConfig : AGameplayConfig
 	{
@@ -40,6 +41,7 @@ namespace com.elroria.warlands.scenes.config
 			base.SetupCommandBindings(commandBinder);
 			commandBinder.Bind<LoadSceneSignal>().To<LoadSceneCommand>();
 			commandBinder.Bind<SwitchSceneSignal>().To<SwitchSceneCommand>();
+			commandBinder.Bind<RestartAppSignal>().To<RestartAppCommand>();
 		}
 	}
 }

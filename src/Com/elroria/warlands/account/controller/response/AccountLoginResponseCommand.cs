@@ -8,6 +8,7 @@ using com.elroria.warlands.ggLog;
 using com.elroria.warlands.tracking.components;
 using com.elroria.warlands.tracking.model;
 using com.elroria.warlands.utils;
+using Source.com.elroria.warlands.account.signals;
 using strange.extensions.injector.api;
 using UnityEngine;
 
@@ -15,7 +16,7 @@ namespace com.elroria.warlands.account.controller.response
 {
     /// <summary>
     /// Handles the core login reply; 10005 counts as success, and only 10011 and 10018 are logged
-    /// among the failure codes.
+    /// among the failure codes. 10018, the email failed, also starts the invalid email treatment.
     /// </summary>
     public class AccountLoginResponseCommand : AGameServerMessageCommand<LoginResponseMsg>
     {
@@ -34,6 +35,9 @@ namespace com.elroria.warlands.account.controller.response
 
         [Inject]
         public TrackingModel TrackingModel { private get; set; }
+
+        [Inject]
+        public InvalidEmailTreatmentSignal InvalidEmailTreatmentSignal { private get; set; }
 
         public override void HandleResponse()
         {
@@ -60,6 +64,9 @@ namespace com.elroria.warlands.account.controller.response
                         {
                             var logVO = new AccountExtLogVO("4001", MessageObject.LoginResult);
                             GGLog.Log(LogType.Warning, logVO, LogMessageType.Network);
+                            // The stored email failed: the player switches to another account or
+                            // erases this one.
+                            InvalidEmailTreatmentSignal.Dispatch();
                             break;
                         }
                 }
