@@ -1,8 +1,8 @@
 // The engine's part of running the game, and no more: it makes the start scene's root object
 // (a GameObject carrying GameStrangeContextView, whose Awake starts the root context, with the UI
-// canvas under it), runs the engine stand-in's frames at about real time, and feeds each line of
-// standard input to the debug console as a typed command (`back` presses the device's back
-// button), until `quit` or the end of input.
+// canvas under it, made again when the start scene loads again), runs the engine stand-in's frames
+// at about real time, and feeds each line of standard input to the debug console as a typed
+// command (`back` presses the device's back button), until `quit` or the end of input.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
