@@ -5,10 +5,12 @@ namespace com.elroria.warlands.loadingscreen.config
 {
 	public class GameLoadingScreenConfigCommand : AStrangeConfig
 	{
+		/// <summary>
+		/// The loading screen (LoadingScreenManager) listens to the one step signal of the start.
+		/// </summary>
 		public override void SetupBindings(strange.extensions.injector.api.IInjectionBinder injectionBinder)
 		{
 			base.SetupBindings(injectionBinder);
-			// The start scene's loading screen listens to it for the step that it names.
 			BindSingleton<LoadingStepStartedSignal>(injectionBinder);
 		}
 

@@ -64,6 +64,10 @@ namespace com.elroria.warlands.scenes.controller
 
 			Retain();
 			SceneModel.IsLoading = true;
+			if (LoadingScreenManager.Instance != null)
+			{
+				LoadingScreenManager.Instance.Show();
+			}
 			// Listened to before the steps start: a controller may dispatch both at once.
 			SceneInitServerDataIsLoadedSignal.AddListener(OnServerDataLoaded);
 			SceneInitAssetBundlesAreLoadedSignal.AddListener(OnAssetBundlesLoaded);
