@@ -14,6 +14,7 @@ using strange.extensions.command.api;
 using com.elroria.warlands.ringMenu;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
 namespace com.elroria.warlands.gameplay.location.config
 {
@@ -48,8 +49,17 @@ namespace com.elroria.warlands.gameplay.location.config
 			commandBinder.Bind<OpenRepairAllDialogSignal>().To<OpenRepairAllDialogCommand>();
 			commandBinder.Bind<OpenConstructionSkipConfirmationDialogSignal>().To<OpenConstructionSkipConfirmationDialogCommand>();
 			commandBinder.Bind<ParseBuildingsSignal>().To<ParseBuildingsCommand>();
+			commandBinder.Bind<AddExpansionsSignal>().To<AddExpansionsCommand>();
+			commandBinder.Bind<AddFortificationsSignal>().To<AddFortificationsCommand>();
+			commandBinder.Bind<AddBuildingsSignal>().To<AddBuildingsCommand>();
 			commandBinder.Bind<RepairBuildingSignal>().To<RepairBuildingCommand>();
 			commandBinder.Bind<LocationPlaceBuildingSignal>().To<PlaceBuildingCommand>();
+		}
+
+		protected override void SetupServerCommandBindings()
+		{
+			base.SetupServerCommandBindings();
+			MapServerCommand<GetAreaNetworkResponseCommand>(DataMobileCommandType.GetArea);
 		}
 
 		public override void SetupMediatorBindings(IMediationBinder mediationBinder)

@@ -32,7 +32,24 @@ namespace com.elroria.warlands.gameplay.location.vos
 
         public IntVector2 Coordinates { get; set; }
 
-        public IntVector2 ServerCoordinates { get; set; }
+        /// <summary>
+        /// The server's grid starts at 180 on both axes (as for the expansions that the building
+        /// list carries), the area's grid at 0: setting the server coordinates places the building
+        /// there on the area's grid.
+        /// </summary>
+        public IntVector2 ServerCoordinates
+        {
+            get { return serverCoordinates; }
+            set
+            {
+                serverCoordinates = value;
+                Coordinates = new IntVector2(value.x - ServerGridOrigin, value.y - ServerGridOrigin);
+            }
+        }
+
+        public const int ServerGridOrigin = 180;
+
+        private IntVector2 serverCoordinates;
 
         public BuildingStatus BuildingStatus { get; set; }
 
