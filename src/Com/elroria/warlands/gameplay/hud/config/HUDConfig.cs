@@ -1,4 +1,6 @@
 using com.elroria.warlands.gameplay.worldmap;
+using com.elroria.warlands.gameplay.happiness;
+using com.elroria.warlands.gameplay.header;
 using com.elroria.warlands.gameplay.hud.signal;
 using com.elroria.warlands.gameplay.hud.view.alliancePanel;
 using com.elroria.warlands.gameplay.hud.view.ProductionPanel;
@@ -15,8 +17,8 @@ namespace com.elroria.warlands.gameplay.hud.config
     /// <summary>
     /// Wires the HUD panels: the alliance panel with its open help requests and the top panel of a
     /// visited castle, the world map indicators of the own castles and heroes (with the own castle
-    /// update signal and the hero portrait factory that they use), and the production panel with
-    /// its row factory and signals.
+    /// update signal and the hero portrait factory that they use), the production panel with its
+    /// row factory and signals, and the own castle's top panel (honour, happiness, VIP).
     /// </summary>
     public class HUDConfig : AGameplayConfig
     {
@@ -27,6 +29,9 @@ namespace com.elroria.warlands.gameplay.hud.config
             BindSingleton<ProductionPanelExpansionChangedSignal>(injectionBinder);
             BindSingleton<ProgressTrackingModelChangedSignal>(injectionBinder);
             BindSingleton<HUDProductionItemVOFactory>(injectionBinder);
+            // What the own castle's top panel reads beside the player.
+            BindSingleton<HappinessModel>(injectionBinder);
+            BindSingleton<HappinessUpdatedSignal>(injectionBinder);
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
@@ -36,6 +41,7 @@ namespace com.elroria.warlands.gameplay.hud.config
             mediationBinder.BindView<VisitTopPanelView>().To<VisitTopPanelMediator>();
             mediationBinder.BindView<WorldMapIndicatorPanelView>().To<WorldMapIndicatorPanelMediator>();
             mediationBinder.BindView<HUDProductionPanelView>().To<HUDProductionPanelMediator>();
+            mediationBinder.BindView<PlayerTopPanelView>().To<PlayerTopPanelMediator>();
         }
     }
 }
