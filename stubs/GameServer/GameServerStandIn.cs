@@ -1,8 +1,10 @@
 // Stand-in for the game server: listens on 127.0.0.1, reads the client's packets (Core.Net's
 // PacketFraming), parses each request with the client's own protocol classes and answers from a
-// small in-memory state: zone select, version check, accounts (register, login), the player's
-// entities (the player and the home area in the main kingdom) with login finished, and the player prefs. Any other game request is answered with its reply class and an error
-// status, so the client's error path runs instead of waiting.
+// small in-memory state: zone select, version check, accounts (register, login; a second login of
+// an account logs its first connection out), the player's state at login (GameServerStandIn.Player.cs)
+// with login finished, the player prefs and the cheats (by name, from the parts' cheat table). Any
+// other request is answered with its reply class and an error status, so the client's error path
+// runs instead of waiting.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,8 +21,11 @@ using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Cheats;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Basic;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Cheats;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Player;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Quest;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Protocol.Data.Quest;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Player;
 using Gen.Protocol;
 using SilentOrbit.ProtocolBuffers;
@@ -49,6 +54,9 @@ namespace GameServerStub
         public const int UnknownAccount = 10018;
         public const int AccountExists = 10012;
 
+        /// <summary> The stand-in's result code of a core request that it does not handle. </summary>
+        public const int NotHandled = 10099;
+
         /// <summary> The main kingdom's map id. </summary>
         public const int MainKingdomMapId = 1;
 
@@ -76,6 +84,7 @@ namespace GameServerStub
 
         private readonly object stateLock = new object();
         private readonly List<Account> accounts = new List<Account>();
+        private readonly List<Session> sessions = new List<Session>();
         private readonly List<TcpClient> clients = new List<TcpClient>();
         private TcpListener listener;
         private Thread acceptThread;
@@ -92,6 +101,7 @@ namespace GameServerStub
             MinClientVersion = 1027000;
             MaxClientVersion = 1027999;
             Log = message => { };
+            handlers[(int)DataMobileCommandType.Cheat] = HandleCheat;
             AddPlayerHandlers();
             AddCastleHandlers();
             AddMilitaryHandlers();
@@ -188,6 +198,10 @@ namespace GameServerStub
         {
             Log("client connected from " + client.Client.RemoteEndPoint);
             var session = new Session { Stream = client.GetStream() };
+            lock (stateLock)
+            {
+                sessions.Add(session);
+            }
             var pending = new MemoryStream();
             var buffer = new byte[65536];
             try
@@ -208,6 +222,7 @@ namespace GameServerStub
             lock (stateLock)
             {
                 clients.Remove(client);
+                sessions.Remove(session);
             }
             Log("client disconnected");
         }
@@ -283,8 +298,18 @@ namespace GameServerStub
             }
             else if (id == (int)DataMobileCommandType.FinishedQuestsInfo)
             {
-                // The stand-in keeps no quests, so none is finished.
-                Reply(session, id, new ResponseFinishedQuestsInfoNetwork { StatusCode = StatusForSession(session) });
+                // The player's quests whose reward is collected.
+                var response = new ResponseFinishedQuestsInfoNetwork { StatusCode = StatusForSession(session) };
+                if (session.Account != null)
+                {
+                    lock (stateLock)
+                    {
+                        response.FinishedQuestIds = session.Account.Quests
+                            .Where(q => q.State.Value == DataQuestStateNetwork.DataQuestStateType.COLLECTED)
+                            .Select(q => q.QuestId).ToList();
+                    }
+                }
+                Reply(session, id, response);
             }
             else if (handlers.ContainsKey(id))
             {
@@ -333,6 +358,7 @@ namespace GameServerStub
                     Email = request.Email,
                     Password = request.Password,
                 };
+                CreatePlayerState(account);
                 accounts.Add(account);
                 Log("registered player " + account.PlayerId + " " + account.Email);
                 return new RegisterResponseMsg
@@ -358,6 +384,23 @@ namespace GameServerStub
                     Log("login refused, wrong password: " + request.NameOrMail);
                     return new LoginResponseMsg { ErrorCode = WrongPassword, LoginResult = "wrong password" };
                 }
+                foreach (Session other in sessions.Where(s => s.Account == account && s != session).ToList())
+                {
+                    other.Account = null;
+                    try
+                    {
+                        Reply(other, (int)DataMobileCommandType.Logout, new ResponseLogoutNetwork
+                        {
+                            StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
+                            Reason = new DataLogoutReasonNetwork { Value = DataLogoutReasonNetwork.DataLogoutReasonType.OTHER_DEVICE }
+                        });
+                        Log("logged out the first connection of player " + account.PlayerId);
+                    }
+                    catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+                    {
+                        // That connection is gone already.
+                    }
+                }
                 session.Account = account;
                 Log("logged in player " + account.PlayerId + " " + account.Email);
                 return new LoginResponseMsg { ErrorCode = Success, LoginResult = "{\"PID\":" + account.PlayerId + "}" };
@@ -365,32 +408,16 @@ namespace GameServerStub
         }
 
         /// <summary>
-        /// The player's entities as the client reads them: its faction, the player and its home area
-        /// come with an entity update; the area's position then puts it on the main kingdom's map, and login
-        /// finished carries the area again, which the client then takes as its own active area.
+        /// The player's state (SendLoginState: its entities, among them the home area on the main
+        /// kingdom's map), then login finished, which carries the area again: the client then takes
+        /// it as its own active area.
         /// </summary>
         private void SendEntities(Session session)
         {
             int playerId = session.Account.PlayerId;
-            DataEntityTokenNetwork faction = Token(FactionId, DataEntityTypeNetwork.DataEntityTypeType.FACTION);
             DataEntityTokenNetwork player = Token(playerId, DataEntityTypeNetwork.DataEntityTypeType.PLAYER);
             DataEntityTokenNetwork area = Token(AreaIdOffset + playerId, DataEntityTypeNetwork.DataEntityTypeType.AREA);
-            Reply(session, (int)DataMobileCommandType.EntityUpdate, new ResponseEntityUpdateNetwork
-            {
-                StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
-                EntityUpdates = new List<DataEntityUpdateNetwork>
-                {
-                    new DataEntityUpdateNetwork { EntityToken = faction },
-                    OwnEntity(player, faction),
-                    OwnEntity(area, player)
-                }
-            });
-            Reply(session, (int)DataMobileCommandType.UpdateAreaPosition, new ResponseUpdateAreaPositionNetwork
-            {
-                StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
-                AreaId = area.EntityId,
-                MapId = MainKingdomMapId
-            });
+            SendLoginState(session);
             Reply(session, (int)DataMobileCommandType.LoginFinished, new ResponseLoginFinishedNetwork
             {
                 StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
@@ -421,14 +448,71 @@ namespace GameServerStub
             return byName.Count == 1 ? byName[0] : null;
         }
 
+        /// <summary>
+        /// The Cheat request: the cheat of that name (in lower case) in the parts' table, for a
+        /// logged-in player; any other cheat is answered OK and changes nothing.
+        /// </summary>
+        private void HandleCheat(Session session, BinaryServerCommand request)
+        {
+            RequestCheatNetwork cheat = RequestCheatNetwork.Deserialize(request.Payload);
+            string name = (cheat.CheatName ?? string.Empty).Trim().ToLowerInvariant();
+            Action<Session, RequestCheatNetwork> run;
+            Log("cheat " + name + " " + string.Join(" ", cheat.Params));
+            if (session.Account == null)
+            {
+                ReplyCheat(session, cheat, "not logged in", null, false);
+            }
+            else if (cheats.TryGetValue(name, out run))
+            {
+                lock (stateLock)
+                {
+                    run(session, cheat);
+                }
+            }
+            else
+            {
+                ReplyCheat(session, cheat, "no change", null);
+            }
+        }
+
+        /// <summary> The Cheat reply; an entity update, when given, carries what the cheat changed. </summary>
+        private void ReplyCheat(Session session, RequestCheatNetwork cheat, string message, DataEntityUpdateNetwork update, bool ok = true)
+        {
+            Reply(session, (int)DataMobileCommandType.Cheat, new ResponseCheatNetwork
+            {
+                StatusCode = Status(ok ? DataStatusCodeNetwork.DataStatusCodeType.OK : DataStatusCodeNetwork.DataStatusCodeType.ERROR_UNDEFINED),
+                CheatCommand = cheat.CheatName ?? string.Empty,
+                Message = message,
+                EntityUpdates = update != null ? new List<DataEntityUpdateNetwork> { update } : new List<DataEntityUpdateNetwork>()
+            });
+        }
+
+        /// <summary>
+        /// A request with no answer of its own gets its reply class with an error status (a core
+        /// reply: the stand-in's NotHandled result code); a request with no reply class gets an empty
+        /// reply, which still gives the client's lock back.
+        /// </summary>
         private void AnswerUnhandled(Session session, BinaryServerCommand request)
         {
             string name = request.CommandID < ZoneSelectCommand ? ((DataMobileCommandType)request.CommandID).ToString() : ((WLMobileCoreCommand)request.CommandID).ToString();
             Log("request " + request.CommandID + " (" + name + ") is not handled by the stand-in");
+            if (request.CommandID > ZoneSelectCommand)
+            {
+                Type coreType = typeof(LoginResponseMsg).Assembly.GetTypes().FirstOrDefault(t => t.Name == name.Replace("Logic", string.Empty) + "ResponseMsg");
+                PropertyInfo code = coreType != null ? coreType.GetProperty("ResponseCode") : null;
+                var coreReply = coreType != null ? (IProtoBuf)Activator.CreateInstance(coreType) : null;
+                if (code != null)
+                {
+                    code.SetValue(coreReply, Convert.ChangeType(NotHandled, code.PropertyType));
+                }
+                Reply(session, request.CommandID, coreReply != null ? coreReply.ToBytes() : new byte[0]);
+                return;
+            }
             Type responseType = FindResponseType(name);
             PropertyInfo statusProperty = responseType != null ? responseType.GetProperty("StatusCode", typeof(DataStatusCodeNetwork)) : null;
             if (statusProperty == null)
             {
+                Reply(session, request.CommandID, new byte[0]);
                 return;
             }
             var response = (IProtoBuf)Activator.CreateInstance(responseType);
