@@ -153,7 +153,11 @@ namespace GameServerStub
                 int unit = ParseInt(cheat.Params, 0);
                 int amount = ParseInt(cheat.Params, 1);
                 Hero hero = account.Heroes.FirstOrDefault(h => h.Id == cheat.ContextHeroId);
-                if (hero == null && cheat.ContextHeroId > 0)
+                if (unit <= 0)
+                {
+                    ReplyCheat(session, cheat, "usage: troops unitXmlId amount", null, false);
+                }
+                else if (hero == null && cheat.ContextHeroId > 0)
                 {
                     ReplyCheat(session, cheat, "no hero " + cheat.ContextHeroId, null, false);
                 }
