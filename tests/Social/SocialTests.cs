@@ -254,9 +254,8 @@ namespace Tests.Social
 
 				AssertAnswered(game, CommandType.MailBody, "MailBodyNetworkResponseCommand",
 					() => Send(game, CommandType.MailBody, new RequestMailBodyNetwork { MailId = 3 }));
-				// The stand-in has no reply class of this name for its error answer.
-				Send(game, CommandType.DeleteMails, new RequestDeleteMailsNetwork { DeletedMailIds = new List<int> { 3 } });
-				game.RunUntil(() => game.ServerLogged("request " + (int)CommandType.DeleteMails + " (DeleteMails)"));
+				AssertAnswered(game, CommandType.DeleteMails, "DeleteMailsNetworkResponseCommand",
+					() => Send(game, CommandType.DeleteMails, new RequestDeleteMailsNetwork { DeletedMailIds = new List<int> { 3 } }));
 				AssertAnswered(game, CommandType.MailFromPlayer, "MailFromPlayerNetworkResponseCommand",
 					() => Send(game, CommandType.MailFromPlayer, new RequestMailFromPlayerNetwork { RecipientName = "Bo", Header = "Hi", Body = "Hello" }));
 				AssertAnswered(game, CommandType.MailFromAlliance, "MailFromAllianceNetworkResponseCommand",

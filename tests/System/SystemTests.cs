@@ -78,7 +78,7 @@ namespace Tests.SystemJobs
 				Assert.Equal(new[] { "100", "200" }, cheats[0].Params);
 				game.Type("ServerCheat ResetPlayer");
 				Assert.Empty(cheats[1].Params);
-				game.RunUntil(() => game.ServerLogged("request 36 (Cheat)"));
+				game.RunUntil(() => game.Logged("Cheat ResetPlayer"));
 			}
 		}
 

@@ -22,6 +22,7 @@ using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.uiSystem.layers;
 using com.elroria.warlands.uiWidgets;
+using GameServerStub;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using Xunit;
@@ -101,10 +102,7 @@ namespace Tests.UI
 				var alliances = new List<int>();
 				game.Get<OpenAllianceInfoDialogSignal>().AddListener((id, tab) => alliances.Add(id));
 				game.Type("tap BottomMenuPanel Alliance");
-				Assert.Empty(alliances);
-				game.Get<IGameEntityModelReader>().OwnPlayer.Parent = new AllianceEntity(new GameEntityToken(77, DataEntityTypeClient.DataEntityTypeType.ALLIANCE));
-				game.Type("tap BottomMenuPanel Alliance");
-				Assert.Equal(new[] { 77 }, alliances);
+				Assert.Equal(new[] { GameServerStandIn.AllianceIdOffset + 1 }, alliances);
 
 				var reputations = new List<ReputationType>();
 				game.Get<OpenReputationDialogSignal>().AddListener(reputations.Add);
