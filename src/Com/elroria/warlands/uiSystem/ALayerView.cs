@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 
@@ -118,7 +119,8 @@ namespace com.elroria.warlands.uiSystem
 		/// <summary>
 		/// The placeholder prefabs carry no components; a screen's view class is named after its
 		/// asset (ToastPanel: ToastPanelView), so it is added the way the prefab would carry it,
-		/// with blank parts in its engine fields before it wakes.
+		/// with blank parts in its engine fields before it wakes, and in its fields of the game's
+		/// own parts (such as a list's row template), which get blank parts in turn.
 		/// </summary>
 		private static View AddPlaceholderView(GameObject instance, string assetId)
 		{
@@ -128,9 +130,29 @@ namespace com.elroria.warlands.uiSystem
 			bool active = instance.activeSelf;
 			instance.SetActive(false);
 			var view = (View)instance.AddComponent(viewType);
-			EngineLoop.AddBlankParts(view);
+			AddBlankParts(view, 0);
 			instance.SetActive(active);
 			return view;
+		}
+
+		private static void AddBlankParts(Component script, int depth)
+		{
+			EngineLoop.AddBlankParts(script);
+			for (Type type = script.GetType(); depth < 2 && type != typeof(MonoBehaviour); type = type.BaseType)
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					Type partType = field.FieldType;
+					if (!(field.IsPublic || field.IsDefined(typeof(SerializeField))) || partType.IsAbstract || !typeof(MonoBehaviour).IsAssignableFrom(partType)
+						|| typeof(View).IsAssignableFrom(partType) || partType.Assembly != typeof(ALayerView).Assembly || field.GetValue(script) as UnityEngine.Object != null)
+						continue;
+					var part = new GameObject(field.Name);
+					part.transform.SetParent(script.transform, false);
+					var component = part.AddComponent(partType);
+					AddBlankParts(component, depth + 1);
+					field.SetValue(script, component);
+				}
+			}
 		}
 
 		private static Type FindViewType(string typeName)

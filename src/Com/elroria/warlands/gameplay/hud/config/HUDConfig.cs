@@ -7,6 +7,8 @@ using com.elroria.warlands.gameplay.hud.view.WorldMapIndicatorPanel;
 using com.elroria.warlands.gameplay.hud.view.TopVisitPanel;
 using com.elroria.warlands.gameplay.hud.view.TopBarPanel;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.progressTracking.controller;
+using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
 
@@ -27,6 +29,12 @@ namespace com.elroria.warlands.gameplay.hud.config
             BindSingleton<ProductionPanelExpansionChangedSignal>(injectionBinder);
             BindSingleton<ProgressTrackingModelChangedSignal>(injectionBinder);
             BindSingleton<HUDProductionItemVOFactory>(injectionBinder);
+        }
+
+        public override void SetupCommandBindings(ICommandBinder commandBinder)
+        {
+            // The writer of the progress tracking model that the production panel reads.
+            commandBinder.Bind<UpdateProgressEntrySignal>().To<UpdateProgressEntryCommand>();
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)

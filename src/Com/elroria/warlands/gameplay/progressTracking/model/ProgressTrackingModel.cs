@@ -29,6 +29,25 @@ namespace com.elroria.warlands.gameplay.progressTracking.model
         }
 
         /// <summary>
+        /// Tracks the process of the type in the kingdom with the seconds it still runs: a running
+        /// entry gets the new time, a finished one is replaced by a new entry, and 0 ends it.
+        /// </summary>
+        public void UpdateEntry(int remainingSeconds, ProgressTrackingType trackingType, KingdomType kingdomType)
+        {
+            ProgressTrackingVO entry = entries.Find(e => e.TrackingType == trackingType && e.KingdomType == kingdomType);
+            if (entry != null && entry.RemainingSeconds > 0 && remainingSeconds > 0)
+            {
+                entry.RemainingSeconds = remainingSeconds;
+                return;
+            }
+            entries.Remove(entry);
+            if (remainingSeconds > 0)
+            {
+                entries.Add(new ProgressTrackingVO(remainingSeconds, trackingType, kingdomType));
+            }
+        }
+
+        /// <summary>
         /// The entries that still run, in the order they were tracked.
         /// </summary>
         public List<IProgressTrackingVOReader> GetAllActiveProgresses()

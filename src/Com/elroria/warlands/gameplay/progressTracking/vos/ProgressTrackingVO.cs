@@ -1,16 +1,18 @@
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.progressTracking.enums;
+using com.elroria.warlands.utils;
 
 namespace com.elroria.warlands.gameplay.progressTracking.vos
 {
     /// <summary>
     /// One tracked process (a construction, a recruitment, a trade ...) of a kingdom: the seconds
-    /// it still runs and how far it has come since it was tracked.
+    /// it still runs, counted down on the real-time clock, and how far it has come since it was
+    /// tracked.
     /// </summary>
     public class ProgressTrackingVO : IProgressTrackingVOReader
     {
         private float totalSeconds;
-        private float remainingSeconds;
+        private float endTime;
 
         public ProgressTrackingVO(float remainingSeconds, ProgressTrackingType trackingType, KingdomType kingdomType)
         {
@@ -28,13 +30,18 @@ namespace com.elroria.warlands.gameplay.progressTracking.vos
         /// </summary>
         public float RemainingSeconds
         {
-            get { return remainingSeconds; }
+            get
+            {
+                float remaining = endTime - TimeUtil.RealTimeSinceStartup;
+                return remaining > 0 ? remaining : 0;
+            }
             set
             {
-                remainingSeconds = value > 0 ? value : 0;
-                if (remainingSeconds > totalSeconds)
+                float remaining = value > 0 ? value : 0;
+                endTime = TimeUtil.RealTimeSinceStartup + remaining;
+                if (remaining > totalSeconds)
                 {
-                    totalSeconds = remainingSeconds;
+                    totalSeconds = remaining;
                 }
             }
         }
@@ -44,7 +51,7 @@ namespace com.elroria.warlands.gameplay.progressTracking.vos
         /// </summary>
         public float Progress
         {
-            get { return totalSeconds > 0 ? 1f - remainingSeconds / totalSeconds : 1f; }
+            get { return totalSeconds > 0 ? 1f - RemainingSeconds / totalSeconds : 1f; }
         }
     }
 }
