@@ -102,6 +102,7 @@ namespace com.elroria.warlands.gameplay.worldmap {
             MapServerCommand<WorldMapFirstViewResponseCommand>(DataMobileCommandType.WorldMapFirstView);
             MapServerCommand<PostAttackProtectionNetworkResponseCommand>(DataMobileCommandType.AttackProtection);
             MapServerCommand<RelocateAreaNetworkResponseCommand>(DataMobileCommandType.RelocateArea);
+            MapServerCommand<lootBubbles.controler.LootBubbleNetworkResponseCommand>(DataMobileCommandType.LootBubbles);
         }
     }
     /// <summary>

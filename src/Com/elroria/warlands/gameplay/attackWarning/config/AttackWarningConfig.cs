@@ -4,9 +4,11 @@ using com.elroria.warlands.gameplay.attackWarning.signal;
 using com.elroria.warlands.gameplay.attackWarning.utils;
 using com.elroria.warlands.gameplay.attackWarning.view;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.postAttack.controller;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
 namespace com.elroria.warlands.gameplay.attackWarning.config {
     
@@ -38,6 +40,11 @@ namespace com.elroria.warlands.gameplay.attackWarning.config {
             // Each warning-entry click runs a fresh WarningEntryClickedCommand with the clicked
             // battle id.
             commandBinder.Bind<WarningEntryClickedSignal>().To<WarningEntryClickedCommand>();
+        }
+
+        protected override void SetupServerCommandBindings() {
+            // A bought shield is answered with the area's new attack protection.
+            MapServerCommand<PostAttackProtectionNetworkResponseCommand>(DataMobileCommandType.BuyProtectionTime);
         }
     }
 }

@@ -1,11 +1,13 @@
 using com.elroria.warlands.battle;
 using com.elroria.warlands.gameplay.battles.signals;
+using com.elroria.warlands.gameplay.castle.signals;
 using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.npcs;
 using com.elroria.warlands.gameplay.outposts;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
+using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Movement;
 using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
 namespace com.elroria.warlands.gameplay.battles.config
@@ -44,6 +46,8 @@ namespace com.elroria.warlands.gameplay.battles.config
             BindSingleton<VisibleMovementsNetworkSignal>(injectionBinder);
             BindSingleton<HeroBattleLootUpdatedSignal>(injectionBinder);
             BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
+            BindSingleton<CastleBattleStrengthUpdatedSignal>(injectionBinder);
+            BindSingleton<NpcBattleStrengthUpdatedSignal>(injectionBinder);
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
@@ -65,6 +69,12 @@ namespace com.elroria.warlands.gameplay.battles.config
             MapServerCommand<WorldMapUpdateHeroNetworkResponseCommand>(DataMobileCommandType.WorldMapUpdateHero);
             MapServerCommand<GetBattleStrengthHeroNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthHero);
             MapServerCommand<GetLootHeroNetworkResponseCommand>(DataMobileCommandType.GetLootHero);
+            MapServerCommand<GetBattleStrengthAreaNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthArea);
+            MapServerCommand<GetBattleStrengthNpcNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthNpc);
+            MapServerCommand<GetBattleStrengthOutpostNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthOutpost);
+            // The preview of an attack (battle id -1) opens the battle setup dialog.
+            MapServerCommand<BattleInfoNetworkResponseCommand>(DataMobileCommandType.GetPreBattleInfo);
+            MapServerCommand<EntityUpdatesResponseCommand<ResponseMovementStartNetwork>>(DataMobileCommandType.MovementStart);
         }
     }
 }

@@ -5,7 +5,8 @@ namespace com.elroria.warlands.gameplay.military.tools.provider
 {
     /// <summary>
     /// Gives the server's production type for a queue: healing is of wounded soldiers, otherwise
-    /// the military type decides between soldiers and tools.
+    /// the military type decides between soldiers and tools; and back, the queue of a server
+    /// production type.
     /// </summary>
     public class MilitaryTypeProvider
     {
@@ -25,6 +26,16 @@ namespace com.elroria.warlands.gameplay.military.tools.provider
                 network.Value = DataMilitaryProductionTypeNetwork.DataMilitaryProductionTypeType.SOLDIER;
             }
             return network;
+        }
+
+        public MilitaryProductionType GetMilitaryProductionType(DataMilitaryProductionTypeNetwork network)
+        {
+            return network.Value == DataMilitaryProductionTypeNetwork.DataMilitaryProductionTypeType.WOUNDED ? MilitaryProductionType.Healing : MilitaryProductionType.Recruiting;
+        }
+
+        public MilitaryType GetMilitaryType(DataMilitaryProductionTypeNetwork network)
+        {
+            return network.Value == DataMilitaryProductionTypeNetwork.DataMilitaryProductionTypeType.TOOL ? MilitaryType.Tool : MilitaryType.Soldier;
         }
     }
 }
