@@ -9,6 +9,10 @@
 // field's type; any other string names a Resources path, as in the shipped data; an engine asset
 // written as an object (an AudioMixer with its groups) is a blank asset with those values.
 // As in the engine, every object and value is made before the first Awake.
+// A prefab that the project ships (a screen whose prefab holds more than blank parts: tabs, fixed
+// slots, a component beside another) is read the same way from Resources/Prefabs/<path>.json, one
+// object in the form above; the fields that its file leaves empty get blank parts, as a placeholder
+// screen's do.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,6 +55,30 @@ namespace UnityEngine
 			}
 			finally { Named = null; }
 			foreach (KeyValuePair<GameObject, bool> root in roots) root.Key.ActivateAfterClone(root.Value);
+		}
+
+		/// <summary>The prefab of a Resources/Prefabs file: an asset outside the scene, with no lifecycle.</summary>
+		internal static GameObject MakePrefab(string file)
+		{
+			Dictionary<string, GameObject> named = new Dictionary<string, GameObject>();
+			List<KeyValuePair<Component, JObject>> values = new List<KeyValuePair<Component, JObject>>();
+			GameObject go = Shell(JObject.Parse(File.ReadAllText(file)), null, "#", named, values, true);
+			Named = named;
+			try
+			{
+				foreach (KeyValuePair<Component, JObject> v in values) Fill(v.Key, v.Value);
+			}
+			finally { Named = null; }
+			foreach (KeyValuePair<Component, JObject> v in values)
+				if (v.Key is MonoBehaviour) EngineLoop.AddBlankParts(v.Key);
+			foreach (GameObject part in go.Walk(true))
+			{
+				part.isAsset = true;
+				Registry.objects.Remove(part);
+				foreach (MonoBehaviour behaviour in part.GetComponents<MonoBehaviour>()) Registry.behaviours.Remove(behaviour);
+			}
+			go.SetActiveSilently(true);
+			return go;
 		}
 
 		private static IEnumerable<JObject> Items(JToken list)
