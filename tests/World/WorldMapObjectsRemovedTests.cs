@@ -28,7 +28,8 @@ namespace Tests.World
 {
     public class WorldMapObjectsRemovedTests
     {
-        // The objects-removed reply takes only the named object off the grid and out of its model.
+        // The objects-removed reply takes only the named object off the grid and out of its model,
+        // and a removed treasure off the map's view.
         [Fact]
         public void NamedTreasureLeavesGridAndModel()
         {
@@ -40,6 +41,7 @@ namespace Tests.World
             binder.Bind<LockSystemModel>().ToSingleton();
             binder.Bind<GameEntityModel>().ToValue(new GameEntityModel());
             binder.Bind<UpdateGameEntitiesResponseSignal>().ToSingleton();
+            binder.Bind<RemoveTreasureNetworkSignal>().ToSingleton();
             foreach (var type in new[] { typeof(WorldMapObjectModel), typeof(CastleModel), typeof(HeroModel), typeof(VillainModel), typeof(BossMonsterModel), typeof(OutpostModel), typeof(TreasuresModel) })
             {
                 binder.Bind(type).ToSingleton();
@@ -63,12 +65,15 @@ namespace Tests.World
                 EntityTokens = new List<DataEntityTokenNetwork> { new DataEntityTokenNetwork { EntityId = 7, EntityType = new DataEntityTypeNetwork { Value = DataEntityTypeNetwork.DataEntityTypeType.TREASURE } } }
             };
             binder.Bind<BinaryServerCommand>().ToValue(new BinaryServerCommand((int)DataMobileCommandType.WorldMapObjectsRemoved, ResponseWorldMapObjectsRemovedNetwork.SerializeToBytes(reply)));
+            var removedFromView = new List<int>();
+            binder.GetInstance<RemoveTreasureNetworkSignal>().AddListener(treasure => removedFromView.Add(treasure.Identifier.Id));
             binder.GetInstance<WorldMapObjectsRemoveResponseCommand>().Execute();
 
             Assert.Null(treasures.GetWorldObject(KingdomType.MainKingdom, 7));
             Assert.False(grid.TryGetPosition(new WorldMapObjectIdentifier(DataEntityTypeNetwork.DataEntityTypeType.TREASURE, 7), out _));
             Assert.True(grid.TryGetPosition(new WorldMapObjectIdentifier(DataEntityTypeNetwork.DataEntityTypeType.TREASURE, 8), out var kept));
             Assert.Equal(new IntVector2(8, 3), kept);
+            Assert.Equal(new List<int> { 7 }, removedFromView);
         }
     }
 }

@@ -4,9 +4,11 @@ using strange.extensions.injector.api;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.mediation.api;
+using com.elroria.warlands.gameplay.castle.signals;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.signals;
 using com.elroria.warlands.gameplay.heroes;
+using com.elroria.warlands.gameplay.kingdoms.view;
 using com.elroria.warlands.gameplay.location.navigation.signals;
 using com.elroria.warlands.gameplay.location.signals;
 using com.elroria.warlands.gameplay.lootBubbles.signals;
@@ -15,6 +17,10 @@ using com.elroria.warlands.gameplay.Pathfinding.Factory;
 using com.elroria.warlands.gameplay.postAttack;
 using com.elroria.warlands.gameplay.postAttack.controller;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.npcs;
+using com.elroria.warlands.gameplay.outposts;
+using com.elroria.warlands.gameplay.treasures;
+using com.elroria.warlands.gameplay.worldmap.signals;
 using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
 using static Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork;
 using com.elroria.warlands.gameplay.pathfinding;
@@ -69,6 +75,30 @@ namespace com.elroria.warlands.gameplay.worldmap {
             BindSingleton<CancelAttackFromAfarSignal>(injectionBinder);
             BindSingleton<PutPlainTerrainComponentOnCoordinateSignal>(injectionBinder);
             BindSingleton<PutCorrectTerrainComponentOnCoordinateSignal>(injectionBinder);
+
+            BindSingletonToInterface<TreasuresModel, ITreasureModelReader>(injectionBinder);
+            BindSingleton<MovementStartNetworkRequestSignal>(injectionBinder);
+            BindSingleton<SelectedHeroChangedSignal>(injectionBinder);
+            BindSingleton<OpenSupportBattleSignal>(injectionBinder);
+            BindSingleton<OccupyOutpostSignal>(injectionBinder);
+            BindSingleton<UpdateCastleNetworkSignal>(injectionBinder);
+            BindSingleton<UpdateNpcNetworkSignal>(injectionBinder);
+            BindSingleton<CastleBattleStrengthUpdatedSignal>(injectionBinder);
+            BindSingleton<NpcBattleStrengthUpdatedSignal>(injectionBinder);
+            BindSingleton<ForceHeroPositionSignal>(injectionBinder);
+            BindSingleton<SceneModeUpdatedSignal>(injectionBinder);
+            BindSingleton<RemoveTreasureNetworkSignal>(injectionBinder);
+            BindSingleton<TreasuresGameobjectCallbackSignal>(injectionBinder);
+            // Read by the entry point's Initialize and the world-map scene's hero objects.
+            BindSingleton<HeroGameobjectCallbackSignal>(injectionBinder);
+            BindSingleton<ForceClientUpdateHeroDataSignal>(injectionBinder);
+            BindSingleton<UpdateSelectionInfoSignal>(injectionBinder);
+            BindSingleton<HeroAttackSignal>(injectionBinder);
+            BindSingleton<HeroAttackingSignal>(injectionBinder);
+            BindSingleton<HeroDefendSignal>(injectionBinder);
+            BindSingleton<HeroDefendingSignal>(injectionBinder);
+            BindSingleton<HeroFleeingSignal>(injectionBinder);
+            BindSingleton<HeroCombatPrepareSignal>(injectionBinder);
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder) {
@@ -79,10 +109,17 @@ namespace com.elroria.warlands.gameplay.worldmap {
             commandBinder.Bind<GoToWorldmapPositionSignal>().To<GoToWorldmapPositionCommand>();
             commandBinder.Bind<AttackFromAfarSignal>().To<AttackFromAfarCommand>();
             commandBinder.Bind<SupportFromAfarSignal>().To<SupportFromAfarCommand>();
+            commandBinder.Bind<MovementStartNetworkRequestSignal>().To<MovementStartNetworkRequestCommand>();
+            commandBinder.Bind<OccupyOutpostSignal>().To<OccupyOutpostCommand>();
+            commandBinder.Bind<OpenSupportBattleSignal>().To<OpenSupportBattleCommand>();
+            commandBinder.Bind<GetGOsInCoordinateSignal>().To<GetGOsInCoordinateCommand>();
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder) {
             base.SetupMediatorBindings(mediationBinder);
+
+            mediationBinder.Bind<AbandonOutpostDialogView>().To<AbandonOutpostDialogMediator>();
+            mediationBinder.Bind<KingdomChooseDialogView>().To<KingdomChooseDialogMediator>();
 
             mediationBinder.Bind<WorldMapRingMenuPanelView>().To<WorldMapRingMenuMediator>();
             mediationBinder.Bind<WorldMapReturnToCastleDialogView>().To<WorldMapReturnToCastleDialogMediator>();
@@ -102,6 +139,8 @@ namespace com.elroria.warlands.gameplay.worldmap {
             MapServerCommand<WorldMapFirstViewResponseCommand>(DataMobileCommandType.WorldMapFirstView);
             MapServerCommand<PostAttackProtectionNetworkResponseCommand>(DataMobileCommandType.AttackProtection);
             MapServerCommand<RelocateAreaNetworkResponseCommand>(DataMobileCommandType.RelocateArea);
+            MapServerCommand<GetAreaNetworkResponseCommand>(DataMobileCommandType.GetArea);
+            MapServerCommand<WorldMapUpdateTreasureResponseCommand>(DataMobileCommandType.WorldMapUpdateTreasure);
         }
     }
     /// <summary>

@@ -12,7 +12,8 @@ using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Worldmap;
 namespace com.elroria.warlands.gameplay.worldmap
 {
     /// <summary>
-    /// Takes the named objects of the reply's map off the object grid and out of their models.
+    /// Takes the named objects of the reply's map off the object grid and out of their models; a
+    /// removed treasure is also taken off the map's view.
     /// </summary>
     public class WorldMapObjectsRemoveResponseCommand : AGameServerMessageCommand<ResponseWorldMapObjectsRemovedNetwork>
     {
@@ -37,6 +38,9 @@ namespace com.elroria.warlands.gameplay.worldmap
         [Inject]
         public TreasuresModel TreasuresModel { get; set; }
 
+        [Inject]
+        public RemoveTreasureNetworkSignal RemoveTreasureNetworkSignal { get; set; }
+
         public override void HandleResponse()
         {
             if (MessageObject.StatusCode.Value != DataStatusCodeNetwork.DataStatusCodeType.OK)
@@ -54,8 +58,18 @@ namespace com.elroria.warlands.gameplay.worldmap
                     case DataEntityTypeNetwork.DataEntityTypeType.VILLAIN: Remove(VillainModel, kingdomType, token.EntityId); break;
                     case DataEntityTypeNetwork.DataEntityTypeType.BOSS_MONSTER: Remove(BossMonsterModel, kingdomType, token.EntityId); break;
                     case DataEntityTypeNetwork.DataEntityTypeType.OUTPOST: Remove(OutpostModel, kingdomType, token.EntityId); break;
-                    case DataEntityTypeNetwork.DataEntityTypeType.TREASURE: Remove(TreasuresModel, kingdomType, token.EntityId); break;
+                    case DataEntityTypeNetwork.DataEntityTypeType.TREASURE: RemoveTreasure(kingdomType, token.EntityId); break;
                 }
+            }
+        }
+
+        private void RemoveTreasure(KingdomType kingdomType, int id)
+        {
+            TreasureVO treasure = TreasuresModel.GetWorldObject(kingdomType, id);
+            Remove(TreasuresModel, kingdomType, id);
+            if (treasure != null)
+            {
+                RemoveTreasureNetworkSignal.Dispatch(treasure);
             }
         }
 

@@ -1,5 +1,6 @@
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.worldmap;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.controller;
 using com.elroria.warlands.scenes.model;
@@ -13,7 +14,8 @@ namespace com.elroria.warlands.scenes.config
 	/// <summary>
 	/// The one scene model: the scene loading writes it, the dialogs and the tutorial read it.
 	/// Loading and switching scenes, with the init signals that the scene controllers send; the
-	/// location's controller is registered for its scene once every binding exists.
+	/// controllers of the location and the world map are registered for their scenes once every
+	/// binding exists.
 	/// The app restart that an account change asks for (nothing reloads the start scene yet).
 	/// </summary>
 	public class SceneConfig : AGameplayConfig
@@ -27,12 +29,14 @@ namespace com.elroria.warlands.scenes.config
 			BindSingleton<SceneInitAssetBundlesAreLoadedSignal>(injectionBinder);
 			BindSingleton<LevelLoadedSignal>(injectionBinder);
 			BindSingleton<LocationSceneController>(injectionBinder);
+			BindSingleton<WorldMapSceneController>(injectionBinder);
 		}
 
 		public override void SetupCustomThings(IInjectionBinder injectionBinder, ICommandBinder commandBinder)
 		{
 			base.SetupCustomThings(injectionBinder, commandBinder);
 			injectionBinder.GetInstance<SceneModel>().SetController(SceneEnum.Location, injectionBinder.GetInstance<LocationSceneController>());
+			injectionBinder.GetInstance<SceneModel>().SetController(SceneEnum.Worldmap, injectionBinder.GetInstance<WorldMapSceneController>());
 		}
 
 		public override void SetupCommandBindings(ICommandBinder commandBinder)

@@ -7,6 +7,7 @@ using com.elroria.warlands.gameplay.worldmap;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
 namespace com.elroria.warlands.gameplay.nameplates.config
 {
@@ -39,6 +40,16 @@ namespace com.elroria.warlands.gameplay.nameplates.config
 			// Pooled: instances are reused across tile selections, so the command must not keep
 			// state between runs.
 			commandBinder.Bind<TileSelectedSignal>().To<TileSelectedBattleStrengthRequestCommand>().Pooled();
+		}
+
+		/// <summary>
+		/// The replies to the strength requests that a tile selection sends.
+		/// </summary>
+		protected override void SetupServerCommandBindings()
+		{
+			MapServerCommand<GetBattleStrengthAreaNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthArea);
+			MapServerCommand<GetBattleStrengthNpcNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthNpc);
+			MapServerCommand<GetBattleStrengthOutpostNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthOutpost);
 		}
 	}
 }

@@ -1,0 +1,33 @@
+using com.elroria.warlands.uiSystem;
+using com.elroria.warlands.uiSystem.events;
+
+namespace com.elroria.warlands.gameplay.outposts
+{
+    /// <summary>
+    /// On abandon closes the dialog and runs the action that the opener postponed (the ring menu's
+    /// move, attack, support or return that takes the hero off the outpost).
+    /// </summary>
+    public class AbandonOutpostDialogMediator : ADialogMediator<AbandonOutpostDialogView, AbandonOutpostDialogScreenPropertiesVO>
+    {
+        protected override void OnOpen()
+        {
+            View.AbandonButtonClicked = OnAbandonButtonClicked;
+        }
+
+        protected override void OnClose()
+        {
+            View.AbandonButtonClicked = null;
+        }
+
+        protected override void OnDialogPropertiesUpdate()
+        {
+        }
+
+        private void OnAbandonButtonClicked()
+        {
+            GenericEvent abandonAction = CurrentProperties.AbandonAction;
+            RequestClose();
+            abandonAction.Fire();
+        }
+    }
+}

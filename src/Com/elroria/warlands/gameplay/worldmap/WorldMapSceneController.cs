@@ -1,0 +1,118 @@
+using com.elroria.warlands.assetprovider;
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.network.messageHandling;
+using com.elroria.warlands.network.messageHandling.signal;
+using com.elroria.warlands.scenes.controller;
+using com.elroria.warlands.scenes.enums;
+using com.elroria.warlands.scenes.signal;
+using com.elroria.warlands.uiSystem;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Protocol.Request.Worldmap;
+using strange.extensions.injector.api;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace com.elroria.warlands.gameplay.worldmap
+{
+	/// <summary>
+	/// Scene controller for the world map of a kingdom. Init runs as LoadServerData (the first view,
+	/// whose reply fills the world map's models and signals that the server data is loaded), then
+	/// LoadAssetBundles (the world-map scene with its objects, then the panels' assets), then
+	/// InitGameObjects (the entry point with its managers, and the world map's panels).
+	/// DestroyScene closes those panels and destroys the entry point, so the map can be entered
+	/// again.
+	/// </summary>
+	public class WorldMapSceneController : ISceneController
+	{
+		[Inject]
+		public IInjectionBinder InjectionBinder { private get; set; }
+		[Inject]
+		public SendServerMessageSignal SendServerMessageSignal { private get; set; }
+		[Inject]
+		public SceneInitAssetBundlesAreLoadedSignal SceneInitAssetBundlesAreLoadedSignal { private get; set; }
+		[Inject]
+		public OpenPanelSignal OpenPanelSignal { private get; set; }
+		[Inject]
+		public ClosePanelSignal ClosePanelSignal { private get; set; }
+
+		/// <summary>
+		/// The panels of the world map, with their layers; their assets are preloaded, they open in
+		/// InitGameObjects and close in DestroyScene.
+		/// </summary>
+		private static readonly OpenPanelVO[] Panels =
+		{
+			new OpenPanelVO(new ScreenIdentifier("WorldMapObjectPanel", "Default"), PanelLayerEnum.WorldAnchoredPanels),
+			new OpenPanelVO(new ScreenIdentifier("LootBubblePanel", "Default"), PanelLayerEnum.WorldAnchoredPanels),
+			new OpenPanelVO(new ScreenIdentifier("WorldMapIndicatorPanel", "Default"), PanelLayerEnum.HUDPanels),
+			new OpenPanelVO(new ScreenIdentifier("HUDProductionPanel", "Default"), PanelLayerEnum.HUDPanels)
+		};
+
+		private AssetPreloadingQueue<GameObject> assetQueue;
+		private WorldMapViewEntryPoint entryPoint;
+
+		public void LoadServerData(KingdomType kingdomType)
+		{
+			SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.WorldMapFirstView,
+				new RequestWorldMapFirstViewNetwork { MapId = (int)kingdomType }, new LockConditionVO(GameLockBehaviourType.Lock));
+		}
+
+		/// <summary>
+		/// The world-map scene is loaded first (in place of the scene before it, as the engine
+		/// switches scenes), so its objects exist when InitGameObjects looks for them.
+		/// </summary>
+		public void LoadAssetBundles()
+		{
+			SceneManager.sceneLoaded += OnSceneLoaded;
+			SceneManager.LoadSceneAsync(SceneEnum.Worldmap.ToString());
+		}
+
+		private void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+		{
+			if (scene.name != SceneEnum.Worldmap.ToString())
+			{
+				return;
+			}
+			SceneManager.sceneLoaded -= OnSceneLoaded;
+
+			assetQueue = new AssetPreloadingQueue<GameObject>();
+			foreach (OpenPanelVO panel in Panels)
+			{
+				assetQueue += panel.Id.AssetId;
+			}
+			assetQueue += "WorldMapRingMenuPanel";
+			assetQueue.LoadAll(AssetsLoaded);
+		}
+
+		private void AssetsLoaded(AssetLoadingQueue<GameObject> queue)
+		{
+			SceneInitAssetBundlesAreLoadedSignal.Dispatch();
+		}
+
+		public void InitGameObjects()
+		{
+			entryPoint = new GameObject("EntryPoint").AddComponent<WorldMapViewEntryPoint>();
+			entryPoint.Initialize(InjectionBinder);
+
+			foreach (OpenPanelVO panel in Panels)
+			{
+				OpenPanelSignal.Dispatch(panel);
+			}
+		}
+
+		public void DestroyScene()
+		{
+			SceneManager.sceneLoaded -= OnSceneLoaded;
+			foreach (OpenPanelVO panel in Panels)
+			{
+				ClosePanelSignal.Dispatch(panel.Id);
+			}
+			ClosePanelSignal.Dispatch(new ScreenIdentifier("WorldMapRingMenuPanel", "Default"));
+
+			if (entryPoint != null)
+			{
+				Object.Destroy(entryPoint.gameObject);
+				entryPoint = null;
+			}
+		}
+	}
+}
