@@ -32,6 +32,8 @@ using Gen.Com.Elroria.Warlands.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Player;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Movement;
+using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api.Protocol;
+using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Outpost;
 using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Worldmap;
 using Gen.Com.Elroria.Warlands.Worldmap.Util;
 using Gen.Com.Elroria.Warlands.Xml.Object;
@@ -50,8 +52,6 @@ namespace Tests.World
 	/// </summary>
 	public class WorldMapSceneTests
 	{
-		static readonly IntVector2 HeroTile = new IntVector2(5, 5);
-
 		/// <summary> A 20 x 20 map of the main kingdom with its middle at (10, 10). </summary>
 		static void GiveTheMap(GameSession game)
 		{
@@ -104,9 +104,15 @@ namespace Tests.World
 			using (GameSession game = GameSession.StartInCastle())
 			{
 				GiveTheMap(game);
-				var hero = new HeroVO(7) { Position = HeroTile, KingdomType = KingdomType.MainKingdom };
-				var outpost = new OutpostVO(9) { Position = new IntVector2(5, 8), KingdomType = KingdomType.MainKingdom };
-				game.Get<WorldMapObjectModel>().Update(outpost.Identifier, outpost.Position);
+				var hero = new HeroVO(7) { Position = new IntVector2(5, 5), KingdomType = KingdomType.MainKingdom };
+				// The outpost comes with the full view of the visible objects.
+				Reply(game, DataMobileCommandType.WorldMapVisiblesFullView, new ResponseWorldMapVisiblesFullViewNetwork
+				{
+					StatusCode = Ok(), Outposts = new List<DataIOutpostFullViewNetwork> { Outpost(9, -5, -2) }
+				});
+				OutpostVO outpost = game.Get<OutpostModel>().GetWorldObject(KingdomType.MainKingdom, 9);
+				Assert.Equal(new IntVector2(5, 8), outpost.Position);
+				Assert.Equal(2, outpost.OutpostType.Level);
 				var moves = new List<RequestMovementStartNetwork>();
 				game.Get<SendServerMessageSignal>().AddListener((type, message, lockCondition) => { if (message is RequestMovementStartNetwork move) moves.Add(move); });
 
@@ -195,8 +201,8 @@ namespace Tests.World
 				game.Get<CastleModel>().AddWorldObject(castle);
 				var villain = new NpcVO(DataEntityTypeNetwork.DataEntityTypeType.VILLAIN, DataWorldMapObjectTypeNetwork.DataWorldMapObjectTypeType.VILLAIN, 21) { KingdomType = KingdomType.MainKingdom };
 				game.Get<VillainModel>().AddWorldObject(villain);
-				var outpost = new OutpostVO(9) { KingdomType = KingdomType.MainKingdom };
-				game.Get<OutpostModel>().AddWorldObject(outpost);
+				Reply(game, DataMobileCommandType.OutpostFullView, new ResponseOutpostFullViewNetwork { StatusCode = Ok(), Outpost = Outpost(9, 1, 1) });
+				OutpostVO outpost = game.Get<OutpostModel>().GetWorldObject(KingdomType.MainKingdom, 9);
 				var updated = new List<object>();
 				game.Get<CastleBattleStrengthUpdatedSignal>().AddListener(vo => updated.Add(vo));
 				game.Get<NpcBattleStrengthUpdatedSignal>().AddListener(vo => updated.Add(vo));
@@ -278,6 +284,14 @@ namespace Tests.World
 				Assert.Equal(1, runs);
 				Assert.Null(game.Get<IDialogModelReader>().CurrentDialog);
 			}
+		}
+
+		static DataIOutpostFullViewNetwork Outpost(int id, int x, int y)
+		{
+			return new DataIOutpostFullViewNetwork
+			{
+				EntityId = id, Position = new DataHexPointNetwork { MapId = (int)KingdomType.MainKingdom, X = x, Y = y }, Tier = 2, ProductionPropertyId = 101100003
+			};
 		}
 
 		static DataEntityTokenNetwork Token(int id, DataEntityTypeNetwork.DataEntityTypeType type)

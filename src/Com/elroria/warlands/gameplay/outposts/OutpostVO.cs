@@ -1,5 +1,10 @@
+using System;
+using com.elroria.warlands.gameplay.location.enums;
 using com.elroria.warlands.gameplay.worldmap;
+using com.elroria.warlands.utils;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api.Protocol;
+using Gen.Com.Elroria.Warlands.Worldmap.Util;
 using Gen.Com.Elroria.Warlands.Xml.Object;
 
 namespace com.elroria.warlands.gameplay.outposts
@@ -29,6 +34,34 @@ namespace com.elroria.warlands.gameplay.outposts
         public float RemainingOccupationTime { get; set; }
 
         public float OccupationEndTimestamp { get; set; }
+
+        public static OutpostVO CreateFromFullViewNetwork(DataIOutpostFullViewNetwork outpostData, Func<DataHexPointNetwork, Coordinate> toGameCoordinate)
+        {
+            OutpostVO outpostVO = new OutpostVO(outpostData.EntityId);
+            outpostVO.Update(outpostData, toGameCoordinate);
+            return outpostVO;
+        }
+
+        /// <summary>
+        /// The produced resource's item id is its ResourceType; the tier is the outpost's level.
+        /// </summary>
+        public void Update(DataIOutpostFullViewNetwork outpostData, Func<DataHexPointNetwork, Coordinate> toGameCoordinate)
+        {
+            Coordinate coordinate = toGameCoordinate(outpostData.Position);
+            Position = coordinate.Position;
+            KingdomType = coordinate.KingdomType;
+            PlayerId = outpostData.OwnerId;
+            OwnerName = outpostData.PlayerName;
+            AllianceId = outpostData.AllianceId;
+            AllianceName = outpostData.AllianceName;
+            Version = outpostData.Version;
+            DefenderHeroId = outpostData.DefenderHeroId;
+            OutpostType = new OutpostType((ResourceType)outpostData.ProductionPropertyId, outpostData.Tier);
+            KillRewardAmount = outpostData.KillRewardAmout;
+            ProductionAmount = outpostData.ProductionAmount;
+            RemainingOccupationTime = outpostData.RemainingOccupationTime;
+            OccupationEndTimestamp = TimeUtil.RealTimeSinceStartup + outpostData.RemainingOccupationTime;
+        }
 
         public override string ToString()
         {

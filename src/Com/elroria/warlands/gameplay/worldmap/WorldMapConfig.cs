@@ -141,6 +141,7 @@ namespace com.elroria.warlands.gameplay.worldmap {
             MapServerCommand<RelocateAreaNetworkResponseCommand>(DataMobileCommandType.RelocateArea);
             MapServerCommand<GetAreaNetworkResponseCommand>(DataMobileCommandType.GetArea);
             MapServerCommand<WorldMapUpdateTreasureResponseCommand>(DataMobileCommandType.WorldMapUpdateTreasure);
+            MapServerCommand<OutpostFullViewNetworkResponseCommand>(DataMobileCommandType.OutpostFullView);
         }
     }
     /// <summary>

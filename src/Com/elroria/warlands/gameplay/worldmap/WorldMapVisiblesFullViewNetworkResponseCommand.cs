@@ -4,6 +4,7 @@ using com.elroria.warlands.gameplay.castle.vos;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.npcs;
+using com.elroria.warlands.gameplay.outposts;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api.Protocol;
@@ -14,8 +15,7 @@ namespace com.elroria.warlands.gameplay.worldmap
     /// <summary>
     /// Fills the world map models from the full view of the visible objects, as the castles and
     /// npcs full-view commands do for their own replies: known objects are updated, new ones
-    /// created, each put on the object grid. Outposts are left out: OutpostVO has no update from
-    /// this view.
+    /// created, each put on the object grid.
     /// </summary>
     public class WorldMapVisiblesFullViewNetworkResponseCommand : AGameServerMessageCommand<ResponseWorldMapVisiblesFullViewNetwork>
     {
@@ -33,6 +33,9 @@ namespace com.elroria.warlands.gameplay.worldmap
 
         [Inject]
         public BossMonsterModel BossMonsterModel { get; set; }
+
+        [Inject]
+        public OutpostModel OutpostModel { get; set; }
 
         [Inject]
         public UpdateCastleNetworkSignal UpdateCastleNetworkSignal { get; set; }
@@ -99,6 +102,26 @@ namespace com.elroria.warlands.gameplay.worldmap
                 WorldMapObjectModel.Update(npcVO.Identifier, npcVO.Position);
                 UpdateNpcNetworkSignal.Dispatch(npcVO);
                 forceRingMenuUpdate |= npcVO.Position == WorldMapObjectModel.LastCoordinatesClicked;
+            }
+
+            foreach (DataIOutpostFullViewNetwork outpostData in MessageObject.Outposts)
+            {
+                if (outpostData.Position.MapId != GameEntityModel.CurrentMapId)
+                {
+                    continue;
+                }
+                OutpostVO outpostVO = OutpostModel.GetWorldObject(GameEntityModel.CurrentKingdomType, outpostData.EntityId);
+                if (outpostVO == null)
+                {
+                    outpostVO = OutpostVO.CreateFromFullViewNetwork(outpostData, TerrainDataModel.ConvertToGameCoordinate);
+                    OutpostModel.AddWorldObject(outpostVO);
+                }
+                else
+                {
+                    outpostVO.Update(outpostData, TerrainDataModel.ConvertToGameCoordinate);
+                }
+                WorldMapObjectModel.Update(outpostVO.Identifier, outpostVO.Position);
+                forceRingMenuUpdate |= outpostVO.Position == WorldMapObjectModel.LastCoordinatesClicked;
             }
 
             if (forceRingMenuUpdate)
