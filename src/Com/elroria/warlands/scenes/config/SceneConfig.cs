@@ -5,6 +5,7 @@ using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.controller;
 using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.scenes.signal;
+using com.elroria.warlands.startup;
 using com.elroria.warlands.startup.signal;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
@@ -16,7 +17,7 @@ namespace com.elroria.warlands.scenes.config
 	/// Loading and switching scenes, with the init signals that the scene controllers send; the
 	/// controllers of the location and the world map are registered for their scenes once every
 	/// binding exists.
-	/// The app restart that an account change asks for (nothing reloads the start scene yet).
+	/// The app restart that an account change asks for reloads the start scene.
 	/// </summary>
 	public class SceneConfig : AGameplayConfig
 	{
@@ -44,6 +45,7 @@ namespace com.elroria.warlands.scenes.config
 			base.SetupCommandBindings(commandBinder);
 			commandBinder.Bind<LoadSceneSignal>().To<LoadSceneCommand>();
 			commandBinder.Bind<SwitchSceneSignal>().To<SwitchSceneCommand>();
+			commandBinder.Bind<RestartAppSignal>().To<RestartAppCommand>();
 		}
 	}
 }
