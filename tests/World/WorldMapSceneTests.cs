@@ -39,7 +39,6 @@ using Gen.Com.Elroria.Warlands.Worldmap.Util;
 using Gen.Com.Elroria.Warlands.Xml.Object;
 using SilentOrbit.ProtocolBuffers;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
@@ -81,20 +80,19 @@ namespace Tests.World
 		}
 
 		[Fact]
-		public void TheSwitchFromTheCastleAsksForTheFirstViewAndLoadsTheWorldMapScene()
+		public void TheCastleMenusWorldMapButtonAsksForTheFirstView()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				game.Get<SwitchSceneSignal>().Dispatch(KingdomType.MainKingdom);
+				game.Type("tap BottomMenuPanel WorldMap");
 				game.RunUntil(() => game.ServerLogged("(WorldMapFirstView)") && game.Logged("WorldMapFirstViewResponseCommand"));
 
 				SceneModel scenes = game.Get<SceneModel>();
 				Assert.IsType<WorldMapSceneController>(scenes.Get(SceneEnum.Worldmap));
-				Assert.Equal(SceneEnum.Worldmap.ToString(), SceneManager.GetActiveScene().name);
 				Assert.True(game.Logged("closed HUDProductionPanel"));
-				// The castle's objects went with its scene; the map waits for its server data.
-				Assert.Null(Object.FindObjectOfType<com.elroria.warlands.gameplay.location.controller.LocationViewEntryPoint>());
+				// The world-map scene loads once its server data is there (the stand-in has no map yet).
 				Assert.True(scenes.IsLoading);
+				Assert.Equal(SceneEnum.Location, scenes.ActiveScene);
 			}
 		}
 
@@ -257,8 +255,7 @@ namespace Tests.World
 				}), DialogPriority.ForceForeground);
 				EngineLoop.RunFrames(2);
 				Assert.Equal(new[] { "MainKingdom" }, KingdomButtons());
-				Object.FindObjectOfType<KingdomChooseDialogView>().GetComponentsInChildren<UnityEngine.UI.Button>()[0].onClick.Invoke();
-				EngineLoop.RunFrames(2);
+				game.Type("tap KingdomChooseDialog MainKingdom");
 
 				Assert.Equal(new List<KingdomType> { KingdomType.MainKingdom }, switched);
 				Assert.Equal(KingdomType.MainKingdom, game.Get<com.elroria.warlands.gameplay.kingdoms.model.KingdomModel>().SwitchedToKingdomType);
@@ -278,8 +275,7 @@ namespace Tests.World
 				}), DialogPriority.ForceForeground);
 				EngineLoop.RunFrames(2);
 
-				Object.FindObjectOfType<AbandonOutpostDialogView>().UI_OnClickAbandonButton();
-				EngineLoop.RunFrames(2);
+				game.Type("tap AbandonOutpostDialog Abandon");
 
 				Assert.Equal(1, runs);
 				Assert.Null(game.Get<IDialogModelReader>().CurrentDialog);

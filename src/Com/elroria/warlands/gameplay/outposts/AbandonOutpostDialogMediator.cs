@@ -11,19 +11,19 @@ namespace com.elroria.warlands.gameplay.outposts
     {
         protected override void OnOpen()
         {
-            View.AbandonButtonClicked = OnAbandonButtonClicked;
+            View.AbandonClicked = OnAbandonClicked;
         }
 
         protected override void OnClose()
         {
-            View.AbandonButtonClicked = null;
+            View.AbandonClicked = null;
         }
 
         protected override void OnDialogPropertiesUpdate()
         {
         }
 
-        private void OnAbandonButtonClicked()
+        private void OnAbandonClicked()
         {
             GenericEvent abandonAction = CurrentProperties.AbandonAction;
             RequestClose();

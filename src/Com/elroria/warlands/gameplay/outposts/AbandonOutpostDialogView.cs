@@ -5,15 +5,15 @@ namespace com.elroria.warlands.gameplay.outposts
 {
     /// <summary>
     /// Dialog asking whether the selected hero may leave the outpost it holds for the chosen
-    /// action; its abandon button raises AbandonButtonClicked, its close button keeps the hero there.
+    /// action; its abandon button raises AbandonClicked, its close button keeps the hero there.
     /// </summary>
     public class AbandonOutpostDialogView : ADialogScreenView
     {
-        public GenericEvent AbandonButtonClicked { get; set; }
+        public GenericEvent AbandonClicked { get; set; }
 
-        public void UI_OnClickAbandonButton()
+        public void UI_OnAbandonClicked()
         {
-            AbandonButtonClicked.Fire();
+            AbandonClicked.Fire();
         }
     }
 }

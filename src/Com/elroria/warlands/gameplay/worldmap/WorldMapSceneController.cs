@@ -3,22 +3,20 @@ using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.network.messageHandling;
 using com.elroria.warlands.network.messageHandling.signal;
 using com.elroria.warlands.scenes.controller;
-using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.uiSystem;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Worldmap;
 using strange.extensions.injector.api;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace com.elroria.warlands.gameplay.worldmap
 {
 	/// <summary>
 	/// Scene controller for the world map of a kingdom. Init runs as LoadServerData (the first view,
 	/// whose reply fills the world map's models and signals that the server data is loaded), then
-	/// LoadAssetBundles (the world-map scene with its objects, then the panels' assets), then
-	/// InitGameObjects (the entry point with its managers, and the world map's panels).
+	/// LoadAssetBundles (the panels' assets), then, once the world-map scene with its objects is
+	/// loaded, InitGameObjects (the entry point with its managers, and the world map's panels).
 	/// DestroyScene closes those panels and destroys the entry point, so the map can be entered
 	/// again.
 	/// </summary>
@@ -56,24 +54,8 @@ namespace com.elroria.warlands.gameplay.worldmap
 				new RequestWorldMapFirstViewNetwork { MapId = (int)kingdomType }, new LockConditionVO(GameLockBehaviourType.Lock));
 		}
 
-		/// <summary>
-		/// The world-map scene is loaded first (in place of the scene before it, as the engine
-		/// switches scenes), so its objects exist when InitGameObjects looks for them.
-		/// </summary>
 		public void LoadAssetBundles()
 		{
-			SceneManager.sceneLoaded += OnSceneLoaded;
-			SceneManager.LoadSceneAsync(SceneEnum.Worldmap.ToString());
-		}
-
-		private void OnSceneLoaded(Scene scene, LoadSceneMode mode)
-		{
-			if (scene.name != SceneEnum.Worldmap.ToString())
-			{
-				return;
-			}
-			SceneManager.sceneLoaded -= OnSceneLoaded;
-
 			assetQueue = new AssetPreloadingQueue<GameObject>();
 			foreach (OpenPanelVO panel in Panels)
 			{
@@ -101,7 +83,6 @@ namespace com.elroria.warlands.gameplay.worldmap
 
 		public void DestroyScene()
 		{
-			SceneManager.sceneLoaded -= OnSceneLoaded;
 			foreach (OpenPanelVO panel in Panels)
 			{
 				ClosePanelSignal.Dispatch(panel.Id);
