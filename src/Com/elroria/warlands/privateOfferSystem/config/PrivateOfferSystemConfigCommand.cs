@@ -4,6 +4,7 @@ using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
 using com.elroria.warlands.gameplay.location.components.buildings;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.rating.view;
 using com.elroria.warlands.gameplay.rewards.factory;
 using com.elroria.warlands.gameplay.rewards.view;
 using com.elroria.warlands.privateOfferSystem.controller;
@@ -41,6 +42,8 @@ namespace com.elroria.warlands.privateOfferSystem.config
 			base.SetupMediatorBindings(mediationBinder);
 			mediationBinder.Bind<PrivateOfferDialogView>().To<PrivateOfferDialogMediator<PrivateOfferDialogView>>();
 			mediationBinder.Bind<RewardDialogView>().To<RewardDialogMediator>();
+			// The rating dialog opens as the offer screen RateMeDialog.
+			mediationBinder.Bind<RatingDialogView>().To<RatingDialogMediator>();
 		}
 
 		public override void SetupCommandBindings(ICommandBinder commandBinder)
@@ -57,6 +60,7 @@ namespace com.elroria.warlands.privateOfferSystem.config
 			this.MapServerCommand<ActivePrivateOffersNetworkResponseCommand>(DataMobileCommandNetwork.DataMobileCommandType.ActivePrivateOffers);
 			this.MapServerCommand<PrivateOfferStateChangeNetworkResponseCommand>(DataMobileCommandNetwork.DataMobileCommandType.PrivateOfferStateChange);
 			this.MapServerCommand<PrivateOfferActionNetworkResponseCommand>(DataMobileCommandNetwork.DataMobileCommandType.PrivateOfferAction);
+			this.MapServerCommand<PrivateOfferRemainingTimeNetworkResponseCommand>(DataMobileCommandNetwork.DataMobileCommandType.PrivateOfferRemainingTime);
 		}
 	}
 }

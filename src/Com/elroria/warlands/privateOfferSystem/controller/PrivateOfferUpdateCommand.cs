@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using strange.extensions.command.impl;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.globalStoragePackages;
 using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.rewards.vo;
 using com.elroria.warlands.privateOfferSystem.model.vos;
 using com.elroria.warlands.privateOfferSystem.model.vos.json;
+using com.elroria.warlands.privateOfferSystem.model.vos.json.offerDescription;
 using com.elroria.warlands.privateOfferSystem.parser;
 using com.elroria.warlands.privateOfferSystem.utils;
 using com.elroria.warlands.specialEventSystem.signal;
@@ -69,10 +73,27 @@ namespace com.elroria.warlands.privateOfferSystem.controller
 			if (currentUI != null)
 			{
 				// The offer travels as the dialog's data and is queued behind other dialogs rather
-				// than shown at once.
-				OpenDialogSignal.Dispatch(new OpenDialogVO(new ScreenIdentifier(currentUI.GameObjectName, "Default"), PrivateOffer), DialogPriority.Enqueue);
+				// than shown at once; the reward dialog of a collected offer gets the offer's rewards.
+				IScreenPropertiesVO properties = currentUI.GameObjectName == DialogConstants.RewardDialog ? CreateRewardDialogProperties() : PrivateOffer;
+				OpenDialogSignal.Dispatch(new OpenDialogVO(new ScreenIdentifier(currentUI.GameObjectName, "Default"), properties), DialogPriority.Enqueue);
 				UpdatedSpecialEventsSignal.Dispatch();
 			}
+		}
+
+		/// <summary>
+		/// The rewards of every reward group of the offer, each for the group's context.
+		/// </summary>
+		private RewardDialogPropertiesVO CreateRewardDialogProperties()
+		{
+			var rewards = new List<RewardXmlNodeVO>();
+			foreach (PrivateOfferRewardListVO rewardList in PrivateOffer.OfferDescriptionVo.Rewards)
+			{
+				foreach (RewardVO reward in rewardList.Rewards)
+				{
+					rewards.Add(new RewardXmlNodeVO { XmlID = reward.XmlId, Amount = reward.Amount, RewardedTo = rewardList.Context });
+				}
+			}
+			return new RewardDialogPropertiesVO { Rewards = rewards };
 		}
 	}
 }

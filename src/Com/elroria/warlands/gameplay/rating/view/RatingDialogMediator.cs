@@ -8,6 +8,7 @@ using com.elroria.warlands.privateOfferSystem.utils;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Privateoffer;
 using static Gen.Com.Elroria.Warlands.Base.Protocol.Request.Privateoffer.DataActionNetwork;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Privateoffer;
 using Elroria.Core.Localization;

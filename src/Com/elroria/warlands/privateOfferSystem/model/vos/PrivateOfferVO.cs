@@ -19,7 +19,7 @@ namespace com.elroria.warlands.privateOfferSystem.model.vos
     public class PrivateOfferVO : BasicDialogScreenPropertiesVO
     {
         private readonly float secondsToNextChangeEndTime;
-        private readonly float endTime;
+        private float endTime;
 
         private PrivateOfferVO(DataIPrivateOfferInfoNetwork privateOfferNetwork)
         {
@@ -189,6 +189,14 @@ namespace com.elroria.warlands.privateOfferSystem.model.vos
         public bool IsEndState
         {
             get { return PrivateOfferStateGroups.FinalStates.Contains((int)State); }
+        }
+
+        /// <summary>
+        /// Restarts the timer from the server's remaining seconds (an offer whose time ran out).
+        /// </summary>
+        public void SetRemainingTime(int remainingSeconds)
+        {
+            endTime = TimeUtil.RealTimeSinceStartup + remainingSeconds;
         }
 
         public static PrivateOfferVO CreateFromProtobuf(DataIPrivateOfferInfoNetwork privateOfferNetwork)

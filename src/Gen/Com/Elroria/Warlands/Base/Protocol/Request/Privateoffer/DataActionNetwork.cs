@@ -28,7 +28,15 @@ namespace Gen.Com.Elroria.Warlands.Base.Protocol.Request.Privateoffer
       
             DeclineQuest = 2,
       
-            DeclineOffer = 3
+            DeclineOffer = 3,
+      
+            MarkAsDone = 4,
+      
+            Visited = 5,
+      
+            Reward = 6,
+      
+            Decline = 7
           
     }
   
