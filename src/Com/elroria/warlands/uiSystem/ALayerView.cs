@@ -139,6 +139,7 @@ namespace com.elroria.warlands.uiSystem
 			{ DialogConstants.SwitchAccountDialog, "AccountSwitchDialogView" },
 			{ "SwitchAccountConfirmDialog", "AccountSwitchConfirmationDialogView" },
 			{ "StatsPanel", "StatsView" },
+			{ DialogConstants.ResourceFillUp, "CastleRefillPackPurchaseDialogView" },
 		};
 
 		/// <summary>

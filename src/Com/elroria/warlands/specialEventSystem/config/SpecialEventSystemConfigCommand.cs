@@ -27,6 +27,7 @@ namespace com.elroria.warlands.specialEventSystem.config
 			mediationBinder.BindView<EventStreamDialogView>().To<EventStreamDialogMediator>();
 			mediationBinder.BindView<ActivityChestCollectDialogView>().To<ActivityChestCollectDialogMediator>();
 			mediationBinder.BindView<CastleRefillPackPurchaseDialogView>().To<CastleRefillPackPurchaseDialogMediator>();
+			mediationBinder.BindView<ResourceTraderView>().To<ResourceTraderMediator>();
 
 
         }
@@ -61,6 +62,8 @@ namespace com.elroria.warlands.specialEventSystem.config
             MapServerCommand<SpecialEventEndNetworkResponseCommand>(DataMobileCommandType.SpecialEventEnd);
             MapServerCommand<ActivityChestUpdateResponseCommand>(DataMobileCommandType.ActivityChestUpdate);
             MapServerCommand<CollectActivityChestResponseCommand>(DataMobileCommandType.CollectActivityChest);
+            MapServerCommand<TraderEventBuyPackResponseCommand>(DataMobileCommandType.TraderEventBuyPack);
+            MapServerCommand<ResourceTraderRefillResponseCommand>(DataMobileCommandType.ResourceTraderRefill);
 
         }
 

@@ -1,6 +1,8 @@
+using com.elroria.warlands.gameplay.dailyLoginBonus.controller;
 using com.elroria.warlands.gameplay.dailyLoginBonus.view;
 using com.elroria.warlands.gameplay.network.controller;
 using strange.extensions.mediation.api;
+using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork;
 
 namespace com.elroria.warlands.gameplay.dailyLoginBonus.config
 {
@@ -18,6 +20,12 @@ namespace com.elroria.warlands.gameplay.dailyLoginBonus.config
 
 			// Binding for the main Daily Login Bonus dialog
 			mediationBinder.BindView<DailyLoginBonusDialogView>().To<DailyLoginBonusDialogMediator>();
+		}
+
+		// The pushed pop-ups open the screens that their types name, the daily login bonus dialog among them
+		protected override void SetupServerCommandBindings()
+		{
+			MapServerCommand<PopUpNetworkResponseCommand>(DataMobileCommandType.PopUp);
 		}
 		#endregion
 	}
