@@ -1,6 +1,7 @@
 // Stand-in for the app store (the payment module's local store, used where no device store is):
-// it sells nothing and takes no money. Init succeeds, product infos fail, and every purchase ends
-// unpaid (OnPurchaseFailed); there are no open transactions and no receipts to verify.
+// it sells nothing and takes no money. Init succeeds, the packages asked about get product infos
+// without a price, and every purchase ends unpaid (OnPurchaseFailed); there are no open
+// transactions and no receipts to verify.
 using System;
 using System.Collections.Generic;
 
@@ -40,9 +41,14 @@ namespace Core.Payment
             initializeComplete(true);
         }
 
+        /// <summary>The packages asked about, each with its product's info: titled by its id, with no price.</summary>
         public void GetProductInfoFromStoreBackend(string[] ids, IPaymentPackage[] packages)
         {
-            if (OnProductInfosFailed != null) OnProductInfosFailed(new PaymentErrorVO("The local store has no products"));
+            foreach (IPaymentPackage package in packages)
+            {
+                package.ShopData = new ProductInfo(package.ProductIdentifier);
+            }
+            if (OnProductInfosReceived != null) OnProductInfosReceived(packages);
         }
 
         public void BuyPackage(IPaymentPackage package)
@@ -73,6 +79,15 @@ namespace Core.Payment
         public void Dispose()
         {
             _instance = null;
+        }
+
+        private class ProductInfo : IShopData
+        {
+            public ProductInfo(string productIdentifier) { Title = productIdentifier; }
+            public string PriceAsString { get { return "-"; } }
+            public string Title { get; private set; }
+            public string Description { get { return ""; } }
+            public string Currency { get { return ""; } }
         }
     }
 }

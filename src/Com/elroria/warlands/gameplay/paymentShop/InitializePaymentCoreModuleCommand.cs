@@ -7,7 +7,8 @@ namespace com.elroria.warlands.gameplay.paymentShop
 {
     /// <summary>
     /// Starts the payment module after login: its payment service is bound as IPaymentService,
-    /// initialized, and the product infos it receives fill the shop model. Each login dispatches
+    /// initialized, the game server is asked for the package list, and the product infos that the
+    /// store gives for its packages fill the shop model. Each login dispatches
     /// the signal; a context that has the service keeps it. Only one module may exist, so one left
     /// by an earlier context (a restart) is uninitialized first.
     /// </summary>
@@ -24,6 +25,9 @@ namespace com.elroria.warlands.gameplay.paymentShop
 
         [Inject]
         public UpdatedShopPackagesSignal UpdatedShopPackagesSignal { private get; set; }
+
+        [Inject]
+        public MobilePaymentPackageListRequestSignal MobilePaymentPackageListRequestSignal { private get; set; }
 
         public override void Execute()
         {
@@ -44,7 +48,14 @@ namespace com.elroria.warlands.gameplay.paymentShop
 
             IPaymentService paymentService = InjectionBinder.GetInstance<IPaymentService>();
             paymentService.OnProductInfosReceived += OnProductInfosReceived;
-            paymentService.Init();
+            // Once the store is ready, the packages on sale are asked from the game server.
+            paymentService.Init(success =>
+            {
+                if (success)
+                {
+                    MobilePaymentPackageListRequestSignal.Dispatch();
+                }
+            });
         }
 
         private void OnProductInfosReceived(IGamePaymentPackage[] packages)

@@ -10,6 +10,7 @@ using com.elroria.warlands.gameplay.hud.view.WorldMapIndicatorPanel;
 using com.elroria.warlands.gameplay.hud.view.TopVisitPanel;
 using com.elroria.warlands.gameplay.hud.view.TopBarPanel;
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.vip;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
 
@@ -20,7 +21,7 @@ namespace com.elroria.warlands.gameplay.hud.config
     /// visited castle, the world map indicators of the own castles and heroes (with the own castle
     /// update signal and the hero portrait factory that they use), and the production panel with
     /// its row factory and signals, the own player's top panel (honour, happiness, VIP) with the
-    /// happiness it shows, and the castle's bottom menu.
+    /// happiness it shows, the happiness and VIP dialogs that it opens, and the castle's bottom menu.
     /// </summary>
     public class HUDConfig : AGameplayConfig
     {
@@ -44,6 +45,8 @@ namespace com.elroria.warlands.gameplay.hud.config
             mediationBinder.BindView<HUDProductionPanelView>().To<HUDProductionPanelMediator>();
             mediationBinder.BindView<PlayerTopPanelView>().To<PlayerTopPanelMediator>();
             mediationBinder.BindView<BottomMenuPanelView>().To<BottomMenuPanelMediator>();
+            mediationBinder.BindView<HappinessDialogView>().To<HappinessDialogMediator>();
+            mediationBinder.BindView<VIPDialogView>().To<VIPDialogMediator>();
         }
     }
 }
