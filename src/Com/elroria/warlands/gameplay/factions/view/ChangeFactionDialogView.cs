@@ -63,6 +63,12 @@ namespace com.elroria.warlands.gameplay.factions.view
         {
             this.playerEntity = playerEntity;
 
+            // The selectors are made on the first setup, as the prefab held them: one per faction
+            // that can be chosen, in the model's order, in the selection list.
+            if (selectionListTransform.childCount == 0) {
+                CreateSelectors(factions);
+            }
+
             // In teaching mode the button starts enabled; otherwise it waits until a faction other
             // than the own one is selected.
             chooseFaction.interactable = isTeaching;
@@ -89,6 +95,17 @@ namespace com.elroria.warlands.gameplay.factions.view
                 SetCooldownVisibility(true);
                 StartCoroutine(UpdateCooldown());
             }
+        }
+
+        private void CreateSelectors(FactionVO[] factions)
+        {
+            var selectors = new System.Collections.Generic.List<FactionUISelector>();
+            for (int i = 0; i < factions.Length; i++) {
+                if (factions[i].FactionID != FactionEnum.Savages) {
+                    selectors.Add(FactionUISelector.Create(factions[i].FactionID, selectionListTransform));
+                }
+            }
+            factionSelectors = selectors.ToArray();
         }
 
         /// <summary>

@@ -22,6 +22,28 @@ namespace com.elroria.warlands.gameplay.factions.view
 
         private Toggle toggle;
 
+        /// <summary>
+        /// A selector of the faction as the dialog's prefab holds one: its toggle (with the
+        /// animator that shows the toggle's states) reports it as selected, and its highlight and
+        /// particles show the selection.
+        /// </summary>
+        public static FactionUISelector Create(FactionEnum faction, Transform parent) {
+            var selectorObject = new GameObject(faction.ToString());
+            selectorObject.SetActive(false);
+            selectorObject.transform.SetParent(parent, false);
+            selectorObject.AddComponent<Animator>();
+            Toggle selectorToggle = selectorObject.AddComponent<Toggle>();
+            FactionUISelector selector = selectorObject.AddComponent<FactionUISelector>();
+            selector.FactionID = faction;
+            selector.Highlight = new GameObject("Highlight");
+            selector.Highlight.transform.SetParent(selectorObject.transform, false);
+            selector.ParticlesGameObject = new GameObject("Particles");
+            selector.ParticlesGameObject.transform.SetParent(selectorObject.transform, false);
+            selectorToggle.onValueChanged.AddListener(isOn => selector.OnSelection());
+            selectorObject.SetActive(true);
+            return selector;
+        }
+
         public void Awake() {
             toggle = GetComponent<Toggle>();
         }
