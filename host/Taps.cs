@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using com.elroria.warlands.uiSystem;
+using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -85,16 +86,18 @@ namespace Host
 		}
 
 		/// <summary>
-		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp);
-		/// the control by the name of its Button or Toggle (a view's field), or by a public method of
-		/// the view that its button calls (UI_OnHonorClicked, also written OnHonorClicked or Honor), or
-		/// a public event of the view.
+		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp),
+		/// or another view of the canvas by its object's name (TutorialLayer); the control by the name
+		/// of its Button or Toggle (a view's field), or by a public method of the view that its button
+		/// calls (UI_OnHonorClicked, also written OnHonorClicked or Honor), followed by the values that
+		/// the button passes (UI_OnStarClicked 3), or a public event of the view.
 		/// </summary>
 		static void Tap(string screenName, string controlName)
 		{
 			List<AScreenView> open = OpenScreens().ToList();
-			AScreenView view = open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
-				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName));
+			View view = (View)open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
+				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName))
+				?? UnityEngine.Object.FindObjectsOfType<View>().FirstOrDefault(v => v.gameObject.activeInHierarchy && !(v is AScreenView) && Same(v.name.Replace("(Clone)", ""), screenName));
 			if (view == null)
 			{
 				Debug.Log("tap: no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
@@ -102,9 +105,10 @@ namespace Host
 			}
 
 			Selectable control = view.GetComponentsInChildren<Selectable>().FirstOrDefault(s => (s is Button || s is Toggle) && Same(s.name, controlName));
+			string id = view is AScreenView ? ((AScreenView)view).ScreenId.ToString() : screenName;
 			if (control != null)
 			{
-				Debug.Log("tap: " + view.ScreenId + " " + control.name);
+				Debug.Log("tap: " + id + " " + control.name);
 				((IPointerClickHandler)control).OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
 				return;
 			}
@@ -112,21 +116,32 @@ namespace Host
 			List<KeyValuePair<string, Delegate>> calls = Calls(view).ToList();
 			Delegate call = new[] { "UI_On" + controlName + "Clicked", "UI_" + controlName, controlName }
 				.SelectMany(name => calls.Where(c => Same(c.Key, name))).Select(c => c.Value).FirstOrDefault();
-			if (call == null)
+			if (call != null)
 			{
-				Debug.Log("tap: " + view.ScreenId + " has no control " + controlName + "; controls: "
-					+ string.Join(", ", view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle).Select(s => s.name).Concat(calls.Select(c => c.Key)).Distinct()));
+				Debug.Log("tap: " + id + " " + controlName);
+				call.DynamicInvoke();
 				return;
 			}
-			Debug.Log("tap: " + view.ScreenId + " " + controlName);
-			call.DynamicInvoke();
+			// A control that passes values (the third star: UI_OnStarClicked(3)): its method of the view, then the values.
+			string[] words = controlName.Split(' ');
+			MethodInfo method = new[] { "UI_On" + words[0] + "Clicked", "UI_" + words[0], words[0] }
+				.SelectMany(name => view.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => Same(m.Name, name) && m.GetParameters().Length == words.Length - 1))
+				.FirstOrDefault();
+			if (words.Length > 1 && method != null)
+			{
+				Debug.Log("tap: " + id + " " + controlName);
+				method.Invoke(view, method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
+				return;
+			}
+			Debug.Log("tap: " + id + " has no control " + controlName + "; controls: "
+				+ string.Join(", ", view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle).Select(s => s.name).Concat(calls.Select(c => c.Key)).Distinct()));
 		}
 
 		/// <summary>
 		/// The view's public methods without parameters (of the screen base classes only the UI_ ones
 		/// that buttons call) and its own events without values.
 		/// </summary>
-		static IEnumerable<KeyValuePair<string, Delegate>> Calls(AScreenView view)
+		static IEnumerable<KeyValuePair<string, Delegate>> Calls(View view)
 		{
 			Type type = view.GetType();
 			foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance))

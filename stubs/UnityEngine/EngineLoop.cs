@@ -63,7 +63,8 @@ namespace UnityEngine
 		/// serialized reference to a GameObject or a component (an engine one such as Text or Image,
 		/// or one of the project's own, whose parts are made in turn) gets a blank child object of its
 		/// own, named after the field, and an empty array or list of the project's own components gets
-		/// one such item (the template that a view clones).
+		/// one such item (the template that a view clones). A part that the prefab holds (a child
+		/// named after the field, with a component of the field's type) is used instead.
 		/// </summary>
 		public static void AddBlankParts(Component script)
 		{
@@ -79,7 +80,7 @@ namespace UnityEngine
 				if (IsPartType(type))
 				{
 					if (value as Object == null)
-						field.SetValue(script, BlankPart(script, field.Name, type, depth));
+						field.SetValue(script, HeldPart(script, field.Name, type, depth) ?? BlankPart(script, field.Name, type, depth));
 					continue;
 				}
 				System.Type item = type.IsArray ? type.GetElementType()
@@ -113,6 +114,19 @@ namespace UnityEngine
 		private static bool IsPartType(System.Type type)
 		{
 			return !type.IsAbstract && (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type));
+		}
+
+		private static object HeldPart(Component owner, string name, System.Type type, int depth)
+		{
+			Transform held = owner.transform.Find(name);
+			if (held == null)
+				return null;
+			if (type == typeof(GameObject))
+				return held.gameObject;
+			Component component = held.GetComponent(type);
+			if (component != null && type.Assembly != typeof(Object).Assembly && depth < 3)
+				AddBlankParts(component, depth + 1);
+			return component;
 		}
 
 		private static object BlankPart(Component owner, string name, System.Type type, int depth)

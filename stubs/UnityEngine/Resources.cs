@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: Resources, assets (blank placeholders) and PlayerPrefs kept in a file.
 // Loads never fail: a prefab is a new empty GameObject, a texture/sprite/clip an empty asset. Data
-// the project ships is read from <base directory>/Resources/<path>.json (ScriptableObject) or
-// <path>.txt/.json/.xml/.bytes (TextAsset).
+// the project ships is read from <base directory>/Resources/<path>.json (ScriptableObject, or a
+// prefab in the form of a scene file's objects) or <path>.txt/.json/.xml/.bytes (TextAsset).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -60,6 +60,8 @@ namespace UnityEngine
 					if (File.Exists(baseName + ext))
 						return new TextAsset(File.ReadAllBytes(baseName + ext)) { name = name };
 			}
+			if ((type == typeof(Object) || type == typeof(GameObject)) && File.Exists(baseName + ".json"))
+				return SceneObjects.Prefab(baseName + ".json");
 			if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
 			{
 				ScriptableObject so = (ScriptableObject)SerializedFields.New(type);

@@ -32,15 +32,7 @@ namespace UnityEngine
 			Dictionary<string, GameObject> named = new Dictionary<string, GameObject>();
 			List<KeyValuePair<Component, JObject>> values = new List<KeyValuePair<Component, JObject>>();
 			foreach (JObject prefab in Items(file["prefabs"]))
-			{
-				GameObject go = Shell(prefab, null, "#", named, values, true);
-				foreach (GameObject part in go.Walk(true))
-				{
-					part.isAsset = true;
-					Registry.objects.Remove(part);
-				}
-				go.SetActiveSilently(true);
-			}
+				PrefabShell(prefab, named, values);
 			List<KeyValuePair<GameObject, bool>> roots = new List<KeyValuePair<GameObject, bool>>();
 			foreach (JObject root in Items(file["objects"]))
 				roots.Add(new KeyValuePair<GameObject, bool>(Shell(root, null, "#", named, values, false), root.Value<bool?>("active") ?? true));
@@ -51,6 +43,37 @@ namespace UnityEngine
 			}
 			finally { Named = null; }
 			foreach (KeyValuePair<GameObject, bool> root in roots) root.Key.ActivateAfterClone(root.Value);
+		}
+
+		/// <summary>
+		/// A prefab that the project ships: Resources/&lt;path&gt;.json holds one object in the form of a
+		/// scene's objects (its "#" references name objects of the prefab).
+		/// </summary>
+		internal static GameObject Prefab(string file)
+		{
+			Dictionary<string, GameObject> named = new Dictionary<string, GameObject>();
+			List<KeyValuePair<Component, JObject>> values = new List<KeyValuePair<Component, JObject>>();
+			GameObject prefab = PrefabShell(JObject.Parse(File.ReadAllText(file)), named, values);
+			Named = named;
+			try
+			{
+				foreach (KeyValuePair<Component, JObject> v in values) Fill(v.Key, v.Value);
+			}
+			finally { Named = null; }
+			return prefab;
+		}
+
+		/// <summary>A prefab's objects: assets, kept out of the scene.</summary>
+		private static GameObject PrefabShell(JObject json, Dictionary<string, GameObject> named, List<KeyValuePair<Component, JObject>> values)
+		{
+			GameObject go = Shell(json, null, "#", named, values, true);
+			foreach (GameObject part in go.Walk(true))
+			{
+				part.isAsset = true;
+				Registry.objects.Remove(part);
+			}
+			go.SetActiveSilently(true);
+			return go;
 		}
 
 		private static IEnumerable<JObject> Items(JToken list)

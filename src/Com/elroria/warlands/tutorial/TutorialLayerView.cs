@@ -1,5 +1,6 @@
 using System;
 using com.elroria.warlands.tutorial.vos;
+using com.elroria.warlands.uiSystem;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 
@@ -20,6 +21,16 @@ namespace com.elroria.warlands.tutorial
 		public bool SpotlightShown { get; private set; }
 		public bool BlockerActive { get; private set; }
 
+		/// <summary>
+		/// The layer places itself on the canvas (kept across scene loads), which then holds it as
+		/// its tutorial layer.
+		/// </summary>
+		protected override void Awake()
+		{
+			base.Awake();
+			CanvasView.Instance.RegisterTutorialLayer(gameObject);
+		}
+
 		public void ShowAdvisor(AdvisorVO advisor)
 		{
 			Advisor = advisor;
@@ -34,6 +45,7 @@ namespace com.elroria.warlands.tutorial
 		public void ShowIndicatorArrow(IndicatorArrowVO arrow)
 		{
 			IndicatorArrow = arrow;
+			Debug.Log("Tutorial arrow at " + arrow.TutorialRegistryName);
 		}
 
 		public void HideIndicatorArrow()

@@ -1,0 +1,38 @@
+using com.elroria.warlands.tutorial.playmaker;
+using com.elroria.warlands.uiSystem;
+using HutongGames.PlayMaker;
+using UnityEngine;
+
+namespace com.elroria.warlands.tutorial
+{
+	/// <summary>
+	/// The new player's tutorial (the FSM of the template "Tutorials/NewPlayerTutorial", as the
+	/// editor's FSM assets are not there): the advisor welcomes the player; after the advisor's
+	/// button, an arrow points at the hero cave and the advisor tells of it; after the button again,
+	/// the arrow and the advisor go, the hidden tutorial quest is finished, so the server gives the
+	/// next quests, and the tutorial is finished.
+	/// </summary>
+	public class NewPlayerTutorial : MonoBehaviour
+	{
+		public const int HiddenQuestId = 108100000;
+
+		private void Awake()
+		{
+			var fsm = gameObject.AddComponent<PlayMakerFSM>().Fsm;
+			fsm.AddState(new FsmState("Welcome",
+				new RegisterToSignalAction { EventType = TutorialEventType.AdvisorButtonClicked },
+				new AdvisorAction { TextId = "teaching_newPlayer_welcome_desc" })
+				.AddTransition(TutorialEventType.AdvisorButtonClicked.ToString(), "HeroCave"));
+			fsm.AddState(new FsmState("HeroCave",
+				new IndicatorArrowScreenAction { ComponentName = "HeroCave", ObjectInWorldspace = true, PointerPosition = ScreenAnimationType.Top, DistanceToMove = 20f },
+				new AdvisorAction { TextId = "teaching_newPlayer_heroCave_desc" })
+				.AddTransition(TutorialEventType.AdvisorButtonClicked.ToString(), "Done"));
+			fsm.AddState(new FsmState("Done",
+				new IndicatorArrowOffAction(),
+				new AdvisorOffAction(),
+				new RegisterToSignalAction { EventType = TutorialEventType.AdvisorButtonClicked, Unregister = true },
+				new FinishQuestAction { QuestId = HiddenQuestId },
+				new FinishTutorialAction { TutorialIdToStartNext = -1 }));
+		}
+	}
+}
