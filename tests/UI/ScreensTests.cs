@@ -118,8 +118,8 @@ namespace Tests.UI
 
 				game.Type("tap BottomMenuPanel Nothing");
 				Assert.True(game.Logged("tap: BottomMenuPanel/Default has no control Nothing; controls: UI_OnWorldMapClicked"));
-				game.Type("tap QuestBookPanel Open");
-				Assert.True(game.Logged("tap: no open screen QuestBookPanel; open screens: "));
+				game.Type("tap ShopDialog Open");
+				Assert.True(game.Logged("tap: no open screen ShopDialog; open screens: "));
 			}
 		}
 
