@@ -36,15 +36,7 @@ namespace UnityEngine
 			Dictionary<string, GameObject> named = new Dictionary<string, GameObject>();
 			List<KeyValuePair<Component, JObject>> values = new List<KeyValuePair<Component, JObject>>();
 			foreach (JObject prefab in Items(file["prefabs"]))
-			{
-				GameObject go = Shell(prefab, null, "#", named, values, true);
-				foreach (GameObject part in go.Walk(true))
-				{
-					part.isAsset = true;
-					Registry.objects.Remove(part);
-				}
-				go.SetActiveSilently(true);
-			}
+				PrefabShell(prefab, named, values);
 			List<KeyValuePair<GameObject, bool>> roots = new List<KeyValuePair<GameObject, bool>>();
 			foreach (JObject root in Items(file["objects"]))
 				roots.Add(new KeyValuePair<GameObject, bool>(Shell(root, null, "#", named, values, false), root.Value<bool?>("active") ?? true));
@@ -57,7 +49,11 @@ namespace UnityEngine
 			foreach (KeyValuePair<GameObject, bool> root in roots) root.Key.ActivateAfterClone(root.Value);
 		}
 
-		/// <summary>The prefab of a Resources/Prefabs file: an asset outside the scene, with no lifecycle.</summary>
+		/// <summary>
+		/// A prefab that the project ships: Resources/Prefabs/&lt;path&gt;.json holds one object in the form
+		/// of a scene's objects (its "#" references name objects of the prefab); the fields that it leaves
+		/// empty get blank parts.
+		/// </summary>
 		internal static GameObject MakePrefab(string file)
 		{
 			Dictionary<string, GameObject> named = new Dictionary<string, GameObject>();
@@ -71,6 +67,17 @@ namespace UnityEngine
 			finally { Named = null; }
 			foreach (KeyValuePair<Component, JObject> v in values)
 				if (v.Key is MonoBehaviour) EngineLoop.AddBlankParts(v.Key);
+			return KeepOutOfScene(go);
+		}
+
+		private static GameObject PrefabShell(JObject json, Dictionary<string, GameObject> named, List<KeyValuePair<Component, JObject>> values)
+		{
+			return KeepOutOfScene(Shell(json, null, "#", named, values, true));
+		}
+
+		/// <summary>A prefab's objects: assets, kept out of the scene, with no lifecycle.</summary>
+		private static GameObject KeepOutOfScene(GameObject go)
+		{
 			foreach (GameObject part in go.Walk(true))
 			{
 				part.isAsset = true;
