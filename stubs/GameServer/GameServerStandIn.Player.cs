@@ -334,7 +334,7 @@ namespace GameServerStub
             Account account = session.Account;
             lock (stateLock)
             {
-                DataEntityTokenNetwork faction = Token(FactionId, EntityType.FACTION);
+                DataEntityTokenNetwork faction = Token(account.ChosenFaction, EntityType.FACTION);
                 DataEntityTokenNetwork alliance = Token(account.Alliance.Id, EntityType.ALLIANCE);
                 DataEntityTokenNetwork player = Token(account.PlayerId, EntityType.PLAYER);
                 DataEntityTokenNetwork area = Token(account.AreaId, EntityType.AREA);
@@ -379,6 +379,7 @@ namespace GameServerStub
                     TimeMissions = account.TimeMissions,
                     TimeMissionCountdown = 3600
                 });
+                SendProgressState(session);
                 Reply(session, (int)DataMobileCommandType.ActivePrivateOffers, new ResponseActivePrivateOffersNetwork
                 {
                     StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
@@ -402,7 +403,7 @@ namespace GameServerStub
                     PlayerId = account.PlayerId,
                     Name = account.Name ?? string.Empty,
                     Level = account.Level,
-                    FactionId = FactionId,
+                    FactionId = account.ChosenFaction,
                     AllianceId = account.Alliance.Id,
                     HonorLevelId = account.HonorLevelId,
                     FearLevelId = account.FearLevelId
@@ -423,7 +424,7 @@ namespace GameServerStub
                 Y = account.AreaY,
                 Name = account.Name ?? string.Empty,
                 PlayerName = account.Name ?? string.Empty,
-                FactionId = FactionId,
+                FactionId = account.ChosenFaction,
                 Status = new DataAreaStatusNetwork { Value = DataAreaStatusNetwork.DataAreaStatusType.CASTLE }
             };
         }

@@ -359,6 +359,7 @@ namespace GameServerStub
                     Password = request.Password,
                 };
                 CreatePlayerState(account);
+                CreateProgressState(account);
                 accounts.Add(account);
                 Log("registered player " + account.PlayerId + " " + account.Email);
                 return new RegisterResponseMsg
