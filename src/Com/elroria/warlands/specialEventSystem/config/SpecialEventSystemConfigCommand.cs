@@ -3,6 +3,7 @@ using static Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwor
 using strange.extensions.mediation.api;
 
 using com.elroria.warlands.gameplay.network.controller;
+using com.elroria.warlands.gameplay.specialEvents.pointsEvent;
 using com.elroria.warlands.gameplay.specialEvents.resourceTrader;
 using com.elroria.warlands.specialEventSystem.View;
 using com.elroria.warlands.specialEventSystem.controller;
@@ -28,6 +29,7 @@ namespace com.elroria.warlands.specialEventSystem.config
 			mediationBinder.BindView<ActivityChestCollectDialogView>().To<ActivityChestCollectDialogMediator>();
 			mediationBinder.BindView<CastleRefillPackPurchaseDialogView>().To<CastleRefillPackPurchaseDialogMediator>();
 			mediationBinder.BindView<ResourceTraderView>().To<ResourceTraderMediator>();
+			mediationBinder.BindView<PointsEventDialogView>().To<PointsEventDialogMediator>();
 
 
         }

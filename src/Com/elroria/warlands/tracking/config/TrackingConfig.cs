@@ -17,8 +17,8 @@ namespace com.elroria.warlands.tracking.config
 	/// Binds the one tracking model of the session, with the tracking service that its records
 	/// go to; the session's first login is still ahead. The feedback event signal is shared by the
 	/// feedback dialog and whatever tracks it. The game state steps (the first instance's asset
-	/// preloading, the Facebook connection) are tracked as client funnel records; the Nanigans ad
-	/// tracker is initialised with the service that its init signal carries.
+	/// preloading, the Facebook connection) and the feedback sent are tracked as client funnel
+	/// records; the Nanigans ad tracker is initialised with the service that its init signal carries.
 	/// </summary>
 	public class TrackingConfig : AStrangeConfig
 	{
@@ -42,6 +42,7 @@ namespace com.elroria.warlands.tracking.config
 			base.SetupCommandBindings(commandBinder);
 			commandBinder.Bind<TrackFirstInstanceEventSignal>().To<TrackGameStateCommand>();
 			commandBinder.Bind<TrackFacebookConnectionSignal>().To<TrackGameStateCommand>();
+			commandBinder.Bind<TrackFeedbackEventSignal>().To<TrackGameStateCommand>();
 			commandBinder.Bind<NanigansInitSignal>().To<NanigansInitCommand>();
 		}
 	}

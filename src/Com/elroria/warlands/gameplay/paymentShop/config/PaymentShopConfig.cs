@@ -40,6 +40,7 @@ namespace com.elroria.warlands.gameplay.paymentShop.config
             base.SetupMediatorBindings(mediationBinder);
             mediationBinder.Bind<PaymentShopDialogView>().To<PaymentShopDialogMediator>();
             mediationBinder.Bind<PrimeTimePanelView>().To<PrimeTimePanelMediator>();
+            mediationBinder.Bind<PrimeTimeDialogView>().To<PrimeTimeDialogMediator>();
         }
     }
 }
