@@ -90,7 +90,8 @@ namespace Host
 		/// or another view of the canvas by its object's name (TutorialLayer); the control by the name
 		/// of its Button or Toggle (a view's field), or by a public method of the view that its button
 		/// calls (UI_OnHonorClicked, also written OnHonorClicked or Honor), followed by the values that
-		/// the button passes (UI_OnStarClicked 3), or a public event of the view.
+		/// the button passes (UI_OnStarClicked 3), or a public event of the view, with the values that
+		/// a list entry fires it with (EventButtonClicked POINTS_EVENT_DAILY).
 		/// </summary>
 		static void Tap(string screenName, string controlName)
 		{
@@ -130,7 +131,16 @@ namespace Host
 			if (words.Length > 1 && method != null)
 			{
 				Debug.Log("tap: " + id + " " + controlName);
-				method.Invoke(view, method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
+				method.Invoke(view, method.GetParameters().Select((p, i) => Value(words[i + 1], p.ParameterType)).ToArray());
+				return;
+			}
+			// An entry of a list that the view fires its event for (an event stream entry: EventButtonClicked POINTS_EVENT_DAILY).
+			Delegate handlers = words.Length > 1 ? view.GetType().GetEvents(BindingFlags.Public | BindingFlags.Instance).Where(e => Same(e.Name, words[0]))
+				.Select(e => Handlers(view, e)).FirstOrDefault(h => h != null && h.Method.GetParameters().Length == words.Length - 1) : null;
+			if (handlers != null)
+			{
+				Debug.Log("tap: " + id + " " + controlName);
+				handlers.DynamicInvoke(handlers.Method.GetParameters().Select((p, i) => Value(words[i + 1], p.ParameterType)).ToArray());
 				return;
 			}
 			Debug.Log("tap: " + id + " has no control " + controlName + "; controls: "
@@ -155,15 +165,28 @@ namespace Host
 			{
 				if (e.DeclaringType.IsAssignableFrom(typeof(ADialogScreenView)) || e.DeclaringType.IsAssignableFrom(typeof(APanelScreenView)))
 					continue;
-				Delegate handlers = null;
-				for (Type t = type; t != null && handlers == null; t = t.BaseType)
-				{
-					FieldInfo field = t.GetField(e.Name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-					handlers = field != null ? field.GetValue(view) as Delegate : null;
-				}
+				Delegate handlers = Handlers(view, e);
 				if (handlers != null && handlers.Method.GetParameters().Length == 0)
 					yield return new KeyValuePair<string, Delegate>(e.Name, handlers);
 			}
+		}
+
+		/// <summary> The handlers that the view's event holds now (its backing field), or null. </summary>
+		static Delegate Handlers(View view, EventInfo e)
+		{
+			Delegate handlers = null;
+			for (Type t = view.GetType(); t != null && handlers == null; t = t.BaseType)
+			{
+				FieldInfo field = t.GetField(e.Name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				handlers = field != null ? field.GetValue(view) as Delegate : null;
+			}
+			return handlers;
+		}
+
+		/// <summary> A typed word as a control's value: a number, a word, a name of an enum's member. </summary>
+		static object Value(string word, Type type)
+		{
+			return type.IsEnum ? Enum.Parse(type, word, true) : Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
 		}
 
 		static bool Same(string a, string b)
