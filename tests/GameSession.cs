@@ -6,6 +6,7 @@ using System.Threading;
 using com.elroria.warlands.gameServer.controller;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.model;
+using com.elroria.warlands.uiSystem;
 using GameServerStub;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
@@ -34,8 +35,11 @@ namespace Tests
 			Application.logMessageReceived += OnLog;
 		}
 
-		/// <summary> Starts the program and runs frames until the own castle is loaded. </summary>
-		public static GameSession StartInCastle()
+		/// <summary>
+		/// Starts the program and runs frames until the own castle is loaded; the day's login bonus,
+		/// which the castle shows first, is collected unless the test is about it.
+		/// </summary>
+		public static GameSession StartInCastle(bool collectLoginBonus = true)
 		{
 			var session = new GameSession();
 			EngineLoop.Reset();
@@ -44,6 +48,12 @@ namespace Tests
 			session.Binder = ((SingleContextSignalCommandMediationContext)view.context).InjectionBinder;
 			ISceneModelReader scenes = session.Get<ISceneModelReader>();
 			session.RunUntil(() => scenes.ActiveScene == SceneEnum.Location && !scenes.IsLoading);
+			if (collectLoginBonus)
+			{
+				IDialogModelReader dialogs = session.Get<IDialogModelReader>();
+				session.RunUntil(() => dialogs.CurrentDialog != null && dialogs.CurrentDialog.Id.AssetId == "DailyLoginBonusDialog");
+				session.Type("tap DailyLoginBonusDialog CollectRewards");
+			}
 			return session;
 		}
 
