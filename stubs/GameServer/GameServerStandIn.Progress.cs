@@ -90,11 +90,19 @@ namespace GameServerStub
             { RatingOffer, new OfferTerms { Dialog = "RateMeDialog", Context = "player", RewardId = Gems, RewardAmount = 10 } }
         };
 
-        /// <summary> The shop's gem packages: product id, gems, wood and their place in the shop. </summary>
-        private static readonly object[][] ShopPackages =
+        /// <summary> A gem package of the shop: its product id (ending in its place), gems and wood. </summary>
+        private class ShopPackage
         {
-            new object[] { "gems_1", 100, 0, 1 },
-            new object[] { "gems_2", 550, 2000, 2 }
+            public string ProductId;
+            public int Gems;
+            public int Wood;
+            public int Position;
+        }
+
+        private static readonly ShopPackage[] ShopPackages =
+        {
+            new ShopPackage { ProductId = "gems_1", Gems = 100, Position = 1 },
+            new ShopPackage { ProductId = "gems_2", Gems = 550, Wood = 2000, Position = 2 }
         };
 
         /// <summary> The game's balancing data, read once. </summary>
@@ -140,7 +148,9 @@ namespace GameServerStub
 
             cheats["resetdailylogintimestamp"] = (session, cheat) =>
             {
-                session.Account.DailyLoginDate = session.Account.DailyLoginDate.AddDays(-Math.Max(1, ParseInt(cheat.Params, 0)));
+                // The last bonus moves back by the days given, so the next one is due.
+                DateTime last = session.Account.DailyLoginDate;
+                session.Account.DailyLoginDate = last == default(DateTime) ? last : last.AddDays(-Math.Max(1, ParseInt(cheat.Params, 0)));
                 ReplyCheat(session, cheat, DailyLoginBonus(session) ? "daily login bonus of day " + session.Account.DailyLoginDay + " given" : "no daily login bonus due", null);
             };
             cheats["setdailylogindaycounter"] = (session, cheat) =>
@@ -565,7 +575,7 @@ namespace GameServerStub
             int bonus = primeTime != null ? primeTime.Params.Where(p => p.Key.Value == ParamType.BONUS_PREMIUM).Select(p => p.Value).FirstOrDefault() : 0;
             string json = "[" + string.Join(", ", ShopPackages.Select(p => string.Format(CultureInfo.InvariantCulture,
                 "{{\"productIdentifier\": \"{0}\", \"hardCurrency\": {1}, \"hardCurrencyOriginal\": {2}, \"bonusInPercent\": {3}, \"packagePosition\": {4}, \"customs\": {{{5}}}}}",
-                p[0], (int)p[1] * (100 + bonus) / 100, p[1], bonus, p[3], (int)p[2] > 0 ? "\"wood\": " + p[2] : ""))) + "]";
+                p.ProductId, p.Gems * (100 + bonus) / 100, p.Gems, bonus, p.Position, p.Wood > 0 ? "\"wood\": " + p.Wood : ""))) + "]";
             Log("payment packages for store " + request.Store + " (" + request.PackageName + "), prime time bonus " + bonus + " %");
             return new ResponseMobilePaymentPackageListNetwork { StatusCode = Status(StatusType.OK), Json = json };
         }
