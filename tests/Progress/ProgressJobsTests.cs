@@ -236,22 +236,42 @@ namespace Tests.Progress
 		}
 
 		[Fact]
-		public void WithoutGemsTheShopIsOfferedWhereABuyEndsUnpaidAndAPrimeTimeIsShown()
+		public void ASpendBeyondWhatThePlayerHasOffersTheTraderOrTheShop()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
+				// Resources: the repair of the farm (its ring menu) offers the running trader.
+				game.Type("SetAll 0");
+				game.RunUntil(() => Own(game, GameServerStandIn.Wood) == 0);
+				game.Type("touch 160 520");
+				game.Type("tap LocationRingMenuPanel ButtonClicked Repair");
+				game.Type("tap ConfirmationDialog buildings_repair_repair_button");
+				Assert.Equal(DialogConstants.ConfirmationDialog, Current(game));
+				game.Type("tap ConfirmationDialog resources_notEnoughResources_resourceMerchant_button");
+				Assert.Equal(DialogConstants.ResourceTrader, Current(game));
+				Assert.False(game.ServerLogged("request 25 (RepairBuilding)"));
+
+				// Gems: the trader's pack offers the shop.
 				game.Type("SetHC 0");
 				game.RunUntil(() => Own(game, GameServerStandIn.Gems) == 0);
-				game.Type("touch 538 432");
 				game.Type("tap ResourceTrader 132100001");
-				Assert.Equal(DialogConstants.ConfirmationDialog, Current(game));
 				game.Type("tap ConfirmationDialog shop_notEnoughGemsDialog_addGems_button");
 				Assert.Equal(DialogConstants.ShopDialog, Current(game));
-				Assert.Equal(2, Object.FindObjectsOfType<BasicShopItemComponent>().Count(item => item.gameObject.activeInHierarchy));
+				Assert.False(game.ServerLogged("trader pack"));
+			}
+		}
 
+		[Fact]
+		public void TheShopListsTheServersPackagesABuyEndsUnpaidAndAPrimeTimeIsShown()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				game.Type("tap PrimeTimePanel Clicked");
+				Assert.Equal(DialogConstants.ShopDialog, Current(game));
+				Assert.Equal(2, Object.FindObjectsOfType<BasicShopItemComponent>().Count(item => item.gameObject.activeInHierarchy));
 				game.Type("tap ShopDialog OnBuyButtonClicked gems_1");
 				Assert.True(game.Logged("Purchase of gems_1 failed: Unpaid"));
-				Assert.False(game.ServerLogged("trader pack"));
+				Assert.Equal(500, Own(game, GameServerStandIn.Gems));
 
 				// A prime time that starts while the shop shows its prices: its dialog, and the bonus.
 				game.Type("PPTStart 3600 50");
