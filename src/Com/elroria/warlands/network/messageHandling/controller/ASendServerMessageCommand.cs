@@ -36,13 +36,15 @@ namespace com.elroria.warlands.network.messageHandling.controller
 
         protected void Send(int commandId, IProtoBuf message, LockConditionVO lockCondition)
         {
+            // Written first: a message that does not serialize is never pending and takes no lock.
+            byte[] payload = message.ToBytes();
             lockCondition = lockCondition ?? new LockConditionVO(GameLockBehaviourType.IgnoreLock);
             PendingServerRequestsModel.Add(commandId, lockCondition);
             if (lockCondition.LockBehaviour == GameLockBehaviourType.Lock)
             {
                 CustomLockSignal.Dispatch(MessageLockReason, MessageLockKey(commandId), true);
             }
-            LohmClient.Request(commandId, message.ToBytes());
+            LohmClient.Request(commandId, payload);
         }
     }
 }
