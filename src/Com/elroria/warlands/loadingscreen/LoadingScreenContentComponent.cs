@@ -30,6 +30,8 @@ namespace com.elroria.warlands.loadingscreen
 
         public void SetVisibility(bool visible)
         {
+            // Logged (without the engine nothing shows it).
+            Debug.Log("Loading screen: " + name + (visible ? " shown" : " hidden"));
             gameObject.SetActive(visible);
         }
 

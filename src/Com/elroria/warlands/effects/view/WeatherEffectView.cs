@@ -16,6 +16,9 @@ namespace com.elroria.warlands.effects.view
 
         protected void SetGameObjectActivity(bool active)
         {
+            // A change of the effect is logged (without the engine nothing shows it).
+            if (childGameObject.activeSelf != active)
+                Debug.Log(name + (active ? ": effect shown" : ": effect hidden"));
             childGameObject.SetActive(active);
             // Records the applied state so Update stops acting once it matches the request.
             lastActivity = active;
