@@ -13,7 +13,8 @@ using UnityEngine.UI;
 namespace Host
 {
 	/// <summary>
-	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>touch x y</c>
+	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>type &lt;screen&gt;
+	/// &lt;input&gt; &lt;text&gt;</c> types the text into an input field of an open screen; <c>touch x y</c>
 	/// taps the screen at that point, <c>longtap x y [x2 y2]</c> holds a finger there (and drags it to
 	/// the second point before it is lifted), <c>drag x1 y1 x2 y2</c> puts a finger down at the first
 	/// point and moves it to the second.
@@ -48,6 +49,12 @@ namespace Host
 						Debug.Log("usage: tap <screen> <control>; open screens: " + string.Join(", ", OpenScreens().Select(v => v.ScreenId.ToString())));
 					else
 						Tap(words[1], string.Join(" ", words.Skip(2)));
+					return true;
+				case "type":
+					if (words.Length < 3)
+						Debug.Log("usage: type <screen> <input> <text>");
+					else
+						TypeText(words[1], words[2], string.Join(" ", words.Skip(3)));
 					return true;
 				case "touch":
 					return Touch(words, 3, p =>
@@ -92,14 +99,9 @@ namespace Host
 		/// </summary>
 		static void Tap(string screenName, string controlName)
 		{
-			List<AScreenView> open = OpenScreens().ToList();
-			AScreenView view = open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
-				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName));
+			AScreenView view = Screen("tap", screenName);
 			if (view == null)
-			{
-				Debug.Log("tap: no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
 				return;
-			}
 
 			Selectable control = view.GetComponentsInChildren<Selectable>().FirstOrDefault(s => (s is Button || s is Toggle) && Same(s.name, controlName));
 			if (control != null)
@@ -120,6 +122,39 @@ namespace Host
 			}
 			Debug.Log("tap: " + view.ScreenId + " " + controlName);
 			call.DynamicInvoke();
+		}
+
+		/// <summary>
+		/// Selects the input field (named by its field in the view), replaces its text with the typed
+		/// characters (each passes the field's validation, as from the keyboard) and ends the edit.
+		/// </summary>
+		static void TypeText(string screenName, string inputName, string text)
+		{
+			AScreenView view = Screen("type", screenName);
+			if (view == null)
+				return;
+			InputField input = view.GetComponentsInChildren<InputField>().FirstOrDefault(f => Same(f.name, inputName));
+			if (input == null)
+			{
+				Debug.Log("type: " + view.ScreenId + " has no input " + inputName + "; inputs: " + string.Join(", ", view.GetComponentsInChildren<InputField>().Select(f => f.name)));
+				return;
+			}
+			Debug.Log("type: " + view.ScreenId + " " + input.name);
+			input.ActivateInputField();
+			input.text = string.Empty;
+			input.Append(text);
+			input.DeactivateInputField();
+		}
+
+		/// <summary> The open screen of that asset id or full id; null, with the open ones logged, when there is none. </summary>
+		static AScreenView Screen(string line, string screenName)
+		{
+			List<AScreenView> open = OpenScreens().ToList();
+			AScreenView view = open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
+				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName));
+			if (view == null)
+				Debug.Log(line + ": no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
+			return view;
 		}
 
 		/// <summary>
