@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using com.elroria.warlands.account;
 using com.elroria.warlands.account.controller;
 using com.elroria.warlands.account.signals;
 using com.elroria.warlands.account.view.dialog;
-using com.elroria.warlands.gameServer.model;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.preferences.enums;
 using com.elroria.warlands.scenes.enums;
@@ -15,24 +13,29 @@ using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Tests.SystemJobs
 {
 	/// <summary>
-	/// The account jobs through the started program against the in-process stand-in: the account
-	/// settings (opened as the more-options screen, which is not in the first commit, would open
-	/// them) change the login, an email that the server refuses at login leads to the account
-	/// switch, and a switch restarts the app as the other account, whose prefs come back.
+	/// The account jobs through the started program against the in-process stand-in, with host/'s
+	/// typed and tapped lines: the account settings (opened as the more-options screen, which is
+	/// not in the first commit, would open them) change the login, an email that the server refuses
+	/// at login opens the forced account switch, whose erase deletes the account, and the switch
+	/// dialog restarts the app as the other account, whose prefs come back.
 	/// </summary>
 	public class AccountTests
 	{
-		static void Save(AccountSettingsDialogView view, string email, string password)
+		static void OpenSettings(GameSession game, IInjectionBinder binder)
 		{
-			view.transform.Find("emailInput").GetComponent<InputField>().text = email;
-			view.transform.Find("passwordInput").GetComponent<InputField>().text = password;
-			view.UI_SaveAccountClicked();
+			binder.GetInstance<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.AccountSettingsDialog, "Default")), DialogPriority.ForceForeground);
+			game.Type("");
+		}
+
+		static void Enter(GameSession game, string dialog, string email, string password)
+		{
+			game.Type("type " + dialog + " emailInput " + email);
+			game.Type("type " + dialog + " passwordInput " + password);
 		}
 
 		/// <summary> The root context that the restarted start scene runs, once its castle is loaded. </summary>
@@ -59,16 +62,16 @@ namespace Tests.SystemJobs
 				game.Get<AccountChangeFailureSignal>().AddListener(failures.Add);
 				var prefs = game.Get<AccountPrefsController>();
 				string registered = prefs.GetZoneString(PreferenceKey.AccountEmail);
-				game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.AccountSettingsDialog, "Default")), DialogPriority.ForceForeground);
-				game.Type("");
-				var view = Object.FindObjectOfType<AccountSettingsDialogView>();
+				OpenSettings(game, game.Binder);
 
-				Save(view, "no-email", "secret1");
+				Enter(game, "AccountSettingsDialog", "no-email", "secret1");
+				game.Type("tap AccountSettingsDialog SaveAccountClicked");
 				game.RunUntil(() => failures.Count > 0);
 				Assert.Equal(DataStatusCodeNetwork.DataStatusCodeType.INVALID_EMAIL_ADRESS, failures[0]);
 				Assert.Equal(registered, prefs.GetZoneString(PreferenceKey.AccountEmail));
 
-				Save(view, "first@example.com", "secret1");
+				Enter(game, "AccountSettingsDialog", "first@example.com", "secret1");
+				game.Type("tap AccountSettingsDialog SaveAccountClicked");
 				game.RunUntil(() => game.Logged("ResponseSavePlayerPrefsNetwork"));
 				Assert.True(game.ServerLogged("login change of player 1 to first@example.com: OK"));
 				Assert.Equal("first@example.com", prefs.GetZoneString(PreferenceKey.AccountEmail));
@@ -79,32 +82,37 @@ namespace Tests.SystemJobs
 		}
 
 		[Fact]
-		public void AnEmailThatTheLoginRefusesOpensTheForcedAccountSwitchWithErase()
+		public void AnEmailThatTheLoginRefusesOpensTheForcedAccountSwitchWhoseEraseDeletesTheAccount()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				var opened = new List<OpenDialogVO>();
-				game.Get<OpenDialogSignal>().AddListener((vo, priority) => opened.Add(vo));
-				game.Get<AccountPrefsController>().SaveZoneString(PreferenceKey.AccountEmail, "nobody@example.com");
+				var prefs = game.Get<AccountPrefsController>();
+				prefs.SaveZoneString(PreferenceKey.AccountEmail, "nobody@example.com");
 				game.Type("NetworkReconnect");
-				game.RunUntil(() => opened.Exists(vo => vo.Id.AssetId == DialogConstants.SwitchAccountDialog));
-				var switchVO = (AccountSwitchDialogVO)opened.Find(vo => vo.Id.AssetId == DialogConstants.SwitchAccountDialog).Properties;
-				Assert.True(switchVO.ShowResetAccount);
+				game.RunUntil(() => game.Logged("showing SwitchAccountDialog/Default"));
 				Assert.True(game.ServerLogged("login refused, unknown account: nobody@example.com"));
+				// The forced form: no cancel button.
+				Assert.False(Object.FindObjectOfType<AccountSwitchDialogView>().transform.Find("cancelButton").gameObject.activeSelf);
+
+				game.Type("tap SwitchAccountDialog EraseAccount");
+				game.RunUntil(() => game.Logged("showing ConfirmationDialog/RequestUserAppRestart"));
+				Assert.Equal(string.Empty, prefs.GetZoneString(PreferenceKey.AccountEmail));
+				game.Type("tap ConfirmationDialog general_ok_button");
+				Assert.True(EngineLoop.QuitRequested);
 			}
 		}
 
 		[Fact]
-		public void ASwitchRestartsAsTheOtherAccountWhosePrefsComeBackAndASecondSwitchGoesBack()
+		public void TheSwitchDialogRestartsAsTheOtherAccountWhosePrefsComeBackAndSwitchesBack()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
 				// The first account has tutorial progress and saves its login, which saves its prefs on the server.
 				const string tutorials = "1:1";
 				game.Get<AccountPrefsController>().SaveZoneString(PreferenceKey.TutorialSaveState, tutorials);
-				game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.AccountSettingsDialog, "Default")), DialogPriority.ForceForeground);
-				game.Type("");
-				Save(Object.FindObjectOfType<AccountSettingsDialogView>(), "first@example.com", "secret1");
+				OpenSettings(game, game.Binder);
+				Enter(game, "AccountSettingsDialog", "first@example.com", "secret1");
+				game.Type("tap AccountSettingsDialog SaveAccountClicked");
 				game.RunUntil(() => game.Logged("ResponseSavePlayerPrefsNetwork"));
 
 				// Another device: no prefs, a second account.
@@ -116,25 +124,22 @@ namespace Tests.SystemJobs
 				string secondEmail = prefs.GetZoneString(PreferenceKey.AccountEmail), secondPassword = prefs.GetZoneString(PreferenceKey.AccountPassword);
 				Assert.NotEqual(tutorials, prefs.GetZoneString(PreferenceKey.TutorialSaveState));
 
-				binder.GetInstance<RequestAccountSwitchSignal>().Dispatch(new AccountSwitchVO
-				{
-					ServerInstanceVO = binder.GetInstance<GameServerNetworkConfigModel>().SelectedInstanceVO,
-					Name = "first@example.com",
-					Password = "secret1",
-					IgnoreConfirmation = true
-				});
+				// The second account is not saved: the switch asks first.
+				OpenSettings(game, binder);
+				game.Type("tap AccountSettingsDialog SwitchAccountClicked");
+				Enter(game, "SwitchAccountDialog", "first@example.com", "secret1");
+				game.Type("tap SwitchAccountDialog SwitchAccountClicked");
+				game.Type("tap SwitchAccountConfirmDialog Confirm");
 				binder = Restarted(game, binder);
 				Assert.Equal(1, binder.GetInstance<IGameEntityModelReader>().OwnPlayer.GameEntityToken.EntityId);
 				prefs = binder.GetInstance<AccountPrefsController>();
 				Assert.Equal(tutorials, prefs.GetZoneString(PreferenceKey.TutorialSaveState));
 				Assert.Equal(1, prefs.GetZoneInt(PreferenceKey.ServerSavedPrefsCount));
 
-				binder.GetInstance<RequestAccountSwitchSignal>().Dispatch(new AccountSwitchVO
-				{
-					ServerInstanceVO = binder.GetInstance<GameServerNetworkConfigModel>().SelectedInstanceVO,
-					Name = secondEmail,
-					Password = secondPassword
-				});
+				OpenSettings(game, binder);
+				game.Type("tap AccountSettingsDialog SwitchAccountClicked");
+				Enter(game, "SwitchAccountDialog", secondEmail, secondPassword);
+				game.Type("tap SwitchAccountDialog SwitchAccountClicked");
 				binder = Restarted(game, binder);
 				Assert.Equal(2, binder.GetInstance<IGameEntityModelReader>().OwnPlayer.GameEntityToken.EntityId);
 				Assert.Equal(secondEmail, binder.GetInstance<AccountPrefsController>().GetZoneString(PreferenceKey.AccountEmail));

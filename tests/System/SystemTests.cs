@@ -1,12 +1,16 @@
 using System.Collections.Generic;
 using System.Reflection;
-using com.elroria.warlands.effects.view.sun;
+using com.elroria.warlands.facebook;
 using com.elroria.warlands.gameplay.configuration;
-using com.elroria.warlands.locationViewEffects.view;
+using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.network.messageHandling.signal;
+using com.elroria.warlands.scenes.enums;
+using com.elroria.warlands.scenes.model;
+using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.uiSystem;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Cheats;
+using Opencoding.Console;
 using UnityEngine;
 using Xunit;
 
@@ -15,8 +19,8 @@ namespace Tests.SystemJobs
 	/// <summary>
 	/// The platform jobs through the started program against the in-process stand-in: the debug
 	/// console's Facebook lines with the sign-in stand-in that is never logged in, the tracking
-	/// records of the castle entry, the lock print and a free server cheat, the stats overlay and
-	/// the castle's weather.
+	/// records of the castle entry, the lock print and a free server cheat, the stats overlay, the
+	/// castle's weather and the loading screen.
 	/// </summary>
 	public class SystemTests
 	{
@@ -39,9 +43,15 @@ namespace Tests.SystemJobs
 					game.Type("FB" + action + "Mapping");
 					Assert.True(game.Logged(action + "FacebookMappingRequestCommand: no Facebook token"), action);
 				}
-				game.Type("FBSetTestData token7 fb42");
+				// With test data the mapping requests go to the server, which binds the Facebook id to the account.
+				game.Type("FBSetTestData token7 fb42 app1");
+				game.Type("FBSetMapping");
+				game.Type("FBGetMapping");
 				game.Type("FBDeleteMapping");
-				game.RunUntil(() => game.ServerLogged("request 1023 (FacebookDeleteMappingLogic)"));
+				game.RunUntil(() => game.Logged("DeleteFacebookMappingResponseCommand: response code 10005"));
+				Assert.True(game.ServerLogged("Facebook id of player 1 set to fb42"));
+				Assert.True(game.ServerLogged("Facebook id fb42 is bound to player 1"));
+				game.RunUntil(() => game.Logged("ResponseSavePlayerPrefsNetwork"));
 				Assert.DoesNotContain(game.Log, line => line.Contains("Nothing is bound"));
 			}
 		}
@@ -66,10 +76,18 @@ namespace Tests.SystemJobs
 				game.RunUntil(() => !locks.HasLocks);
 				game.Type("LockSystemPrint", 0);
 				Assert.True(game.Logged("Locks: none"));
+				// A request that does not serialize (no Facebook app id) is not sent and takes no lock.
+				SocialModel.TestFacebookAppId = null;
 				game.Type("FBSetTestData token7", 0);
+				game.Type("FBGetMapping", 0);
+				Assert.Contains(DebugConsole.Instance.Lines, line => line.Contains("FacebookAppId is required"));
+				game.Type("LockSystemPrint", 0);
+				Assert.Equal(2, game.Log.FindAll(line => line == "Locks: none").Count);
+				game.Type("FBSetTestData token7 fb42 app1", 0);
 				game.Type("FBGetMapping", 0);
 				game.Type("LockSystemPrint", 0);
 				Assert.True(game.Logged("Locks: LoadingAsset ServerMessage 1022 x1"));
+				game.RunUntil(() => !locks.HasLocks);
 
 				var cheats = new List<RequestCheatNetwork>();
 				game.Get<SendServerMessageSignal>().AddListener((type, request, lockCondition) => { if (request is RequestCheatNetwork) cheats.Add((RequestCheatNetwork)request); });
@@ -95,33 +113,47 @@ namespace Tests.SystemJobs
 		}
 
 		[Fact]
-		public void TheCastlesRainViewStartsTheWeatherAndTheRainComesAfterAPause()
+		public void TheCastlesWeatherBringsRainThenSun()
+		{
+			LocationViewConfiguration config = GameConfigurations.Instance.LocationViewConfiguration;
+			string[] durations = { "minWeatherEffectDuration", "maxWeatherEffectDuration", "minWeatherPauseDuration", "maxWeatherPauseDuration" };
+			var kept = new List<object>();
+			foreach (string field in durations)
+			{
+				FieldInfo info = typeof(LocationViewConfiguration).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic);
+				kept.Add(info.GetValue(config));
+				info.SetValue(config, 1);
+			}
+			try
+			{
+				using (GameSession game = GameSession.StartInCastle())
+				{
+					game.RunUntil(() => game.Logged("SunEffect: effect shown"));
+					int rain = game.Log.FindIndex(line => line == "RainEffect: effect shown");
+					Assert.InRange(game.Log.FindIndex(line => line == "RainEffect: effect hidden"), rain + 1, game.Log.FindIndex(line => line == "SunEffect: effect shown"));
+				}
+			}
+			finally
+			{
+				for (int i = 0; i < durations.Length; i++)
+					typeof(LocationViewConfiguration).GetField(durations[i], BindingFlags.Instance | BindingFlags.NonPublic).SetValue(config, kept[i]);
+			}
+		}
+
+		[Fact]
+		public void TheLoadingScreenShowsAtTheStartAndAtASceneChangeAndHidesWhenTheSceneIsLoaded()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				LocationViewConfiguration config = GameConfigurations.Instance.LocationViewConfiguration;
-				foreach (string field in new[] { "minWeatherPauseDuration", "maxWeatherPauseDuration" })
-					typeof(LocationViewConfiguration).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(config, 1);
-
-				// The location scene's weather objects, as the scene holds them.
-				var sun = new GameObject("SunEffect");
-				sun.SetActive(false);
-				EngineLoop.AddBlankParts(sun.AddComponent<SunEffectView>());
-				GameObject sunShown = sun.transform.Find("childGameObject").gameObject;
-				sunShown.SetActive(false);
-				var rain = new GameObject("RainEffect");
-				rain.SetActive(false);
-				EngineLoop.AddBlankParts(rain.AddComponent<RainEffectView>());
-				rain.transform.Find("rainParticlesGameObject").gameObject.AddComponent<ParticleSystem>();
-				rain.transform.Find("rainDropGameObject").gameObject.AddComponent<ParticleSystem>();
-				sun.SetActive(true);
-				rain.SetActive(true);
-				game.Type("");
-				GameObject rainShown = rain.transform.Find("childGameObject").gameObject;
-				Assert.False(rainShown.activeSelf);
-
-				game.RunUntil(() => rainShown.activeSelf, 5000);
-				Assert.False(sunShown.activeSelf);
+				game.RunUntil(() => game.Logged("Loading screen: Splash hidden"));
+				Assert.Equal(new[] { "Loading screen: Splash shown", "Loading screen: Splash hidden" }, game.Log.FindAll(line => line.StartsWith("Loading screen")));
+				var scenes = game.Get<ISceneModelReader>();
+				game.Get<LoadSceneSignal>().Dispatch(SceneEnum.Location, game.Get<IGameEntityModelReader>().CurrentKingdomType);
+				Assert.True(scenes.IsLoading);
+				game.RunUntil(() => !scenes.IsLoading);
+				game.RunUntil(() => game.Log.FindAll(line => line.StartsWith("Loading screen")).Count == 4);
+				Assert.Equal("Loading screen: Splash shown", game.Log.FindAll(line => line.StartsWith("Loading screen"))[2]);
+				Assert.Equal("Loading screen: Splash hidden", game.Log.FindLast(line => line.StartsWith("Loading screen")));
 			}
 		}
 	}
