@@ -135,6 +135,7 @@ namespace Tests.SystemJobs
 				prefs = binder.GetInstance<AccountPrefsController>();
 				Assert.Equal(tutorials, prefs.GetZoneString(PreferenceKey.TutorialSaveState));
 				Assert.Equal(1, prefs.GetZoneInt(PreferenceKey.ServerSavedPrefsCount));
+				Assert.Equal(1, prefs.GetZoneInt(PreferenceKey.AccountPlayerID));
 
 				OpenSettings(game, binder);
 				game.Type("tap AccountSettingsDialog SwitchAccountClicked");

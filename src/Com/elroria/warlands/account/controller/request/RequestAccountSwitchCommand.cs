@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using Com.Quabeto.Core.Protocol.Player;
 using com.elroria.warlands.account.signals;
@@ -119,7 +120,10 @@ namespace com.elroria.warlands.account.controller.request
             if (response.ErrorCode == LoginOk)
             {
                 int zoneId = AccountSwitchVO.ServerInstanceVO.ZoneId;
-                AccountPrefsController.SaveAccountPrefs(new AccountVO(0, string.Empty, AccountSwitchVO.Password, AccountSwitchVO.Name, LocaleModel.DeviceLanguageCode), zoneId);
+                // The login result names the player, as the registration result does.
+                var loginResult = JSON.JsonDecode(response.LoginResult ?? string.Empty) as Hashtable;
+                int playerId = loginResult != null && loginResult["PID"] is int ? (int)loginResult["PID"] : 0;
+                AccountPrefsController.SaveAccountPrefs(new AccountVO(playerId, string.Empty, AccountSwitchVO.Password, AccountSwitchVO.Name, LocaleModel.DeviceLanguageCode), zoneId);
                 GameServerNetworkConfigModel.SelectedInstanceVO = AccountSwitchVO.ServerInstanceVO;
                 // The switched-to account has an email, so it counts as saved.
                 AccountPrefsController.SaveZoneInt(PreferenceKey.AccountSavedBool, 1);
