@@ -12,6 +12,7 @@ using com.elroria.warlands.gameplay.military.controller.signals;
 using com.elroria.warlands.gameplay.military.enums;
 using com.elroria.warlands.gameplay.military.vos;
 using com.elroria.warlands.gameplay.quests.model;
+using com.elroria.warlands.gameplay.quests.signals;
 using com.elroria.warlands.gameplay.timeMissions;
 using com.elroria.warlands.messages.model;
 using com.elroria.warlands.network.lockSystem.model;
@@ -81,9 +82,9 @@ namespace Tests.Data
 				Assert.Equal(800, entities.OwnActiveArea.GetIntValue((int)ResourceType.Stone));
 				Assert.Equal(new List<int> { entities.OwnActiveArea.GameEntityToken.EntityId }, player.AreaIds);
 
-				// The placeholder top panel has no happiness bar, so its first fill stops there; the
-				// honour shown comes with the next change of the player's inventory.
+				// The top panel shows the honour when it opens, and each change of the inventory.
 				Text honor = ScreenTestHelper.Field<Text>(Object.FindObjectOfType<PlayerTopPanelView>(), "honorText");
+				Assert.Equal("20", honor.text);
 				game.Type("AddHonor 100");
 				game.RunUntil(() => honor.text == "120");
 
@@ -129,6 +130,19 @@ namespace Tests.Data
 				game.Type("Troops 104100010 ten -1 -2");
 				Assert.Contains(DebugConsole.Instance.Lines, line => line.Contains("Usage: Troops"));
 				Assert.Equal(40, area.GetIntValue(GameServerStandIn.Swordsman));
+			}
+		}
+
+		[Fact]
+		public void AReplyWhoseCommandThrowsLeavesTheRepliesAfterItInItsBatch()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				// CompleteQuest is answered by a quest update and then the cheat's reply.
+				game.Get<QuestUpdateSignal>().AddListener(() => throw new System.InvalidOperationException("quest listener fails"));
+				game.Type("CompleteQuest " + GameServerStandIn.BuildFarmQuest);
+				game.RunUntil(() => game.Logged("Server reply 36 (ResponseCheatNetwork)"));
+				Assert.True(game.Logged("InvalidOperationException: quest listener fails"));
 			}
 		}
 

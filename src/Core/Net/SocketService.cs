@@ -182,7 +182,16 @@ namespace Core.Net
                     }
                     if (OnMessageReceivedHandler != null)
                     {
-                        OnMessageReceivedHandler(packet);
+                        // What one packet's handling throws is logged; the packets after it are
+                        // still handled.
+                        try
+                        {
+                            OnMessageReceivedHandler(packet);
+                        }
+                        catch (Exception e)
+                        {
+                            UnityEngine.Debug.LogException(e);
+                        }
                     }
                 }
             }
