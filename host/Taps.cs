@@ -87,7 +87,8 @@ namespace Host
 		/// <summary>
 		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp);
 		/// the control by the name of its Button or Toggle (a view's field), or by a public method of
-		/// the view that its button calls (UI_OnHonorClicked, also written OnHonorClicked or Honor), or
+		/// the view that its button calls (UI_OnHonorClicked, also written OnHonorClicked or Honor; UI_OnConfirm
+		/// or UI_SelectHeroClicked also as Confirm or SelectHero), or
 		/// a public event of the view.
 		/// </summary>
 		static void Tap(string screenName, string controlName)
@@ -110,7 +111,7 @@ namespace Host
 			}
 
 			List<KeyValuePair<string, Delegate>> calls = Calls(view).ToList();
-			Delegate call = new[] { "UI_On" + controlName + "Clicked", "UI_" + controlName, controlName }
+			Delegate call = new[] { "UI_On" + controlName + "Clicked", "UI_" + controlName + "Clicked", "UI_On" + controlName, "UI_" + controlName, controlName }
 				.SelectMany(name => calls.Where(c => Same(c.Key, name))).Select(c => c.Value).FirstOrDefault();
 			if (call == null)
 			{

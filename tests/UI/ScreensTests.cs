@@ -7,11 +7,16 @@ using com.elroria.warlands.commons.view.dialog.vos;
 using com.elroria.warlands.gameplay.alliance.signals.request;
 using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
 using com.elroria.warlands.gameplay.attackWarning.view;
+using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using com.elroria.warlands.gameplay.battles;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.serverData;
+using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.input;
+using com.elroria.warlands.gameplay.location.view.UI.info;
 using com.elroria.warlands.gameplay.paymentShop;
 using com.elroria.warlands.gameplay.ranking;
 using com.elroria.warlands.gameplay.reputation.enums;
@@ -25,6 +30,7 @@ using com.elroria.warlands.uiWidgets;
 using GameServerStub;
 using strange.extensions.mediation.impl;
 using UnityEngine;
+using Tests.Player;
 using Xunit;
 
 namespace Tests.UI
@@ -118,6 +124,50 @@ namespace Tests.UI
 				Assert.True(game.Logged("tap: BottomMenuPanel/Default has no control Nothing; controls: UI_OnWorldMapClicked"));
 				game.Type("tap QuestBookPanel Open");
 				Assert.True(game.Logged("tap: no open screen QuestBookPanel; open screens: "));
+			}
+		}
+
+		[Fact]
+		public void TheBuildingInfoTheBattleHeroListAndTheAllianceTeaserRunThroughTheirMediators()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				OpenDialogSignal open = game.Get<OpenDialogSignal>();
+				// The barracks' info, as the build menu opens it: level 1, a button to level 2.
+				open.Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.BuildingInfoDialog, "Default"), new BuildingInfoDialogPropertiesVO
+				{
+					SourceNodeVo = game.Get<BalancingXmlModel>().GetItemVO<BuildingItemXmlNodeVo>(102200090)
+				}), DialogPriority.ForceForeground);
+				game.Type("");
+				BuildingInfoDialogView info = OpenView<BuildingInfoDialogView>(DialogConstants.BuildingInfoDialog);
+				Assert.Equal("buildings_infoDialog_barracks_desc", ScreenTestHelper.Field<UILocalizeText>(info, "buildingDescription").GetCurrentKey());
+				Assert.False(info.transform.Find("Left").gameObject.activeSelf);
+				game.Type("tap BuildingInfoDialog Right");
+				Assert.True(info.transform.Find("Left").gameObject.activeSelf);
+				Assert.False(info.transform.Find("Right").gameObject.activeSelf);
+				game.Type("back");
+
+				// The battle setup's hero list: the chosen heroes go back to the setup's properties.
+				var setup = new BattleSetupDialogPropertiesVO();
+				var setupId = new ScreenIdentifier("BattleSetupTest", "Default");
+				open.Dispatch(new OpenDialogVO(setupId, setup), DialogPriority.ForceForeground);
+				List<HeroEntity> heroes = game.Get<IGameEntityModelReader>().OwnHeroes;
+				open.Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.BattleHeroDialog, "Default"), new BattleHeroListDialogPropertiesVO
+				{
+					HeroesList = heroes.ConvertAll(h => new HeroVO(h.GameEntityToken.EntityId) { IsOwn = true, OffensiveToolStates = new bool[0] }),
+					IsOffensiveBattle = true,
+					PreviousScreenIdentifier = setupId
+				}), DialogPriority.ForceForeground);
+				game.Type("tap BattleHeroDialog Confirm");
+				Assert.Equal(setupId, Current(game).Id);
+				Assert.Contains(heroes[0].GameEntityToken.EntityId, setup.HeroIds);
+				game.Type("back");
+
+				// The teaser of the alliance's time missions leads to joining an alliance.
+				open.Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.AllianceTeaserDialog)), DialogPriority.ForceForeground);
+				game.Type("tap AllianceTeaserDialog JoinClick");
+				Assert.Equal(DialogConstants.AllianceJoinDialog, Current(game).Id.AssetId);
+				Assert.False(game.Get<IDialogModelReader>().IsDialogInHistory(new ScreenIdentifier(DialogConstants.AllianceTeaserDialog)));
 			}
 		}
 

@@ -34,6 +34,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
 
             mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
             mediationBinder.BindView<AllianceDonateDialogView>().To<AllianceDonateDialogMediator>();
+            mediationBinder.BindView<AllianceTeaserDialogView>().To<AllianceTeaserDialogMediator>();
             mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
             mediationBinder.BindView<AllianceMemberListTabView>().To<AllianceMemberListTabMediator>();
             mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();

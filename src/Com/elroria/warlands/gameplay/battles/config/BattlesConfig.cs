@@ -57,6 +57,7 @@ namespace com.elroria.warlands.gameplay.battles.config
             mediationBinder.BindView<BattleOverviewHeroesTabView>().To<BattleOverviewHeroesTabMediator>();
             mediationBinder.BindView<BattleSetupDialogView>().To<BattleSetupDialogMediator>();
             mediationBinder.BindView<BattlePreparationDialogView>().To<BattlePreparationDialogMediator>();
+            mediationBinder.BindView<BattleHeroListDialogView>().To<BattleHeroListDialogMediator>();
         }
 
         protected override void SetupServerCommandBindings()

@@ -2,6 +2,7 @@ using com.elroria.warlands.buildings;
 using com.elroria.warlands.gameplay.helpers.factories;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.controller.building;
+using com.elroria.warlands.gameplay.location.view.UI.info;
 using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.signals.expansion;
 using com.elroria.warlands.gameplay.location.signals.fortification;
@@ -65,6 +66,7 @@ namespace com.elroria.warlands.gameplay.location.config
 		public override void SetupMediatorBindings(IMediationBinder mediationBinder)
 		{
 			base.SetupMediatorBindings(mediationBinder);
+			mediationBinder.Bind<BuildingInfoDialogView>().To<BuildingInfoDialogMediator>();
 			mediationBinder.Bind<LocationRingMenuPanelView>().To<LocationRingMenuPanelMediator>();
 			mediationBinder.Bind<BuildMenuDialogView>().To<BuildMenuDialogMediator>();
 		}
