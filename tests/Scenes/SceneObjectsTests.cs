@@ -1,8 +1,6 @@
 using System.Linq;
 using com.elroria.warlands.audio.components;
 using com.elroria.warlands.gameplay.cameras.view;
-using com.elroria.warlands.gameplay.gameEntity.items;
-using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.location.components.camera;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.worldmap;
@@ -67,12 +65,10 @@ namespace Tests.Scenes
 			{
 				LocationViewEntryPoint entryPoint = Object.FindObjectOfType<LocationViewEntryPoint>();
 				Assert.NotNull(entryPoint.SpecialEventViewController);
-				// The stand-in's player has no level yet (the data's part): given one, the camps are rebuilt.
-				game.Get<GameEntityModel>().OwnPlayer.Inventory.AddItem(new InventoryItem(101100058, 1));
+				// The camps were built at the castle's start, the time-missions camp among them, with no
+				// exception since the program started.
 				int before = Exceptions(game);
-				game.Get<UpdatedSpecialEventsSignal>().Dispatch();
-				game.Type("", 3);
-
+				Assert.Equal(0, before);
 				GameObject camp = null;
 				game.Get<GetSpecialEventGOSignal>().Dispatch("time_missions", new GenericEvent<GameObject>(o => camp = o));
 				Assert.NotNull(camp);
