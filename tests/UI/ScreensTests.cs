@@ -101,7 +101,11 @@ namespace Tests.UI
 				game.Type("back");
 
 				game.Type("tap AttackWarningButtonPanel Clicked");
-				Assert.NotNull(OpenView<AttackWarningDialogView>(DialogConstants.AttackWarningDialog).GetComponent<AttackWarningDialogMediator>());
+				AttackWarningDialogView warnings = OpenView<AttackWarningDialogView>(DialogConstants.AttackWarningDialog);
+				Assert.NotNull(warnings.GetComponent<AttackWarningDialogMediator>());
+				// Its navigator has the three filters of its prefab.
+				var navigator = ScreenTestHelper.Field<com.elroria.warlands.gameplay.attackWarning.component.ItemNavigatorComponent>(warnings, "itemNavigator");
+				Assert.Equal(3, ScreenTestHelper.Field<System.Collections.IList>(navigator, "categories").Count);
 				game.Type("back");
 				Assert.Null(Current(game));
 
