@@ -96,8 +96,9 @@ namespace Host
 		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp),
 		/// or another view of the canvas by its object's name (TutorialLayer); the control by the name
 		/// of its Button or Toggle (a view's field), or by a public method of the view that its button
-		/// calls (UI_OnHonorClicked, also written OnHonorClicked or Honor), followed by the values that
-		/// the button passes (UI_OnStarClicked 3), or a public event of the view.
+		/// calls (UI_OnHonorClicked, also written OnHonorClicked or Honor; UI_OnConfirm or
+		/// UI_SelectHeroClicked also as Confirm or SelectHero), followed by the values that the button
+		/// passes (UI_OnStarClicked 3), or a public event of the view.
 		/// </summary>
 		static void Tap(string screenName, string controlName)
 		{
@@ -115,7 +116,7 @@ namespace Host
 			}
 
 			List<KeyValuePair<string, Delegate>> calls = Calls(view).ToList();
-			Delegate call = new[] { "UI_On" + controlName + "Clicked", "UI_" + controlName, controlName }
+			Delegate call = new[] { "UI_On" + controlName + "Clicked", "UI_" + controlName + "Clicked", "UI_On" + controlName, "UI_" + controlName, controlName }
 				.SelectMany(name => calls.Where(c => Same(c.Key, name))).Select(c => c.Value).FirstOrDefault();
 			if (call != null)
 			{
@@ -125,7 +126,7 @@ namespace Host
 			}
 			// A control that passes values (the third star: UI_OnStarClicked(3)): its method of the view, then the values.
 			string[] words = controlName.Split(' ');
-			MethodInfo method = new[] { "UI_On" + words[0] + "Clicked", "UI_" + words[0], words[0] }
+			MethodInfo method = new[] { "UI_On" + words[0] + "Clicked", "UI_" + words[0] + "Clicked", "UI_On" + words[0], "UI_" + words[0], words[0] }
 				.SelectMany(name => view.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => Same(m.Name, name) && m.GetParameters().Length == words.Length - 1))
 				.FirstOrDefault();
 			if (words.Length > 1 && method != null)

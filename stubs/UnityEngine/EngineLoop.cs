@@ -138,8 +138,15 @@ namespace UnityEngine
 			if (typeof(Transform).IsAssignableFrom(type))
 				return part.transform;
 			Component component = part.AddComponent(type);
+			if (type.Assembly == typeof(Object).Assembly)
+				return component;
+			// A prefab's part holds its keys (a localized text its text id): an empty list of strings
+			// gets one empty entry.
+			foreach (System.Reflection.FieldInfo field in SerializedFields.Fields(type))
+				if (field.FieldType == typeof(string[]) && (field.GetValue(component) as string[] ?? new string[0]).Length == 0)
+					field.SetValue(component, new[] { string.Empty });
 			// A part's own parts, a few levels deep (a part may refer to its own kind).
-			if (type.Assembly != typeof(Object).Assembly && depth < 3)
+			if (depth < 3)
 				AddBlankParts(component, depth + 1);
 			return component;
 		}
