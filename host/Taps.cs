@@ -14,7 +14,8 @@ using UnityEngine.UI;
 namespace Host
 {
 	/// <summary>
-	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>touch x y</c>
+	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>type &lt;screen&gt;
+	/// &lt;input&gt; &lt;text&gt;</c> types the text into an input field of an open screen; <c>touch x y</c>
 	/// taps the screen at that point, <c>longtap x y [x2 y2]</c> holds a finger there (and drags it to
 	/// the second point before it is lifted), <c>drag x1 y1 x2 y2</c> puts a finger down at the first
 	/// point and moves it to the second.
@@ -49,6 +50,12 @@ namespace Host
 						Debug.Log("usage: tap <screen> <control>; open screens: " + string.Join(", ", OpenScreens().Select(v => v.ScreenId.ToString())));
 					else
 						Tap(words[1], string.Join(" ", words.Skip(2)));
+					return true;
+				case "type":
+					if (words.Length < 3)
+						Debug.Log("usage: type <screen> <input> <text>");
+					else
+						TypeText(words[1], words[2], string.Join(" ", words.Skip(3)));
 					return true;
 				case "touch":
 					return Touch(words, 3, p =>
@@ -89,21 +96,16 @@ namespace Host
 		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp),
 		/// or another view of the canvas by its object's name (TutorialLayer); the control by the name
 		/// of its Button or Toggle (a view's field), or by a public method of the view that its button
-		/// calls (UI_OnHonorClicked, also written OnHonorClicked or Honor), followed by the values that
-		/// the button passes (UI_OnStarClicked 3), or a public event of the view, with the values that
-		/// a list entry fires it with (EventButtonClicked POINTS_EVENT_DAILY).
+		/// calls (UI_OnHonorClicked, also written OnHonorClicked or Honor; UI_OnConfirm or
+		/// UI_SelectHeroClicked also as Confirm or SelectHero), followed by the values that the button
+		/// passes (UI_OnStarClicked 3), or a public event of the view, with the values that a list
+		/// entry fires it with (EventButtonClicked POINTS_EVENT_DAILY).
 		/// </summary>
 		static void Tap(string screenName, string controlName)
 		{
-			List<AScreenView> open = OpenScreens().ToList();
-			View view = (View)open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
-				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName))
-				?? UnityEngine.Object.FindObjectsOfType<View>().FirstOrDefault(v => v.gameObject.activeInHierarchy && !(v is AScreenView) && Same(v.name.Replace("(Clone)", ""), screenName));
+			View view = Screen("tap", screenName);
 			if (view == null)
-			{
-				Debug.Log("tap: no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
 				return;
-			}
 
 			Selectable control = view.GetComponentsInChildren<Selectable>().FirstOrDefault(s => (s is Button || s is Toggle) && Same(s.name, controlName));
 			string id = view is AScreenView ? ((AScreenView)view).ScreenId.ToString() : screenName;
@@ -115,7 +117,7 @@ namespace Host
 			}
 
 			List<KeyValuePair<string, Delegate>> calls = Calls(view).ToList();
-			Delegate call = new[] { "UI_On" + controlName + "Clicked", "UI_" + controlName, controlName }
+			Delegate call = new[] { "UI_On" + controlName + "Clicked", "UI_" + controlName + "Clicked", "UI_On" + controlName, "UI_" + controlName, controlName }
 				.SelectMany(name => calls.Where(c => Same(c.Key, name))).Select(c => c.Value).FirstOrDefault();
 			if (call != null)
 			{
@@ -125,7 +127,7 @@ namespace Host
 			}
 			// A control that passes values (the third star: UI_OnStarClicked(3)): its method of the view, then the values.
 			string[] words = controlName.Split(' ');
-			MethodInfo method = new[] { "UI_On" + words[0] + "Clicked", "UI_" + words[0], words[0] }
+			MethodInfo method = new[] { "UI_On" + words[0] + "Clicked", "UI_" + words[0] + "Clicked", "UI_On" + words[0], "UI_" + words[0], words[0] }
 				.SelectMany(name => view.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => Same(m.Name, name) && m.GetParameters().Length == words.Length - 1))
 				.FirstOrDefault();
 			if (words.Length > 1 && method != null)
@@ -145,6 +147,43 @@ namespace Host
 			}
 			Debug.Log("tap: " + id + " has no control " + controlName + "; controls: "
 				+ string.Join(", ", view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle).Select(s => s.name).Concat(calls.Select(c => c.Key)).Distinct()));
+		}
+
+		/// <summary>
+		/// Selects the input field (named by its field in the view), replaces its text with the typed
+		/// characters (each passes the field's validation, as from the keyboard) and ends the edit.
+		/// </summary>
+		static void TypeText(string screenName, string inputName, string text)
+		{
+			View view = Screen("type", screenName);
+			if (view == null)
+				return;
+			InputField input = view.GetComponentsInChildren<InputField>().FirstOrDefault(f => Same(f.name, inputName));
+			if (input == null)
+			{
+				Debug.Log("type: " + screenName + " has no input " + inputName + "; inputs: " + string.Join(", ", view.GetComponentsInChildren<InputField>().Select(f => f.name)));
+				return;
+			}
+			Debug.Log("type: " + screenName + " " + input.name);
+			input.ActivateInputField();
+			input.text = string.Empty;
+			input.Append(text);
+			input.DeactivateInputField();
+		}
+
+		/// <summary>
+		/// The open screen of that asset id or full id, or another active view of that name (the
+		/// tutorial layer); null, with the open ones logged, when there is none.
+		/// </summary>
+		static View Screen(string line, string screenName)
+		{
+			List<AScreenView> open = OpenScreens().ToList();
+			View view = (View)open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
+				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName))
+				?? UnityEngine.Object.FindObjectsOfType<View>().FirstOrDefault(v => v.gameObject.activeInHierarchy && !(v is AScreenView) && Same(v.name.Replace("(Clone)", ""), screenName));
+			if (view == null)
+				Debug.Log(line + ": no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
+			return view;
 		}
 
 		/// <summary>
