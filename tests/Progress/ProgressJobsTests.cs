@@ -177,14 +177,13 @@ namespace Tests.Progress
 				Assert.True(game.ServerLogged("offer 5002 of player 1: state 40, 86400 s left"));
 				Assert.InRange(game.Get<PrivateOfferModel>()[GameServerStandIn.RatingOffer].RemainingTime, 86000, 86400);
 
-				int tracked;
-				lock (game.Log) tracked = game.Log.Count(line => line.StartsWith("Tracking record"));
 				game.Type("tap RateMeDialog UI_OnStarClicked 2");
 				game.Type("tap RateMeDialog Submit");
 				Assert.Equal(DialogConstants.FeedbackDialog, Current(game));
+				game.Type("type FeedbackDialog bodyInputText More towers, please");
 				game.Type("tap FeedbackDialog UI_OnSendButtonClicked");
 				Assert.Equal(DialogConstants.ConfirmationDialog, Current(game));
-				lock (game.Log) Assert.Equal(tracked + 1, game.Log.Count(line => line.StartsWith("Tracking record")));
+				Assert.True(game.Logged("Gamestate_name: More towers, please"));
 				game.RunUntil(() => game.ServerLogged("offer 5002 Reward of player 1: OK"));
 			}
 		}
