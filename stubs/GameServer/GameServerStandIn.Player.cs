@@ -424,24 +424,27 @@ namespace GameServerStub
                 Name = account.Name ?? string.Empty,
                 PlayerName = account.Name ?? string.Empty,
                 FactionId = FactionId,
-                Status = new DataAreaStatusNetwork { Value = DataAreaStatusNetwork.DataAreaStatusType.CASTLE }
+                Status = new DataAreaStatusNetwork { Value = DataAreaStatusNetwork.DataAreaStatusType.CASTLE },
+                ProtectionType = new Gen.Com.Elroria.Warlands.Base.Data.Area.DataAttackProtectionTypeNetwork()
             };
         }
 
         /// <summary> The home area with its values and building views, as the area reply carries it. </summary>
         private static ResponseGetAreaNetwork AreaReply(Account account, bool own)
         {
-            DataEntityUpdateNetwork area = AreaEntity(account, own);
+            // A foreign area comes with its player, the area's parent.
+            var updates = new List<DataEntityUpdateNetwork> { AreaEntity(account, own) };
             if (!own)
             {
-                area.ParentEntityToken = Token(account.PlayerId, EntityType.PLAYER);
+                updates.Insert(0, PlayerEntity(account, false));
             }
             return new ResponseGetAreaNetwork
             {
                 StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
-                EntityUpdates = new List<DataEntityUpdateNetwork> { area },
+                EntityUpdates = updates,
                 AreaId = account.AreaId,
                 AreaInfo = AreaInfo(account),
+                AreaOwnerInfo = new DataISimpleAreaOwnerInfoViewNetwork { PlayerId = account.PlayerId, Name = account.Name ?? string.Empty, FactionId = FactionId },
                 IsoWorldObjects = new DataIAreaBuildingsViewNetwork { BuildingViews = account.Buildings }
             };
         }

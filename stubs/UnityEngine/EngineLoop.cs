@@ -38,6 +38,7 @@ namespace UnityEngine
 			Time.timeSinceLevelLoad += Time.deltaTime;
 
 			SceneManagement.SceneManager.RunPendingLoads();
+			Resources.CompletePendingRequests();
 			Input.NextFrame();
 			Lifecycle.RunStarts();
 			for (fixedClock += Time.deltaTime; fixedClock >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f; fixedClock -= Time.fixedDeltaTime)

@@ -42,7 +42,22 @@ namespace UnityEngine
 
 		public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
 
-		public static ResourceRequest LoadAsync(string path, Type type) { return new ResourceRequest(Load(path, type)); }
+		/// <summary>Loads as Load does; the request is done at the start of the next frame.</summary>
+		public static ResourceRequest LoadAsync(string path, Type type)
+		{
+			ResourceRequest request = new ResourceRequest(Load(path, type)) { done = false };
+			pendingRequests.Add(request);
+			return request;
+		}
+
+		private static readonly List<ResourceRequest> pendingRequests = new List<ResourceRequest>();
+
+		internal static void CompletePendingRequests()
+		{
+			ResourceRequest[] due = pendingRequests.ToArray();
+			pendingRequests.Clear();
+			foreach (ResourceRequest request in due) request.Complete();
+		}
 
 		public static void UnloadAsset(Object assetToUnload) { }
 
@@ -106,7 +121,7 @@ namespace UnityEngine
 			return asset;
 		}
 
-		internal static void Clear() { loaded.Clear(); }
+		internal static void Clear() { loaded.Clear(); pendingRequests.Clear(); }
 	}
 
 	public class TextAsset : Object
@@ -122,12 +137,18 @@ namespace UnityEngine
 		public override string ToString() { return text; }
 	}
 
-	/// <summary>Done at once, except a scene load, which is done when the next frame has loaded the scene.</summary>
+	/// <summary>Done at once, except a scene load or Resources.LoadAsync, which are done in the next frame; a
+	/// handler added to a done operation is called at once.</summary>
 	public class AsyncOperation : YieldInstruction
 	{
 		internal bool done = true;
+		private Action<AsyncOperation> completedHandlers;
 
-		public event Action<AsyncOperation> completed;
+		public event Action<AsyncOperation> completed
+		{
+			add { if (done) value(this); else completedHandlers += value; }
+			remove { completedHandlers -= value; }
+		}
 		public bool isDone { get { return done; } }
 		public float progress { get { return done ? 1f : 0.9f; } }
 		public int priority { get; set; }
@@ -136,7 +157,7 @@ namespace UnityEngine
 		internal void Complete()
 		{
 			done = true;
-			completed?.Invoke(this);
+			completedHandlers?.Invoke(this);
 		}
 	}
 

@@ -92,8 +92,10 @@ namespace com.elroria.warlands.assetprovider
                 return true;
             }
             // Without the engine's build there are no asset bundles: an asset that no bundle
-            // holds loads from the resources, as the screens do (ScreenAssetLoader).
-            callback(Resources.Load<T>(assetId));
+            // holds loads from the resources, as the screens do (ScreenAssetLoader); as a bundle's
+            // asset, it comes in a later frame.
+            ResourceRequest request = Resources.LoadAsync<T>(assetId);
+            request.completed += operation => callback((T)request.asset);
             return true;
         }
 

@@ -34,6 +34,9 @@ namespace com.elroria.warlands.uiSystem
 		protected override void Awake()
 		{
 			Instance = this;
+			// The canvas is a root object (the screens' code reads it from their hierarchy's root),
+			// kept across scene loads as the root context is.
+			DontDestroyOnLoad(gameObject);
 			canvas = GetComponent<Canvas>() ?? gameObject.AddComponent<Canvas>();
 			base.Awake();
 			if (uiCamera == null)

@@ -14,6 +14,14 @@ namespace com.elroria.warlands.gameplay.worldmap
         [Inject]
         public IGameEntityModelReader GameEntityModel { get; set; }
 
+        /// <summary>
+        /// A scene's controller has no context view above it: it registers on Start, after the
+        /// scene controller has bound what it injects (the world map's entry point).
+        /// </summary>
+        protected override void Awake()
+        {
+        }
+
         protected override void Start()
         {
             base.Start();

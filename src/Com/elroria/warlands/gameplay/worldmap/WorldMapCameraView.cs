@@ -1,12 +1,17 @@
 using com.elroria.warlands.gameplay.cameras.signal;
 using com.elroria.warlands.gameplay.cameras.view;
+using com.elroria.warlands.gameplay.location.view.camera;
 using com.elroria.warlands.utils.helpers;
+using UnityEngine;
 
 namespace com.elroria.warlands.gameplay.worldmap
 {
 	/// <summary>
 	/// The world map's camera: its object stands on the tile that the camera looks at, with the
-	/// camera above it, and moves to the tile that MoveWorldMapCameraToPositionSignal names.
+	/// camera above it, and moves to the tile that MoveWorldMapCameraToPositionSignal names. After
+	/// each move the camera status model gets the tiles in view, and when they changed the entry
+	/// point asks the server for the objects around the new tile, so the map streams in as the
+	/// camera goes.
 	/// </summary>
 	public class WorldMapCameraView : GameCameraView
 	{
@@ -16,9 +21,15 @@ namespace com.elroria.warlands.gameplay.worldmap
 		[Inject]
 		public CameraMovedSignal CameraMovedSignal { get; set; }
 
+		[Inject]
+		public WorldMapCameraStatusModel WorldMapCameraStatusModel { get; set; }
+
+		private Camera viewCamera;
+
 		protected override void Awake()
 		{
 			base.Awake();
+			viewCamera = GetComponentInChildren<Camera>();
 			MoveWorldMapCameraToPositionSignal.AddListener(MoveTo);
 		}
 
@@ -31,6 +42,12 @@ namespace com.elroria.warlands.gameplay.worldmap
 		private void MoveTo(IntVector2 position)
 		{
 			transform.position = position.HexCoordinateToUnityPosition(TilePositionType.Center);
+			WorldMapCameraStatusModel.VisibleRect = CameraTools.CalculateVisibleRect(viewCamera);
+			WorldMapViewEntryPoint entryPoint = FindObjectOfType<WorldMapViewEntryPoint>();
+			if (WorldMapCameraStatusModel.IsVisibleRectDifferent && entryPoint != null)
+			{
+				entryPoint.RequestSmallViewNetworkUpdate(position);
+			}
 			CameraMovedSignal.Dispatch();
 		}
 	}

@@ -83,6 +83,7 @@ namespace com.elroria.warlands.gameplay.worldmap {
             BindSingleton<OccupyOutpostSignal>(injectionBinder);
             BindSingleton<UpdateCastleNetworkSignal>(injectionBinder);
             BindSingleton<UpdateNpcNetworkSignal>(injectionBinder);
+            BindSingleton<RemoveNpcNetworkSignal>(injectionBinder);
             BindSingleton<CastleBattleStrengthUpdatedSignal>(injectionBinder);
             BindSingleton<NpcBattleStrengthUpdatedSignal>(injectionBinder);
             BindSingleton<ForceHeroPositionSignal>(injectionBinder);
@@ -142,6 +143,7 @@ namespace com.elroria.warlands.gameplay.worldmap {
             MapServerCommand<lootBubbles.controler.LootBubbleNetworkResponseCommand>(DataMobileCommandType.LootBubbles);
             MapServerCommand<WorldMapUpdateTreasureResponseCommand>(DataMobileCommandType.WorldMapUpdateTreasure);
             MapServerCommand<OutpostFullViewNetworkResponseCommand>(DataMobileCommandType.OutpostFullView);
+            MapServerCommand<VisibleMovementsNetworkResponseCommand>(DataMobileCommandType.VisibleMovements);
         }
     }
     /// <summary>

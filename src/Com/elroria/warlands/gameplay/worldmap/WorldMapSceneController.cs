@@ -1,4 +1,6 @@
 using com.elroria.warlands.assetprovider;
+using com.elroria.warlands.gameplay.castle.model;
+using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.network.messageHandling;
 using com.elroria.warlands.network.messageHandling.signal;
@@ -16,7 +18,8 @@ namespace com.elroria.warlands.gameplay.worldmap
 	/// Scene controller for the world map of a kingdom. Init runs as LoadServerData (the first view,
 	/// whose reply fills the world map's models and signals that the server data is loaded), then
 	/// LoadAssetBundles (the panels' assets), then, once the world-map scene with its objects is
-	/// loaded, InitGameObjects (the entry point with its managers, and the world map's panels).
+	/// loaded, InitGameObjects (the entry point with its managers, the camera on the own castle, and
+	/// the world map's panels).
 	/// DestroyScene closes those panels and destroys the entry point, so the map can be entered
 	/// again.
 	/// </summary>
@@ -32,6 +35,12 @@ namespace com.elroria.warlands.gameplay.worldmap
 		public OpenPanelSignal OpenPanelSignal { private get; set; }
 		[Inject]
 		public ClosePanelSignal ClosePanelSignal { private get; set; }
+		[Inject]
+		public MoveWorldMapCameraToPositionSignal MoveWorldMapCameraToPositionSignal { private get; set; }
+		[Inject]
+		public ICastleModelReader CastleModel { private get; set; }
+		[Inject]
+		public IGameEntityModelReader GameEntityModel { private get; set; }
 
 		/// <summary>
 		/// The panels of the world map, with their layers; their assets are preloaded, they open in
@@ -74,6 +83,8 @@ namespace com.elroria.warlands.gameplay.worldmap
 		{
 			entryPoint = new GameObject("EntryPoint").AddComponent<WorldMapViewEntryPoint>();
 			entryPoint.Initialize(InjectionBinder);
+			// The map opens on the own castle, where the first view asked for the objects around.
+			MoveWorldMapCameraToPositionSignal.Dispatch(CastleModel.GetWorldObject(GameEntityModel.OwnActiveArea.KingdomType, GameEntityModel.OwnActiveArea.GameEntityToken.EntityId).Position);
 
 			foreach (OpenPanelVO panel in Panels)
 			{

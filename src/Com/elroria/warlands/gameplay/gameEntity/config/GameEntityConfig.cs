@@ -56,6 +56,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.config
             base.SetupServerCommandBindings();
             MapServerCommand<GameEntitiesUpdateResponseCommand>(DataMobileCommandType.EntityUpdate);
             MapServerCommand<UpdateAreaPositionResponseCommand>(DataMobileCommandType.UpdateAreaPosition);
+            MapServerCommand<AreasFullInfoResponseCommand>(DataMobileCommandType.AreasFullInfo);
         }
     }
 }

@@ -11,7 +11,8 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.factories
 {
     /// <summary>
     /// Makes the entity of a token's type (area, hero, player, alliance, faction, events) and
-    /// initialises it. The parent is linked afterwards by the update commands. A new entity holds
+    /// initialises it, with the token of its parent; an own entity is linked to the parent entity
+    /// afterwards by the update commands. A new entity holds
     /// every item of the balancing data (a property at its default value, buffable ones as
     /// buffable items; any other item at 0), as the server's inventory changes only set the value
     /// of an item the entity holds.
@@ -50,6 +51,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.factories
             }
 
             entity.IsOwnEntity = entityCreation.IsOwnEntity;
+            entity.ParentEntityToken = entityCreation.ParentToken;
             entity.InitEntity();
             foreach (ItemXmlNodeVO item in BalancingXmlModel.GetItemVOs<ItemXmlNodeVO>())
             {
