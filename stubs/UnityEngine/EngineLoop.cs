@@ -37,6 +37,8 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
 
+			// What was destroyed since the last frame is gone before a scene load of this frame.
+			Registry.RunPendingDestroys();
 			SceneManagement.SceneManager.RunPendingLoads();
 			Resources.CompletePendingRequests();
 			Input.NextFrame();

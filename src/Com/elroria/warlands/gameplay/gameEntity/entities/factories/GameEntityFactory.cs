@@ -11,8 +11,8 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.factories
 {
     /// <summary>
     /// Makes the entity of a token's type (area, hero, player, alliance, faction, events) and
-    /// initialises it, with the token of its parent; an own entity is linked to the parent entity
-    /// afterwards by the update commands. A new entity holds
+    /// initialises it. An own entity is linked to its parent afterwards by the update commands;
+    /// another player's keeps the token of its parent (a visited area's player). A new entity holds
     /// every item of the balancing data (a property at its default value, buffable ones as
     /// buffable items; any other item at 0), as the server's inventory changes only set the value
     /// of an item the entity holds.
@@ -51,7 +51,10 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.factories
             }
 
             entity.IsOwnEntity = entityCreation.IsOwnEntity;
-            entity.ParentEntityToken = entityCreation.ParentToken;
+            if (!entityCreation.IsOwnEntity)
+            {
+                entity.ParentEntityToken = entityCreation.ParentToken;
+            }
             entity.InitEntity();
             foreach (ItemXmlNodeVO item in BalancingXmlModel.GetItemVOs<ItemXmlNodeVO>())
             {
