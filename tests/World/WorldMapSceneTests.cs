@@ -1,6 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
 using com.elroria.warlands.gameplay.castle.model;
-using com.elroria.warlands.gameplay.castle.signals;
 using com.elroria.warlands.gameplay.castle.vos;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
@@ -13,217 +13,241 @@ using com.elroria.warlands.gameplay.npcs;
 using com.elroria.warlands.gameplay.outposts;
 using com.elroria.warlands.gameplay.treasures;
 using com.elroria.warlands.gameplay.worldmap;
-using com.elroria.warlands.gameplay.worldmap.signals;
 using com.elroria.warlands.network.messageHandling.signal;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.model;
-using com.elroria.warlands.scenes.signal;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.utils.helpers;
-using Core.Net;
-using GameServerStub;
-using Gen.Com.Elroria.Warlands.Base.Data;
-using Gen.Com.Elroria.Warlands.Base.Data.Area;
-using Gen.Com.Elroria.Warlands.Base.Entity.Api;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Battle;
-using Gen.Com.Elroria.Warlands.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Player;
-using Gen.Com.Elroria.Warlands.Protocol.Request.Movement;
-using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api.Protocol;
-using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Outpost;
-using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Worldmap;
-using Gen.Com.Elroria.Warlands.Worldmap.Util;
-using Gen.Com.Elroria.Warlands.Xml.Object;
-using SilentOrbit.ProtocolBuffers;
+using Gen.Com.Elroria.Warlands.Protocol.Request.Battle;
 using UnityEngine;
 using Xunit;
-using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
 namespace Tests.World
 {
 	/// <summary>
-	/// The world map's jobs in the started program, against the in-process stand-in; where the
-	/// stand-in has no world map yet, the map's state is put into the client's models and the
-	/// server's replies are passed to the client's reply handling.
+	/// The world map's jobs in the started program against the stand-in's map: the player (1) has
+	/// its castle (area 1001) at 50,50 with the heroes 2010 (selected) and 2011 at home, the
+	/// neighbour's castle (area 1002) at 54,50, the NPC camp 5010 at 47,52, the outpost 6010 at
+	/// 52,47, the treasure 7010 at 49,48 and the camp 5011 at 80,50. Tiles are touched where the
+	/// map's camera shows them; a touched tile becomes the camera's middle.
 	/// </summary>
 	public class WorldMapSceneTests
 	{
-		/// <summary> A 20 x 20 map of the main kingdom with its middle at (10, 10). </summary>
-		static void GiveTheMap(GameSession game)
+		static readonly IntVector2 Castle = new IntVector2(50, 50);
+		const int Hero = 2010;
+
+		static GameSession EnterTheMap()
 		{
-			game.Get<TerrainDataModel>().Initialize(new WorldMapDefinition
-			{
-				WorldSize = new IntVector2(20, 20), FileSegmentSize = new IntVector2(10, 10), FileSegmentAmount = new IntVector2(2, 2), WorldMidPoint = new IntVector2(10, 10)
-			});
-			game.Get<WorldMapObjectModel>().Init(20, 20);
+			GameSession game = GameSession.StartInCastle();
+			game.Type("tap BottomMenuPanel WorldMap");
+			ISceneModelReader scenes = game.Get<ISceneModelReader>();
+			game.RunUntil(() => scenes.ActiveScene == SceneEnum.Worldmap && !scenes.IsLoading
+				&& game.Get<OutpostModel>().GetWorldObject(KingdomType.MainKingdom, 6010) != null);
+			return game;
 		}
 
-		/// <summary> A reply as the client's socket passes it on in a frame, whose exceptions the engine logs. </summary>
-		static void Reply(GameSession game, DataMobileCommandType type, IProtoBuf reply)
+		/// <summary> A touch on the tile, where the camera shows it. </summary>
+		static void Touch(GameSession game, int x, int y)
 		{
-			try
-			{
-				game.Get<LohmClientResponseSignal>().Dispatch(new BinaryServerCommand((int)type, reply.ToBytes()));
-			}
-			catch (System.Exception e)
-			{
-				Debug.LogException(e);
-			}
+			Vector3 point = Camera.main.WorldToScreenPoint(new IntVector2(x, y).HexCoordinateToUnityPosition(TilePositionType.Center));
+			game.Type("touch " + Mathf.RoundToInt(point.x) + " " + Mathf.RoundToInt(point.y));
 		}
 
-		static DataStatusCodeNetwork Ok()
+		static string[] RingButtons()
 		{
-			return new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK };
+			return Object.FindObjectOfType<WorldMapRingMenuPanelView>().GetComponentsInChildren<UnityEngine.UI.Button>().Select(b => b.name).ToArray();
 		}
 
-		[Fact]
-		public void TheCastleMenusWorldMapButtonAsksForTheFirstView()
+		static IntVector2 CameraTile()
 		{
-			using (GameSession game = GameSession.StartInCastle())
-			{
-				game.Type("tap BottomMenuPanel WorldMap");
-				game.RunUntil(() => game.ServerLogged("(WorldMapFirstView)") && game.Logged("WorldMapFirstViewResponseCommand"));
+			return WorldMapHelper.UnityPositionToHexCoordinate(Object.FindObjectOfType<WorldMapCameraView>().transform.position);
+		}
 
-				SceneModel scenes = game.Get<SceneModel>();
-				Assert.IsType<WorldMapSceneController>(scenes.Get(SceneEnum.Worldmap));
-				Assert.True(game.Logged("closed HUDProductionPanel"));
-				// The world-map scene loads once its server data is there (the stand-in has no map yet).
-				Assert.True(scenes.IsLoading);
-				Assert.Equal(SceneEnum.Location, scenes.ActiveScene);
-			}
+		static HeroVO HeroOnMap(GameSession game)
+		{
+			return game.Get<IHeroModelReader>().GetWorldObject(KingdomType.MainKingdom, Hero);
+		}
+
+		static void WalkTo(GameSession game, int x, int y)
+		{
+			HeroVO hero = HeroOnMap(game);
+			game.RunUntil(() => hero.Position == new IntVector2(x, y) && hero.Movement == null, 20000);
 		}
 
 		[Fact]
-		public void TheRingMenusMoveAndOccupySendMovementRequests()
+		public void TheMapOpensOnTheOwnCastleStreamsAsTheCameraGoesAndLeadsBackToTheCastle()
 		{
-			using (GameSession game = GameSession.StartInCastle())
+			using (GameSession game = EnterTheMap())
 			{
-				GiveTheMap(game);
-				var hero = new HeroVO(7) { Position = new IntVector2(5, 5), KingdomType = KingdomType.MainKingdom };
-				// The outpost comes with the full view of the visible objects.
-				Reply(game, DataMobileCommandType.WorldMapVisiblesFullView, new ResponseWorldMapVisiblesFullViewNetwork
-				{
-					StatusCode = Ok(), Outposts = new List<DataIOutpostFullViewNetwork> { Outpost(9, -5, -2) }
-				});
-				OutpostVO outpost = game.Get<OutpostModel>().GetWorldObject(KingdomType.MainKingdom, 9);
-				Assert.Equal(new IntVector2(5, 8), outpost.Position);
-				Assert.Equal(2, outpost.OutpostType.Level);
-				var moves = new List<RequestMovementStartNetwork>();
-				game.Get<SendServerMessageSignal>().AddListener((type, message, lockCondition) => { if (message is RequestMovementStartNetwork move) moves.Add(move); });
-
-				game.Get<MovementStartNetworkRequestSignal>().Dispatch(hero, new IntVector2(8, 5));
-				// The outpost blocks its tile for a plain move, so nothing is sent.
-				game.Get<MovementStartNetworkRequestSignal>().Dispatch(hero, outpost.Position);
-				game.Get<OccupyOutpostSignal>().Dispatch(hero, outpost);
-				game.RunUntil(() => game.ServerLogged("(MovementStart)"));
-
-				Assert.Equal(2, moves.Count);
-				Assert.Equal(7, moves[0].HeroId);
-				Assert.Equal(3, moves[0].Directions.Count);
-				Assert.Null(moves[0].Context);
-				Assert.Equal(3, moves[1].Directions.Count);
-				Assert.Equal(9, moves[1].Context.TargetId);
-				Assert.Equal(DataEntityTypeNetwork.DataEntityTypeType.OUTPOST, moves[1].Context.TargetEntityType.Value);
-			}
-		}
-
-		[Fact]
-		public void TheTilePreviewGetsCopiesOfTheObjectsOnTheTile()
-		{
-			using (GameSession game = GameSession.StartInCastle())
-			{
-				GiveTheMap(game);
-				var treasure = new TreasureVO(11) { Position = new IntVector2(3, 3), KingdomType = KingdomType.MainKingdom };
-				game.Get<TreasuresModel>().AddWorldObject(treasure);
-				game.Get<WorldMapObjectModel>().Update(treasure.Identifier, treasure.Position);
-				// As the treasures' view controller answers for the treasure it shows.
-				var shown = new GameObject("Treasure 11");
-				game.Get<TreasuresGameobjectCallbackSignal>().AddListener((vo, callback) => { if (vo == treasure) callback(shown); });
-
-				List<GameObject> preview = null;
-				game.Get<GetGOsInCoordinateSignal>().Dispatch(new IntVector2(3, 3), objects => preview = objects, true);
-
-				var copy = Assert.Single(preview);
-				Assert.NotSame(shown, copy);
-				Assert.StartsWith("Treasure 11", copy.name);
-			}
-		}
-
-		[Fact]
-		public void VisitingACastleLoadsItsLocationAsTheViewedArea()
-		{
-			using (GameSession game = GameSession.StartInCastle())
-			{
-				GiveTheMap(game);
-				DataEntityTokenNetwork player = Token(50, DataEntityTypeNetwork.DataEntityTypeType.PLAYER);
-				DataEntityTokenNetwork area = Token(1050, DataEntityTypeNetwork.DataEntityTypeType.AREA);
-				Reply(game, DataMobileCommandType.GetArea, new ResponseGetAreaNetwork
-				{
-					StatusCode = Ok(),
-					EntityUpdates = new List<DataEntityUpdateNetwork>
-					{
-						new DataEntityUpdateNetwork { EntityToken = player, ParentEntityToken = Token(GameServerStandIn.FactionId, DataEntityTypeNetwork.DataEntityTypeType.FACTION) },
-						new DataEntityUpdateNetwork { EntityToken = area, ParentEntityToken = player }
-					},
-					AreaId = 1050,
-					AreaInfo = new DataIAreaBasicInfoViewNetwork
-					{
-						AreaId = 1050, PlayerId = 50, MapId = (int)KingdomType.MainKingdom, X = 2, Y = -1, FactionId = GameServerStandIn.FactionId, PlayerName = "Neighbour",
-						Status = new DataAreaStatusNetwork(), ProtectionType = new DataAttackProtectionTypeNetwork()
-					},
-					AreaOwnerInfo = new DataISimpleAreaOwnerInfoViewNetwork { PlayerId = 50, Name = "Neighbour" }
-				});
-				ISceneModelReader scenes = game.Get<ISceneModelReader>();
-				game.RunUntil(() => scenes.SceneMode == SceneModeEnum.OtherCastle && !scenes.IsLoading);
-
-				Assert.Equal(1050, game.Get<IGameEntityModelReader>().ActiveArea.GameEntityToken.EntityId);
+				// The first view's areas give the own castle, the view around it the rest.
 				CastleModel castles = game.Get<CastleModel>();
-				Assert.Equal(1050, castles.CurrentlyVisitingCastleId);
-				CastleVO castle = castles.GetWorldObject(KingdomType.MainKingdom, 1050);
-				Assert.Equal("Neighbour", castle.OwnerName);
-				Assert.Equal(new IntVector2(12, 9), castle.Position);
-				game.RunUntil(() => game.Logged("showing VisitTopPanel"));
+				CastleVO own = castles.GetWorldObject(KingdomType.MainKingdom, 1001);
+				Assert.True(own.IsOwn);
+				Assert.Equal(Castle, own.Position);
+				Assert.Equal(new IntVector2(54, 50), castles.GetWorldObject(KingdomType.MainKingdom, 1002).Position);
+				Assert.NotNull(game.Get<VillainModel>().GetWorldObject(KingdomType.MainKingdom, 5010));
+				Assert.Equal(new IntVector2(49, 48), game.Get<ITreasureModelReader>().GetWorldObject(KingdomType.MainKingdom, 7010).Position);
+				Assert.Equal(Castle, CameraTile());
+				Assert.Null(game.Get<VillainModel>().GetWorldObject(KingdomType.MainKingdom, 5011));
+
+				// The camera goes east: the part of the map there streams in.
+				game.Type("WorldMapMoveCamera 80 50");
+				game.RunUntil(() => game.Get<VillainModel>().GetWorldObject(KingdomType.MainKingdom, 5011) != null);
+				Assert.True(game.ServerLogged("view around 80,50: VILLAIN 5011"));
+
+				// The indicator panel's castle button brings it back.
+				game.Type("tap WorldMapIndicatorPanel OnCastleButtonClicked");
+				Assert.Equal(Castle, CameraTile());
+
+				Transform fog = Object.FindObjectOfType<WorldmapFogOfWarGoManager>().transform.Find("FogQuad");
+				game.Type("ToggleFog");
+				Assert.False(fog.gameObject.activeSelf);
+				game.Type("ToggleFog");
+				Assert.True(fog.gameObject.activeSelf);
+
+				game.Type("tap BottomMenuPanel WorldMap");
+				ISceneModelReader scenes = game.Get<ISceneModelReader>();
+				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Location && !scenes.IsLoading);
+				Assert.Equal(SceneModeEnum.OwnCastle, scenes.SceneMode);
+				Assert.Null(Object.FindObjectOfType<WorldMapViewEntryPoint>());
 			}
 		}
 
 		[Fact]
-		public void StrengthAndTreasureRepliesUpdateTheMapsObjects()
+		public void ATouchedTileOpensItsRingMenuAndTheTileInfoPreviewsWhatStandsOnIt()
 		{
-			using (GameSession game = GameSession.StartInCastle())
+			using (GameSession game = EnterTheMap())
 			{
-				GiveTheMap(game);
-				var castle = new CastleVO(1050) { KingdomType = KingdomType.MainKingdom };
-				game.Get<CastleModel>().AddWorldObject(castle);
-				var villain = new NpcVO(DataEntityTypeNetwork.DataEntityTypeType.VILLAIN, DataWorldMapObjectTypeNetwork.DataWorldMapObjectTypeType.VILLAIN, 21) { KingdomType = KingdomType.MainKingdom };
-				game.Get<VillainModel>().AddWorldObject(villain);
-				Reply(game, DataMobileCommandType.OutpostFullView, new ResponseOutpostFullViewNetwork { StatusCode = Ok(), Outpost = Outpost(9, 1, 1) });
-				OutpostVO outpost = game.Get<OutpostModel>().GetWorldObject(KingdomType.MainKingdom, 9);
-				var updated = new List<object>();
-				game.Get<CastleBattleStrengthUpdatedSignal>().AddListener(vo => updated.Add(vo));
-				game.Get<NpcBattleStrengthUpdatedSignal>().AddListener(vo => updated.Add(vo));
+				Touch(game, 50, 50);
+				Assert.Equal(new[] { "TileInfo", "PlayerInfo", "HeroOverview", "AssignUnits" }, RingButtons());
+				Touch(game, 52, 50);
+				Assert.Equal(new[] { "TileInfo", "Move", "Relocate" }, RingButtons());
+				Assert.Equal(new IntVector2(52, 50), game.Get<WorldMapObjectModel>().LastCoordinatesClicked);
 
-				Reply(game, DataMobileCommandType.GetBattleStrengthArea, new ResponseGetBattleStrengthAreaNetwork { StatusCode = Ok(), AreaId = 1050, BattleStrengthDefense = 300 });
-				Reply(game, DataMobileCommandType.GetBattleStrengthNpc, new ResponseGetBattleStrengthNpcNetwork
-				{
-					StatusCode = Ok(), NpcId = 21, BattleStrengthDefense = 40, EntityType = new DataEntityTypeNetwork { Value = DataEntityTypeNetwork.DataEntityTypeType.VILLAIN }
-				});
-				Reply(game, DataMobileCommandType.GetBattleStrengthOutpost, new ResponseGetBattleStrengthOutpostNetwork { StatusCode = Ok(), OutpostId = 9, BattleStrengthDefense = 55 });
-				Assert.Equal(300, castle.BattleStrengthDefense);
-				Assert.Equal(40, villain.BattleStrengthDefense);
-				Assert.Equal(55, outpost.BattleStrengthDefense);
-				Assert.Equal(new List<object> { castle, villain }, updated);
+				Touch(game, 49, 48);
+				Assert.Equal(new[] { "TileInfo", "Move", "Relocate" }, RingButtons());
+				game.Type("tap WorldMapRingMenuPanel TileInfo");
+				Assert.Equal("TileInfoDialog", game.Get<IDialogModelReader>().CurrentDialog.Id.AssetId);
+				Transform preview = GameObject.Find("Camera3DToUI").transform.Find("Primary");
+				game.RunUntil(() => preview.childCount > 0);
+				Assert.StartsWith("Treasure", preview.GetChild(0).name);
+			}
+		}
 
-				// A treasure put on the map appears in the model and on its tile.
-				Reply(game, DataMobileCommandType.WorldMapUpdateTreasure, new ResponseWorldMapUpdateTreasureNetwork
-				{
-					StatusCode = Ok(), Treasure = new DataITreasureNetwork { EntityId = 12, Position = new DataHexPointNetwork { MapId = 1, X = -4, Y = 2 } }
-				});
-				TreasureVO treasure = game.Get<ITreasureModelReader>().GetWorldObject(KingdomType.MainKingdom, 12);
-				Assert.Equal(new IntVector2(6, 12), treasure.Position);
-				Assert.Contains(treasure.Identifier, game.Get<WorldMapObjectModel>().GetObjectsInPosition(treasure.Position));
+		[Fact]
+		public void AHeroWalksOutIsSummonedHomeAndTheCastleMovesWithItsHeroes()
+		{
+			using (GameSession game = EnterTheMap())
+			{
+				var moving = new List<IntVector2>();
+				game.Get<VisibleMovementsNetworkSignal>().AddListener(hero => moving.Add(hero.Movement.NextPosition));
+				Touch(game, 52, 50);
+				game.Type("tap WorldMapRingMenuPanel Move");
+				WalkTo(game, 52, 50);
+				Assert.Equal(new List<IntVector2> { new IntVector2(52, 50) }, moving);
+				Assert.True(game.ServerLogged("hero 2010 arrived at 52,50"));
+
+				// Relocating while a hero is out asks to summon the heroes home first.
+				Touch(game, 52, 53);
+				game.Type("tap WorldMapRingMenuPanel Relocate");
+				game.Type("tap ConfirmationDialog/ReturnHeroes general_yes_button");
+				WalkTo(game, 50, 50);
+
+				Touch(game, 52, 53);
+				game.Type("tap WorldMapRingMenuPanel Relocate");
+				game.Type("tap RelocateCastleDialog ConfirmClicked");
+				CastleVO own = game.Get<CastleModel>().GetWorldObject(KingdomType.MainKingdom, 1001);
+				game.RunUntil(() => own.Position == new IntVector2(52, 53) && HeroOnMap(game).Position == own.Position);
+				Assert.Contains(own.Identifier, game.Get<WorldMapObjectModel>().GetObjectsInPosition(own.Position));
+				Assert.Null(game.Get<IDialogModelReader>().CurrentDialog);
+			}
+		}
+
+		[Fact]
+		public void TheOutpostIsOccupiedAndLeftAndTheNpcCampAttacked()
+		{
+			using (GameSession game = EnterTheMap())
+			{
+				OutpostVO outpost = game.Get<OutpostModel>().GetWorldObject(KingdomType.MainKingdom, 6010);
+				Touch(game, 52, 47);
+				// Its tile is blocked for a move: the undefended outpost is occupied.
+				Assert.Equal(new[] { "TileInfo", "OccupyOutpost" }, RingButtons());
+				game.Type("tap WorldMapRingMenuPanel OccupyOutpost");
+				WalkTo(game, 52, 47);
+				game.RunUntil(() => outpost.DefenderHeroId == Hero);
+
+				// Walking away from it is asked first, and leaves it.
+				Touch(game, 52, 50);
+				game.Type("tap WorldMapRingMenuPanel Move");
+				Assert.Equal("AbandonOutpostDialog", game.Get<IDialogModelReader>().CurrentDialog.Id.AssetId);
+				game.Type("tap AbandonOutpostDialog Abandon");
+				WalkTo(game, 52, 50);
+				Assert.Equal(0, outpost.DefenderHeroId);
+
+				var asked = new List<RequestGetPreBattleInfoNetwork>();
+				game.Get<SendServerMessageSignal>().AddListener((type, message, lockCondition) => { if (message is RequestGetPreBattleInfoNetwork info) asked.Add(info); });
+				NpcVO camp = game.Get<VillainModel>().GetWorldObject(KingdomType.MainKingdom, 5010);
+				Touch(game, 47, 52);
+				// The camp's strength comes with its selection.
+				game.RunUntil(() => camp.BattleStrengthDefense == 25);
+				game.Type("tap WorldMapRingMenuPanel Attack");
+				game.RunUntil(() => game.ServerLogged("(GetPreBattleInfo)"));
+				Assert.Equal(5010, Assert.Single(asked).DefEntityId);
+				Assert.Equal(Hero, asked[0].AttHeroId);
+			}
+		}
+
+		[Fact]
+		public void TheNeighboursCastleIsVisitedAndTheMapLeadsHome()
+		{
+			using (GameSession game = EnterTheMap())
+			{
+				CastleVO neighbour = game.Get<CastleModel>().GetWorldObject(KingdomType.MainKingdom, 1002);
+				Touch(game, 54, 50);
+				game.RunUntil(() => neighbour.BattleStrengthDefense == 30);
+				game.Type("tap WorldMapRingMenuPanel VistCastle");
+				ISceneModelReader scenes = game.Get<ISceneModelReader>();
+				IGameEntityModelReader entities = game.Get<IGameEntityModelReader>();
+				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Location && !scenes.IsLoading);
+				Assert.Equal(SceneModeEnum.OtherCastle, scenes.SceneMode);
+				Assert.Equal(1002, entities.ActiveArea.GameEntityToken.EntityId);
+				Assert.Equal(2, entities.ActiveArea.ParentEntityToken.EntityId);
+				game.RunUntil(() => game.Logged("showing VisitTopPanel"));
+
+				game.Type("tap BottomMenuPanel WorldMap");
+				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Worldmap && !scenes.IsLoading);
+				game.Type("tap BottomMenuPanel WorldMap");
+				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Location && !scenes.IsLoading);
+				Assert.Equal(SceneModeEnum.OwnCastle, scenes.SceneMode);
+				Assert.Equal(1001, entities.ActiveArea.GameEntityToken.EntityId);
+			}
+		}
+
+		[Fact]
+		public void TheCheatsFindTheOutpostAndATreasureThatAHeroPicksUp()
+		{
+			using (GameSession game = EnterTheMap())
+			{
+				game.Type("FindOutpost 0");
+				Assert.Equal(new IntVector2(52, 47), CameraTile());
+				game.RunUntil(() => game.ServerLogged("view around 52,47"));
+				game.Type("FindOutpost -1");
+				Assert.Equal(new IntVector2(52, 47), CameraTile());
+
+				ITreasureModelReader treasures = game.Get<ITreasureModelReader>();
+				game.Type("FindTreasure");
+				game.RunUntil(() => treasures.GetWorldObject(KingdomType.MainKingdom, 7011) != null);
+				TreasureVO found = treasures.GetWorldObject(KingdomType.MainKingdom, 7011);
+				Assert.Equal(new IntVector2(49, 49), found.Position);
+
+				Touch(game, 49, 49);
+				game.Type("tap WorldMapRingMenuPanel Move");
+				game.RunUntil(() => treasures.GetWorldObject(KingdomType.MainKingdom, 7011) == null, 20000);
+				Assert.Empty(game.Get<WorldMapObjectModel>().GetObjectsInPosition(found.Position).Where(o => o.Id == 7011));
+				// The treasure's object goes too, once its collect animation has played.
+				game.RunUntil(() => !Object.FindObjectOfType<TreasuresGameObjectContainer>().Treasures.Any(t => t.TreasureVO.Identifier.Id == 7011));
+				// The other treasure stays.
+				Assert.NotNull(treasures.GetWorldObject(KingdomType.MainKingdom, 7010));
 			}
 		}
 
@@ -246,9 +270,7 @@ namespace Tests.World
 				EngineLoop.RunFrames(2);
 
 				// The navigator's switch: only the kingdoms where the player has an area (as the
-				// player info reply lists them).
-				IGameEntityModelReader entities = game.Get<IGameEntityModelReader>();
-				entities.OwnPlayer.AreaIds = new List<int> { entities.OwnActiveArea.GameEntityToken.EntityId };
+				// stand-in's player info reply lists them).
 				game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(id, new KingdomChooseWindowPropertiesVO
 				{
 					KingdomChooseDialogType = KingdomChooseDialogType.OnlyUnlocked, EntryToIgnore = new List<KingdomType> { KingdomType.Limbo }
@@ -263,46 +285,9 @@ namespace Tests.World
 			}
 		}
 
-		[Fact]
-		public void AbandoningTheOutpostRunsThePostponedAction()
-		{
-			using (GameSession game = GameSession.StartInCastle())
-			{
-				int runs = 0;
-				game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier("AbandonOutpostDialog", "Default"), new AbandonOutpostDialogScreenPropertiesVO
-				{
-					OutpostID = 9, AbandonAction = () => runs++
-				}), DialogPriority.ForceForeground);
-				EngineLoop.RunFrames(2);
-
-				game.Type("tap AbandonOutpostDialog Abandon");
-
-				Assert.Equal(1, runs);
-				Assert.Null(game.Get<IDialogModelReader>().CurrentDialog);
-			}
-		}
-
-		static DataIOutpostFullViewNetwork Outpost(int id, int x, int y)
-		{
-			return new DataIOutpostFullViewNetwork
-			{
-				EntityId = id, Position = new DataHexPointNetwork { MapId = (int)KingdomType.MainKingdom, X = x, Y = y }, Tier = 2, ProductionPropertyId = 101100003
-			};
-		}
-
-		static DataEntityTokenNetwork Token(int id, DataEntityTypeNetwork.DataEntityTypeType type)
-		{
-			return new DataEntityTokenNetwork { EntityId = id, EntityType = new DataEntityTypeNetwork { Value = type } };
-		}
-
 		static string[] KingdomButtons()
 		{
-			var names = new List<string>();
-			foreach (var button in Object.FindObjectOfType<KingdomChooseDialogView>().GetComponentsInChildren<UnityEngine.UI.Button>())
-			{
-				names.Add(button.name);
-			}
-			return names.ToArray();
+			return Object.FindObjectOfType<KingdomChooseDialogView>().GetComponentsInChildren<UnityEngine.UI.Button>().Select(b => b.name).ToArray();
 		}
 	}
 }
