@@ -269,19 +269,17 @@ namespace Tests.World
 				game.Get<CloseDialogSignal>().Dispatch(id);
 				EngineLoop.RunFrames(2);
 
-				// The navigator's switch: only the kingdoms where the player has an area (as the
-				// stand-in's player info reply lists them).
-				game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(id, new KingdomChooseWindowPropertiesVO
-				{
-					KingdomChooseDialogType = KingdomChooseDialogType.OnlyUnlocked, EntryToIgnore = new List<KingdomType> { KingdomType.Limbo }
-				}), DialogPriority.ForceForeground);
-				EngineLoop.RunFrames(2);
+				// The shield of peace's kingdom switch (from the attack warnings): only the kingdoms
+				// where the player has an area, as the stand-in's player info lists them.
+				game.Type("tap AttackWarningButtonPanel Clicked");
+				game.Type("tap AttackWarningDialog OnBuyShieldOfPeaceClicked");
+				game.Type("tap ShieldOfPeaceDialog KingdomButtonClicked");
 				Assert.Equal(new[] { "MainKingdom" }, KingdomButtons());
 				game.Type("tap KingdomChooseDialog MainKingdom");
 
 				Assert.Equal(new List<KingdomType> { KingdomType.MainKingdom }, switched);
 				Assert.Equal(KingdomType.MainKingdom, game.Get<com.elroria.warlands.gameplay.kingdoms.model.KingdomModel>().SwitchedToKingdomType);
-				Assert.Null(game.Get<IDialogModelReader>().CurrentDialog);
+				Assert.Equal("ShieldOfPeaceDialog", game.Get<IDialogModelReader>().CurrentDialog.Id.AssetId);
 			}
 		}
 

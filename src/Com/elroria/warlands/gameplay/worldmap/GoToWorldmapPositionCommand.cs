@@ -6,8 +6,8 @@ using strange.extensions.command.impl;
 namespace com.elroria.warlands.gameplay.worldmap
 {
     /// <summary>
-    /// Moves the world map camera to a tile and asks for the objects around it. Only the current
-    /// kingdom's map is loaded, so a position in another kingdom is not shown.
+    /// Moves the world map camera to a tile (the camera asks for the objects around it). Only the
+    /// current kingdom's map is loaded, so a position in another kingdom is not shown.
     /// </summary>
     public class GoToWorldmapPositionCommand : Command
     {
@@ -23,9 +23,6 @@ namespace com.elroria.warlands.gameplay.worldmap
         [Inject]
         public MoveWorldMapCameraToPositionSignal MoveWorldMapCameraToPositionSignal { get; set; }
 
-        [Inject]
-        public WorldMapChunkObjectSmallViewNetworkRequestSignal SmallViewNetworkRequestSignal { get; set; }
-
         public override void Execute()
         {
             if (KingdomType != GameEntityModel.CurrentKingdomType)
@@ -33,7 +30,6 @@ namespace com.elroria.warlands.gameplay.worldmap
                 return;
             }
             MoveWorldMapCameraToPositionSignal.Dispatch(Position);
-            SmallViewNetworkRequestSignal.Dispatch(Position);
         }
     }
 }
