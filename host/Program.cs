@@ -3,7 +3,7 @@
 // the root context, with the UI canvas under it, the audio player, the loading screen ...), runs the
 // engine stand-in's frames at about real time, and feeds each line of standard input to the debug
 // console as a typed command (`back` presses the device's back button, `pause` and `resume` send
-// the application to the background and back; `tap`, `touch`, `longtap` and `drag` are the
+// the application to the background and back; `tap`, `type`, `touch`, `longtap` and `drag` are the
 // screen's input, see Taps), until `quit` or the end of input.
 using System;
 using System.Collections.Concurrent;

@@ -1,5 +1,6 @@
 // The engine's input as typed lines, as the engine gives it to the game: a click on a control of an
-// open screen (the UI's event system), and touches on the screen that EasyTouch reports.
+// open screen (the UI's event system), text typed into a screen's input field, and touches on the
+// screen that EasyTouch reports.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,7 +14,9 @@ using UnityEngine.UI;
 namespace Host
 {
 	/// <summary>
-	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>touch x y</c>
+	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>type &lt;screen&gt;
+	/// &lt;field&gt; &lt;text&gt;</c> types into its input field (or moves its slider to the value);
+	/// a control of a list's n-th row is named <c>name#n</c>; <c>touch x y</c>
 	/// taps the screen at that point, <c>longtap x y [x2 y2]</c> holds a finger there (and drags it to
 	/// the second point before it is lifted), <c>drag x1 y1 x2 y2</c> puts a finger down at the first
 	/// point and moves it to the second.
@@ -48,6 +51,12 @@ namespace Host
 						Debug.Log("usage: tap <screen> <control>; open screens: " + string.Join(", ", OpenScreens().Select(v => v.ScreenId.ToString())));
 					else
 						Tap(words[1], string.Join(" ", words.Skip(2)));
+					return true;
+				case "type":
+					if (words.Length < 3)
+						Debug.Log("usage: type <screen> <field> <text>");
+					else
+						TypeText(words[1], words[2], string.Join(" ", words.Skip(3)));
 					return true;
 				case "touch":
 					return Touch(words, 3, p =>
@@ -84,6 +93,16 @@ namespace Host
 			return UnityEngine.Object.FindObjectsOfType<AScreenView>().Where(v => v.IsOpen && v.gameObject.activeInHierarchy && v.ScreenId != null);
 		}
 
+		static AScreenView FindScreen(string screenName)
+		{
+			List<AScreenView> open = OpenScreens().ToList();
+			AScreenView view = open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
+				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName));
+			if (view == null)
+				Debug.Log("tap: no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
+			return view;
+		}
+
 		/// <summary>
 		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp);
 		/// the control by the name of its Button or Toggle (a view's field), or by a public method of
@@ -92,16 +111,11 @@ namespace Host
 		/// </summary>
 		static void Tap(string screenName, string controlName)
 		{
-			List<AScreenView> open = OpenScreens().ToList();
-			AScreenView view = open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
-				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName));
+			AScreenView view = FindScreen(screenName);
 			if (view == null)
-			{
-				Debug.Log("tap: no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
 				return;
-			}
 
-			Selectable control = view.GetComponentsInChildren<Selectable>().FirstOrDefault(s => (s is Button || s is Toggle) && Same(s.name, controlName));
+			Selectable control = Nth(view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle), controlName);
 			if (control != null)
 			{
 				Debug.Log("tap: " + view.ScreenId + " " + control.name);
@@ -120,6 +134,51 @@ namespace Host
 			}
 			Debug.Log("tap: " + view.ScreenId + " " + controlName);
 			call.DynamicInvoke();
+		}
+
+		/// <summary>
+		/// Types the text into an input field of an open screen (named as the field of its view), as
+		/// the keyboard does: the field is selected, its text replaced and the edit ended.
+		/// </summary>
+		static void TypeText(string screenName, string fieldName, string text)
+		{
+			AScreenView view = FindScreen(screenName);
+			if (view == null)
+				return;
+			InputField field = Nth(view.GetComponentsInChildren<InputField>(), fieldName);
+			Slider slider = Nth(view.GetComponentsInChildren<Slider>(), fieldName);
+			if (field == null && slider == null)
+			{
+				Debug.Log("type: " + view.ScreenId + " has no field " + fieldName + "; fields: "
+					+ string.Join(", ", view.GetComponentsInChildren<Selectable>().Where(s => s is InputField || s is Slider).Select(s => s.name).Distinct()));
+				return;
+			}
+			Debug.Log("type: " + view.ScreenId + " " + fieldName + " " + text);
+			if (slider != null)
+			{
+				slider.value = float.Parse(text, CultureInfo.InvariantCulture);
+				return;
+			}
+			field.OnSelect(null);
+			field.text = string.Empty;
+			field.Append(text);
+			field.DeactivateInputField();
+		}
+
+		/// <summary>
+		/// The control of that name; where a list holds several (its rows), "name#n" is the n-th of
+		/// them (from 1).
+		/// </summary>
+		static T Nth<T>(IEnumerable<T> controls, string name) where T : Component
+		{
+			int hash = name.LastIndexOf('#');
+			int n;
+			if (hash < 0 || !int.TryParse(name.Substring(hash + 1), out n))
+			{
+				hash = name.Length;
+				n = 1;
+			}
+			return controls.Where(c => Same(c.name, name.Substring(0, hash))).Skip(n - 1).FirstOrDefault();
 		}
 
 		/// <summary>

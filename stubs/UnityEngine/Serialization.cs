@@ -79,7 +79,13 @@ namespace UnityEngine
 			if (value is Object o) { copy = map != null && map.TryGetValue(o, out Object m) ? m : o; return true; }
 			if (IsPlain(t)) { copy = value; return true; }
 			if (depth >= MaxDepth) return false;
-			if (value is Events.UnityEventBase) { copy = Activator.CreateInstance(t, true); return true; }
+			if (value is Events.UnityEventBase)
+			{
+				// The prefab's calls are copied (to the copies of their targets), run-time listeners are not.
+				copy = Activator.CreateInstance(t, true);
+				CopyFields(value, copy, map, depth + 1);
+				return true;
+			}
 			if (t.IsArray)
 			{
 				Array src = (Array)value;
