@@ -80,13 +80,13 @@ namespace GameServerStub
             public Dictionary<int, double> Items = new Dictionary<int, double>();
         }
 
-        public class AllianceMember
+        public partial class AllianceMember
         {
             public int PlayerId;
             public string Name;
         }
 
-        public class Alliance
+        public partial class Alliance
         {
             public int Id;
             public string Name;
@@ -272,6 +272,7 @@ namespace GameServerStub
             account.Alliance = new Alliance { Id = AllianceIdOffset + playerId, Name = "Stand-in Guard", Tag = "SIG" };
             account.Alliance.Members.Add(new AllianceMember { PlayerId = playerId, Name = account.Name });
             account.Alliance.Members.Add(new AllianceMember { PlayerId = AllyIdOffset + playerId, Name = "Cedric" });
+            CreateSocialState(account);
 
             account.Mails.Add(new DataMailNetwork
             {
@@ -335,18 +336,18 @@ namespace GameServerStub
             lock (stateLock)
             {
                 DataEntityTokenNetwork faction = Token(FactionId, EntityType.FACTION);
-                DataEntityTokenNetwork alliance = Token(account.Alliance.Id, EntityType.ALLIANCE);
+                DataEntityTokenNetwork alliance = account.Alliance != null ? Token(account.Alliance.Id, EntityType.ALLIANCE) : null;
                 DataEntityTokenNetwork player = Token(account.PlayerId, EntityType.PLAYER);
                 DataEntityTokenNetwork area = Token(account.AreaId, EntityType.AREA);
-                var entities = new List<DataEntityUpdateNetwork>
+                var entities = new List<DataEntityUpdateNetwork> { new DataEntityUpdateNetwork { EntityToken = faction } };
+                if (alliance != null)
                 {
-                    new DataEntityUpdateNetwork { EntityToken = faction },
-                    OwnEntity(alliance, faction),
-                    OwnEntity(player, alliance),
-                    OwnEntity(area, player)
-                };
+                    entities.Add(OwnEntity(alliance, faction));
+                }
+                entities.Add(OwnEntity(player, alliance ?? faction));
+                entities.Add(OwnEntity(area, player));
                 entities.AddRange(account.Heroes.Select(hero => OwnEntity(Token(hero.Id, EntityType.HERO), area)));
-                entities.AddRange(account.Alliance.Members.Where(m => m.PlayerId != account.PlayerId)
+                entities.AddRange((account.Alliance != null ? account.Alliance.Members : new List<AllianceMember>()).Where(m => m.PlayerId != account.PlayerId)
                     .Select(m => new DataEntityUpdateNetwork { EntityToken = Token(m.PlayerId, EntityType.PLAYER), ParentEntityToken = alliance }));
                 Reply(session, (int)DataMobileCommandType.EntityUpdate, EntityUpdate(entities));
                 Reply(session, (int)DataMobileCommandType.UpdateAreaPosition, new ResponseUpdateAreaPositionNetwork
@@ -403,7 +404,7 @@ namespace GameServerStub
                     Name = account.Name ?? string.Empty,
                     Level = account.Level,
                     FactionId = FactionId,
-                    AllianceId = account.Alliance.Id,
+                    AllianceId = account.Alliance != null ? account.Alliance.Id : -1,
                     HonorLevelId = account.HonorLevelId,
                     FearLevelId = account.FearLevelId
                 },
@@ -448,7 +449,7 @@ namespace GameServerStub
 
         private static DataEntityUpdateNetwork PlayerEntity(Account account, bool own)
         {
-            DataEntityUpdateNetwork update = OwnEntity(Token(account.PlayerId, EntityType.PLAYER), Token(account.Alliance.Id, EntityType.ALLIANCE));
+            DataEntityUpdateNetwork update = OwnEntity(Token(account.PlayerId, EntityType.PLAYER), account.Alliance != null ? Token(account.Alliance.Id, EntityType.ALLIANCE) : Token(FactionId, EntityType.FACTION));
             update.IsOwnEntity = own;
             update.InventoryChanges = Inventory(account.PlayerItems);
             return update;

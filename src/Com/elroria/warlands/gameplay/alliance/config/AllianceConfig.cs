@@ -40,6 +40,9 @@ namespace com.elroria.warlands.gameplay.alliance.config
             mediationBinder.BindView<ResearchUnlockedDialogView>().To<ResearchUnlockedDialogMediator>();
             mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
             mediationBinder.BindView<AllianceTradingTabView>().To<AllianceTradingTabMediator>();
+            mediationBinder.BindView<AllianceStorageTabView>().To<AllianceStorageTabMediator>();
+            mediationBinder.BindView<AllianceHelpTabView>().To<AllianceHelpTabMediator>();
+            mediationBinder.BindView<AllianceTeaserDialogView>().To<AllianceTeaserDialogMediator>();
         }
 
         public override void SetupBindings(IInjectionBinder injectionBinder)

@@ -12,7 +12,8 @@ namespace com.elroria.warlands.gameplay.alliance.controller
     /// <summary>
     /// Puts the members of a member list reply into their alliance in the alliances model (added
     /// with only its id when it is not known yet), with the leader among them, and tells the
-    /// member list and the chat. A reply without members changes nothing.
+    /// member list and the chat; in the own alliance, the own member's rank is the own rank
+    /// (AllianceEntity.MyRank, which the tabs read). A reply without members changes nothing.
     /// </summary>
     public class AllianceMembersInfoResponseCommand : AGameServerMessageCommand<ResponseAllianceMembersInfoNetwork>
     {
@@ -56,6 +57,11 @@ namespace com.elroria.warlands.gameplay.alliance.controller
                 if (member.Rank == DataAllianceRankNetwork.DataAllianceRankType.LEADER)
                 {
                     alliance.AllianceLeader = member;
+                }
+                if (GameEntityModel.OwnAlliance != null && allianceId == GameEntityModel.OwnAlliance.GameEntityToken.EntityId
+                    && member.ID == GameEntityModel.OwnPlayer.GameEntityToken.EntityId)
+                {
+                    GameEntityModel.OwnAlliance.MyRank = member.Rank;
                 }
             }
 

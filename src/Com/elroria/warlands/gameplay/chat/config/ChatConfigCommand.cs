@@ -25,6 +25,7 @@ namespace com.elroria.warlands.gameplay.chat.config
             base.SetupMediatorBindings(mediationBinder);
 
             mediationBinder.BindView<ExtendedChatView>().To<ExtendedChatMediator>();
+            mediationBinder.BindView<StreamPanelView>().To<StreamPanelMediator>();
         }
 
         public override void SetupBindings(IInjectionBinder injectionBinder)
@@ -42,6 +43,7 @@ namespace com.elroria.warlands.gameplay.chat.config
         {
             commandBinder.Bind<SwitchToMiniChatSignal>().To<SwitchToMiniChatCommand>();
             commandBinder.Bind<SwitchToExtendedChatSignal>().To<SwitchToExtendedChatCommand>();
+            commandBinder.Bind<ShowMiniChatSignal>().To<ShowMiniChatCommand>();
             commandBinder.Bind<CreateAllianceChatSignal>().To<CreateAllianceChatCommand>();
             commandBinder.Bind<ResetAllianceChatSignal>().To<ResetAllianceChatCommand>();
             commandBinder.Bind<UpdateAllianceMembersSignal>().To<UpdateAllianceMembersCommand>();

@@ -62,6 +62,13 @@ namespace com.elroria.warlands.commons.view.dialog.tabDialog
 			View.DialogPropertiesUpdated += OnDialogPropertiesUpdate;
 			View.Shown += OnOpen;
 			View.Hidden += OnClose;
+			// A tab view registers at its Start when its own Awake hides the view's: it may be
+			// shown already, in its open dialog.
+			if (View.IsShown)
+			{
+				OnDialogOpen();
+				OnOpen();
+			}
 		}
 
 		public override void OnRemove()
