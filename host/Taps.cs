@@ -1,6 +1,5 @@
 // The engine's input as typed lines, as the engine gives it to the game: a click on a control of an
-// open screen (the UI's event system), text typed into a screen's input field, and touches on the
-// screen that EasyTouch reports.
+// open screen (the UI's event system), and touches on the screen that EasyTouch reports.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,8 +14,8 @@ namespace Host
 {
 	/// <summary>
 	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>type &lt;screen&gt;
-	/// &lt;field&gt; &lt;text&gt;</c> types into its input field (or moves its slider to the value);
-	/// a control of a list's n-th row is named <c>name#n</c>; <c>touch x y</c>
+	/// &lt;input&gt; &lt;text&gt;</c> types the text into an input field of an open screen (or moves its
+	/// slider to the value); a control or input of a list's n-th row is named <c>name#n</c>; <c>touch x y</c>
 	/// taps the screen at that point, <c>longtap x y [x2 y2]</c> holds a finger there (and drags it to
 	/// the second point before it is lifted), <c>drag x1 y1 x2 y2</c> puts a finger down at the first
 	/// point and moves it to the second.
@@ -54,7 +53,7 @@ namespace Host
 					return true;
 				case "type":
 					if (words.Length < 3)
-						Debug.Log("usage: type <screen> <field> <text>");
+						Debug.Log("usage: type <screen> <input> <text>");
 					else
 						TypeText(words[1], words[2], string.Join(" ", words.Skip(3)));
 					return true;
@@ -93,16 +92,6 @@ namespace Host
 			return UnityEngine.Object.FindObjectsOfType<AScreenView>().Where(v => v.IsOpen && v.gameObject.activeInHierarchy && v.ScreenId != null);
 		}
 
-		static AScreenView FindScreen(string screenName)
-		{
-			List<AScreenView> open = OpenScreens().ToList();
-			AScreenView view = open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
-				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName));
-			if (view == null)
-				Debug.Log("tap: no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
-			return view;
-		}
-
 		/// <summary>
 		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp);
 		/// the control by the name of its Button or Toggle (a view's field), or by a public method of
@@ -111,7 +100,7 @@ namespace Host
 		/// </summary>
 		static void Tap(string screenName, string controlName)
 		{
-			AScreenView view = FindScreen(screenName);
+			AScreenView view = Screen("tap", screenName);
 			if (view == null)
 				return;
 
@@ -137,38 +126,35 @@ namespace Host
 		}
 
 		/// <summary>
-		/// Types the text into an input field of an open screen (named as the field of its view), as
-		/// the keyboard does: the field is selected, its text replaced and the edit ended.
+		/// Selects the input field (named by its field in the view), replaces its text with the typed
+		/// characters (each passes the field's validation, as from the keyboard) and ends the edit.
 		/// </summary>
-		static void TypeText(string screenName, string fieldName, string text)
+		static void TypeText(string screenName, string inputName, string text)
 		{
-			AScreenView view = FindScreen(screenName);
+			AScreenView view = Screen("type", screenName);
 			if (view == null)
 				return;
-			InputField field = Nth(view.GetComponentsInChildren<InputField>(), fieldName);
-			Slider slider = Nth(view.GetComponentsInChildren<Slider>(), fieldName);
-			if (field == null && slider == null)
+			InputField input = Nth(view.GetComponentsInChildren<InputField>(), inputName);
+			Slider slider = Nth(view.GetComponentsInChildren<Slider>(), inputName);
+			if (input == null && slider != null)
 			{
-				Debug.Log("type: " + view.ScreenId + " has no field " + fieldName + "; fields: "
-					+ string.Join(", ", view.GetComponentsInChildren<Selectable>().Where(s => s is InputField || s is Slider).Select(s => s.name).Distinct()));
-				return;
-			}
-			Debug.Log("type: " + view.ScreenId + " " + fieldName + " " + text);
-			if (slider != null)
-			{
+				Debug.Log("type: " + view.ScreenId + " " + inputName + " " + text);
 				slider.value = float.Parse(text, CultureInfo.InvariantCulture);
 				return;
 			}
-			field.OnSelect(null);
-			field.text = string.Empty;
-			field.Append(text);
-			field.DeactivateInputField();
+			if (input == null)
+			{
+				Debug.Log("type: " + view.ScreenId + " has no input " + inputName + "; inputs: " + string.Join(", ", view.GetComponentsInChildren<InputField>().Select(f => f.name)));
+				return;
+			}
+			Debug.Log("type: " + view.ScreenId + " " + input.name);
+			input.ActivateInputField();
+			input.text = string.Empty;
+			input.Append(text);
+			input.DeactivateInputField();
 		}
 
-		/// <summary>
-		/// The control of that name; where a list holds several (its rows), "name#n" is the n-th of
-		/// them (from 1).
-		/// </summary>
+		/// <summary> The control of that name; "name#n" is the n-th of them (from 1), where a list's rows hold several. </summary>
 		static T Nth<T>(IEnumerable<T> controls, string name) where T : Component
 		{
 			int hash = name.LastIndexOf('#');
@@ -179,6 +165,17 @@ namespace Host
 				n = 1;
 			}
 			return controls.Where(c => Same(c.name, name.Substring(0, hash))).Skip(n - 1).FirstOrDefault();
+		}
+
+		/// <summary> The open screen of that asset id or full id; null, with the open ones logged, when there is none. </summary>
+		static AScreenView Screen(string line, string screenName)
+		{
+			List<AScreenView> open = OpenScreens().ToList();
+			AScreenView view = open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
+				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName));
+			if (view == null)
+				Debug.Log(line + ": no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
+			return view;
 		}
 
 		/// <summary>

@@ -272,7 +272,6 @@ namespace GameServerStub
             account.Alliance = new Alliance { Id = AllianceIdOffset + playerId, Name = "Stand-in Guard", Tag = "SIG" };
             account.Alliance.Members.Add(new AllianceMember { PlayerId = playerId, Name = account.Name });
             account.Alliance.Members.Add(new AllianceMember { PlayerId = AllyIdOffset + playerId, Name = "Cedric" });
-            CreateSocialState(account);
 
             account.Mails.Add(new DataMailNetwork
             {
@@ -322,6 +321,7 @@ namespace GameServerStub
                     EventParam(DataSpecialEventParamNetwork.DataSpecialEventParamType.POINT_EVENT_POINTS, 0)
                 }
             });
+            CreateSocialState(account);
         }
 
         /// <summary>

@@ -21,6 +21,7 @@ using Gen.Com.Elroria.Warlands.Base.Handler.Impl.Alliance;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Alliance;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Cheats;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Research;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Alliance;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Mail;
@@ -125,9 +126,13 @@ namespace GameServerStub
 
         private Alliance otherAlliance;
 
-        /// <summary> The social part of a new account's state: its second member's values and his request for help. </summary>
+        /// <summary>
+        /// The social part of a new account's state: the welcome mail's body, the second member's
+        /// values and his request for help.
+        /// </summary>
         private static void CreateSocialState(Account account)
         {
+            account.MailBodies[account.Mails[0].MailId] = "Glad to have you with us. Ask in the chat when you need help with a building.";
             AllianceMember ally = account.Alliance.Members[1];
             ally.Level = 2;
             ally.Honor = 40;
@@ -198,10 +203,19 @@ namespace GameServerStub
             return Players().Where(p => p.Alliance == alliance).Sum(p => p.Honor);
         }
 
+        /// <summary> The honour and fear that the levels after the first need (ItemsXml's honour and fear levels). </summary>
+        private static readonly int[] ReputationLevels = { 0, 100 };
+
         partial void AddSocialHandlers()
         {
             handlers[(int)DataMobileCommandType.PlayerInfo] = (session, request) =>
                 Answer(session, request, () => PlayerInfoOf(session, RequestPlayerInfoNetwork.Deserialize(request.Payload).PlayerIdToRequest));
+            // The reputation cheats keep the player's honour and fear levels in step with the values:
+            // a changed level reaches the client (player info) before the value that changed it.
+            cheats["addhonor"] = (session, cheat) => ChangeReputation(session, cheat, Honor, ParseInt(cheat.Params, 0), true);
+            cheats["addfear"] = (session, cheat) => ChangeReputation(session, cheat, Fear, ParseInt(cheat.Params, 0), true);
+            cheats["removefear"] = (session, cheat) => ChangeReputation(session, cheat, Fear, -ParseInt(cheat.Params, 0), true);
+            cheats["resetfear"] = (session, cheat) => ChangeReputation(session, cheat, Fear, 0, false);
             AddAllianceHandlers();
             AddAllianceActionHandlers();
             AddRankingHandlers();
@@ -247,6 +261,7 @@ namespace GameServerStub
                     }
                     var message = new DataAllianceChatMessageNetwork { SenderId = session.Account.PlayerId, SenderName = session.Account.Name ?? string.Empty, SendingTime = UnixNow(), Text = text };
                     alliance.Chat.Add(message);
+                    Log("chat of " + alliance.Name + ": " + message.SenderName + ": " + text);
                     // The post goes to every member online, the poster among them.
                     ToMembers(alliance, null, request.CommandID, new ResponsePostInAllianceChatNetwork { StatusCode = Status(StatusType.OK), ChatMessage = message });
                 }
@@ -595,27 +610,29 @@ namespace GameServerStub
             {
                 var mail = RequestMailFromPlayerNetwork.Deserialize(request.Payload);
                 PlayerView recipient = Players().FirstOrDefault(p => string.Equals(p.Name, (mail.RecipientName ?? string.Empty).Trim(), StringComparison.OrdinalIgnoreCase));
-                if (recipient != null && recipient.Account != null)
+                StatusType status = recipient == null ? StatusType.INVALID_PLAYER : string.IsNullOrWhiteSpace(mail.Body) ? StatusType.EMPTY_TEXT : StatusType.OK;
+                if (status == StatusType.OK && recipient.Account != null)
                 {
                     SendMail(recipient.Account, session.Account.PlayerId, session.Account.Name, DataMailTypeNetwork.DataMailTypeType.PLAYER, mail.Header, mail.Body);
                 }
-                Log("mail from " + session.Account.PlayerId + " to '" + mail.RecipientName + "': " + (recipient != null ? "sent" : "no such player"));
-                return new ResponseMailFromPlayerNetwork { StatusCode = Status(recipient != null ? StatusType.OK : StatusType.INVALID_PLAYER) };
+                Log("mail from " + session.Account.PlayerId + " to '" + mail.RecipientName + "': " + status);
+                return new ResponseMailFromPlayerNetwork { StatusCode = Status(status) };
             });
             handlers[(int)DataMobileCommandType.MailFromAlliance] = (session, request) => Answer(session, request, () =>
             {
                 var mail = RequestMailFromAllianceNetwork.Deserialize(request.Payload);
                 Alliance alliance = OwnAlliance(session);
-                bool ok = alliance != null && string.Equals(alliance.Name, mail.RecipientName, StringComparison.OrdinalIgnoreCase);
-                if (ok)
+                StatusType status = alliance == null || !string.Equals(alliance.Name, mail.RecipientName, StringComparison.OrdinalIgnoreCase) ? StatusType.PLAYER_NOT_IN_ALLIANCE
+                    : string.IsNullOrWhiteSpace(mail.Body) ? StatusType.EMPTY_TEXT : StatusType.OK;
+                if (status == StatusType.OK)
                 {
                     foreach (Account member in accounts.Where(a => a.Alliance == alliance))
                     {
                         SendMail(member, session.Account.PlayerId, session.Account.Name, DataMailTypeNetwork.DataMailTypeType.ALLIANCE, mail.Header, mail.Body);
                     }
                 }
-                Log("alliance mail from " + session.Account.PlayerId + " to '" + mail.RecipientName + "': " + (ok ? "sent" : "refused"));
-                return new ResponseMailFromAllianceNetwork { StatusCode = Status(ok ? StatusType.OK : StatusType.PLAYER_NOT_IN_ALLIANCE) };
+                Log("alliance mail from " + session.Account.PlayerId + " to '" + mail.RecipientName + "': " + status);
+                return new ResponseMailFromAllianceNetwork { StatusCode = Status(status) };
             });
             handlers[(int)DataMobileCommandType.DeleteMails] = (session, request) => Answer(session, request, () =>
             {
@@ -643,6 +660,27 @@ namespace GameServerStub
                 Log("rename of player " + account.PlayerId + " to '" + name + "': " + status);
                 return reply;
             });
+        }
+
+        private void ChangeReputation(Session session, RequestCheatNetwork cheat, int itemId, int amount, bool add)
+        {
+            Account account = session.Account;
+            int value = (int)(add ? account.PlayerItems[itemId] + amount : amount);
+            int level = ReputationLevels.Count(required => value >= required) - 1;
+            int levelId = (itemId == Honor ? HonorLevel0 : FearLevel0) + Math.Max(level, 0);
+            if (levelId != (itemId == Honor ? account.HonorLevelId : account.FearLevelId))
+            {
+                if (itemId == Honor)
+                {
+                    account.HonorLevelId = levelId;
+                }
+                else
+                {
+                    account.FearLevelId = levelId;
+                }
+                Reply(session, (int)DataMobileCommandType.PlayerInfo, PlayerInfo(account));
+            }
+            ChangePlayerItem(session, cheat, itemId, amount, add);
         }
 
         /// <summary> Answers a request of a logged-in player under the state's lock. </summary>

@@ -1,7 +1,9 @@
-// Stand-in for the Unity engine: UnityEvent and UnityAction: the calls that a prefab's data wires
-// to the event (persistent calls, run first) and the listeners added at run time.
+// Stand-in for the Unity engine: UnityEvent and UnityAction (listeners added at run time, and the
+// persistent calls that a prefab or scene file gives: a public method of the target object, with a
+// fixed argument or with the event's own values).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 
 namespace UnityEngine.Events
@@ -14,58 +16,21 @@ namespace UnityEngine.Events
 
 	public enum PersistentListenerMode { EventDefined, Void, Object, Int, Float, String, Bool }
 
-	/// <summary>
-	/// A call that the prefab's data wires to an event: the public method of that name on the target
-	/// object's components (or on the target component), with the fixed argument (a value, or an
-	/// object of the prefab) when the method takes one, else with the event's own values. In a
-	/// prefab file: { "target": "#Prefab/Child", "method": "UI_OnTabClicked", "argument": "3" }.
-	/// </summary>
-	[Serializable]
-	public class PersistentCall
-	{
-		public Object target;
-		public string method;
-		public string argument;
-		public Object objectArgument;
-
-		internal void Invoke(object[] values)
-		{
-			Component[] candidates = target is GameObject go ? go.GetComponents<Component>() : new[] { target as Component };
-			foreach (Component c in candidates)
-			{
-				if (c == null) continue;
-				foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
-				{
-					ParameterInfo[] ps = m.GetParameters();
-					if (m.Name != method || ps.Length > 1) continue;
-					object[] args = ps.Length == 0 ? new object[0]
-						: objectArgument != null ? new object[] { objectArgument }
-						: argument != null ? new object[] { ps[0].ParameterType.IsEnum ? Enum.Parse(ps[0].ParameterType, argument) : Convert.ChangeType(argument, ps[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) }
-						: values.Length == 1 ? values : null;
-					if (args == null) continue;
-					try { m.Invoke(c, args); }
-					catch (TargetInvocationException e) when (e.InnerException != null) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-					return;
-				}
-			}
-			Debug.LogWarning("persistent call: no method " + method + " on " + target);
-		}
-	}
-
-	/// <summary>
-	/// The prefab's calls, then the listeners in the order added; Invoke calls a snapshot, so
-	/// listeners may change the list.
-	/// </summary>
+	/// <summary>Listeners in the order added; Invoke calls a snapshot, so listeners may change the list.</summary>
 	[Serializable]
 	public abstract class UnityEventBase
 	{
-		[NonSerialized] private readonly List<Delegate> listeners = new List<Delegate>();
-		[SerializeField] private List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
+		private readonly List<Delegate> listeners = new List<Delegate>();
 
-		protected void InvokePersistent(params object[] values)
+		/// <summary>Persistent calls: a public method of a behaviour of the target object.</summary>
+		internal readonly List<PersistentCall> persistentCalls = new List<PersistentCall>();
+
+		/// <summary>The persistent calls first, as the engine makes them, then the listeners (a snapshot, so listeners may change the list).</summary>
+		protected Delegate[] Calls(params object[] values)
 		{
-			foreach (PersistentCall call in m_PersistentCalls.ToArray())
-				if (call != null && call.target != null) call.Invoke(values);
+			foreach (PersistentCall call in persistentCalls.ToArray())
+				call.Invoke(values);
+			return listeners.ToArray();
 		}
 
 		protected void AddDelegate(Delegate d) { if (d != null) listeners.Add(d); }
@@ -76,25 +41,65 @@ namespace UnityEngine.Events
 			if (i >= 0) listeners.RemoveAt(i);
 		}
 
-		protected Delegate[] Snapshot() { return listeners.ToArray(); }
-
 		public void RemoveAllListeners() { listeners.Clear(); }
 
-		public int GetPersistentEventCount() { return m_PersistentCalls.Count; }
+		public int GetPersistentEventCount() { return persistentCalls.Count; }
 
-		public string GetPersistentMethodName(int index) { return m_PersistentCalls[index].method; }
+		public string GetPersistentMethodName(int index) { return persistentCalls[index].Method; }
 
 		public void SetPersistentListenerState(int index, UnityEventCallState state) { }
 	}
 
 	public enum UnityEventCallState { Off, EditorAndRuntime, RuntimeOnly }
 
+	/// <summary>
+	/// The method of that name of a behaviour of the target: with the argument object (its
+	/// component of the parameter's type) or the argument value (converted to the parameter's
+	/// type) when the file gives one, else with the event's values (none, or all of them).
+	/// </summary>
+	internal sealed class PersistentCall
+	{
+		internal GameObject Target;
+		internal string Method;
+		internal GameObject Argument;
+		internal string Value;
+
+		internal void Invoke(object[] values)
+		{
+			if (!Target) return;
+			foreach (MonoBehaviour behaviour in Target.GetComponents<MonoBehaviour>())
+			{
+				foreach (MethodInfo method in behaviour.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+				{
+					ParameterInfo[] parameters = method.GetParameters();
+					if (method.Name != Method) continue;
+					object[] arguments = Arguments(parameters, values);
+					if (arguments == null) continue;
+					method.Invoke(behaviour, arguments);
+					return;
+				}
+			}
+		}
+
+		private object[] Arguments(ParameterInfo[] parameters, object[] values)
+		{
+			if (Argument != null || Value != null)
+			{
+				if (parameters.Length != 1) return null;
+				Type type = parameters[0].ParameterType;
+				if (Argument != null) return new object[] { type == typeof(GameObject) ? (object)Argument : Argument.GetComponent(type) };
+				return new object[] { type.IsEnum ? Enum.Parse(type, Value) : Convert.ChangeType(Value, type, CultureInfo.InvariantCulture) };
+			}
+			return parameters.Length == 0 ? new object[0] : parameters.Length == values.Length ? values : null;
+		}
+	}
+
 	[Serializable]
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) { AddDelegate(call); }
 		public void RemoveListener(UnityAction call) { RemoveDelegate(call); }
-		public void Invoke() { InvokePersistent(); foreach (Delegate d in Snapshot()) ((UnityAction)d)(); }
+		public void Invoke() { foreach (Delegate d in Calls()) ((UnityAction)d)(); }
 	}
 
 	[Serializable]
@@ -102,7 +107,7 @@ namespace UnityEngine.Events
 	{
 		public void AddListener(UnityAction<T0> call) { AddDelegate(call); }
 		public void RemoveListener(UnityAction<T0> call) { RemoveDelegate(call); }
-		public void Invoke(T0 arg0) { InvokePersistent(arg0); foreach (Delegate d in Snapshot()) ((UnityAction<T0>)d)(arg0); }
+		public void Invoke(T0 arg0) { foreach (Delegate d in Calls(arg0)) ((UnityAction<T0>)d)(arg0); }
 	}
 
 	[Serializable]
@@ -110,7 +115,7 @@ namespace UnityEngine.Events
 	{
 		public void AddListener(UnityAction<T0, T1> call) { AddDelegate(call); }
 		public void RemoveListener(UnityAction<T0, T1> call) { RemoveDelegate(call); }
-		public void Invoke(T0 arg0, T1 arg1) { InvokePersistent(arg0, arg1); foreach (Delegate d in Snapshot()) ((UnityAction<T0, T1>)d)(arg0, arg1); }
+		public void Invoke(T0 arg0, T1 arg1) { foreach (Delegate d in Calls(arg0, arg1)) ((UnityAction<T0, T1>)d)(arg0, arg1); }
 	}
 
 	[Serializable]
@@ -118,6 +123,6 @@ namespace UnityEngine.Events
 	{
 		public void AddListener(UnityAction<T0, T1, T2> call) { AddDelegate(call); }
 		public void RemoveListener(UnityAction<T0, T1, T2> call) { RemoveDelegate(call); }
-		public void Invoke(T0 arg0, T1 arg1, T2 arg2) { InvokePersistent(arg0, arg1, arg2); foreach (Delegate d in Snapshot()) ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2); }
+		public void Invoke(T0 arg0, T1 arg1, T2 arg2) { foreach (Delegate d in Calls(arg0, arg1, arg2)) ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2); }
 	}
 }

@@ -79,11 +79,12 @@ namespace UnityEngine
 			if (value is Object o) { copy = map != null && map.TryGetValue(o, out Object m) ? m : o; return true; }
 			if (IsPlain(t)) { copy = value; return true; }
 			if (depth >= MaxDepth) return false;
-			if (value is Events.UnityEventBase)
+			if (value is Events.UnityEventBase events)
 			{
-				// The prefab's calls are copied (to the copies of their targets), run-time listeners are not.
-				copy = Activator.CreateInstance(t, true);
-				CopyFields(value, copy, map, depth + 1);
+				Events.UnityEventBase eventsCopy = (Events.UnityEventBase)Activator.CreateInstance(t, true);
+				foreach (Events.PersistentCall call in events.persistentCalls)
+					eventsCopy.persistentCalls.Add(new Events.PersistentCall { Target = Copied(call.Target, map), Method = call.Method, Argument = Copied(call.Argument, map), Value = call.Value });
+				copy = eventsCopy;
 				return true;
 			}
 			if (t.IsArray)
@@ -110,6 +111,11 @@ namespace UnityEngine
 			CopyFields(value, target, map, depth + 1);
 			copy = target;
 			return true;
+		}
+
+		private static GameObject Copied(GameObject original, Dictionary<Object, Object> map)
+		{
+			return original != null && map != null && map.TryGetValue(original, out Object copy) ? (GameObject)copy : original;
 		}
 
 		/// <summary>As the engine's serializer does for a script on a prefab: a serialized array or list
@@ -171,6 +177,25 @@ namespace UnityEngine
 				return true;
 			}
 			if (depth >= MaxDepth) return false;
+			if (typeof(Events.UnityEventBase).IsAssignableFrom(type) && token is JArray calls)
+			{
+				// Persistent calls: [ { "target": "#Root/Child", "method": "UI_OnClicked", "argument": "#Root/Other" or a value } ].
+				Events.UnityEventBase events = (Events.UnityEventBase)Activator.CreateInstance(type, true);
+				foreach (JObject call in calls)
+				{
+					JToken argument = call["argument"];
+					bool isObject = argument != null && argument.Type == JTokenType.String && ((string)argument).StartsWith("#");
+					events.persistentCalls.Add(new Events.PersistentCall
+					{
+						Target = (GameObject)SceneObjects.Reference((string)call["target"], typeof(GameObject)),
+						Method = (string)call["method"],
+						Argument = isObject ? (GameObject)SceneObjects.Reference((string)argument, typeof(GameObject)) : null,
+						Value = argument != null && !isObject ? Convert.ToString(((JValue)argument).Value, System.Globalization.CultureInfo.InvariantCulture) : null
+					});
+				}
+				value = events;
+				return true;
+			}
 			if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
 			{
 				if (!(token is JArray array)) return false;

@@ -164,7 +164,7 @@ namespace com.elroria.warlands.gameplay.location.controller
 
 		private void AssetsLoaded(AssetLoadingQueue<GameObject> queue)
 		{
-			if (Singleton<SpriteProvider>.Instance != null)
+			if (Singleton<SpriteProvider>.Instance == null)
 			{
 				AssetProvider.Instance.GetAsset<GameObject>("SpriteProvider", InstanceAsset);
 			}

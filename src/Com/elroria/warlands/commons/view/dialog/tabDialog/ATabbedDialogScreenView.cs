@@ -9,8 +9,8 @@ namespace com.elroria.warlands.commons.view.dialog.tabDialog
 	/// A dialog with tabs: each tab has a button and a content view; one content view may serve
 	/// several tabs (it reads CurrentTabIndex). A tab made inaccessible hides its button and can
 	/// not be changed to. A click on a tab button only reports TabSelected, so the mediator decides
-	/// whether and when the tab changes; ChangeTab shows the tab, sets the title of that index and
-	/// reports TabChanged.
+	/// whether and when the tab changes; ChangeTab shows the tab, sets the title of that index,
+	/// logs the tab shown and reports TabChanged.
 	/// </summary>
 	public abstract class ATabbedDialogScreenView : ADialogScreenView
 	{
@@ -89,6 +89,7 @@ namespace com.elroria.warlands.commons.view.dialog.tabDialog
 			}
 			if (dialogNavigatorComponent != null)
 				SetTitleText(index);
+			Debug.Log(ScreenId + ": tab " + index + (content != null ? " (" + content.name + ")" : string.Empty));
 			TabChanged.Fire(index);
 		}
 
