@@ -59,6 +59,14 @@ namespace GameServerStub
         public const int ResearchSeconds = 3600;
         public const int AllianceRenameGems = 100;
 
+        /// <summary> The alliance researches' levels and what they cost from the alliance's stock (ItemsXml's research levels). </summary>
+        private static readonly Dictionary<int, KeyValuePair<int, int>> ResearchCosts = new Dictionary<int, KeyValuePair<int, int>>
+        {
+            { 134100001, new KeyValuePair<int, int>(Wood, 100) },
+            { 134100002, new KeyValuePair<int, int>(Wood, 200) },
+            { 134100011, new KeyValuePair<int, int>(Stone, 100) }
+        };
+
         /// <summary> Rows of a ranking page. </summary>
         public const int RankingPageSize = 10;
 
@@ -447,15 +455,21 @@ namespace GameServerStub
             {
                 int level = RequestResearchStartNetwork.Deserialize(request.Payload).ResearchLevelId;
                 Alliance alliance = OwnAlliance(session);
+                KeyValuePair<int, int> cost = default(KeyValuePair<int, int>);
+                double stock = 0;
                 StatusType status = alliance == null ? StatusType.PLAYER_NOT_IN_ALLIANCE
+                    : !ResearchCosts.TryGetValue(level, out cost) ? StatusType.CFG_RESEARCHLEVEL_NOT_EXISTING
                     : alliance.ActiveResearchLevel != 0 ? StatusType.RESEARCH_ALREADY_IN_PROGRESS
-                    : alliance.FinishedResearchLevels.Contains(level) ? StatusType.ALREADY_RESEARCHED : StatusType.OK;
+                    : alliance.FinishedResearchLevels.Contains(level) ? StatusType.ALREADY_RESEARCHED
+                    : !alliance.Stock.TryGetValue(cost.Key, out stock) || stock < cost.Value ? StatusType.INSUFFICIENT_AMOUNT : StatusType.OK;
                 var reply = new ResponseResearchStartNetwork { StatusCode = Status(status), ResearchLevelXmlId = level };
                 if (status == StatusType.OK)
                 {
+                    Add(alliance.Stock, cost.Key, -cost.Value);
                     alliance.ActiveResearchLevel = level;
                     alliance.ResearchEnd = DateTime.UtcNow.AddSeconds(ResearchSeconds);
                     reply.ActiveResearchEndTimeInSeconds = ResearchSeconds;
+                    reply.EntityUpdates = new List<DataEntityUpdateNetwork> { AllianceEntity(alliance) };
                 }
                 Log("research " + level + " started: " + status);
                 return reply;

@@ -20,6 +20,12 @@ namespace com.elroria.warlands.gameplay.alliance.view
 
         public void LoadTechTree()
         {
+            // The tab loads its tree at each showing; the tree of an earlier showing (whose items
+            // the mediator no longer follows) goes.
+            if (TechTreeComponent != null)
+            {
+                Object.Destroy(TechTreeComponent.gameObject);
+            }
             // Loading is asynchronous; TechTreeComponent stays null until OnTechTreeDialogLoaded
             // runs.
             AssetProvider.Instance.GetAsset<GameObject>("TechTreeDialog", OnTechTreeDialogLoaded);
