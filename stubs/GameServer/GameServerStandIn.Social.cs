@@ -134,6 +134,9 @@ namespace GameServerStub
 
         private Alliance otherAlliance;
 
+        /// <summary> The alliances that their accounts have left, while they have members. </summary>
+        private readonly List<Alliance> leftAlliances = new List<Alliance>();
+
         /// <summary>
         /// The social part of a new account's state: the welcome mail's body, the second member's
         /// values and his request for help.
@@ -175,7 +178,7 @@ namespace GameServerStub
 
         private IEnumerable<Alliance> Alliances()
         {
-            return accounts.Where(a => a.Alliance != null).Select(a => a.Alliance).Concat(new[] { OtherAlliance }).Distinct();
+            return accounts.Where(a => a.Alliance != null).Select(a => a.Alliance).Concat(leftAlliances.Where(a => a.Members.Count > 0)).Concat(new[] { OtherAlliance }).Distinct();
         }
 
         private IEnumerable<PlayerView> Players()
@@ -224,6 +227,7 @@ namespace GameServerStub
             cheats["addfear"] = (session, cheat) => ChangeReputation(session, cheat, Fear, ParseInt(cheat.Params, 0), true);
             cheats["removefear"] = (session, cheat) => ChangeReputation(session, cheat, Fear, -ParseInt(cheat.Params, 0), true);
             cheats["resetfear"] = (session, cheat) => ChangeReputation(session, cheat, Fear, 0, false);
+            cheats["createmail"] = CreateMail;
             AddAllianceHandlers();
             AddAllianceActionHandlers();
             AddRankingHandlers();
@@ -655,6 +659,13 @@ namespace GameServerStub
                 delete.DeletedMailIds.ForEach(id => session.Account.MailBodies.Remove(id));
                 return new ResponseDeleteMailNetwork { StatusCode = Status(StatusType.OK), DeletedMailIds = delete.DeletedMailIds };
             });
+            handlers[(int)DataMobileCommandType.DeleteMail] = (session, request) => Answer(session, request, () =>
+            {
+                int mailId = RequestDeleteMailNetwork.Deserialize(request.Payload).MailId;
+                bool deleted = session.Account.Mails.RemoveAll(mail => mail.MailId == mailId) > 0;
+                session.Account.MailBodies.Remove(mailId);
+                return new ResponseDeleteMailNetwork { StatusCode = Status(deleted ? StatusType.OK : StatusType.INVALID_MAIL), DeletedMailIds = new List<int> { mailId } };
+            });
             handlers[(int)DataMobileCommandType.PlayerNameChange] = (session, request) => Answer(session, request, () =>
             {
                 string name = (RequestPlayerNameChangeNetwork.Deserialize(request.Payload).NewName ?? string.Empty).Trim();
@@ -674,6 +685,23 @@ namespace GameServerStub
                 Log("rename of player " + account.PlayerId + " to '" + name + "': " + status);
                 return reply;
             });
+        }
+
+        /// <summary>
+        /// The CreateMail cheat (sender id and name, receiver id and name, header, body, type and box
+        /// type): a mail of any type, a battle report among them, in the receiver's mailbox.
+        /// </summary>
+        private void CreateMail(Session session, RequestCheatNetwork cheat)
+        {
+            List<string> p = cheat.Params;
+            Account receiver = p.Count < 8 ? null : accounts.FirstOrDefault(a => a.PlayerId == ParseInt(p, 2)) ?? FindAccount(p[3]);
+            if (receiver == null)
+            {
+                ReplyCheat(session, cheat, "usage: CreateMail senderId senderName receiverId receiverName header body type boxType (receiver: a player of an account)", null, false);
+                return;
+            }
+            DataMailNetwork mail = SendMail(receiver, ParseInt(p, 0), p[1], (DataMailTypeNetwork.DataMailTypeType)ParseInt(p, 6), p[4], p[5], (DataMailBoxTypeNetwork.DataMailBoxTypeType)ParseInt(p, 7));
+            ReplyCheat(session, cheat, "mail " + mail.MailId + " to player " + receiver.PlayerId, null);
         }
 
         private void ChangeReputation(Session session, RequestCheatNetwork cheat, int itemId, int amount, bool add)
@@ -732,6 +760,10 @@ namespace GameServerStub
             if (account != null)
             {
                 account.Alliance = null;
+                if (!leftAlliances.Contains(alliance))
+                {
+                    leftAlliances.Add(alliance);
+                }
             }
             return new DataEntityUpdateNetwork
             {
@@ -888,7 +920,8 @@ namespace GameServerStub
         }
 
         /// <summary> A new mail in the account's IN box, with its body; the account's client (when online) gets it at once. </summary>
-        private void SendMail(Account account, int senderId, string senderName, DataMailTypeNetwork.DataMailTypeType type, string header, string body)
+        private DataMailNetwork SendMail(Account account, int senderId, string senderName, DataMailTypeNetwork.DataMailTypeType type, string header, string body,
+            DataMailBoxTypeNetwork.DataMailBoxTypeType box = DataMailBoxTypeNetwork.DataMailBoxTypeType.BOX_TYPE_IN)
         {
             var mail = new DataMailNetwork
             {
@@ -900,7 +933,7 @@ namespace GameServerStub
                 Header = header ?? string.Empty,
                 SendTimeStamp = UnixNow(),
                 Type = new DataMailTypeNetwork { Value = type },
-                BoxType = new DataMailBoxTypeNetwork { Value = DataMailBoxTypeNetwork.DataMailBoxTypeType.BOX_TYPE_IN }
+                BoxType = new DataMailBoxTypeNetwork { Value = box }
             };
             account.Mails.Add(mail);
             account.MailBodies[mail.MailId] = body ?? string.Empty;
@@ -910,6 +943,7 @@ namespace GameServerStub
                 Mails = new List<DataMailNetwork> { mail },
                 ServerTime = UnixNow()
             });
+            return mail;
         }
 
         /// <summary> Pushes a message to the account's connection, when it is online. </summary>
