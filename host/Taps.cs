@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using com.elroria.warlands.uiSystem;
+using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -93,36 +94,50 @@ namespace Host
 		}
 
 		/// <summary>
-		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp);
-		/// the control by the name of its Button or Toggle (a view's field), or by a public method of
-		/// the view that its button calls (UI_OnHonorClicked, also written OnHonorClicked or Honor), or
-		/// a public event of the view.
+		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp),
+		/// or another view of the canvas by its object's name (TutorialLayer); the control by the name
+		/// of its Button or Toggle (a view's field), or by a public method of the view that its button
+		/// calls (UI_OnHonorClicked, also written OnHonorClicked or Honor; UI_OnConfirm or
+		/// UI_SelectHeroClicked also as Confirm or SelectHero), followed by the values that the button
+		/// passes (UI_OnStarClicked 3), or a public event of the view.
 		/// </summary>
 		static void Tap(string screenName, string controlName)
 		{
-			AScreenView view = Screen("tap", screenName);
+			View view = Screen("tap", screenName);
 			if (view == null)
 				return;
 
 			Selectable control = Nth(view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle), controlName);
+			string id = view is AScreenView ? ((AScreenView)view).ScreenId.ToString() : screenName;
 			if (control != null)
 			{
-				Debug.Log("tap: " + view.ScreenId + " " + control.name);
+				Debug.Log("tap: " + id + " " + control.name);
 				((IPointerClickHandler)control).OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
 				return;
 			}
 
 			List<KeyValuePair<string, Delegate>> calls = Calls(view).ToList();
-			Delegate call = new[] { "UI_On" + controlName + "Clicked", "UI_" + controlName, controlName }
+			Delegate call = new[] { "UI_On" + controlName + "Clicked", "UI_" + controlName + "Clicked", "UI_On" + controlName, "UI_" + controlName, controlName }
 				.SelectMany(name => calls.Where(c => Same(c.Key, name))).Select(c => c.Value).FirstOrDefault();
-			if (call == null)
+			if (call != null)
 			{
-				Debug.Log("tap: " + view.ScreenId + " has no control " + controlName + "; controls: "
-					+ string.Join(", ", view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle).Select(s => s.name).Concat(calls.Select(c => c.Key)).Distinct()));
+				Debug.Log("tap: " + id + " " + controlName);
+				call.DynamicInvoke();
 				return;
 			}
-			Debug.Log("tap: " + view.ScreenId + " " + controlName);
-			call.DynamicInvoke();
+			// A control that passes values (the third star: UI_OnStarClicked(3)): its method of the view, then the values.
+			string[] words = controlName.Split(' ');
+			MethodInfo method = new[] { "UI_On" + words[0] + "Clicked", "UI_" + words[0] + "Clicked", "UI_On" + words[0], "UI_" + words[0], words[0] }
+				.SelectMany(name => view.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => Same(m.Name, name) && m.GetParameters().Length == words.Length - 1))
+				.FirstOrDefault();
+			if (words.Length > 1 && method != null)
+			{
+				Debug.Log("tap: " + id + " " + controlName);
+				method.Invoke(view, method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
+				return;
+			}
+			Debug.Log("tap: " + id + " has no control " + controlName + "; controls: "
+				+ string.Join(", ", view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle).Select(s => s.name).Concat(calls.Select(c => c.Key)).Distinct()));
 		}
 
 		/// <summary>
@@ -131,23 +146,23 @@ namespace Host
 		/// </summary>
 		static void TypeText(string screenName, string inputName, string text)
 		{
-			AScreenView view = Screen("type", screenName);
+			View view = Screen("type", screenName);
 			if (view == null)
 				return;
 			InputField input = Nth(view.GetComponentsInChildren<InputField>(), inputName);
 			Slider slider = Nth(view.GetComponentsInChildren<Slider>(), inputName);
 			if (input == null && slider != null)
 			{
-				Debug.Log("type: " + view.ScreenId + " " + inputName + " " + text);
+				Debug.Log("type: " + screenName + " " + inputName + " " + text);
 				slider.value = float.Parse(text, CultureInfo.InvariantCulture);
 				return;
 			}
 			if (input == null)
 			{
-				Debug.Log("type: " + view.ScreenId + " has no input " + inputName + "; inputs: " + string.Join(", ", view.GetComponentsInChildren<InputField>().Select(f => f.name)));
+				Debug.Log("type: " + screenName + " has no input " + inputName + "; inputs: " + string.Join(", ", view.GetComponentsInChildren<InputField>().Select(f => f.name)));
 				return;
 			}
-			Debug.Log("type: " + view.ScreenId + " " + input.name);
+			Debug.Log("type: " + screenName + " " + input.name);
 			input.ActivateInputField();
 			input.text = string.Empty;
 			input.Append(text);
@@ -167,12 +182,16 @@ namespace Host
 			return controls.Where(c => Same(c.name, name.Substring(0, hash))).Skip(n - 1).FirstOrDefault();
 		}
 
-		/// <summary> The open screen of that asset id or full id; null, with the open ones logged, when there is none. </summary>
-		static AScreenView Screen(string line, string screenName)
+		/// <summary>
+		/// The open screen of that asset id or full id, or another active view of that name (the
+		/// tutorial layer); null, with the open ones logged, when there is none.
+		/// </summary>
+		static View Screen(string line, string screenName)
 		{
 			List<AScreenView> open = OpenScreens().ToList();
-			AScreenView view = open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
-				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName));
+			View view = (View)open.FirstOrDefault(v => Same(v.ScreenId.ToString(), screenName))
+				?? open.LastOrDefault(v => Same(v.ScreenId.AssetId, screenName))
+				?? UnityEngine.Object.FindObjectsOfType<View>().FirstOrDefault(v => v.gameObject.activeInHierarchy && !(v is AScreenView) && Same(v.name.Replace("(Clone)", ""), screenName));
 			if (view == null)
 				Debug.Log(line + ": no open screen " + screenName + "; open screens: " + string.Join(", ", open.Select(v => v.ScreenId.ToString())));
 			return view;
@@ -182,7 +201,7 @@ namespace Host
 		/// The view's public methods without parameters (of the screen base classes only the UI_ ones
 		/// that buttons call) and its own events without values.
 		/// </summary>
-		static IEnumerable<KeyValuePair<string, Delegate>> Calls(AScreenView view)
+		static IEnumerable<KeyValuePair<string, Delegate>> Calls(View view)
 		{
 			Type type = view.GetType();
 			foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance))

@@ -34,6 +34,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
 
             mediationBinder.BindView<AllianceInfoDialogView>().To<AllianceInfoDialogMediator>();
             mediationBinder.BindView<AllianceDonateDialogView>().To<AllianceDonateDialogMediator>();
+            mediationBinder.BindView<AllianceTeaserDialogView>().To<AllianceTeaserDialogMediator>();
             mediationBinder.BindView<AllianceManagementTabView>().To<AllianceManagementTabMediator>();
             mediationBinder.BindView<AllianceMemberListTabView>().To<AllianceMemberListTabMediator>();
             mediationBinder.BindView<AllianceTechTreeTabView>().To<AllianceTechTreeTabMediator>();
@@ -42,7 +43,6 @@ namespace com.elroria.warlands.gameplay.alliance.config
             mediationBinder.BindView<AllianceTradingTabView>().To<AllianceTradingTabMediator>();
             mediationBinder.BindView<AllianceStorageTabView>().To<AllianceStorageTabMediator>();
             mediationBinder.BindView<AllianceHelpTabView>().To<AllianceHelpTabMediator>();
-            mediationBinder.BindView<AllianceTeaserDialogView>().To<AllianceTeaserDialogMediator>();
         }
 
         public override void SetupBindings(IInjectionBinder injectionBinder)
