@@ -3,6 +3,7 @@ using com.elroria.warlands.commons.helper;
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.honor;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.playerLevels;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.items;
 using com.elroria.warlands.gameplay.gameEntity.model;
@@ -35,6 +36,7 @@ namespace Tests.Player
             {
                 var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
                 items.Honorlevels.Add(new HonorLevelItemsXmlNodeVO { Id = 122100000 });
+                items.Playerlevels.Add(new PlayerLevelItemXmlNodeVo { Id = 121100001, Level = 1 });
                 binder.Unbind<BalancingXmlModel>();
                 binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
 

@@ -37,7 +37,7 @@ namespace Tests.Player
         public static GameObject Prefab<T>(string assetId) where T : Component
         {
             GameObject prefab = Resources.Load<GameObject>(assetId);
-            Component view = prefab.AddComponent<T>();
+            Component view = prefab.GetComponent<T>() ?? prefab.AddComponent<T>();
             for (System.Type type = typeof(T); type != typeof(MonoBehaviour); type = type.BaseType)
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

@@ -1,348 +1,268 @@
-using System.Collections.Generic;
-using com.elroria.warlands.gameplay.alliance;
 using com.elroria.warlands.gameplay.alliance.model;
-using com.elroria.warlands.gameplay.alliance.signals;
-using com.elroria.warlands.gameplay.alliance.signals.request;
-using com.elroria.warlands.gameplay.alliance.view;
-using com.elroria.warlands.gameplay.alliance.view.allianceInfo;
 using com.elroria.warlands.gameplay.alliance.vo;
-using com.elroria.warlands.gameplay.castle.model;
-using com.elroria.warlands.gameplay.castle.vos;
-using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
-using com.elroria.warlands.gameplay.gameEntity.items;
+using com.elroria.warlands.gameplay.chat.model;
 using com.elroria.warlands.gameplay.gameEntity.model;
-using com.elroria.warlands.gameplay.kingdoms.controller.signals.sendDialog;
-using com.elroria.warlands.gameplay.location.enums;
-using com.elroria.warlands.gameplay.location.helpers;
-using com.elroria.warlands.gameplay.player;
-using com.elroria.warlands.gameplay.player.view;
-using com.elroria.warlands.gameplay.ranking;
-using com.elroria.warlands.gameplay.reputation.enums;
-using com.elroria.warlands.gameplay.reputation.signal;
 using com.elroria.warlands.gameplay.research;
-using com.elroria.warlands.messages.view;
-using com.elroria.warlands.network.messageHandling;
-using com.elroria.warlands.network.messageHandling.signal;
-using com.elroria.warlands.tutorial.view;
-using com.elroria.warlands.uiSystem;
-using Core.Net;
-using Gen.Com.Elroria.Warlands.Base.Entity.Api;
-using Gen.Com.Elroria.Warlands.Base.Entity.Impl;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Alliance;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Alliance;
-using Gen.Com.Elroria.Warlands.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Player;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Ranking;
-using Gen.Com.Elroria.Warlands.Protocol.Request.Alliance;
-using Gen.Com.Elroria.Warlands.Protocol.Request.Mail;
-using Gen.Com.Elroria.Warlands.Protocol.Request.Player;
-using Gen.Com.Elroria.Warlands.Protocol.Request.Ranking;
-using Gen.Com.Elroria.Warlands.Protocol.Response.Ranking;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Player;
-using SilentOrbit.ProtocolBuffers;
-using UnityEngine;
-using UnityEngine.UI;
+using com.elroria.warlands.messages.model;
+using Gen.Com.Elroria.Warlands.Base.Data.Constant;
 using Xunit;
-using CommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 
 namespace Tests.Social
 {
 	/// <summary>
-	/// The alliance, player, mail and ranking jobs in the started program against the stand-in:
-	/// each control's signal or request reaches the stand-in and its reply runs the command mapped
-	/// to it; replies given to the program directly check what those commands do.
+	/// The alliance, chat, player, reputation, ranking and mail jobs as a user does them: the
+	/// typed lines and taps of host/ in the started program, against the stand-in's answers.
 	/// </summary>
 	public class SocialTests
 	{
-		static readonly DataStatusCodeNetwork Ok = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK };
+		const string Alliance = "AllianceInfoDialog";
 
-		/// <summary>
-		/// What send asks reaches the stand-in: its reply (counted from before, so a reply given
-		/// directly does not count) runs the command.
-		/// </summary>
-		static void AssertAnswered(GameSession game, CommandType command, string responseCommand, System.Action send)
+		/// <summary> A line typed into host/, then frames until the program logs the line's result (once more than before). </summary>
+		static void Do(GameSession game, string line, string logged)
 		{
-			System.Func<int> replies = () => game.Log.FindAll(line => line.StartsWith("Server reply " + (int)command + " (") && line.Contains("-> " + responseCommand + ",")).Count;
-			int before = replies();
-			send();
-			game.RunUntil(() => replies() > before);
+			int before = Count(game.Log, logged);
+			game.Type(line);
+			game.RunUntil(() => Count(game.Log, logged) > before);
 		}
 
-		static void Send(GameSession game, CommandType command, IProtoBuf request)
+		/// <summary> A line typed into host/, then frames until the stand-in logs its result (once more than before). </summary>
+		static void DoOnServer(GameSession game, string line, string serverLogged)
 		{
-			game.Get<SendServerMessageSignal>().Dispatch(command, request, new LockConditionVO(GameLockBehaviourType.IgnoreLock));
+			int before = Count(game.ServerLog, serverLogged);
+			game.Type(line);
+			game.RunUntil(() => Count(game.ServerLog, serverLogged) > before);
 		}
 
-		/// <summary> A reply as if the server had sent it. </summary>
-		static void Receive(GameSession game, CommandType command, IProtoBuf reply)
+		static int Count(System.Collections.Generic.List<string> log, string text)
 		{
-			game.Get<LohmClientResponseSignal>().Dispatch(new BinaryServerCommand((int)command, reply.ToBytes()));
+			lock (log) return log.FindAll(line => line.Contains(text)).Count;
 		}
 
-		static int OwnPlayerId(GameSession game)
+		static void OpenOwnAlliance(GameSession game)
 		{
-			return game.Get<IGameEntityModelReader>().OwnPlayer.GameEntityToken.EntityId;
-		}
-
-		/// <summary> The own player's info, with its home area in the main kingdom. </summary>
-		static void ReceiveOwnPlayerInfo(GameSession game, string name)
-		{
-			int player = OwnPlayerId(game);
-			Receive(game, CommandType.PlayerInfo, new ResponsePlayerInfoNetwork
-			{
-				StatusCode = Ok,
-				CommonPlayerData = new DataIPlayerCommonViewNetwork { PlayerId = player, Name = name, AllianceId = -1 },
-				Areas = new List<DataIAreaBasicInfoViewNetwork> { new DataIAreaBasicInfoViewNetwork { AreaId = 1000 + player, MapId = (int)KingdomType.MainKingdom } }
-			});
+			Do(game, "tap BottomMenuPanel Alliance", "showing AllianceInfoDialog/3001");
+			game.RunUntil(() => game.Logged("AllianceMembersInfoResponseCommand, status OK") && game.Get<AlliancesModel>().GetAlliance(3001).Members.Count == 2);
 		}
 
 		[Fact]
-		public void TheAllianceAndTradingDialogsAskForTheirInfoBeforeTheyOpen()
+		public void TheLeaderRenamesDescribesClosesOpensAndMailsTheAlliance()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				// An alliance known from an earlier reply opens even when the new info is refused.
-				game.Get<AlliancesModel>().SetAlliance(new AllianceVO { AllianceID = 70, Name = "Oak" });
-				AssertAnswered(game, CommandType.AllianceInfo, "AllianceInfoResponseCommand",
-					() => game.Get<OpenAllianceInfoDialogSignal>().Dispatch(70, AllianceTabType.None));
-				game.RunUntil(() => game.Logged("showing AllianceInfoDialog/70"));
+				OpenOwnAlliance(game);
+				Do(game, "tap AllianceInfoDialog Management", "AllianceInfoDialog/3001: tab 3 (Management)");
+				game.Type("type AllianceInfoDialog nameInputField Oakshield");
+				Do(game, "tap AllianceInfoDialog editNameButton", "showing ConfirmationDialog/changealliancename");
+				DoOnServer(game, "tap ConfirmationDialog general_yes_button", "alliance rename to 'Oakshield': OK");
+				game.RunUntil(() => game.Get<AlliancesModel>().GetAlliance(3001).Name == "Oakshield");
 
-				// An unknown alliance whose info is refused opens nothing.
-				AssertAnswered(game, CommandType.AllianceInfo, "AllianceInfoResponseCommand",
-					() => game.Get<OpenAllianceInfoDialogSignal>().Dispatch(71, AllianceTabType.None));
-				game.Type("", 10);
-				Assert.False(game.Logged("AllianceInfoDialog/71"));
+				game.Type("tap AllianceInfoDialog Management");
+				game.Type("type AllianceInfoDialog nameInputField");
+				Do(game, "tap AllianceInfoDialog editNameButton", "showing ConfirmationDialog/changealliancename");
+				DoOnServer(game, "tap ConfirmationDialog general_yes_button", "alliance rename to '': INVALID_ALLIANCE_NAME");
 
-				AssertAnswered(game, CommandType.PlayerInfo, "PlayerInfoServerMessageCommand",
-					() => game.Get<OpenAllianceTradingDialogSignal>().Dispatch(2));
-				game.RunUntil(() => game.Logged("showing AllianceTradingDialog/Default"));
+				AllianceVO alliance = game.Get<AlliancesModel>().GetAlliance(3001);
+				game.Type("tap AllianceInfoDialog Management");
+				game.Type("type AllianceInfoDialog descriptionInputField We build and we trade");
+				game.Type("tap AllianceInfoDialog editDescriptionButton");
+				game.RunUntil(() => alliance.Description == "We build and we trade");
+				game.Type("tap AllianceInfoDialog closedAllianceToggle");
+				game.RunUntil(() => !alliance.IsOpen);
+				game.Type("tap AllianceInfoDialog openAllianceToggle");
+				game.RunUntil(() => alliance.IsOpen);
+
+				Do(game, "tap AllianceInfoDialog massMailButton", "showing MessageCreateDialog/Default");
+				game.Type("type MessageCreateDialog subjectInput Meeting");
+				game.Type("type MessageCreateDialog bodyInput At the keep tonight");
+				DoOnServer(game, "tap MessageCreateDialog Send", "alliance mail from 1 to 'Oakshield': OK");
+				// The mass mail reaches the sender too, as a member.
+				game.RunUntil(() => game.Get<MessagesModel>().GetMessage(2) != null);
 			}
 		}
 
 		[Fact]
-		public void AnAllianceInfoReplyStoresTheAllianceAndAMemberListItsMembersWithTheLeader()
+		public void TheMemberListOpensAMembersProfileAndTheLeaderKicksHim()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				AssertAnswered(game, CommandType.AllianceMembersInfo, "AllianceMembersInfoResponseCommand",
-					() => game.Get<LoadAllianceMemberListSignal>().Dispatch(new LoadAllianceListParam(70, MemberListLoadMode.Force)));
+				OpenOwnAlliance(game);
+				Do(game, "tap AllianceInfoDialog Member#2", "showing PlayerInfoDialog/4001");
+				Do(game, "back", "showing AllianceInfoDialog/3001");
 
-				var updates = new List<int>();
-				game.Get<AllianceDataUpdatedSignal>().AddListener(updates.Add);
-				Receive(game, CommandType.AllianceInfo, new ResponseAllianceInfoNetwork
-				{
-					StatusCode = Ok,
-					Alliance = new DataIAllianceNetwork { AllianceId = 70, Name = "Oak", PublicDescription = "Welcome", IsOpen = true, AllianceHonor = 40 }
-				});
-				AllianceVO alliance = game.Get<AlliancesModel>().GetAlliance(70);
-				Assert.Equal(new[] { "Oak", "Welcome" }, new[] { alliance.Name, alliance.Description });
-				Assert.True(alliance.IsOpen);
-				Assert.Equal(new[] { 70 }, updates);
-
-				int listUpdates = 0;
-				game.Get<AllianceMemberListUpdatedSignal>().AddListener(() => listUpdates++);
-				var members = new ResponseAllianceMembersInfoNetwork { StatusCode = Ok, Members = new List<DataIAllianceMemberNetwork>
-				{
-					new DataIAllianceMemberNetwork { MembershipId = 1, AllianceId = 70, MemberName = "Ada" },
-					new DataIAllianceMemberNetwork { MembershipId = 2, AllianceId = 70, MemberName = "Bo", Rank = new DataAllianceRankNetwork { Value = DataAllianceRankNetwork.DataAllianceRankType.LEADER } }
-				} };
-				Receive(game, CommandType.AllianceMembersInfo, members);
-				Assert.Same(alliance, game.Get<AlliancesModel>().GetAlliance(70));
-				Assert.Equal(new[] { "Ada", "Bo" }, alliance.Members.ConvertAll(member => member.Name));
-				Assert.Equal(2, alliance.AllianceLeader.ID);
-				Assert.Equal(1, listUpdates);
-
-				// A later list replaces the members; a list for an unknown alliance adds it.
-				members.Members.RemoveAt(1);
-				members.Members[0].AllianceId = 80;
-				Receive(game, CommandType.AllianceMembersInfo, members);
-				Assert.Equal(2, alliance.Members.Count);
-				Assert.Single(game.Get<AlliancesModel>().GetAlliance(80).Members);
-				Assert.Null(game.Get<AlliancesModel>().GetAlliance(80).AllianceLeader);
+				game.Type("tap AllianceInfoDialog managementButton");
+				DoOnServer(game, "tap AllianceInfoDialog Kick", "kick of 4001: OK");
+				game.RunUntil(() => game.Get<AlliancesModel>().GetAlliance(3001).Members.Count == 1);
 			}
 		}
 
 		[Fact]
-		public void ADonationSendsTheChosenAmountsAndItsSuccessResetsTheDialog()
+		public void TheHelpListHelpsAMemberAndTheStorageDonates()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				ReceiveOwnPlayerInfo(game, "Ada");
-				var model = game.Get<AllianceDonateDialogModel>();
-				model.CreateResourceAmountChooseItemVOs(KingdomType.MainKingdom);
-				model.SetResourceAmount(ResourceType.Wood.GetResourceItemId(), 30);
-				var sent = new List<IProtoBuf>();
-				game.Get<SendServerMessageSignal>().AddListener((command, request, lockCondition) => sent.Add(request));
+				// The alliance panel counts the member's request and opens the help list.
+				game.RunUntil(() => game.Logged("UpdateAllianceHelpsResponseCommand, status OK"));
+				Do(game, "tap AllianceHelpPanel OnButtonClicked", "AllianceInfoDialog/3001: tab 6 (Help)");
+				DoOnServer(game, "tap AllianceInfoDialog helpButton", "help 1 given by 1: OK");
 
-				AssertAnswered(game, CommandType.DonateToAlliance, "DonateToAllianceResponseCommand",
-					() => game.Get<DonateToAllianceSignal>().Dispatch());
-				var donation = Assert.IsType<Gen.Com.Elroria.Warlands.Base.Protocol.Request.Player.RequestDonateToAllianceNetwork>(sent[0]);
-				Assert.Equal(game.Get<IGameEntityModelReader>().GetAreaForKingdom(KingdomType.MainKingdom).GameEntityToken.EntityId, donation.StartAreaId);
-				Assert.Equal(30, Assert.Single(donation.DonatedResources).Value2);
-
-				int succeeded = 0;
-				game.Get<DonateToAllianceSucceededSignal>().AddListener(() => succeeded++);
-				Receive(game, CommandType.DonateToAlliance, new ResponseDonateToAllianceNetwork { StatusCode = Ok });
-				Assert.Equal(1, succeeded);
+				Do(game, "tap AllianceInfoDialog Storage", "AllianceInfoDialog/3001: tab 4 (Storage)");
+				Do(game, "tap AllianceInfoDialog donationButton", "showing AllianceDonateDialog/Default");
+				game.Type("type AllianceDonateDialog chosenAmountInputField 100");
+				DoOnServer(game, "tap AllianceDonateDialog donateButton", "donation of 100 of 101100003: OK");
+				game.RunUntil(() => game.Get<IGameEntityModelReader>().OwnAlliance.GetIntValue(101100003) == 100);
 			}
 		}
 
 		[Fact]
-		public void ATradeArrivesNowFromTheOwnCastleOfItsKingdom()
+		public void AResearchStartsIsSkippedAndAnotherFinishesAtOnce()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				var trade = new AllianceSkipTransferTradeVO { SourceKingdomType = KingdomType.MainKingdom, PlayerId = 2 };
-				// Without an own castle in the kingdom, nothing is asked.
-				game.Get<SkipAllianceTradeSignal>().Dispatch(trade);
-				game.Type("", 10);
-				Assert.False(game.ServerLogged("(SkipTrading)"));
+				OpenOwnAlliance(game);
+				game.Type("tap AllianceInfoDialog Storage");
+				Do(game, "tap AllianceInfoDialog donationButton", "showing AllianceDonateDialog/Default");
+				game.Type("type AllianceDonateDialog chosenAmountInputField 100");
+				Do(game, "tap AllianceDonateDialog donateButton", "DonateToAllianceResponseCommand, status OK");
+				Assert.True(game.ServerLogged("donation of 100 of 101100003: OK"));
+				Do(game, "back", "showing AllianceInfoDialog/3001");
 
-				int player = OwnPlayerId(game);
-				game.Get<CastleModel>().AddWorldObject(new CastleVO(1000 + player) { PlayerId = player, FactionId = (int)FactionEnum.Lion, KingdomType = KingdomType.MainKingdom });
-				AssertAnswered(game, CommandType.SkipTrading, "SkipTradingResponseCommand", () => game.Get<SkipAllianceTradeSignal>().Dispatch(trade));
+				var research = game.Get<ResearchModel>();
+				Do(game, "tap AllianceInfoDialog Research", "AllianceInfoDialog/3001: tab 5 (Research)");
+				Do(game, "tap AllianceInfoDialog ResearchItem#1", "showing ResearchUnlockedDialog/Default");
+				DoOnServer(game, "tap ResearchUnlockedDialog buttonLeft", "research 134100001 started: OK");
+				game.RunUntil(() => research.IsResearchRunning(ResearchType.alliance));
+
+				Do(game, "tap AllianceInfoDialog Research", "AllianceInfoDialog/3001: tab 5 (Research)");
+				Do(game, "tap AllianceInfoDialog ResearchItem#1", "showing ResearchUnlockedDialog/Default");
+				DoOnServer(game, "tap ResearchUnlockedDialog buttonRight", "research 134100001 skipped: OK");
+				game.RunUntil(() => !research.IsResearchRunning(ResearchType.alliance) && research.GetResearchByLevelXMLId(134100001).GetResearchLevel() == 1);
+
+				Do(game, "tap AllianceInfoDialog Research", "AllianceInfoDialog/3001: tab 5 (Research)");
+				Do(game, "tap AllianceInfoDialog ResearchItem#2", "showing ResearchUnlockedDialog/Default");
+				DoOnServer(game, "tap ResearchUnlockedDialog buttonRight", "research 134100011 finished at once: OK");
+				game.RunUntil(() => research.GetResearchByLevelXMLId(134100011).GetResearchLevel() == 1);
 			}
 		}
 
 		[Fact]
-		public void TheResearchDialogsRequestsAreAnsweredAndTheirRepliesUpdateTheResearch()
+		public void TheChatPostsAndShowsTheOnlineMembersAndHides()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				AssertAnswered(game, CommandType.ResearchStart, "ResearchStartResponseCommand",
-					() => game.Get<RequestResearchStartSignal>().Dispatch(1001));
-				AssertAnswered(game, CommandType.ResearchSkip, "ResearchSkipResponseCommand",
-					() => game.Get<RequestResearchSkipSignal>().Dispatch(1001));
-				AssertAnswered(game, CommandType.ResearchInstantSkip, "ResearchInstantSkipResponseCommand",
-					() => game.Get<RequestResearchInstantSkipSignal>().Dispatch(1002));
+				game.RunUntil(() => game.Logged("showing StreamPanel/Default"));
+				Do(game, "tap StreamPanel OpenChat", "showing ExtendedChatPanel/Default");
+				DoOnServer(game, "type ExtendedChatPanel chatInput Hello alliance", ": Hello alliance");
+				DoOnServer(game, "type ExtendedChatPanel chatInput Who builds the farm?", ": Who builds the farm?");
+				var chat = game.Get<ChatModel>();
+				game.RunUntil(() => chat.ChatMessages.Count == 2 && chat.LastMessage.Text == "Who builds the farm?");
+
+				int members = game.Log.FindAll(line => line.Contains("AllianceMembersInfoResponseCommand")).Count;
+				game.Type("tap ExtendedChatPanel ShowPlayersOnlineButton");
+				game.RunUntil(() => game.Log.FindAll(line => line.Contains("AllianceMembersInfoResponseCommand")).Count > members);
+				Do(game, "tap ExtendedChatPanel HideButton", "closed ExtendedChatPanel/Default");
 			}
 		}
 
 		[Fact]
-		public void TheManagementTabsRequestsRunTheirRepliesCommands()
+		public void RankingsOpenAForeignAllianceAndAPlayerWhoIsInvitedAndWritten()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				AssertAnswered(game, CommandType.ChangeAllianceName, "ChangeAllianceNameResponseCommand",
-					() => Send(game, CommandType.ChangeAllianceName, new RequestChangeAllianceNameNetwork { AllianceId = 70, NewName = "" }));
-				AssertAnswered(game, CommandType.ChangeAlliancePublicDescription, "ChangeAlliancePublicDescriptionResponseCommand",
-					() => Send(game, CommandType.ChangeAlliancePublicDescription, new RequestChangeAlliancePublicDescriptionNetwork { NewPublicDescription = "Hi" }));
-				AssertAnswered(game, CommandType.ChangeAllianceState, "ChangeAllianceStateResponseCommand",
-					() => Send(game, CommandType.ChangeAllianceState, new RequestChangeAllianceStateNetwork()));
-				AssertAnswered(game, CommandType.KickPlayerFromAlliance, "KickPlayerFromAllianceResponseCommand",
-					() => Send(game, CommandType.KickPlayerFromAlliance, new RequestKickPlayerFromAllianceNetwork { AllianceMemberIdToKick = 2 }));
-				AssertAnswered(game, CommandType.LeaveAlliance, "LeaveAllianceResponseCommand",
-					() => Send(game, CommandType.LeaveAlliance, new RequestLeaveAllianceNetwork()));
+				Do(game, "tap BottomMenuPanel Ranking", "GetPlayerRankingResponseCommand, status OK");
+				Do(game, "tap RankingDialog Fear", "RankingDialog/Default: tab 4 (Ranking)");
+				Do(game, "tap RankingDialog Alliances", "RankingDialog/Default: tab 1 (Ranking)");
+				game.RunUntil(() => game.Logged("GetAllianceRankingResponseCommand, status OK"));
+				// The other alliance leads, and opens on its overview for outsiders.
+				Do(game, "tap RankingDialog Entry#1", "AllianceInfoDialog/3000: tab 1 (Members)");
 
-				// A rename the server took renames the known alliance.
-				game.Get<AlliancesModel>().SetAlliance(new AllianceVO { AllianceID = 70, Name = "Oak" });
-				Receive(game, CommandType.ChangeAllianceName, new ResponseChangeAllianceNameNetwork { StatusCode = Ok, AllianceId = 70, NewName = "Elm" });
-				Assert.Equal("Elm", game.Get<AlliancesModel>().GetAlliance(70).Name);
+				Do(game, "tap AllianceInfoDialog Member#1", "showing PlayerInfoDialog/7001");
+				Do(game, "tap PlayerInfoDialog allianceInviteButton", "showing ConfirmationDialog/allianceInviteWasSent");
+				Assert.True(game.ServerLogged("invite of 7001 to Stand-in Guard: OK"));
+				Do(game, "tap ConfirmationDialog Close", "showing PlayerInfoDialog/7001");
+				Do(game, "tap PlayerInfoDialog sendMessageButton", "showing MessageCreateDialog/Default");
+				game.Type("type MessageCreateDialog bodyInput Join us");
+				Do(game, "tap MessageCreateDialog Send", "showing PlayerInfoDialog/7001");
+				Assert.True(game.ServerLogged("mail from 1 to 'Ragna': OK"));
+				Do(game, "tap PlayerInfoDialog AllianceInfo", "showing AllianceInfoDialog/3000");
 			}
 		}
 
 		[Fact]
-		public void TheMailboxAsksForItsMailsAndTheMailRepliesRunTheirCommands()
+		public void APlayerWithoutAllianceGetsTheTeaserThatLeadsToJoining()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				AssertAnswered(game, CommandType.MailBox, "MailBoxNetworkResponseCommand",
-					() => game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier("MessagesDialog", "Default"), null), DialogPriority.ForceForeground));
-				Assert.NotNull(Object.FindObjectOfType<MessagesDialogView>());
+				OpenOwnAlliance(game);
+				game.Type("tap AllianceInfoDialog Management");
+				Do(game, "tap AllianceInfoDialog leaveButton", "showing ConfirmationDialog/LeaveAlliance");
+				Do(game, "tap ConfirmationDialog general_yes_button", "LeaveAllianceResponseCommand, status OK");
+				game.RunUntil(() => game.Get<IGameEntityModelReader>().OwnAlliance == null);
+				Do(game, "back", "closed AllianceInfoDialog/3001");
 
-				AssertAnswered(game, CommandType.MailBody, "MailBodyNetworkResponseCommand",
-					() => Send(game, CommandType.MailBody, new RequestMailBodyNetwork { MailId = 3 }));
-				AssertAnswered(game, CommandType.DeleteMails, "DeleteMailsNetworkResponseCommand",
-					() => Send(game, CommandType.DeleteMails, new RequestDeleteMailsNetwork { DeletedMailIds = new List<int> { 3 } }));
-				AssertAnswered(game, CommandType.MailFromPlayer, "MailFromPlayerNetworkResponseCommand",
-					() => Send(game, CommandType.MailFromPlayer, new RequestMailFromPlayerNetwork { RecipientName = "Bo", Header = "Hi", Body = "Hello" }));
-				AssertAnswered(game, CommandType.MailFromAlliance, "MailFromAllianceNetworkResponseCommand",
-					() => Send(game, CommandType.MailFromAlliance, new RequestMailFromAllianceNetwork { RecipientName = "Oak", Header = "All", Body = "Hello" }));
-				AssertAnswered(game, CommandType.AcceptAllianceInvite, "AcceptAllianceInviteResponseCommand",
-					() => Send(game, CommandType.AcceptAllianceInvite, new RequestAcceptAllianceInviteNetwork { AllianceToJoinId = 70 }));
+				Do(game, "tap TimeMissionStatusPanel BubbleClicked", "showing TimeMissionDialog/Default");
+				Do(game, "tap TimeMissionDialog AllianceMissions", "showing AllianceTeaserDialog/Default");
+				Do(game, "tap AllianceTeaserDialog JoinClick", "showing AllianceJoinDialog/Default");
 			}
 		}
 
 		[Fact]
-		public void RankingRepliesFillTheTablesInRankOrderAndTheProfileAsksForTheRanks()
+		public void ThePlayerIsRenamedInItsDialogAndLevelsUp()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				AssertAnswered(game, CommandType.GetSinglePlayerRank, "GetSinglePlayerRankResponseCommand",
-					() => game.Get<GetSinglePlayerRankSignal>().Dispatch(new RankingFiltersVO(RankingType.Players, null, -1, 1, -1) { TargetId = 2 }));
-				var page = new DataRankingPointTypeNetwork { Value = DataRankingPointTypeNetwork.DataRankingPointTypeType.HONOR };
-				AssertAnswered(game, CommandType.GetPlayerRanking, "GetPlayerRankingResponseCommand",
-					() => Send(game, CommandType.GetPlayerRanking, new RequestGetPlayerRankingNetwork { Index = 1, PointType = page }));
-				AssertAnswered(game, CommandType.GetAllianceRanking, "GetAllianceRankingResponseCommand",
-					() => Send(game, CommandType.GetAllianceRanking, new RequestGetAllianceRankingNetwork { Index = 1, PointType = page }));
-				AssertAnswered(game, CommandType.GetSingleAllianceRank, "GetSingleAllianceRankResponseCommand",
-					() => Send(game, CommandType.GetSingleAllianceRank, new RequestGetSingleAllianceRankNetwork { TargetId = 70, PointType = page }));
+				Do(game, "PlayerNameDialog", "showing PlayerNameDialog/Default");
+				game.Type("type PlayerNameDialog nameInput Cedric");
+				DoOnServer(game, "tap PlayerNameDialog Confirm", "rename of player 1 to 'Cedric': INVALID_PLAYER_NAME");
+				game.Type("type PlayerNameDialog nameInput Alice");
+				Do(game, "tap PlayerNameDialog Confirm", "closed PlayerNameDialog/Default");
+				Assert.Equal("Alice", game.Get<IGameEntityModelReader>().OwnPlayer.PlayerData.Name);
 
-				var pages = new List<RankingResponseVO>();
-				game.Get<RankingUpdatedSignal>().AddListener(pages.Add);
-				var reply = new ResponseGetPlayerRankingNetwork { StatusCode = Ok, Index = 1, PointType = page, Result = new List<DataPlayerRankingRowNetwork>
-				{
-					new DataPlayerRankingRowNetwork { Rank = 2, PlayerId = OwnPlayerId(game), PlayerName = "Me" },
-					new DataPlayerRankingRowNetwork { Rank = 1, PlayerId = 9, PlayerName = "Top" }
-				} };
-				Receive(game, CommandType.GetPlayerRanking, reply);
-				Assert.True(Assert.Single(pages).Result[0].IsOwnPlayer);
-				Assert.Equal(new[] { "Top", "Me" }, game.Get<PlayerRankingModel>().GetRankingEntriesByTable(page.Value).ConvertAll(entry => entry.EntryName));
-
-				var single = new ResponseGetSingleAllianceRankNetwork { StatusCode = Ok, PointType = page, Result = new DataAllianceRankingRowNetwork { Rank = 4, AllianceId = 70, AllianceName = "Oak" } };
-				RankingResponseVO singleRank = null;
-				game.Get<SingleRankingUpdatedSignal>().AddListener(response => singleRank = response);
-				Receive(game, CommandType.GetSingleAllianceRank, single);
-				Assert.True(singleRank.IsAlliance);
-				Assert.Equal("Oak", game.Get<AllianceRankingModel>().GetRankingEntriesByTable(page.Value)[0].EntryName);
+				Do(game, "AddXP 100", "showing PlayerLevelUpDialog/Default");
 			}
 		}
 
 		[Fact]
-		public void TheNameDialogSendsTheTypedNameAndClosesWhenTheRenameIsDone()
+		public void TheReputationDialogShowsItsTabsAndALostRankIsToasted()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				game.Get<OpenPlayerNameDialogSignal>().Dispatch();
-				game.RunUntil(() => Object.FindObjectOfType<PlayerNameDialogView>() != null);
-				var view = Object.FindObjectOfType<PlayerNameDialogView>();
-				var field = typeof(PlayerNameDialogView).GetField("nameInput", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-				((InputField)field.GetValue(view)).text = "Alice";
-				AssertAnswered(game, CommandType.PlayerNameChange, "PlayerNameChangeCommand", () => view.UI_OnConfirmClicked());
-				// The refused name leaves the dialog open.
-				Assert.False(game.Logged("closed PlayerNameDialog"));
+				Do(game, "tap PlayerTopPanel Honor", "ReputationDialog/Default: tab 0 (HonorTab)");
+				Do(game, "tap ReputationDialog Fear", "ReputationDialog/Default: tab 1 (FearTab)");
+				Do(game, "back", "closed ReputationDialog/Default");
 
-				Receive(game, CommandType.PlayerNameChange, new ResponsePlayerNameChangeNetwork { StatusCode = Ok, NewName = "Alice" });
-				game.RunUntil(() => game.Logged("closed PlayerNameDialog/Default"));
+				Do(game, "AddHonor 100", "is now 120");
+				Assert.False(game.Logged("Toast: reputation_honorLevelLost_desc"));
+				Do(game, "DecreaseHonorRank", "Toast: reputation_honorLevelLost_desc");
 			}
 		}
 
 		[Fact]
-		public void AReachedLevelOpensTheLevelUpDialogWithTheLevel()
+		public void MailIsListedReadRepliedAndDeletedAndSoIsABattleReport()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				game.Get<GameEntityModel>().OwnPlayer.Inventory.AddItem(new InventoryItem(101100058, 0));
-				game.Get<PlayerLeveledUpSignal>().Dispatch();
-				game.RunUntil(() => Object.FindObjectOfType<PlayerLevelUpDialogView>() != null);
-				var view = Object.FindObjectOfType<PlayerLevelUpDialogView>();
-				var field = typeof(PlayerLevelUpDialogView).GetField("levelText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-				Assert.Equal(game.Get<IGameEntityModelReader>().OwnPlayer.GetLevel().ToString(), ((Text)field.GetValue(view)).text);
-			}
-		}
+				Do(game, "tap BottomMenuPanel Messages", "MailBoxNetworkResponseCommand, status OK");
+				Do(game, "tap MessagesDialog Read#1", "MailBodyNetworkResponseCommand, status OK");
+				Do(game, "tap MessageReadDialog replyButton", "showing MessageCreateDialog/Default");
+				game.Type("type MessageCreateDialog bodyInput Thanks Cedric");
+				Do(game, "tap MessageCreateDialog Send", "showing MessageReadDialog/Default");
+				Assert.True(game.ServerLogged("mail from 1 to 'Cedric': OK"));
+				Do(game, "tap MessageReadDialog deleteButton", "DeleteMailsNetworkResponseCommand, status OK");
+				game.RunUntil(() => game.Get<MessagesModel>().GetMessage(1) == null);
+				Do(game, "back", "closed MessagesDialog/Default");
 
-		[Fact]
-		public void APlayerInfoReplyGivesTheOwnPlayerItsDataWhichTheReputationDialogAsksWith()
-		{
-			using (GameSession game = GameSession.StartInCastle())
-			{
-				ReceiveOwnPlayerInfo(game, "Ada");
-				Assert.Equal("Ada", game.Get<IGameEntityModelReader>().OwnPlayer.PlayerData.Name);
-
-				AssertAnswered(game, CommandType.PlayerInfo, "PlayerInfoServerMessageCommand",
-					() => game.Get<OpenReputationDialogSignal>().Dispatch(ReputationType.Honor));
+				// A battle report (box 1) reaches the mailbox; it opens from the reports' tab and is deleted.
+				game.Type("CreateMail 7001 Ragna 1 me {\"winner\":1,\"isAttacker\":true,\"attackerName\":\"Me\",\"defenderName\":\"Ragna\",\"MapId\":1} "
+					+ "{\"att\":{\"p\":{\"1\":{\"lvl\":1,\"name\":\"Me\"}}},\"def\":{\"p\":{\"7001\":{\"lvl\":2,\"name\":\"Ragna\"}}},\"info\":{\"pos\":[1,6,-3],\"tile_type\":113100000}} 3 1");
+				var messages = game.Get<MessagesModel>();
+				game.RunUntil(() => messages.GetFilteredMessages(DataMailBoxTypeNetwork.DataMailBoxTypeType.BOX_TYPE_BATTLE_REPORT).Count == 1);
+				int report = messages.GetFilteredMessages(DataMailBoxTypeNetwork.DataMailBoxTypeType.BOX_TYPE_BATTLE_REPORT)[0];
+				Do(game, "tap BottomMenuPanel Messages", "MessagesDialog/Default: tab 0 (MailList)");
+				Do(game, "tap MessagesDialog BattleReports", "MessagesDialog/Default: tab 1 (BattleReportList)");
+				Do(game, "tap MessagesDialog Read#1", "showing BattleReportDialog/Default");
+				game.RunUntil(() => messages.GetMessage(report).Body != null);
+				game.Type("tap BattleReportDialog deleteButton");
+				game.RunUntil(() => messages.GetMessage(report) == null);
 			}
 		}
 	}

@@ -74,6 +74,11 @@ namespace com.elroria.warlands.commons.view.dialog.tabDialog
 		public override void OnRemove()
 		{
 			base.OnRemove();
+			// A tab destroyed with its dialog while shown closes first, so it follows no more updates.
+			if (View.IsShown)
+			{
+				OnClose();
+			}
 			View.DialogOpened -= OnDialogOpen;
 			View.DialogClosed -= OnDialogClose;
 			View.DialogPropertiesUpdated -= OnDialogPropertiesUpdate;
