@@ -15,7 +15,8 @@ namespace Host
 {
 	/// <summary>
 	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>type &lt;screen&gt;
-	/// &lt;input&gt; &lt;text&gt;</c> types the text into an input field of an open screen; <c>touch x y</c>
+	/// &lt;input&gt; &lt;text&gt;</c> types the text into an input field of an open screen (or moves its
+	/// slider to the value); a control or input of a list's n-th row is named <c>name#n</c>; <c>touch x y</c>
 	/// taps the screen at that point, <c>longtap x y [x2 y2]</c> holds a finger there (and drags it to
 	/// the second point before it is lifted), <c>drag x1 y1 x2 y2</c> puts a finger down at the first
 	/// point and moves it to the second.
@@ -107,7 +108,7 @@ namespace Host
 			if (view == null)
 				return;
 
-			Selectable control = view.GetComponentsInChildren<Selectable>().FirstOrDefault(s => (s is Button || s is Toggle) && Same(s.name, controlName));
+			Selectable control = Nth(view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle), controlName);
 			string id = view is AScreenView ? ((AScreenView)view).ScreenId.ToString() : screenName;
 			if (control != null)
 			{
@@ -158,7 +159,14 @@ namespace Host
 			View view = Screen("type", screenName);
 			if (view == null)
 				return;
-			InputField input = view.GetComponentsInChildren<InputField>().FirstOrDefault(f => Same(f.name, inputName));
+			InputField input = Nth(view.GetComponentsInChildren<InputField>(), inputName);
+			Slider slider = Nth(view.GetComponentsInChildren<Slider>(), inputName);
+			if (input == null && slider != null)
+			{
+				Debug.Log("type: " + screenName + " " + inputName + " " + text);
+				slider.value = float.Parse(text, CultureInfo.InvariantCulture);
+				return;
+			}
 			if (input == null)
 			{
 				Debug.Log("type: " + screenName + " has no input " + inputName + "; inputs: " + string.Join(", ", view.GetComponentsInChildren<InputField>().Select(f => f.name)));
@@ -169,6 +177,19 @@ namespace Host
 			input.text = string.Empty;
 			input.Append(text);
 			input.DeactivateInputField();
+		}
+
+		/// <summary> The control of that name; "name#n" is the n-th of them (from 1), where a list's rows hold several. </summary>
+		static T Nth<T>(IEnumerable<T> controls, string name) where T : Component
+		{
+			int hash = name.LastIndexOf('#');
+			int n;
+			if (hash < 0 || !int.TryParse(name.Substring(hash + 1), out n))
+			{
+				hash = name.Length;
+				n = 1;
+			}
+			return controls.Where(c => Same(c.name, name.Substring(0, hash))).Skip(n - 1).FirstOrDefault();
 		}
 
 		/// <summary>

@@ -211,7 +211,16 @@ namespace GameServerStub
                 {
                     foreach (BinaryServerCommand request in PacketFraming.Decode(pending, buffer, read))
                     {
-                        Handle(session, request);
+                        try
+                        {
+                            Handle(session, request);
+                        }
+                        catch (Exception e) when (!(e is IOException || e is ObjectDisposedException))
+                        {
+                            // A fault of the stand-in's own answer: logged, and the request gets its error reply.
+                            Log("request " + request.CommandID + " failed in the stand-in: " + e);
+                            AnswerUnhandled(session, request);
+                        }
                     }
                 }
             }

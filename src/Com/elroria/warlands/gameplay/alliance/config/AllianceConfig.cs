@@ -41,6 +41,8 @@ namespace com.elroria.warlands.gameplay.alliance.config
             mediationBinder.BindView<ResearchUnlockedDialogView>().To<ResearchUnlockedDialogMediator>();
             mediationBinder.BindView<AllianceTradingDialogView>().To<AllianceTradingDialogMediator>();
             mediationBinder.BindView<AllianceTradingTabView>().To<AllianceTradingTabMediator>();
+            mediationBinder.BindView<AllianceStorageTabView>().To<AllianceStorageTabMediator>();
+            mediationBinder.BindView<AllianceHelpTabView>().To<AllianceHelpTabMediator>();
         }
 
         public override void SetupBindings(IInjectionBinder injectionBinder)
