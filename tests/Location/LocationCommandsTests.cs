@@ -81,6 +81,8 @@ namespace Tests.Location
 			binder.GetInstance<AddFortificationsSignal>().AddListener((list, model) => { events.Add("fortifications"); fortifications = list; });
 			binder.GetInstance<UpdateFortificationSignal>().AddListener((grid, model) => events.Add("layout"));
 			binder.GetInstance<AddBuildingsSignal>().AddListener((list, model) => { events.Add("buildings"); buildings = list; });
+			// Only the order is looked at here; the layout itself (tests/Castle) needs a keep, a gate and towers.
+			binder.GetInstance<ICommandBinder>().Unbind<UpdateFortificationSignal>();
 			binder.GetInstance<UpdateProgressEntrySignal>().AddListener((seconds, type, kingdom) => events.Add("progress " + type + " " + kingdom));
 
 			var ready = DataConstructionStatusNetwork.DataConstructionStatusType.READY;

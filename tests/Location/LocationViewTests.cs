@@ -186,10 +186,11 @@ namespace Tests.Location
 			try
 			{
 				area.AddFortifications(new List<BuildingVO> { new BuildingVO(new BuildingItemXmlNodeVo { Id = 100021, Name = "wall", AssetLevel = 1 }, 21) });
+				LocationViewEntryPoint entryPoint = OpenLocationView();
+				// Tiles of its own, laid after the entry's layout (which needs a keep and a gate).
 				FortificationBuildingVO wall = area.WallVO;
 				wall.AppendTileVO(new FortificationTileVO(1, 1, TileType.WallNorth));
 				wall.AppendTileVO(new FortificationTileVO(5, 1, TileType.WallNorth));
-				LocationViewEntryPoint entryPoint = OpenLocationView();
 				binder.GetInstance<FortificationModelUpdatedSignal>().Dispatch();
 				GameObject first = entryPoint.FortificationGoManager.GetFirstFortificationGO(wall.Token);
 				Assert.Equal(CoordinatesHelper.GridToWorldPosition(new IntVector2(0, 0)), first.transform.position);

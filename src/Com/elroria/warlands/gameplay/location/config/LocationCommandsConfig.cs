@@ -9,6 +9,8 @@ using com.elroria.warlands.gameplay.location.signals.request;
 using com.elroria.warlands.gameplay.location.signals.ui;
 using com.elroria.warlands.gameplay.location.view.signals;
 using com.elroria.warlands.gameplay.location.view.UI.buildingWidgets;
+using com.elroria.warlands.gameplay.location.view.castleview.factories.gridvo;
+using com.elroria.warlands.gameplay.location.view.castleview.modifiers;
 using com.elroria.warlands.gameplay.network.controller;
 using strange.extensions.command.api;
 using com.elroria.warlands.ringMenu;
@@ -21,7 +23,7 @@ namespace com.elroria.warlands.gameplay.location.config
 	/// The castle's build menu (its mediator, data factory and the placing of a new building), ring
 	/// menu (its mediator and status factory) and building commands: the dialogs the ring menu opens (upgrade, demolish, repair,
 	/// repair all, construction skip), the server's building list and single building updates, and
-	/// the factory of the building widgets' costs and stats.
+	/// the factory of the building widgets' costs and stats; the wall's layout.
 	/// </summary>
 	public class LocationCommandsConfig : AGameplayConfig
 	{
@@ -37,11 +39,18 @@ namespace com.elroria.warlands.gameplay.location.config
 			BindSingleton<AddExpansionsSignal>(injectionBinder);
 			BindSingleton<AddFortificationsSignal>(injectionBinder);
 			BindSingleton<AddBuildingsSignal>(injectionBinder);
+			// The wall's layout.
+			BindSingleton<TileVOFactory>(injectionBinder);
+			BindSingleton<TileModifierProvider>(injectionBinder);
 		}
 
 		public override void SetupCommandBindings(ICommandBinder commandBinder)
 		{
 			base.SetupCommandBindings(commandBinder);
+			// The wall's layout.
+			commandBinder.Bind<UpdateFortificationSignal>().To<UpdateFortificationCommand>();
+			commandBinder.Bind<ParseFortificationTileListSignal>().To<ParseFortificationTileListCommand>();
+
 			commandBinder.Bind<OpenUpgradeDialogSignal>().To<OpenUpgradeDialogCommand>();
 			commandBinder.Bind<OpenDemolishDialogSignal>().To<OpenDemolishDialogCommand>();
 			commandBinder.Bind<OpenRepairDialogSignal>().To<OpenRepairDialogCommand>();

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using com.elroria.warlands.gameplay.gameEntity.entities.area;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.location.vos;
+using com.elroria.warlands.network.messageHandling.signal;
+using Core.Net;
+using Gen.Com.Elroria.Warlands.Base.Data.Area;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
+using SilentOrbit.ProtocolBuffers;
+using UnityEngine;
+using Status = Gen.Com.Elroria.Warlands.Base.Data.Area.DataConstructionStatusNetwork.DataConstructionStatusType;
+
+namespace Tests.Castle
+{
+	/// <summary>
+	/// The own castle of a started program with balancing buildings of its own (the program's data
+	/// has none yet) and the keep, gate, wall, moat and six towers of a castle of one full sector.
+	/// </summary>
+	internal static class Castle
+	{
+		public const int Keep = 9001, Gate = 9002, Wall = 9003, Wall2 = 9004, Moat = 9005, Tower = 9006, Farm = 9010, Farm2 = 9011;
+
+		public static AreaEntity Start(GameSession game)
+		{
+			var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Keep, Name = "keep", Group = "Defence" });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Gate, Name = "gatehouse", Group = "Defence" });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Wall, Name = "wall", Group = "Defence", UpgradeBuildingID = Wall2 });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Wall2, Name = "wall", Group = "Defence", Level = 2 });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Moat, Name = "moat", Group = "Defence" });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Tower, Name = "tower", Group = "Defence" });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Group = "Production", Width = 5, Height = 5, Moveable = true, UpgradeBuildingID = Farm2 });
+			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm2, Name = "farm", Group = "Production", Width = 5, Height = 5, Moveable = true, Level = 2 });
+			game.Binder.Unbind<BalancingXmlModel>();
+			game.Binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
+			AreaEntity area = game.Get<IGameEntityModelReader>().OwnActiveArea;
+			var fortifications = new List<BuildingVO>();
+			int id = 1;
+			foreach (int xmlId in new[] { Keep, Gate, Wall, Moat, Tower, Tower, Tower, Tower, Tower, Tower })
+				fortifications.Add(Vo(game, xmlId, id++));
+			area.AddFortifications(fortifications);
+			return area;
+		}
+
+		public static BuildingVO Vo(GameSession game, int xmlId, int id = -1)
+		{
+			return new BuildingVO(game.Get<BalancingXmlModel>().GetItemVO<BuildingItemXmlNodeVo>(xmlId), id);
+		}
+
+		public static DataIBuildingViewNetwork Server(int id, int xmlId, int x, int y, Status status = Status.READY)
+		{
+			return new DataIBuildingViewNetwork { Id = id, XmlId = xmlId, X = x, Y = y, BuildingState = new DataConstructionStatusNetwork { Value = status } };
+		}
+
+		public static DataStatusCodeNetwork Ok
+		{
+			get { return new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK }; }
+		}
+
+		/// <summary> A server reply as the connection hands it on, then a frame. </summary>
+		public static void Reply(GameSession game, DataMobileCommandNetwork.DataMobileCommandType command, IProtoBuf reply)
+		{
+			game.Get<LohmClientResponseSignal>().Dispatch(new BinaryServerCommand((int)command, ((dynamic)reply).ToBytes()));
+			EngineLoop.RunFrame();
+		}
+
+		/// <summary> Runs frames until the stand-in logged the request and the client ran its reply's response command. </summary>
+		public static void AwaitRequest(GameSession game, DataMobileCommandNetwork.DataMobileCommandType command, string responseCommand)
+		{
+			game.RunUntil(() => game.ServerLogged("request " + (int)command + " (" + command + ")") && game.Logged("-> " + responseCommand));
+		}
+	}
+}
