@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
+using com.elroria.warlands.gameplay.gameEntity.items;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
@@ -18,10 +20,12 @@ namespace Tests.Castle
 {
 	/// <summary>
 	/// The own castle of a started program with balancing buildings of its own (the program's data
-	/// has none yet) and the keep, gate, wall, moat and six towers of a castle of one full sector.
+	/// has none yet) and the keep, gate, wall, moat and six towers of a castle of one full sector,
+	/// once its managers have started.
 	/// </summary>
 	internal static class Castle
 	{
+		const int PremiumSkipTime = 101100062, Gems = 101100000, PlayerLevel = 101100058;
 		public const int Keep = 9001, Gate = 9002, Wall = 9003, Wall2 = 9004, Moat = 9005, Tower = 9006, Farm = 9010, Farm2 = 9011;
 
 		public static AreaEntity Start(GameSession game)
@@ -35,14 +39,23 @@ namespace Tests.Castle
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Tower, Name = "tower", Group = "Defence" });
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Group = "Production", Width = 5, Height = 5, Moveable = true, UpgradeBuildingID = Farm2 });
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm2, Name = "farm", Group = "Production", Width = 5, Height = 5, Moveable = true, Level = 2 });
+			items.Properties.Add(new PropertyItemXmlNodeVO { Id = PremiumSkipTime, DefaultValue = 60 });
 			game.Binder.Unbind<BalancingXmlModel>();
 			game.Binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
 			AreaEntity area = game.Get<IGameEntityModelReader>().OwnActiveArea;
+			// The area's build speed and free skip time, the player's gems and level, which the
+			// server's entities bring.
+			area.Inventory.AddItem(new InventoryItem(101100035, 0));
+			area.Inventory.AddItem(new InventoryItem(101100064, 0));
+			game.Get<IGameEntityModelReader>().OwnPlayer.Inventory.AddItem(new InventoryItem(Gems, 1000));
+			game.Get<IGameEntityModelReader>().OwnPlayer.Inventory.AddItem(new InventoryItem(PlayerLevel, 1));
 			var fortifications = new List<BuildingVO>();
 			int id = 1;
 			foreach (int xmlId in new[] { Keep, Gate, Wall, Moat, Tower, Tower, Tower, Tower, Tower, Tower })
 				fortifications.Add(Vo(game, xmlId, id++));
 			area.AddFortifications(fortifications);
+			// The castle's managers start (and lay out the wall) at the next frame.
+			EngineLoop.RunFrames(2);
 			return area;
 		}
 
@@ -59,6 +72,11 @@ namespace Tests.Castle
 		public static DataStatusCodeNetwork Ok
 		{
 			get { return new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK }; }
+		}
+
+		public static DataStatusCodeNetwork Error
+		{
+			get { return new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.ERROR_UNDEFINED }; }
 		}
 
 		/// <summary> A server reply as the connection hands it on, then a frame. </summary>

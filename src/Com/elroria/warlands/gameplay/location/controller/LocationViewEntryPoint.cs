@@ -95,6 +95,7 @@ namespace com.elroria.warlands.gameplay.location.controller
 		public com.elroria.warlands.gameplay.location.signals.camera.LocationCameraMoveToWorldPositionSignal LocationCameraMoveToWorldPositionSignal;
 		public com.elroria.warlands.gameplay.location.signals.camera.LocationCameraMoveToBuildingSignal LocationCameraMoveToBuildingSignal;
 		public com.elroria.warlands.gameplay.location.signals.expansion.HideExpansionArrowsSignal HideExpansionArrowsSignal;
+		public com.elroria.warlands.gameplay.location.signals.request.AddExpansionRequestSignal AddExpansionRequestSignal;
 		public com.elroria.warlands.gameplay.factions.signal.FactionChangeResponseSignal FactionChangeResponseSignal;
 		public com.elroria.warlands.gameplay.progressTracking.signal.ConstructionFinishedSignal ConstructionFinishedSignal;
 		public com.elroria.warlands.gameplay.location.signals.building.SelectBuildingSignal SelectBuildingSignal;
@@ -128,6 +129,7 @@ namespace com.elroria.warlands.gameplay.location.controller
 		public BuildingInteractionGoManager BuildingInteractionGoManager { get; private set; }
 		public BuildingLocationGOManager BuildingLocationGoManager { get; private set; }
 		public FortificationGOManager FortificationGoManager { get; private set; }
+		public com.elroria.warlands.gameplay.location.components.expansion.ExpansionGOManager ExpansionGoManager { get; private set; }
 		public com.elroria.warlands.gameplay.people.comonents.PeopleGOManager PeopleGoManager { get; private set; }
 		public com.elroria.warlands.gameplay.location.components.buildings.BuildingDataProvider BuildingDataProvider { get; private set; }
 		/// <summary>
@@ -236,6 +238,7 @@ namespace com.elroria.warlands.gameplay.location.controller
 			LocationCameraMoveToBuildingSignal = injectionBinder.GetInstance<LocationCameraMoveToBuildingSignal>();
 
 			HideExpansionArrowsSignal = injectionBinder.GetInstance<HideExpansionArrowsSignal>();
+			AddExpansionRequestSignal = injectionBinder.GetInstance<com.elroria.warlands.gameplay.location.signals.request.AddExpansionRequestSignal>();
 			FactionChangeResponseSignal = injectionBinder.GetInstance<FactionChangeResponseSignal>();
 			ConstructionFinishedSignal = injectionBinder.GetInstance<ConstructionFinishedSignal>();
 			SelectBuildingSignal = injectionBinder.GetInstance<SelectBuildingSignal>();
@@ -303,6 +306,9 @@ namespace com.elroria.warlands.gameplay.location.controller
 
 			FortificationGoManager = new GameObject("Fortification Manager").AddComponent<FortificationGOManager>();
 			FortificationGoManager.transform.parent = transform;
+
+			ExpansionGoManager = new GameObject("Expansion Manager").AddComponent<com.elroria.warlands.gameplay.location.components.expansion.ExpansionGOManager>();
+			ExpansionGoManager.transform.parent = transform;
 
 			// This manager is exposed as BuildingInteractionGoManager but its game object is named
 			// "Selection Manager" in the hierarchy.

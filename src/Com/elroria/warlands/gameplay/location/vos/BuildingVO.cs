@@ -32,7 +32,18 @@ namespace com.elroria.warlands.gameplay.location.vos
 
         public IntVector2 Coordinates { get; set; }
 
-        public IntVector2 ServerCoordinates { get; set; }
+        /// <summary>
+        /// The server's cells of the area start ServerCoordinatesOffset cells before the client's
+        /// grid on both axes (as ParseBuildingsCommand reads the ground items), so these are the
+        /// coordinates moved by that offset; setting them moves the building.
+        /// </summary>
+        public IntVector2 ServerCoordinates
+        {
+            get { return Coordinates + new IntVector2(ServerCoordinatesOffset, ServerCoordinatesOffset); }
+            set { Coordinates = value - new IntVector2(ServerCoordinatesOffset, ServerCoordinatesOffset); }
+        }
+
+        public const int ServerCoordinatesOffset = 180;
 
         public BuildingStatus BuildingStatus { get; set; }
 

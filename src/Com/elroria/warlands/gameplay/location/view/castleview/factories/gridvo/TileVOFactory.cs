@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.elroria.warlands.gameplay.configuration;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.location.view.castleview.factories.tilevo;
 using com.elroria.warlands.gameplay.location.vos;
@@ -58,16 +59,19 @@ namespace com.elroria.warlands.gameplay.location.view.castleview.factories.gridv
 
         /// <summary>
         /// The explored width of each row from the origin, down to the first row without one; a row
-        /// is taken no wider than the one above, so the ring stays a staircase.
+        /// is taken no wider than the one above, so the ring stays a staircase. The cells are read
+        /// within the whole grid (as PlaceBuildingCommand does), since the maximal field expansions
+        /// count a half sector's extent the other way round from the cells it opens.
         /// </summary>
         private static List<int> GetRowWidths(IAreaExpansionModel grid)
         {
             var widths = new List<int>();
-            int maxWidth = grid.MaximalHorizontalFieldExpansion;
-            for (int y = 0; y < grid.MaximalVerticalFieldExpansion; y++)
+            LocationViewConfiguration config = GameConfigurations.Instance.LocationViewConfiguration;
+            int extent = config.MaximumExpansions * config.ExpansionSizeLong;
+            for (int y = 0; y < extent; y++)
             {
                 int width = 0;
-                while (width < maxWidth && grid.IsExplored(width, y))
+                while (width < extent && grid.IsExplored(width, y))
                     width++;
                 if (width == 0)
                     break;

@@ -1,0 +1,157 @@
+using System.Collections.Generic;
+using com.elroria.warlands.audio.components;
+using com.elroria.warlands.gameplay.gameEntity.entities.area;
+using com.elroria.warlands.gameplay.location.controller;
+using com.elroria.warlands.gameplay.location.enums;
+using com.elroria.warlands.gameplay.location.helpers;
+using com.elroria.warlands.gameplay.location.signals.building;
+using com.elroria.warlands.gameplay.location.signals.fortification;
+using com.elroria.warlands.gameplay.location.signals.ui;
+using com.elroria.warlands.gameplay.location.view.signals;
+using com.elroria.warlands.gameplay.location.view.UI.placment;
+using com.elroria.warlands.gameplay.location.view.UI.upgrade;
+using com.elroria.warlands.gameplay.location.vos;
+using com.elroria.warlands.uiSystem;
+using com.elroria.warlands.utils;
+using com.elroria.warlands.utils.helpers;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Clicker;
+using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
+using Gen.Com.Elroria.Warlands.Protocol.Request.Minuteskip;
+using UnityEngine;
+using Xunit;
+using Command = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
+using Status = Gen.Com.Elroria.Warlands.Base.Data.Area.DataConstructionStatusNetwork.DataConstructionStatusType;
+
+namespace Tests.Castle
+{
+	public class BuildingJobsTests
+	{
+		/// <summary>
+		/// A building placed from the build menu is bought with the placement panel's confirm
+		/// button; the accepted reply builds it where the server put it and the castle shows it.
+		/// Dropped elsewhere after a drag, it is moved, and the accepted reply moves it there.
+		/// </summary>
+		[Fact]
+		public void ABuildingIsPlacedBoughtAndMoved()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				AreaEntity area = Castle.Start(game);
+				int areaId = area.GameEntityToken.EntityId;
+				var placed = new List<bool>();
+				game.Get<LocationPlaceBuildingSignal>().Dispatch(Castle.Vo(game, Castle.Farm), area, placed.Add);
+				EngineLoop.RunFrames(2);
+				Object.FindObjectOfType<BuildingPlacmentPanelView>().UI_ConfirmClicked();
+				Assert.Equal(new[] { true }, placed);
+				Castle.AwaitRequest(game, Command.BuyBuilding, "BuyBuildingResponseCommand");
+
+				// The sound of the placed building needs the start scene's audio player, which is not
+				// there: that fails after the castle took the building.
+				System.Exception missingAudio = Record.Exception(() => Castle.Reply(game, Command.BuyBuilding,
+					new ResponseBuyBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm, 180, 180, Status.BUILD_IN_PROGRESS) }));
+				Assert.True(missingAudio == null || missingAudio is System.NullReferenceException && Singleton<AudioPlayer>.Instance == null);
+				BuildingVO farm = area.GetConstruction(ConstructionType.Building, 21);
+				Assert.Equal(new IntVector2(0, 0), farm.Coordinates);
+				Assert.Equal(BuildingStatus.BuildInProgress, farm.BuildingStatus);
+				var buildings = Object.FindObjectOfType<LocationViewEntryPoint>().BuildingLocationGoManager;
+				Assert.NotNull(buildings.GetBuildingToId(21));
+
+				// Selected as a tap selects it; the ring menu that opens with it has no parts in its
+				// blank view (it fails after the selection) and is closed again.
+				Record.Exception(() => game.Get<SelectBuildingSignal>().Dispatch(farm));
+				game.Get<ClosePanelSignal>().Dispatch(new ScreenIdentifier("LocationRingMenuPanel"));
+				EngineLoop.RunFrame();
+				BuildingInteractionVO dragged = BuildingInteractionVO.FromBuildingVO(farm);
+				dragged.Coordinates = new IntVector2(10, 5);
+				game.Get<MoveBuildingSignal>().Dispatch(dragged);
+				Castle.AwaitRequest(game, Command.MoveBuilding, "MoveBuildingResponseCommand");
+				Castle.Reply(game, Command.MoveBuilding, new ResponseMoveBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm, 190, 185) });
+				Assert.Equal(new IntVector2(10, 5), area.GetConstruction(ConstructionType.Building, 21).Coordinates);
+				Assert.Same(area.GetConstruction(ConstructionType.Building, 21), area.GetConstruction(new IntVector2(12, 7)));
+				Assert.Null(area.GetConstruction(new IntVector2(1, 1)));
+				Assert.Equal(CoordinatesHelper.GridToWorldPosition(new IntVector2(10, 5)), buildings.GetBuildingToId(21).transform.position);
+			}
+		}
+
+		/// <summary>
+		/// The ring menu's upgrade opens the upgrade dialog; its upgrade button asks the server to
+		/// upgrade the building, its upgrade-at-once button the wall (the wall's own request); the
+		/// accepted replies change both to their next level.
+		/// </summary>
+		[Fact]
+		public void TheUpgradeDialogUpgradesABuildingAndTheWall()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				AreaEntity area = Castle.Start(game);
+				int areaId = area.GameEntityToken.EntityId;
+				area.Build(Castle.Vo(game, Castle.Farm, 21));
+
+				game.Get<OpenUpgradeDialogSignal>().Dispatch(area.GetConstruction(ConstructionType.Building, 21));
+				EngineLoop.RunFrames(2);
+				Object.FindObjectOfType<UpgradeDialogView>().UI_UpgradeClicked();
+				Castle.AwaitRequest(game, Command.UpgradeBuilding, "AreaBuildingsResponseCommand`1");
+				Castle.Reply(game, Command.UpgradeBuilding, new ResponseUpgradeBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm2, 180, 180, Status.UPGRADE_IN_PROGRESS) });
+				BuildingVO farm = area.GetConstruction(ConstructionType.Building, 21);
+				Assert.Equal(Castle.Farm2, farm.XmlID);
+				Assert.Equal(BuildingStatus.UpgradeInProgress, farm.BuildingStatus);
+
+				EngineLoop.RunFrames(2);
+				game.Get<OpenUpgradeDialogSignal>().Dispatch(area.WallVO);
+				EngineLoop.RunFrames(2);
+				Object.FindObjectOfType<UpgradeDialogView>().UI_InstantUpgradeClicked();
+				Castle.AwaitRequest(game, Command.UpgradeWall, "AreaBuildingsResponseCommand`1");
+				Castle.Reply(game, Command.UpgradeWall, new ResponseUpgradeWallNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(3, Castle.Wall2, 0, 0) });
+				Assert.Equal(Castle.Wall2, area.WallVO.XmlID);
+			}
+		}
+
+		/// <summary>
+		/// The replies to demolish, repair, repair all, the skips, the resource clicks and storing
+		/// run their response commands; accepted ones change the area's buildings, a stored one
+		/// leaves the area, and a refused one changes nothing.
+		/// </summary>
+		[Fact]
+		public void TheBuildingJobsRepliesUpdateTheArea()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				AreaEntity area = Castle.Start(game);
+				int areaId = area.GameEntityToken.EntityId;
+				for (int id = 21; id <= 23; id++)
+				{
+					BuildingVO farm = Castle.Vo(game, Castle.Farm, id);
+					farm.Coordinates = new IntVector2(5 * (id - 21), 10);
+					area.Build(farm);
+				}
+				System.Func<int, BuildingStatus> status = id => area.GetConstruction(ConstructionType.Building, id).BuildingStatus;
+
+				Castle.Reply(game, Command.DemolishBuilding, new ResponseDemolishBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm, 180, 190, Status.DEMOLISH_IN_PROGRESS) });
+				Assert.Equal(BuildingStatus.DemolishInProgress, status(21));
+				Castle.Reply(game, Command.ConstructionSkip, new ResponseConstructionSkipNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm, 180, 190, Status.DEMOLISHED) });
+				Assert.Equal(BuildingStatus.Demolished, status(21));
+				Castle.Reply(game, Command.RepairBuilding, new ResponseRepairBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(22, Castle.Farm, 185, 190, Status.REPAIR_IN_PROGRESS) });
+				Assert.Equal(BuildingStatus.RepairInProgress, status(22));
+				Castle.Reply(game, Command.MinuteSkipConstruction, new ResponseMinuteSkipConstructionNetwork { StatusCode = Castle.Ok, AreaId = areaId, BuildingView = Castle.Server(22, Castle.Farm, 185, 190) });
+				Assert.Equal(BuildingStatus.Ready, status(22));
+				Castle.Reply(game, Command.RepairAllBuildings, new ResponseRepairAllBuildingsNetwork
+				{
+					StatusCode = Castle.Ok, AreaId = areaId,
+					Buildings = new List<DataIBuildingViewNetwork> { Castle.Server(22, Castle.Farm, 185, 190, Status.REPAIR_IN_PROGRESS), Castle.Server(23, Castle.Farm, 190, 190, Status.REPAIR_IN_PROGRESS) }
+				});
+				Assert.Equal(new[] { BuildingStatus.RepairInProgress, BuildingStatus.RepairInProgress }, new[] { status(22), status(23) });
+				Castle.Reply(game, Command.RepairBuilding, new ResponseRepairBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(3, Castle.Wall, 0, 0, Status.REPAIR_IN_PROGRESS) });
+				Assert.Equal(BuildingStatus.RepairInProgress, area.WallVO.BuildingStatus);
+				Castle.Reply(game, Command.ResourceClicker, new ResponseResourceClickerNetwork { StatusCode = Castle.Ok });
+				Assert.True(game.Logged("ResponseResourceClickerNetwork) -> AreaBuildingsResponseCommand`1, status OK"));
+
+				Castle.Reply(game, Command.MoveToLocalInventory, new ResponseMoveToLocalInventoryNetwork { StatusCode = Castle.Error, AreaId = areaId, BuildingId = 23 });
+				Assert.NotNull(area.GetConstruction(ConstructionType.Building, 23));
+				Castle.Reply(game, Command.MoveToLocalInventory, new ResponseMoveToLocalInventoryNetwork { StatusCode = Castle.Ok, AreaId = areaId, BuildingId = 23 });
+				Assert.Null(area.GetConstruction(ConstructionType.Building, 23));
+				Assert.Null(area.GetConstruction(new IntVector2(12, 12)));
+			}
+		}
+	}
+}
