@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.Reflection;
+using com.elroria.warlands.gameplay.balancing;
 using com.elroria.warlands.gameplay.balancing.model;
+using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
 using com.elroria.warlands.gameplay.gameEntity.items;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
@@ -26,7 +29,7 @@ namespace Tests.Castle
 	internal static class Castle
 	{
 		const int PremiumSkipTime = 101100062, Gems = 101100000, PlayerLevel = 101100058;
-		public const int Keep = 9001, Gate = 9002, Wall = 9003, Wall2 = 9004, Moat = 9005, Tower = 9006, Farm = 9010, Farm2 = 9011;
+		public const int MinuteSkip = 9100, Keep = 9001, Gate = 9002, Wall = 9003, Wall2 = 9004, Moat = 9005, Tower = 9006, Farm = 9010, Farm2 = 9011;
 
 		public static AreaEntity Start(GameSession game)
 		{
@@ -40,15 +43,21 @@ namespace Tests.Castle
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Group = "Production", Width = 5, Height = 5, Moveable = true, UpgradeBuildingID = Farm2 });
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm2, Name = "farm", Group = "Production", Width = 5, Height = 5, Moveable = true, Level = 2 });
 			items.Properties.Add(new PropertyItemXmlNodeVO { Id = PremiumSkipTime, DefaultValue = 60 });
+			items.MinuteSkipItems.Add(new MinuteSkipXmlNodeVO { Id = MinuteSkip, Name = "minute_skip_5", SkipTime = 300 });
+			var balancing = new BalancingXmlModel(items);
 			game.Binder.Unbind<BalancingXmlModel>();
-			game.Binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
+			game.Binder.Bind<BalancingXmlModel>().ToValue(balancing);
+			// The own player, made at login, keeps the balancing it was made with.
+			PlayerEntity player = game.Get<IGameEntityModelReader>().OwnPlayer;
+			typeof(PlayerEntity).GetField("balancingXmlModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(player, balancing);
 			AreaEntity area = game.Get<IGameEntityModelReader>().OwnActiveArea;
-			// The area's build speed and free skip time, the player's gems and level, which the
-			// server's entities bring.
+			// The area's build speed and free skip time, the player's gems, level and minute skips,
+			// which the server's entities bring.
 			area.Inventory.AddItem(new InventoryItem(101100035, 0));
 			area.Inventory.AddItem(new InventoryItem(101100064, 0));
-			game.Get<IGameEntityModelReader>().OwnPlayer.Inventory.AddItem(new InventoryItem(Gems, 1000));
-			game.Get<IGameEntityModelReader>().OwnPlayer.Inventory.AddItem(new InventoryItem(PlayerLevel, 1));
+			player.Inventory.AddItem(new InventoryItem(Gems, 1000));
+			player.Inventory.AddItem(new InventoryItem(PlayerLevel, 1));
+			player.Inventory.AddItem(new InventoryItem(MinuteSkip, 2));
 			var fortifications = new List<BuildingVO>();
 			int id = 1;
 			foreach (int xmlId in new[] { Keep, Gate, Wall, Moat, Tower, Tower, Tower, Tower, Tower, Tower })
@@ -89,7 +98,7 @@ namespace Tests.Castle
 		/// <summary> Runs frames until the stand-in logged the request and the client ran its reply's response command. </summary>
 		public static void AwaitRequest(GameSession game, DataMobileCommandNetwork.DataMobileCommandType command, string responseCommand)
 		{
-			game.RunUntil(() => game.ServerLogged("request " + (int)command + " (" + command + ")") && game.Logged("-> " + responseCommand));
+			game.RunUntil(() => game.ServerLogged("request " + (int)command + " (" + command + ")") && game.Logged("(Response" + command + "Network) -> " + responseCommand));
 		}
 	}
 }

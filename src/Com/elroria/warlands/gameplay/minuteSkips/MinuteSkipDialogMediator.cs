@@ -49,7 +49,7 @@ namespace com.elroria.warlands.gameplay.minuteSkips
         {
             if (line < 0 || line >= skipItems.Count || CurrentProperties.TrackingVOReader == null)
                 return;
-            AreaEntity area = GameEntityModelReader.GetAreaForKingdomOrCurrent(CurrentProperties.TrackingVOReader.KingdomType) ?? GameEntityModelReader.OwnActiveArea;
+            AreaEntity area = GameEntityModelReader.GetAreaForKingdom(CurrentProperties.TrackingVOReader.KingdomType) ?? GameEntityModelReader.OwnActiveArea;
             SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.MinuteSkipConstruction,
                 new RequestMinuteSkipConstructionNetwork { AreaId = area.GameEntityToken.EntityId, MinuteSkipId = skipItems[line].Key.Id, Amount = 1 },
                 new LockConditionVO(GameLockBehaviourType.Lock));
