@@ -12,7 +12,8 @@ namespace com.elroria.warlands.gameplay.timeMissions
     /// <summary>
     /// Lists the missions of the chosen category from the model (collectable first, then those in
     /// progress, then those to start) and keeps the list up to date with the missions update. A
-    /// mission to start is started, one in progress is skipped.
+    /// mission to start is started, one in progress is skipped; neither request has a reply of its
+    /// own (the protocol has none), the missions update tells the outcome, so neither locks.
     /// </summary>
     public class TimeMissionListDialogMediator : ADialogMediator<TimeMissionListDialogView, TimeMissionsListDialogPropertiesVO>
     {
@@ -60,12 +61,12 @@ namespace com.elroria.warlands.gameplay.timeMissions
             if (mission.Status == DataMissionStatusType.ACCEPTABLE)
             {
                 SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.StartTimeMission,
-                    new RequestStartTimeMissionNetwork { MissionId = mission.Id }, new LockConditionVO(GameLockBehaviourType.Lock));
+                    new RequestStartTimeMissionNetwork { MissionId = mission.Id }, new LockConditionVO(GameLockBehaviourType.IgnoreLock));
             }
             else if (mission.Status == DataMissionStatusType.IN_PROGRESS)
             {
                 SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.SkipSingleTimeMission,
-                    new RequestSkipSingleTimeMissionNetwork { MissionId = mission.Id }, new LockConditionVO(GameLockBehaviourType.Lock));
+                    new RequestSkipSingleTimeMissionNetwork { MissionId = mission.Id }, new LockConditionVO(GameLockBehaviourType.IgnoreLock));
             }
         }
     }
