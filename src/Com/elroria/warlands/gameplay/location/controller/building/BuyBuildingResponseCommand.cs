@@ -8,6 +8,7 @@ using com.elroria.warlands.gameplay.location.vos;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.progressTracking.enums;
 using com.elroria.warlands.gameplay.progressTracking.signal;
+using com.elroria.warlands.utils.helpers;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 
@@ -51,7 +52,7 @@ namespace com.elroria.warlands.gameplay.location.controller.building
 				}
 				else
 				{
-					building.ServerCoordinates = new com.elroria.warlands.utils.helpers.IntVector2(MessageObject.Building.X, MessageObject.Building.Y);
+					building.ServerCoordinates = new IntVector2(MessageObject.Building.X, MessageObject.Building.Y);
 					area.Build(building);
 					BuildingPlacedSignal.Dispatch(building);
 				}
