@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: Resources, assets (blank placeholders) and PlayerPrefs kept in a file.
 // Loads never fail: a prefab is a new empty GameObject, a texture/sprite/clip an empty asset. Data
 // the project ships is read from <base directory>/Resources/<path>.json (ScriptableObject) or
-// <path>.txt/.json/.xml/.bytes (TextAsset).
+// <path>.txt/.json/.xml/.bytes (TextAsset), and a prefab from <base directory>/Resources/Prefabs/<path>.json
+// (see SceneObjects).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -77,6 +78,9 @@ namespace UnityEngine
 				Lifecycle.Invoke(so, "OnEnable");
 				return so;
 			}
+			string prefabFile = Path.Combine(Root, "Prefabs", path.Replace('\\', '/') + ".json");
+			if ((type == typeof(Object) || type == typeof(GameObject)) && File.Exists(prefabFile))
+				return SceneObjects.MakePrefab(prefabFile);
 			return Placeholder(type, name);
 		}
 

@@ -49,13 +49,13 @@ namespace Tests.Castle
 				// The sound of the placed building needs the start scene's audio player, which is not
 				// there: that fails after the castle took the building.
 				System.Exception missingAudio = Record.Exception(() => Castle.Reply(game, Command.BuyBuilding,
-					new ResponseBuyBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm, 180, 180, Status.BUILD_IN_PROGRESS) }));
+					new ResponseBuyBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(9021, Castle.Farm, 190, 194, Status.BUILD_IN_PROGRESS) }));
 				Assert.True(missingAudio == null || missingAudio is System.NullReferenceException && Singleton<AudioPlayer>.Instance == null);
-				BuildingVO farm = area.GetConstruction(ConstructionType.Building, 21);
-				Assert.Equal(new IntVector2(0, 0), farm.Coordinates);
+				BuildingVO farm = area.GetConstruction(ConstructionType.Building, 9021);
+				Assert.Equal(new IntVector2(10, 14), farm.Coordinates);
 				Assert.Equal(BuildingStatus.BuildInProgress, farm.BuildingStatus);
 				var buildings = Object.FindObjectOfType<LocationViewEntryPoint>().BuildingLocationGoManager;
-				Assert.NotNull(buildings.GetBuildingToId(21));
+				Assert.NotNull(buildings.GetBuildingToId(9021));
 
 				// Selected as a tap selects it; the ring menu that opens with it has no parts in its
 				// blank view (it fails after the selection) and is closed again.
@@ -63,14 +63,14 @@ namespace Tests.Castle
 				game.Get<ClosePanelSignal>().Dispatch(new ScreenIdentifier("LocationRingMenuPanel"));
 				EngineLoop.RunFrame();
 				BuildingInteractionVO dragged = BuildingInteractionVO.FromBuildingVO(farm);
-				dragged.Coordinates = new IntVector2(10, 5);
+				dragged.Coordinates = new IntVector2(14, 14);
 				game.Get<MoveBuildingSignal>().Dispatch(dragged);
 				Castle.AwaitRequest(game, Command.MoveBuilding, "MoveBuildingResponseCommand");
-				Castle.Reply(game, Command.MoveBuilding, new ResponseMoveBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm, 190, 185) });
-				Assert.Equal(new IntVector2(10, 5), area.GetConstruction(ConstructionType.Building, 21).Coordinates);
-				Assert.Same(area.GetConstruction(ConstructionType.Building, 21), area.GetConstruction(new IntVector2(12, 7)));
-				Assert.Null(area.GetConstruction(new IntVector2(1, 1)));
-				Assert.Equal(CoordinatesHelper.GridToWorldPosition(new IntVector2(10, 5)), buildings.GetBuildingToId(21).transform.position);
+				Castle.Reply(game, Command.MoveBuilding, new ResponseMoveBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(9021, Castle.Farm, 194, 194) });
+				Assert.Equal(new IntVector2(14, 14), area.GetConstruction(ConstructionType.Building, 9021).Coordinates);
+				Assert.Same(area.GetConstruction(ConstructionType.Building, 9021), area.GetConstruction(new IntVector2(16, 16)));
+				Assert.Null(area.GetConstruction(new IntVector2(11, 15)));
+				Assert.Equal(CoordinatesHelper.GridToWorldPosition(new IntVector2(14, 14)), buildings.GetBuildingToId(9021).transform.position);
 			}
 		}
 
@@ -86,14 +86,16 @@ namespace Tests.Castle
 			{
 				AreaEntity area = Castle.Start(game);
 				int areaId = area.GameEntityToken.EntityId;
-				area.Build(Castle.Vo(game, Castle.Farm, 21));
+				BuildingVO built = Castle.Vo(game, Castle.Farm, 9021);
+				built.Coordinates = new IntVector2(10, 14);
+				area.Build(built);
 
-				game.Get<OpenUpgradeDialogSignal>().Dispatch(area.GetConstruction(ConstructionType.Building, 21));
+				game.Get<OpenUpgradeDialogSignal>().Dispatch(area.GetConstruction(ConstructionType.Building, 9021));
 				EngineLoop.RunFrames(2);
 				Object.FindObjectOfType<UpgradeDialogView>().UI_UpgradeClicked();
 				Castle.AwaitRequest(game, Command.UpgradeBuilding, "AreaBuildingsResponseCommand`1");
-				Castle.Reply(game, Command.UpgradeBuilding, new ResponseUpgradeBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm2, 180, 180, Status.UPGRADE_IN_PROGRESS) });
-				BuildingVO farm = area.GetConstruction(ConstructionType.Building, 21);
+				Castle.Reply(game, Command.UpgradeBuilding, new ResponseUpgradeBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(9021, Castle.Farm2, 190, 194, Status.UPGRADE_IN_PROGRESS) });
+				BuildingVO farm = area.GetConstruction(ConstructionType.Building, 9021);
 				Assert.Equal(Castle.Farm2, farm.XmlID);
 				Assert.Equal(BuildingStatus.UpgradeInProgress, farm.BuildingStatus);
 
@@ -102,7 +104,7 @@ namespace Tests.Castle
 				EngineLoop.RunFrames(2);
 				Object.FindObjectOfType<UpgradeDialogView>().UI_InstantUpgradeClicked();
 				Castle.AwaitRequest(game, Command.UpgradeWall, "AreaBuildingsResponseCommand`1");
-				Castle.Reply(game, Command.UpgradeWall, new ResponseUpgradeWallNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(3, Castle.Wall2, 0, 0) });
+				Castle.Reply(game, Command.UpgradeWall, new ResponseUpgradeWallNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(area.WallVO.ID, Castle.Wall2, 0, 0) });
 				Assert.Equal(Castle.Wall2, area.WallVO.XmlID);
 			}
 		}
@@ -119,38 +121,38 @@ namespace Tests.Castle
 			{
 				AreaEntity area = Castle.Start(game);
 				int areaId = area.GameEntityToken.EntityId;
-				for (int id = 21; id <= 23; id++)
+				for (int id = 9021; id <= 9023; id++)
 				{
 					BuildingVO farm = Castle.Vo(game, Castle.Farm, id);
-					farm.Coordinates = new IntVector2(5 * (id - 21), 10);
+					farm.Coordinates = new IntVector2(5 * (id - 9021), 14);
 					area.Build(farm);
 				}
 				System.Func<int, BuildingStatus> status = id => area.GetConstruction(ConstructionType.Building, id).BuildingStatus;
 
-				Castle.Reply(game, Command.DemolishBuilding, new ResponseDemolishBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm, 180, 190, Status.DEMOLISH_IN_PROGRESS) });
-				Assert.Equal(BuildingStatus.DemolishInProgress, status(21));
-				Castle.Reply(game, Command.ConstructionSkip, new ResponseConstructionSkipNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(21, Castle.Farm, 180, 190, Status.DEMOLISHED) });
-				Assert.Equal(BuildingStatus.Demolished, status(21));
-				Castle.Reply(game, Command.RepairBuilding, new ResponseRepairBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(22, Castle.Farm, 185, 190, Status.REPAIR_IN_PROGRESS) });
-				Assert.Equal(BuildingStatus.RepairInProgress, status(22));
-				Castle.Reply(game, Command.MinuteSkipConstruction, new ResponseMinuteSkipConstructionNetwork { StatusCode = Castle.Ok, AreaId = areaId, BuildingView = Castle.Server(22, Castle.Farm, 185, 190) });
-				Assert.Equal(BuildingStatus.Ready, status(22));
+				Castle.Reply(game, Command.DemolishBuilding, new ResponseDemolishBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(9021, Castle.Farm, 180, 194, Status.DEMOLISH_IN_PROGRESS) });
+				Assert.Equal(BuildingStatus.DemolishInProgress, status(9021));
+				Castle.Reply(game, Command.ConstructionSkip, new ResponseConstructionSkipNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(9021, Castle.Farm, 180, 194, Status.DEMOLISHED) });
+				Assert.Equal(BuildingStatus.Demolished, status(9021));
+				Castle.Reply(game, Command.RepairBuilding, new ResponseRepairBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(9022, Castle.Farm, 185, 194, Status.REPAIR_IN_PROGRESS) });
+				Assert.Equal(BuildingStatus.RepairInProgress, status(9022));
+				Castle.Reply(game, Command.MinuteSkipConstruction, new ResponseMinuteSkipConstructionNetwork { StatusCode = Castle.Ok, AreaId = areaId, BuildingView = Castle.Server(9022, Castle.Farm, 185, 194) });
+				Assert.Equal(BuildingStatus.Ready, status(9022));
 				Castle.Reply(game, Command.RepairAllBuildings, new ResponseRepairAllBuildingsNetwork
 				{
 					StatusCode = Castle.Ok, AreaId = areaId,
-					Buildings = new List<DataIBuildingViewNetwork> { Castle.Server(22, Castle.Farm, 185, 190, Status.REPAIR_IN_PROGRESS), Castle.Server(23, Castle.Farm, 190, 190, Status.REPAIR_IN_PROGRESS) }
+					Buildings = new List<DataIBuildingViewNetwork> { Castle.Server(9022, Castle.Farm, 185, 194, Status.REPAIR_IN_PROGRESS), Castle.Server(9023, Castle.Farm, 190, 194, Status.REPAIR_IN_PROGRESS) }
 				});
-				Assert.Equal(new[] { BuildingStatus.RepairInProgress, BuildingStatus.RepairInProgress }, new[] { status(22), status(23) });
-				Castle.Reply(game, Command.RepairBuilding, new ResponseRepairBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(3, Castle.Wall, 0, 0, Status.REPAIR_IN_PROGRESS) });
+				Assert.Equal(new[] { BuildingStatus.RepairInProgress, BuildingStatus.RepairInProgress }, new[] { status(9022), status(9023) });
+				Castle.Reply(game, Command.RepairBuilding, new ResponseRepairBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(area.WallVO.ID, Castle.Wall, 0, 0, Status.REPAIR_IN_PROGRESS) });
 				Assert.Equal(BuildingStatus.RepairInProgress, area.WallVO.BuildingStatus);
 				Castle.Reply(game, Command.ResourceClicker, new ResponseResourceClickerNetwork { StatusCode = Castle.Ok });
 				Assert.True(game.Logged("ResponseResourceClickerNetwork) -> AreaBuildingsResponseCommand`1, status OK"));
 
-				Castle.Reply(game, Command.MoveToLocalInventory, new ResponseMoveToLocalInventoryNetwork { StatusCode = Castle.Error, AreaId = areaId, BuildingId = 23 });
-				Assert.NotNull(area.GetConstruction(ConstructionType.Building, 23));
-				Castle.Reply(game, Command.MoveToLocalInventory, new ResponseMoveToLocalInventoryNetwork { StatusCode = Castle.Ok, AreaId = areaId, BuildingId = 23 });
-				Assert.Null(area.GetConstruction(ConstructionType.Building, 23));
-				Assert.Null(area.GetConstruction(new IntVector2(12, 12)));
+				Castle.Reply(game, Command.MoveToLocalInventory, new ResponseMoveToLocalInventoryNetwork { StatusCode = Castle.Error, AreaId = areaId, BuildingId = 9023 });
+				Assert.NotNull(area.GetConstruction(ConstructionType.Building, 9023));
+				Castle.Reply(game, Command.MoveToLocalInventory, new ResponseMoveToLocalInventoryNetwork { StatusCode = Castle.Ok, AreaId = areaId, BuildingId = 9023 });
+				Assert.Null(area.GetConstruction(ConstructionType.Building, 9023));
+				Assert.Null(area.GetConstruction(new IntVector2(11, 15)));
 			}
 		}
 	}

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using com.elroria.warlands.gameplay.balancing;
@@ -22,26 +23,30 @@ using Status = Gen.Com.Elroria.Warlands.Base.Data.Area.DataConstructionStatusNet
 namespace Tests.Castle
 {
 	/// <summary>
-	/// The own castle of a started program with balancing buildings of its own (the program's data
-	/// has none yet) and the keep, gate, wall, moat and six towers of a castle of one full sector,
-	/// once its managers have started.
+	/// The own castle of a started program (the stand-in's home area, with its keep and wall) with
+	/// what its balancing data lacks for the wall (gatehouse, tower and moat items) and the skips
+	/// (the skip price's time unit, a minute skip item), and the gatehouse, moat and six towers of a
+	/// castle of one full sector, once its managers have started.
 	/// </summary>
 	internal static class Castle
 	{
-		const int PremiumSkipTime = 101100062, Gems = 101100000, PlayerLevel = 101100058;
-		public const int MinuteSkip = 9100, Keep = 9001, Gate = 9002, Wall = 9003, Wall2 = 9004, Moat = 9005, Tower = 9006, Farm = 9010, Farm2 = 9011;
+		const int PremiumSkipTime = 101100062, Gems = 101100000, PlayerLevel = 101100058, BuildSpeed = 101100035, FreeSkipTime = 101100064;
+		public const int Keep = 102200000, Wall = 102200010, Wall2 = 102200011, Farm = 102200040, Farm2 = 102200041;
+		public const int Gate = 9002, Moat = 9005, Tower = 9006, MinuteSkip = 9100;
 
 		public static AreaEntity Start(GameSession game)
 		{
 			var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
-			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Keep, Name = "keep", Group = "Defence" });
+			ItemsXmlVO data = Resources.Load<ItemsXmlVO>("ItemsXml");
+			foreach (FieldInfo section in typeof(ItemsXmlVO).GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (section.GetValue(data) is IList from && section.GetValue(items) is IList to)
+					foreach (object item in from)
+						to.Add(item);
+			}
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Gate, Name = "gatehouse", Group = "Defence" });
-			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Wall, Name = "wall", Group = "Defence", UpgradeBuildingID = Wall2 });
-			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Wall2, Name = "wall", Group = "Defence", Level = 2 });
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Moat, Name = "moat", Group = "Defence" });
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Tower, Name = "tower", Group = "Defence" });
-			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Group = "Production", Width = 5, Height = 5, Moveable = true, UpgradeBuildingID = Farm2 });
-			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Farm2, Name = "farm", Group = "Production", Width = 5, Height = 5, Moveable = true, Level = 2 });
 			items.Properties.Add(new PropertyItemXmlNodeVO { Id = PremiumSkipTime, DefaultValue = 60 });
 			items.MinuteSkipItems.Add(new MinuteSkipXmlNodeVO { Id = MinuteSkip, Name = "minute_skip_5", SkipTime = 300 });
 			var balancing = new BalancingXmlModel(items);
@@ -52,15 +57,15 @@ namespace Tests.Castle
 			typeof(PlayerEntity).GetField("balancingXmlModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(player, balancing);
 			AreaEntity area = game.Get<IGameEntityModelReader>().OwnActiveArea;
 			// The area's build speed and free skip time, the player's gems, level and minute skips,
-			// which the server's entities bring.
-			area.Inventory.AddItem(new InventoryItem(101100035, 0));
-			area.Inventory.AddItem(new InventoryItem(101100064, 0));
+			// as the server's entities would bring them.
+			area.Inventory.AddItem(new InventoryItem(BuildSpeed, 1));
+			area.Inventory.AddItem(new InventoryItem(FreeSkipTime, 0));
 			player.Inventory.AddItem(new InventoryItem(Gems, 1000));
 			player.Inventory.AddItem(new InventoryItem(PlayerLevel, 1));
 			player.Inventory.AddItem(new InventoryItem(MinuteSkip, 2));
 			var fortifications = new List<BuildingVO>();
-			int id = 1;
-			foreach (int xmlId in new[] { Keep, Gate, Wall, Moat, Tower, Tower, Tower, Tower, Tower, Tower })
+			int id = 9001;
+			foreach (int xmlId in new[] { Gate, Moat, Tower, Tower, Tower, Tower, Tower, Tower })
 				fortifications.Add(Vo(game, xmlId, id++));
 			area.AddFortifications(fortifications);
 			// The castle's managers start (and lay out the wall) at the next frame.

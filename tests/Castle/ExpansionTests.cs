@@ -42,7 +42,7 @@ namespace Tests.Castle
 				Castle.Reply(game, Command.BuyExpansion, new ResponseBuyExpansionNetwork
 				{
 					StatusCode = Castle.Ok, AreaId = area.GameEntityToken.EntityId,
-					Expansion = Castle.Server(50, 102500023, 180, 200), Tower = Castle.Server(11, Castle.Tower, 0, 0)
+					Expansion = Castle.Server(50, 102500023, 180, 200), Tower = Castle.Server(9011, Castle.Tower, 0, 0)
 				});
 				Assert.Equal(3, area.ExpansionAmount);
 				Assert.True(area.IsExplored(new IntVector2(5, 35)));

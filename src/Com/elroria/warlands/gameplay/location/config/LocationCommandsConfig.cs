@@ -2,6 +2,7 @@ using com.elroria.warlands.buildings;
 using com.elroria.warlands.gameplay.helpers.factories;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.controller.building;
+using com.elroria.warlands.gameplay.location.view.UI.info;
 using com.elroria.warlands.gameplay.location.signals.building;
 using com.elroria.warlands.gameplay.location.signals.expansion;
 using com.elroria.warlands.gameplay.location.signals.fortification;
@@ -72,17 +73,21 @@ namespace com.elroria.warlands.gameplay.location.config
 			commandBinder.Bind<OpenRepairAllDialogSignal>().To<OpenRepairAllDialogCommand>();
 			commandBinder.Bind<OpenConstructionSkipConfirmationDialogSignal>().To<OpenConstructionSkipConfirmationDialogCommand>();
 			commandBinder.Bind<ParseBuildingsSignal>().To<ParseBuildingsCommand>();
+			commandBinder.Bind<AddExpansionsSignal>().To<AddExpansionsCommand>();
+			commandBinder.Bind<AddFortificationsSignal>().To<AddFortificationsCommand>();
+			commandBinder.Bind<AddBuildingsSignal>().To<AddBuildingsCommand>();
 			commandBinder.Bind<RepairBuildingSignal>().To<RepairBuildingCommand>();
 			commandBinder.Bind<LocationPlaceBuildingSignal>().To<PlaceBuildingCommand>();
 		}
 
 		/// <summary>
-		/// The replies to the building jobs: each building it carries goes through the area's
-		/// building update.
+		/// The GetArea reply, and the replies to the building jobs: each building they carry goes
+		/// through the area's building update.
 		/// </summary>
 		protected override void SetupServerCommandBindings()
 		{
 			base.SetupServerCommandBindings();
+			MapServerCommand<GetAreaNetworkResponseCommand>(DataMobileCommandType.GetArea);
 			MapServerCommand<BuyBuildingResponseCommand>(DataMobileCommandType.BuyBuilding);
 			MapServerCommand<MoveBuildingResponseCommand>(DataMobileCommandType.MoveBuilding);
 			MapServerCommand<BuyExpansionResponseCommand>(DataMobileCommandType.BuyExpansion);
@@ -100,6 +105,7 @@ namespace com.elroria.warlands.gameplay.location.config
 		public override void SetupMediatorBindings(IMediationBinder mediationBinder)
 		{
 			base.SetupMediatorBindings(mediationBinder);
+			mediationBinder.Bind<BuildingInfoDialogView>().To<BuildingInfoDialogMediator>();
 			mediationBinder.Bind<LocationRingMenuPanelView>().To<LocationRingMenuPanelMediator>();
 			mediationBinder.Bind<BuildMenuDialogView>().To<BuildMenuDialogMediator>();
 			// The screens the building jobs open.

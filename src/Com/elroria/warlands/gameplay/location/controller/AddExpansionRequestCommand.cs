@@ -48,8 +48,8 @@ namespace com.elroria.warlands.gameplay.location.controller
 			{
 				AreaId = GameEntityModelReader.OwnActiveArea.GameEntityToken.EntityId,
 				XmlId = ExpansionConverter.ExpansionDirectionToId(Direction),
-				ToXPos = Sector.x * sectorSize + BuildingVO.ServerCoordinatesOffset,
-				ToYPos = Sector.y * sectorSize + BuildingVO.ServerCoordinatesOffset,
+				ToXPos = Sector.x * sectorSize + BuildingVO.ServerGridOrigin,
+				ToYPos = Sector.y * sectorSize + BuildingVO.ServerGridOrigin,
 				BuyWithPremium = BalancingXmlModel.TryGetVOById(ExpansionXmlId, out expansion) && expansion.IsPremium
 			}, new LockConditionVO(GameLockBehaviourType.Lock));
 		}

@@ -10,8 +10,8 @@ namespace com.elroria.warlands.gameplay.location.controller
 {
 	/// <summary>
 	/// Buys the building that the player placed (or the fortification chosen in the build menu,
-	/// which has no place of its own) in the own active area, at its server coordinates; the game is
-	/// locked until the server answers.
+	/// which has no place of its own) in the own active area, at the server's cells of its place;
+	/// the game is locked until the server answers.
 	/// </summary>
 	public class BuyBuildingCommand : Command
 	{
@@ -30,8 +30,8 @@ namespace com.elroria.warlands.gameplay.location.controller
 			{
 				AreaId = GameEntityModelReader.OwnActiveArea.GameEntityToken.EntityId,
 				XmlId = Building.XmlID,
-				ToXPos = Building.ServerCoordinates.x,
-				ToYPos = Building.ServerCoordinates.y
+				ToXPos = Building.Coordinates.x + BuildingVO.ServerGridOrigin,
+				ToYPos = Building.Coordinates.y + BuildingVO.ServerGridOrigin
 			}, new LockConditionVO(GameLockBehaviourType.Lock));
 		}
 	}

@@ -10,7 +10,7 @@ namespace com.elroria.warlands.gameplay.location.controller
 {
 	/// <summary>
 	/// Moves a building of the own active area to where the player dropped it (its coordinates
-	/// hold the new place); the game is locked until the server answers.
+	/// hold the new place, sent as the server's cells); the game is locked until the server answers.
 	/// </summary>
 	public class MoveBuildingCommand : Command
 	{
@@ -29,8 +29,8 @@ namespace com.elroria.warlands.gameplay.location.controller
 			{
 				AreaId = GameEntityModelReader.OwnActiveArea.GameEntityToken.EntityId,
 				BuildingId = Building.ID,
-				ToXPos = Building.ServerCoordinates.x,
-				ToYPos = Building.ServerCoordinates.y
+				ToXPos = Building.Coordinates.x + BuildingVO.ServerGridOrigin,
+				ToYPos = Building.Coordinates.y + BuildingVO.ServerGridOrigin
 			}, new LockConditionVO(GameLockBehaviourType.Lock));
 		}
 	}

@@ -33,17 +33,23 @@ namespace com.elroria.warlands.gameplay.location.vos
         public IntVector2 Coordinates { get; set; }
 
         /// <summary>
-        /// The server's cells of the area start ServerCoordinatesOffset cells before the client's
-        /// grid on both axes (as ParseBuildingsCommand reads the ground items), so these are the
-        /// coordinates moved by that offset; setting them moves the building.
+        /// The server's grid starts at 180 on both axes (as for the expansions that the building
+        /// list carries), the area's grid at 0: setting the server coordinates places the building
+        /// there on the area's grid.
         /// </summary>
         public IntVector2 ServerCoordinates
         {
-            get { return Coordinates + new IntVector2(ServerCoordinatesOffset, ServerCoordinatesOffset); }
-            set { Coordinates = value - new IntVector2(ServerCoordinatesOffset, ServerCoordinatesOffset); }
+            get { return serverCoordinates; }
+            set
+            {
+                serverCoordinates = value;
+                Coordinates = new IntVector2(value.x - ServerGridOrigin, value.y - ServerGridOrigin);
+            }
         }
 
-        public const int ServerCoordinatesOffset = 180;
+        public const int ServerGridOrigin = 180;
+
+        private IntVector2 serverCoordinates;
 
         public BuildingStatus BuildingStatus { get; set; }
 

@@ -36,7 +36,7 @@ namespace com.elroria.warlands.gameplay.location.controller.building
 			AreaEntity area = GameEntityModel.GetArea(MessageObject.AreaId);
 			var ground = MessageObject.Expansion;
 			int sectorSize = GameConfigurations.Instance.LocationViewConfiguration.ExpansionSizeLong;
-			area.Expand(new ExpansionVO(ExpansionConverter.ServerCoordsToExpansionSectorCoords(ground.X - BuildingVO.ServerCoordinatesOffset, ground.Y - BuildingVO.ServerCoordinatesOffset, sectorSize),
+			area.Expand(new ExpansionVO(ExpansionConverter.ServerCoordsToExpansionSectorCoords(ground.X - BuildingVO.ServerGridOrigin, ground.Y - BuildingVO.ServerGridOrigin, sectorSize),
 				ExpansionConverter.IdToExpansionDirection(ground.XmlId)));
 			BuildingItemXmlNodeVo towerNode;
 			if (MessageObject.Tower != null && BalancingXmlModel.TryGetVOById(MessageObject.Tower.XmlId, out towerNode))
