@@ -56,13 +56,13 @@ namespace Tests.Castle
 			PlayerEntity player = game.Get<IGameEntityModelReader>().OwnPlayer;
 			typeof(PlayerEntity).GetField("balancingXmlModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(player, balancing);
 			AreaEntity area = game.Get<IGameEntityModelReader>().OwnActiveArea;
-			// The area's build speed and free skip time, the player's gems, level and minute skips,
-			// as the server's entities would bring them.
+			// The area's build speed and free skip time, the player's gems, level and (no) minute
+			// skips, as the server's entities would bring them.
 			area.Inventory.AddItem(new InventoryItem(BuildSpeed, 1));
 			area.Inventory.AddItem(new InventoryItem(FreeSkipTime, 0));
 			player.Inventory.AddItem(new InventoryItem(Gems, 1000));
 			player.Inventory.AddItem(new InventoryItem(PlayerLevel, 1));
-			player.Inventory.AddItem(new InventoryItem(MinuteSkip, 2));
+			player.Inventory.AddItem(new InventoryItem(MinuteSkip, 0));
 			var fortifications = new List<BuildingVO>();
 			int id = 9001;
 			foreach (int xmlId in new[] { Gate, Moat, Tower, Tower, Tower, Tower, Tower, Tower })
