@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.elroria.warlands.audio.components;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.enums;
@@ -12,7 +11,6 @@ using com.elroria.warlands.gameplay.location.view.UI.placment;
 using com.elroria.warlands.gameplay.location.view.UI.upgrade;
 using com.elroria.warlands.gameplay.location.vos;
 using com.elroria.warlands.uiSystem;
-using com.elroria.warlands.utils;
 using com.elroria.warlands.utils.helpers;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Clicker;
@@ -46,22 +44,15 @@ namespace Tests.Castle
 				Assert.Equal(new[] { true }, placed);
 				Castle.AwaitRequest(game, Command.BuyBuilding, "BuyBuildingResponseCommand");
 
-				// The sound of the placed building needs the start scene's audio player, which is not
-				// there: that fails after the castle took the building.
-				System.Exception missingAudio = Record.Exception(() => Castle.Reply(game, Command.BuyBuilding,
-					new ResponseBuyBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(9021, Castle.Farm, 190, 194, Status.BUILD_IN_PROGRESS) }));
-				Assert.True(missingAudio == null || missingAudio is System.NullReferenceException && Singleton<AudioPlayer>.Instance == null);
+				Castle.Reply(game, Command.BuyBuilding, new ResponseBuyBuildingNetwork { StatusCode = Castle.Ok, AreaId = areaId, Building = Castle.Server(9021, Castle.Farm, 190, 194, Status.BUILD_IN_PROGRESS) });
 				BuildingVO farm = area.GetConstruction(ConstructionType.Building, 9021);
 				Assert.Equal(new IntVector2(10, 14), farm.Coordinates);
 				Assert.Equal(BuildingStatus.BuildInProgress, farm.BuildingStatus);
 				var buildings = Object.FindObjectOfType<LocationViewEntryPoint>().BuildingLocationGoManager;
 				Assert.NotNull(buildings.GetBuildingToId(9021));
 
-				// Selected as a tap selects it; the ring menu that opens with it has no parts in its
-				// blank view (it fails after the selection) and is closed again.
-				Record.Exception(() => game.Get<SelectBuildingSignal>().Dispatch(farm));
-				game.Get<ClosePanelSignal>().Dispatch(new ScreenIdentifier("LocationRingMenuPanel"));
-				EngineLoop.RunFrame();
+				// Selected as a tap selects it (the ring menu opens over it).
+				game.Get<SelectBuildingSignal>().Dispatch(farm);
 				BuildingInteractionVO dragged = BuildingInteractionVO.FromBuildingVO(farm);
 				dragged.Coordinates = new IntVector2(14, 14);
 				game.Get<MoveBuildingSignal>().Dispatch(dragged);

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using com.elroria.warlands.gameplay.balancing.model;
-using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
-using com.elroria.warlands.gameplay.balancing.vos.itemsXml.timeMissions;
 using com.elroria.warlands.gameplay.taxCollection;
 using com.elroria.warlands.gameplay.timeMissions;
 using com.elroria.warlands.gameplay.vip;
@@ -19,14 +16,9 @@ namespace Tests.Castle
 {
 	public class TimeMissionsTaxesTests
 	{
-		static DataITimeMissionViewNetwork Mission(int id, Status status)
-		{
-			return new DataITimeMissionViewNetwork { MissionId = id, ComponentId = 900, Status = new DataMissionStatusNetwork { Value = status }, Duration = 600, RemainingTime = 300 };
-		}
-
 		/// <summary>
-		/// A category of the missions dialog opens the list of its missions from the missions
-		/// update; a mission to start is started and one in progress skipped at the stand-in; a
+		/// A category of the missions dialog opens the list of its missions: the stand-in's mission
+		/// is started; a missions update refreshes the list, and a mission in progress is skipped. A
 		/// locked VIP category opens the VIP time dialog, whose package is bought at the stand-in.
 		/// </summary>
 		[Fact]
@@ -34,26 +26,22 @@ namespace Tests.Castle
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
-				items.TimeMissionRwrdComponents.Add(new TimeMissionRwrdComponentXMLNodeVO { Id = 900, TimeMissionsGroup = "daily_easy" });
-				game.Binder.Unbind<BalancingXmlModel>();
-				game.Binder.Bind<BalancingXmlModel>().ToValue(new BalancingXmlModel(items));
-				// The mission camp's bubble has no icons in its blank view; it is closed first.
-				game.Get<ClosePanelSignal>().Dispatch(new ScreenIdentifier("TimeMissionStatusPanel", "Default"));
-				EngineLoop.RunFrame();
-				Castle.Reply(game, Command.UpdateTimeMissions, new ResponseUpdateTimeMissionsNetwork
-				{
-					StatusCode = Castle.Ok, TimeMissionCountdown = 3600,
-					TimeMissions = new List<DataITimeMissionViewNetwork> { Mission(1, Status.ACCEPTABLE), Mission(2, Status.IN_PROGRESS), Mission(3, Status.FINISHED) }
-				});
-
 				game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier("TimeMissionListDialog"), new TimeMissionsListDialogPropertiesVO { category = TimeMissionCategory.Daily }), DialogPriority.ForceForeground);
 				EngineLoop.RunFrames(2);
 				TimeMissionListDialogView list = Object.FindObjectOfType<TimeMissionListDialogView>();
-				Assert.Equal("2 IN_PROGRESS\n1 ACCEPTABLE", Tests.Player.ScreenTestHelper.Field<Text>(list, "missionsText").text);
-				list.UI_MissionClicked(1);
+				Text missions = Tests.Player.ScreenTestHelper.Field<Text>(list, "missionsText");
+				Assert.Equal("1 ACCEPTABLE", missions.text);
 				list.UI_MissionClicked(0);
-				game.RunUntil(() => game.ServerLogged("request 199 (StartTimeMission)") && game.ServerLogged("request 203 (SkipSingleTimeMission)"));
+				game.RunUntil(() => game.ServerLogged("request 199 (StartTimeMission)"));
+
+				// The mission camp's bubble has no icons in its blank view; it is closed first.
+				game.Get<ClosePanelSignal>().Dispatch(new ScreenIdentifier("TimeMissionStatusPanel", "Default"));
+				EngineLoop.RunFrame();
+				var started = new DataITimeMissionViewNetwork { MissionId = 1, ComponentId = 127100001, Status = new DataMissionStatusNetwork { Value = Status.IN_PROGRESS }, Duration = 3600, RemainingTime = 3000 };
+				Castle.Reply(game, Command.UpdateTimeMissions, new ResponseUpdateTimeMissionsNetwork { StatusCode = Castle.Ok, TimeMissionCountdown = 3600, TimeMissions = new List<DataITimeMissionViewNetwork> { started } });
+				Assert.Equal("1 IN_PROGRESS", missions.text);
+				list.UI_MissionClicked(0);
+				game.RunUntil(() => game.ServerLogged("request 203 (SkipSingleTimeMission)"));
 
 				game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier("VIPBuyTimeDialog")), DialogPriority.ForceForeground);
 				EngineLoop.RunFrames(2);
@@ -71,15 +59,7 @@ namespace Tests.Castle
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				// The castle opens the panel as the scene entry does, on a prefab that carries its view.
-				Tests.Player.ScreenTestHelper.Prefab<TaxCollectionPanelView>("TaxCollectionWidgetPanel");
-				var panel = new ScreenIdentifier("TaxCollectionWidgetPanel", "Default");
-				game.Get<ClosePanelSignal>().Dispatch(panel);
-				EngineLoop.RunFrame();
-				game.Get<OpenPanelSignal>().Dispatch(new OpenPanelVO(panel, PanelLayerEnum.WorldAnchoredPanels));
-				EngineLoop.RunFrames(2);
-
-				Tests.Player.ScreenTestHelper.Opened<TaxCollectionPanelView>(Resources.Load<GameObject>("TaxCollectionWidgetPanel")).CollectButton.UI_OnBubbleClicked();
+				Object.FindObjectOfType<TaxCollectionPanelView>().CollectButton.UI_OnBubbleClicked();
 				game.RunUntil(() => game.ServerLogged("request 79 (CollectTaxes)") && game.Logged("-> CollectTaxesResponseCommand"));
 			}
 		}
