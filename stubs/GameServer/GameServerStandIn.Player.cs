@@ -243,12 +243,15 @@ namespace GameServerStub
             account.AreaItems[Swordsman] = 30;
             account.AreaItems[Ladder] = 2;
 
-            // Two expansions open the sector east of the first one (20 x 10 tiles in all); the keep
-            // and the wall have no place of their own; the buildings stand on the grid in two rows.
+            // Two expansions open the sector east of the first one (20 x 10 tiles in all); the keep,
+            // the wall, the gatehouse and the six towers of one sector have no place of their own (the
+            // wall's layout places them); the buildings stand on the grid in two rows.
             AddBuilding(account, HorizontalExpansion, 10, 0);
             AddBuilding(account, VerticalExpansion, 10, 0);
-            AddBuilding(account, 102200000, 0, 0);
-            AddBuilding(account, 102200010, 0, 0);
+            foreach (int fortification in new[] { 102200000, 102200010, 102200050, 102200060, 102200060, 102200060, 102200060, 102200060, 102200060 })
+            {
+                AddBuilding(account, fortification, 0, 0);
+            }
             int[] row = { 102200020, 102200030, 102200030, 102200040, 102200090 };
             for (int i = 0; i < row.Length; i++)
             {
@@ -259,6 +262,7 @@ namespace GameServerStub
             {
                 AddBuilding(account, secondRow[i], 1 + 4 * i, 5);
             }
+            CreateCastleState(account);
 
             string[] heroNames = { "Aldo", "Berit" };
             for (int i = 0; i < heroNames.Length; i++)

@@ -32,7 +32,7 @@ namespace Tests.Castle
 	{
 		const int PremiumSkipTime = 101100062, Gems = 101100000, PlayerLevel = 101100058, BuildSpeed = 101100035, FreeSkipTime = 101100064;
 		public const int Keep = 102200000, Wall = 102200010, Wall2 = 102200011, Farm = 102200040, Farm2 = 102200041;
-		public const int Gate = 9002, Moat = 9005, Tower = 9006, MinuteSkip = 9100;
+		public const int Gate = 102200050, Moat = 9005, Tower = 102200060, MinuteSkip = 9100;
 
 		public static AreaEntity Start(GameSession game)
 		{
@@ -44,9 +44,7 @@ namespace Tests.Castle
 					foreach (object item in from)
 						to.Add(item);
 			}
-			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Gate, Name = "gatehouse", Group = "Defence" });
 			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Moat, Name = "moat", Group = "Defence" });
-			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Tower, Name = "tower", Group = "Defence" });
 			items.Properties.Add(new PropertyItemXmlNodeVO { Id = PremiumSkipTime, DefaultValue = 60 });
 			items.MinuteSkipItems.Add(new MinuteSkipXmlNodeVO { Id = MinuteSkip, Name = "minute_skip_5", SkipTime = 300 });
 			var balancing = new BalancingXmlModel(items);
@@ -65,8 +63,7 @@ namespace Tests.Castle
 			player.Inventory.AddItem(new InventoryItem(MinuteSkip, 0));
 			var fortifications = new List<BuildingVO>();
 			int id = 9001;
-			foreach (int xmlId in new[] { Gate, Moat, Tower, Tower, Tower, Tower, Tower, Tower })
-				fortifications.Add(Vo(game, xmlId, id++));
+			fortifications.Add(Vo(game, Moat, id++));
 			area.AddFortifications(fortifications);
 			// The castle's managers start (and lay out the wall) at the next frame.
 			EngineLoop.RunFrames(2);

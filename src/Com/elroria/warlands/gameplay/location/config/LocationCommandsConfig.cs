@@ -81,8 +81,8 @@ namespace com.elroria.warlands.gameplay.location.config
 		}
 
 		/// <summary>
-		/// The GetArea reply, and the replies to the building jobs: each building they carry goes
-		/// through the area's building update.
+		/// The GetArea reply, and the replies to the building jobs and the server's news of a finished
+		/// construction: each building they carry goes through the area's building update.
 		/// </summary>
 		protected override void SetupServerCommandBindings()
 		{
@@ -100,6 +100,7 @@ namespace com.elroria.warlands.gameplay.location.config
 			MapServerCommand<AreaBuildingsResponseCommand<ResponseConstructionSkipNetwork>>(DataMobileCommandType.ConstructionSkip);
 			MapServerCommand<AreaBuildingsResponseCommand<ResponseMinuteSkipConstructionNetwork>>(DataMobileCommandType.MinuteSkipConstruction);
 			MapServerCommand<AreaBuildingsResponseCommand<ResponseResourceClickerNetwork>>(DataMobileCommandType.ResourceClicker);
+			MapServerCommand<AreaBuildingsResponseCommand<ResponseConstructionFinishedNetwork>>(DataMobileCommandType.ConstructionFinished);
 		}
 
 		public override void SetupMediatorBindings(IMediationBinder mediationBinder)

@@ -10,7 +10,7 @@ namespace com.elroria.warlands.gameplay.location.controller.building
 {
 	/// <summary>
 	/// A reply to a building job of an area (upgrade, wall upgrade, demolish, repair, repair all,
-	/// construction skip, minute skip, resource clicks): an accepted one carries the area's id and
+	/// construction skip, minute skip, resource clicks, a finished construction): an accepted one carries the area's id and
 	/// the buildings it changed, one or a list, each of which goes through the area's building update
 	/// (RepairBuildingSignal, with its progress entry). The entity updates that every reply carries
 	/// (costs, resources) are applied by the base.
