@@ -95,7 +95,9 @@ namespace Host
 		/// <summary>
 		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp),
 		/// or another view of the canvas by its object's name (TutorialLayer); the control by the name
-		/// of its Button or Toggle (a view's field), or by a public method of the view that its button
+		/// of its Button or Toggle (a view's field; of several of that name, as the rows of a list, the
+		/// name and its number among them from 1: Buy 2), by the name of a part of the screen whose
+		/// UI_ method its button calls (collectionBubble), or by a public method of the view that its button
 		/// calls (UI_OnHonorClicked, also written OnHonorClicked or Honor; UI_OnConfirm or
 		/// UI_SelectHeroClicked also as Confirm or SelectHero), followed by the values that the button
 		/// passes (UI_OnStarClicked 3), or a public event of the view.
@@ -113,6 +115,28 @@ namespace Host
 				Debug.Log("tap: " + id + " " + control.name);
 				((IPointerClickHandler)control).OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
 				return;
+			}
+
+			// One of several controls of that name (the rows of a list): its number among them, from 1.
+			string[] parts = controlName.Split(' ');
+			List<Selectable> same = view.GetComponentsInChildren<Selectable>().Where(s => (s is Button || s is Toggle) && parts.Length == 2 && Same(s.name, parts[0])).ToList();
+			int number;
+			if (same.Count > 0 && int.TryParse(parts[1], out number) && number >= 1 && number <= same.Count)
+			{
+				Debug.Log("tap: " + id + " " + controlName + " of " + same.Count);
+				((IPointerClickHandler)same[number - 1]).OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
+				return;
+			}
+			// A part of the screen that its button's click calls (the tax bubble, a category tile): its UI_ method.
+			foreach (MonoBehaviour part in view.GetComponentsInChildren<MonoBehaviour>().Where(b => !(b is View) && Same(b.name, controlName)))
+			{
+				MethodInfo partCall = part.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(m => m.Name.StartsWith("UI_", StringComparison.Ordinal) && m.GetParameters().Length == 0);
+				if (partCall != null)
+				{
+					Debug.Log("tap: " + id + " " + controlName);
+					partCall.Invoke(part, null);
+					return;
+				}
 			}
 
 			List<KeyValuePair<string, Delegate>> calls = Calls(view).ToList();
@@ -136,7 +160,9 @@ namespace Host
 				return;
 			}
 			Debug.Log("tap: " + id + " has no control " + controlName + "; controls: "
-				+ string.Join(", ", view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle).Select(s => s.name).Concat(calls.Select(c => c.Key)).Distinct()));
+				+ string.Join(", ", view.GetComponentsInChildren<Selectable>().Where(s => s is Button || s is Toggle).Select(s => s.name)
+					.Concat(view.GetComponentsInChildren<MonoBehaviour>().Where(b => !(b is View) && b.GetType().GetMethods().Any(m => m.Name.StartsWith("UI_", StringComparison.Ordinal) && m.GetParameters().Length == 0)).Select(b => b.name))
+					.Concat(calls.Select(c => c.Key)).Distinct()));
 		}
 
 		/// <summary>

@@ -5,6 +5,7 @@ using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.expansions;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
+using com.elroria.warlands.gameplay.gameEntity.helpers;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.location.components.buildings;
 using com.elroria.warlands.gameplay.location.enums;
@@ -81,7 +82,7 @@ namespace com.elroria.warlands.buildings
 
 		private static bool IsInKingdom(List<int> kingdomIds, AreaEntity area)
 		{
-			return kingdomIds == null || kingdomIds.Count == 0 || kingdomIds.Contains(area.MapId);
+			return kingdomIds == null || kingdomIds.Count == 0 || kingdomIds.Exists(id => KingdomTypeIdConverter.ConvertToKingdomType(id) == area.KingdomType);
 		}
 
 		private BuildMenuItemVO CreateBuildingItem(BuildingItemXmlNodeVo node, AreaEntity area)

@@ -394,7 +394,8 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
 
         public float CaveCollectionRemainingTime { get { return this.caveCollectionTimestamp + this.caveCollectionTimer - TimeUtil.RealTimeSinceStartup; } }
 
-        public int HeroInCaveID { get; set; }
+        /// <summary> -1 while no hero is in the cave, as the cave's dialog and panel read it. </summary>
+        public int HeroInCaveID { get; set; } = -1;
         public int HeroCaveLevel { get; set; }
         public int HeroCaveVisitCount { get; set; }
 

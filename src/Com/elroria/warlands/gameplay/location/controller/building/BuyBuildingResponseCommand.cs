@@ -44,16 +44,23 @@ namespace com.elroria.warlands.gameplay.location.controller.building
 				{
 					BuildingStatus = BuildingStatusConverter.NetToLocal(MessageObject.Building)
 				};
-				UpdateProgressEntrySignal.Dispatch(MessageObject.Building.ConstructionCompletionInSec, ProgressTrackingType.Building, area.KingdomType);
 				if (ConstructionTypeMapper.IsFortification(node))
 				{
 					area.ChangeFortification(building);
-					UpdateFortificationSignal.Dispatch(area, area);
 				}
 				else
 				{
 					building.ServerCoordinates = new IntVector2(MessageObject.Building.X, MessageObject.Building.Y);
 					area.Build(building);
+				}
+				// Tracked once the area holds the construction, which the production panel looks up.
+				UpdateProgressEntrySignal.Dispatch(MessageObject.Building.ConstructionCompletionInSec, ProgressTrackingType.Building, area.KingdomType);
+				if (ConstructionTypeMapper.IsFortification(node))
+				{
+					UpdateFortificationSignal.Dispatch(area, area);
+				}
+				else
+				{
 					BuildingPlacedSignal.Dispatch(building);
 				}
 			}
