@@ -60,7 +60,9 @@ namespace Host
 				case "touch":
 					return Touch(words, 3, p =>
 					{
+						// The finger is down for a frame at least (the resource fields count taps from it).
 						Raise(EasyTouch.EvtType.On_TouchStart, p[0], p[0]);
+						Raise(EasyTouch.EvtType.On_TouchDown, p[0], p[0]);
 						Raise(EasyTouch.EvtType.On_TouchUp, p[0], p[0]);
 						Raise(EasyTouch.EvtType.On_SimpleTap, p[0], p[0]);
 					});

@@ -34,7 +34,8 @@ namespace com.elroria.warlands.gameplay.balancing.model
         }
 
         /// <summary>
-        /// Each public list of the asset is one section.
+        /// Each public list of the asset is one section. The buildings' construction types are
+        /// told apart by the loaded decoration mask (ConstructionTypeMapper).
         /// </summary>
         private void Load(ItemsXmlVO items)
         {
@@ -44,6 +45,7 @@ namespace com.elroria.warlands.gameplay.balancing.model
                 IEnumerable section = field.GetValue(itemsXml) as IEnumerable;
                 if (section != null) AddSection(section);
             }
+            com.elroria.warlands.gameplay.location.helpers.ConstructionTypeMapper.Init(this);
         }
 
         public string Version
