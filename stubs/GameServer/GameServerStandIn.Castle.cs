@@ -219,10 +219,10 @@ namespace GameServerStub
             return (int)(duration / BalancingValue(BuildSpeed));
         }
 
-        /// <summary> The gems that skip so many seconds of a construction (the game's formula). </summary>
-        private static int SkipGems(double seconds)
+        /// <summary> The gems that skip so many seconds of a construction (the game's formula, with the area's free seconds). </summary>
+        private static int SkipGems(Account account, double seconds)
         {
-            return XmlFormulaImpl.buildingsHcSkipCost(seconds, BalancingValue(SecondsPerPremium), BalancingValue(FreeSkipSeconds));
+            return XmlFormulaImpl.buildingsHcSkipCost(seconds, BalancingValue(SecondsPerPremium), Held(account, FreeSkipSeconds));
         }
 
         private static DataIBuildingViewNetwork FindBuilding(Account account, int id)
@@ -320,7 +320,7 @@ namespace GameServerStub
             {
                 double gems;
                 costs.TryGetValue(Gems, out gems);
-                costs[Gems] = gems + SkipGems(seconds);
+                costs[Gems] = gems + SkipGems(account, seconds);
             }
             if (!Pay(account, costs))
             {
@@ -367,7 +367,7 @@ namespace GameServerStub
         {
             List<DataIBuildingViewNetwork> damaged = account.Buildings.Where(b => b.IsDamaged).ToList();
             int seconds = damaged.Sum(b => Seconds(Node(b.XmlId).BuildDuration * BalancingValue(RepairTimeFactor)));
-            if (damaged.Count == 0 || !Pay(account, new Dictionary<int, double> { { Gems, SkipGems(seconds) } }))
+            if (damaged.Count == 0 || !Pay(account, new Dictionary<int, double> { { Gems, SkipGems(account, seconds) } }))
             {
                 return damaged.Count == 0 ? Code.INVALID_BUILDING : Code.INSUFFICIENT_AMOUNT;
             }
@@ -384,7 +384,7 @@ namespace GameServerStub
             {
                 return Code.CONSTRUCTION_ERROR;
             }
-            int gems = SkipGems(SecondsLeft(account, building));
+            int gems = SkipGems(account, SecondsLeft(account, building));
             if (!Pay(account, new Dictionary<int, double> { { Gems, gems } }))
             {
                 return Code.INSUFFICIENT_AMOUNT;
@@ -636,7 +636,10 @@ namespace GameServerStub
         /// <summary> What a new player's castle holds beside its buildings: the area's values that the castle's jobs read. </summary>
         private static void CreateCastleState(Account account)
         {
+            account.AreaItems[FreeSkipSeconds] = 30;
             account.AreaItems[TaxesPerHour] = 120;
+            // The treasury has been filling for an hour.
+            account.LastTaxCollection = DateTime.UtcNow.AddHours(-1);
             account.AreaItems[WoodClicksLeft] = BalancingValue(WoodClicksLeft);
             account.AreaItems[StoneClicksLeft] = BalancingValue(StoneClicksLeft);
             account.PlayerItems[MinuteSkip5] = 2;
