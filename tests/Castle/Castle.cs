@@ -1,106 +1,81 @@
-using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
-using com.elroria.warlands.gameplay.balancing;
-using com.elroria.warlands.gameplay.balancing.model;
-using com.elroria.warlands.gameplay.gameEntity.entities;
-using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
-using com.elroria.warlands.gameplay.gameEntity.items;
-using com.elroria.warlands.gameplay.balancing.vos.itemsXml;
-using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using System.Globalization;
+using com.elroria.warlands.gameplay.cameras.view;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.location.components.buildings;
+using com.elroria.warlands.gameplay.location.enums;
 using com.elroria.warlands.gameplay.location.vos;
-using com.elroria.warlands.network.messageHandling.signal;
-using Core.Net;
-using Gen.Com.Elroria.Warlands.Base.Data.Area;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
-using SilentOrbit.ProtocolBuffers;
 using UnityEngine;
-using Status = Gen.Com.Elroria.Warlands.Base.Data.Area.DataConstructionStatusNetwork.DataConstructionStatusType;
 
 namespace Tests.Castle
 {
 	/// <summary>
-	/// The own castle of a started program (the stand-in's home area, with its keep and wall) with
-	/// what its balancing data lacks for the wall (gatehouse, tower and moat items) and the skips
-	/// (the skip price's time unit, a minute skip item), and the gatehouse, moat and six towers of a
-	/// castle of one full sector, once its managers have started.
+	/// The started program's own castle (the stand-in's home area) as a user sees it: its buildings
+	/// by name, the screen point of a building or a place of the castle for host/'s touch lines.
 	/// </summary>
 	internal static class Castle
 	{
-		const int PremiumSkipTime = 101100062, Gems = 101100000, PlayerLevel = 101100058, BuildSpeed = 101100035, FreeSkipTime = 101100064;
-		public const int Keep = 102200000, Wall = 102200010, Wall2 = 102200011, Farm = 102200040, Farm2 = 102200041;
-		public const int Gate = 102200050, Moat = 9005, Tower = 102200060, MinuteSkip = 9100;
-
-		public static AreaEntity Start(GameSession game)
+		public static AreaEntity Area(GameSession game)
 		{
-			var items = ScriptableObject.CreateInstance<ItemsXmlVO>();
-			ItemsXmlVO data = Resources.Load<ItemsXmlVO>("ItemsXml");
-			foreach (FieldInfo section in typeof(ItemsXmlVO).GetFields(BindingFlags.Public | BindingFlags.Instance))
-			{
-				if (section.GetValue(data) is IList from && section.GetValue(items) is IList to)
-					foreach (object item in from)
-						to.Add(item);
-			}
-			items.Buildings.Add(new BuildingItemXmlNodeVo { Id = Moat, Name = "moat", Group = "Defence" });
-			items.Properties.Add(new PropertyItemXmlNodeVO { Id = PremiumSkipTime, DefaultValue = 60 });
-			items.MinuteSkipItems.Add(new MinuteSkipXmlNodeVO { Id = MinuteSkip, Name = "minute_skip_5", SkipTime = 300 });
-			var balancing = new BalancingXmlModel(items);
-			game.Binder.Unbind<BalancingXmlModel>();
-			game.Binder.Bind<BalancingXmlModel>().ToValue(balancing);
-			// The own player, made at login, keeps the balancing it was made with.
-			PlayerEntity player = game.Get<IGameEntityModelReader>().OwnPlayer;
-			typeof(PlayerEntity).GetField("balancingXmlModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(player, balancing);
-			AreaEntity area = game.Get<IGameEntityModelReader>().OwnActiveArea;
-			// The area's build speed and free skip time, the player's gems, level and (no) minute
-			// skips, as the server's entities would bring them.
-			area.Inventory.AddItem(new InventoryItem(BuildSpeed, 1));
-			area.Inventory.AddItem(new InventoryItem(FreeSkipTime, 0));
-			player.Inventory.AddItem(new InventoryItem(Gems, 1000));
-			player.Inventory.AddItem(new InventoryItem(PlayerLevel, 1));
-			player.Inventory.AddItem(new InventoryItem(MinuteSkip, 0));
-			var fortifications = new List<BuildingVO>();
-			int id = 9001;
-			fortifications.Add(Vo(game, Moat, id++));
-			area.AddFortifications(fortifications);
-			// The castle's managers start (and lay out the wall) at the next frame.
-			EngineLoop.RunFrames(2);
-			return area;
+			return game.Get<IGameEntityModelReader>().OwnActiveArea;
 		}
 
-		public static BuildingVO Vo(GameSession game, int xmlId, int id = -1)
+		/// <summary> The area's first building of that name that is not demolished. </summary>
+		public static BuildingVO Building(GameSession game, string name)
 		{
-			return new BuildingVO(game.Get<BalancingXmlModel>().GetItemVO<BuildingItemXmlNodeVo>(xmlId), id);
+			return Area(game).GetConstructions(ConstructionType.None).Find(b => b.Name == name && b.BuildingStatus != BuildingStatus.Demolished);
 		}
 
-		public static DataIBuildingViewNetwork Server(int id, int xmlId, int x, int y, Status status = Status.READY)
+		/// <summary> "x y": where the place of the castle shows on the screen. </summary>
+		public static string At(GameSession game, Vector3 world)
 		{
-			return new DataIBuildingViewNetwork { Id = id, XmlId = xmlId, X = x, Y = y, BuildingState = new DataConstructionStatusNetwork { Value = status } };
+			Vector3 screen = game.Get<IGameCameraProviderReader>().ActiveGameCamera.WorldToScreenPoint(world);
+			return ((int)screen.x).ToString(CultureInfo.InvariantCulture) + " " + ((int)screen.y).ToString(CultureInfo.InvariantCulture);
 		}
 
-		public static DataStatusCodeNetwork Ok
+		/// <summary> "x y": the middle of the building's object on the screen. </summary>
+		public static string At(GameSession game, BuildingVO building)
 		{
-			get { return new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK }; }
+			GameObject go = Object.FindObjectOfType<BuildingLocationGOManager>().GetBuildingToId(building.ID);
+			return At(game, go.transform.position + new Vector3(building.XmlNode.Width, 0, -building.XmlNode.Height));
 		}
 
-		public static DataStatusCodeNetwork Error
+		/// <summary> Types the line, then runs frames until the stand-in logs the text once more and its answer has arrived. </summary>
+		public static void Served(GameSession game, string line, string serverLog)
 		{
-			get { return new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.ERROR_UNDEFINED }; }
+			int before = Count(game.ServerLog, serverLog);
+			game.Type(line);
+			game.RunUntil(() => Count(game.ServerLog, serverLog) > before);
+			// Frames for the answer to arrive and run.
+			var watch = System.Diagnostics.Stopwatch.StartNew();
+			game.RunUntil(() => watch.ElapsedMilliseconds > 200);
 		}
 
-		/// <summary> A server reply as the connection hands it on, then a frame. </summary>
-		public static void Reply(GameSession game, DataMobileCommandNetwork.DataMobileCommandType command, IProtoBuf reply)
+		/// <summary> Types the line, then runs frames until the program logs the text once more. </summary>
+		public static void Shown(GameSession game, string line, string log)
 		{
-			game.Get<LohmClientResponseSignal>().Dispatch(new BinaryServerCommand((int)command, ((dynamic)reply).ToBytes()));
-			EngineLoop.RunFrame();
+			int before = Count(game.Log, log);
+			game.Type(line);
+			game.RunUntil(() => Count(game.Log, log) > before);
 		}
 
-		/// <summary> Runs frames until the stand-in logged the request and the client ran its reply's response command. </summary>
-		public static void AwaitRequest(GameSession game, DataMobileCommandNetwork.DataMobileCommandType command, string responseCommand)
+		/// <summary> Touches the building; the ring menu opens (or turns to it, with its sound). </summary>
+		public static void Select(GameSession game, BuildingVO building)
 		{
-			game.RunUntil(() => game.ServerLogged("request " + (int)command + " (" + command + ")") && game.Logged("(Response" + command + "Network) -> " + responseCommand));
+			Select(game, At(game, building));
+		}
+
+		public static void Select(GameSession game, string at)
+		{
+			int before = Count(game.Log, "showing LocationRingMenuPanel") + Count(game.Log, "plays OpenRingmenu");
+			game.Type("touch " + at);
+			game.RunUntil(() => Count(game.Log, "showing LocationRingMenuPanel") + Count(game.Log, "plays OpenRingmenu") > before);
+		}
+
+		static int Count(List<string> lines, string text)
+		{
+			lock (lines) return lines.FindAll(l => l.Contains(text)).Count;
 		}
 	}
 }

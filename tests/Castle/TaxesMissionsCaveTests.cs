@@ -1,0 +1,71 @@
+using com.elroria.warlands.gameplay.gameEntity.entities;
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.heroes;
+using com.elroria.warlands.gameplay.timeMissions;
+using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api;
+using Xunit;
+using MissionStatus = Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork.DataMissionStatusType;
+
+namespace Tests.Castle
+{
+	/// <summary> The castle's taxes, time missions and hero cave from host/'s lines, against the stand-in's answers. </summary>
+	public class TaxesMissionsCaveTests
+	{
+		/// <summary> The tax bubble collects the treasury's taxes (an hour's fill, capped at its half hour): the player's coins grow by them. </summary>
+		[Fact]
+		public void TheTaxBubbleCollectsTheTaxes()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				Castle.Served(game, "tap TaxCollectionWidgetPanel collectionBubble", "castle: collected 60 coins of taxes");
+				Assert.Equal(2060, game.Get<IGameEntityModelReader>().OwnPlayer.GetIntValue(101100001));
+			}
+		}
+
+		/// <summary>
+		/// The mission camp's bubble opens the missions dialog, its daily tile the list of daily
+		/// missions; the first line starts the stand-in's mission, then skips it in progress.
+		/// </summary>
+		[Fact]
+		public void TheMissionListStartsAndSkipsAMission()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				TimeMissionsModel missions = game.Get<TimeMissionsModel>();
+				Castle.Shown(game, "tap TimeMissionStatusPanel BubbleClicked", "showing TimeMissionDialog");
+				Castle.Shown(game, "tap TimeMissionDialog dailyAdventureCategory", "showing TimeMissionListDialog");
+				Castle.Served(game, "tap TimeMissionListDialog Mission 0", "castle: mission 1 IN_PROGRESS");
+				Assert.Single(missions.GetTimeMissionsByStatusAndCategory(MissionStatus.IN_PROGRESS, TimeMissionCategory.Daily));
+				Castle.Served(game, "tap TimeMissionListDialog Mission 0", "castle: mission 1 COLLECTABLE");
+				Assert.Single(missions.GetTimeMissionsByStatusAndCategory(MissionStatus.COLLECTABLE, TimeMissionCategory.Daily));
+			}
+		}
+
+		/// <summary>
+		/// The cave's dialog sends the selected hero (the heroes in the castle, as the hero list
+		/// after login puts them into the hero model); when the stand-in tells of the hero's return,
+		/// the dialog collects the rewards: the visit counts and the area gains the wood.
+		/// </summary>
+		[Fact]
+		public void AHeroIsSentToTheCaveAndItsRewardsAreCollected()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				IGameEntityModelReader entities = game.Get<IGameEntityModelReader>();
+				foreach (HeroEntity own in entities.AllOwnHeroes)
+					game.Get<HeroModel>().AddWorldObject(new HeroVO(own.GameEntityToken.EntityId) { IsOwn = true, KingdomType = KingdomType.MainKingdom, SkinID = 110100001, Status = DataWorldMapObjectStatusNetwork.DataWorldMapObjectStatusType.IN_HOME_CASTLE });
+				Castle.Shown(game, "tap HeroCavePanel BubbleClicked", "showing HeroCaveLvlUpDialog");
+				Castle.Served(game, "tap HeroCaveLvlUpDialog SendToCaveClickedEvent", "explores the cave for 5 s");
+				int hero = Castle.Area(game).HeroInCaveID;
+				Assert.Contains(entities.AllOwnHeroes, h => h.GameEntityToken.EntityId == hero);
+
+				game.RunUntil(() => game.Logged("(ResponseHeroReturnedFromCaveNetwork) -> HeroReturnedFromCaveNetworkResponseCommand, status OK"));
+				Castle.Served(game, "tap HeroCavePanel BubbleClicked", "castle: hero " + hero + " brought 4 rewards from the cave (visit 1, level 0)");
+				Assert.Equal(1, Castle.Area(game).HeroCaveVisitCount);
+				Assert.Equal(-1, Castle.Area(game).HeroInCaveID);
+				Assert.Equal(1100, Castle.Area(game).GetIntValue(101100003));
+			}
+		}
+	}
+}
