@@ -62,9 +62,9 @@ namespace GameServerStub
         /// <summary> The alliance researches' levels and what they cost from the alliance's stock (ItemsXml's research levels). </summary>
         private static readonly Dictionary<int, KeyValuePair<int, int>> ResearchCosts = new Dictionary<int, KeyValuePair<int, int>>
         {
-            { 136100001, new KeyValuePair<int, int>(Wood, 100) },
-            { 136100002, new KeyValuePair<int, int>(Wood, 200) },
-            { 136100011, new KeyValuePair<int, int>(Stone, 100) }
+            { 138100001, new KeyValuePair<int, int>(Wood, 100) },
+            { 138100002, new KeyValuePair<int, int>(Wood, 200) },
+            { 138100011, new KeyValuePair<int, int>(Stone, 100) }
         };
 
         /// <summary> Rows of a ranking page. </summary>

@@ -218,7 +218,7 @@ namespace Tests.Progress
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
-				game.Type("touch 538 432");
+				game.Type("touch 741 432");
 				Assert.Equal(DialogConstants.ResourceTrader, Current(game));
 				game.Type("tap ResourceTrader 132100001");
 				game.RunUntil(() => Own(game, GameServerStandIn.Wood) == 1500);

@@ -129,18 +129,18 @@ namespace Tests.Social
 				var research = game.Get<ResearchModel>();
 				Do(game, "tap AllianceInfoDialog Research", "AllianceInfoDialog/3001: tab 5 (Research)");
 				Do(game, "tap AllianceInfoDialog ResearchItem#1", "showing ResearchUnlockedDialog/Default");
-				DoOnServer(game, "tap ResearchUnlockedDialog buttonLeft", "research 136100001 started: OK");
+				DoOnServer(game, "tap ResearchUnlockedDialog buttonLeft", "research 138100001 started: OK");
 				game.RunUntil(() => research.IsResearchRunning(ResearchType.alliance));
 
 				Do(game, "tap AllianceInfoDialog Research", "AllianceInfoDialog/3001: tab 5 (Research)");
 				Do(game, "tap AllianceInfoDialog ResearchItem#1", "showing ResearchUnlockedDialog/Default");
-				DoOnServer(game, "tap ResearchUnlockedDialog buttonRight", "research 136100001 skipped: OK");
-				game.RunUntil(() => !research.IsResearchRunning(ResearchType.alliance) && research.GetResearchByLevelXMLId(136100001).GetResearchLevel() == 1);
+				DoOnServer(game, "tap ResearchUnlockedDialog buttonRight", "research 138100001 skipped: OK");
+				game.RunUntil(() => !research.IsResearchRunning(ResearchType.alliance) && research.GetResearchByLevelXMLId(138100001).GetResearchLevel() == 1);
 
 				Do(game, "tap AllianceInfoDialog Research", "AllianceInfoDialog/3001: tab 5 (Research)");
 				Do(game, "tap AllianceInfoDialog ResearchItem#2", "showing ResearchUnlockedDialog/Default");
-				DoOnServer(game, "tap ResearchUnlockedDialog buttonRight", "research 136100011 finished at once: OK");
-				game.RunUntil(() => research.GetResearchByLevelXMLId(136100011).GetResearchLevel() == 1);
+				DoOnServer(game, "tap ResearchUnlockedDialog buttonRight", "research 138100011 finished at once: OK");
+				game.RunUntil(() => research.GetResearchByLevelXMLId(138100011).GetResearchLevel() == 1);
 			}
 		}
 
