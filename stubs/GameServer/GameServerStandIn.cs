@@ -423,6 +423,7 @@ namespace GameServerStub
                 StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
                 EntityUpdates = new List<DataEntityUpdateNetwork> { OwnEntity(area, player) }
             });
+            SendMilitaryLoginState(session);
             Log("sent the entities of player " + playerId + " (home area " + area.EntityId + ")");
         }
 

@@ -79,7 +79,14 @@ namespace UnityEngine
 			if (value is Object o) { copy = map != null && map.TryGetValue(o, out Object m) ? m : o; return true; }
 			if (IsPlain(t)) { copy = value; return true; }
 			if (depth >= MaxDepth) return false;
-			if (value is Events.UnityEventBase) { copy = Activator.CreateInstance(t, true); return true; }
+			if (value is Events.UnityEventBase events)
+			{
+				Events.UnityEventBase eventsCopy = (Events.UnityEventBase)Activator.CreateInstance(t, true);
+				foreach (KeyValuePair<GameObject, string> call in events.persistentCalls)
+					eventsCopy.persistentCalls.Add(new KeyValuePair<GameObject, string>(call.Key != null && map != null && map.TryGetValue(call.Key, out Object copied) ? (GameObject)copied : call.Key, call.Value));
+				copy = eventsCopy;
+				return true;
+			}
 			if (t.IsArray)
 			{
 				Array src = (Array)value;
@@ -165,6 +172,15 @@ namespace UnityEngine
 				return true;
 			}
 			if (depth >= MaxDepth) return false;
+			if (typeof(Events.UnityEventBase).IsAssignableFrom(type) && token is JArray calls)
+			{
+				// Persistent calls: [ { "target": "#Root/Child", "method": "UI_OnClicked" } ].
+				Events.UnityEventBase events = (Events.UnityEventBase)Activator.CreateInstance(type, true);
+				foreach (JObject call in calls)
+					events.persistentCalls.Add(new KeyValuePair<GameObject, string>((GameObject)SceneObjects.Reference((string)call["target"], typeof(GameObject)), (string)call["method"]));
+				value = events;
+				return true;
+			}
 			if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
 			{
 				if (!(token is JArray array)) return false;

@@ -8,10 +8,16 @@ namespace com.elroria.warlands.gameplay.worldmap
     public partial class WorldMapObjectModel
     {
         /// <summary>
-        /// The tile an object is indexed at; false when the object is not on the map.
+        /// The tile an object is indexed at; false when the object is not on the map (also before the
+        /// map's index is made, as in the castle before the world map was shown).
         /// </summary>
         public bool TryGetPosition(WorldMapObjectIdentifier identifier, out IntVector2 position)
         {
+            position = default(IntVector2);
+            if (objects == null)
+            {
+                return false;
+            }
             List<QuadTreePositionItem<WorldMapObjectIdentifier>> items = new List<QuadTreePositionItem<WorldMapObjectIdentifier>>();
             objects.GetAllItems(ref items);
             foreach (QuadTreePositionItem<WorldMapObjectIdentifier> item in items)
