@@ -16,7 +16,7 @@ namespace Host
 	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>touch x y</c>
 	/// taps the screen at that point, <c>longtap x y [x2 y2]</c> holds a finger there (and drags it to
 	/// the second point before it is lifted), <c>drag x1 y1 x2 y2</c> puts a finger down at the first
-	/// point and moves it to the second.
+	/// point and moves it to the second; <c>enter &lt;screen&gt; &lt;field&gt; &lt;text&gt;</c> types into an input field.
 	/// </summary>
 	public static class Taps
 	{
@@ -48,6 +48,12 @@ namespace Host
 						Debug.Log("usage: tap <screen> <control>; open screens: " + string.Join(", ", OpenScreens().Select(v => v.ScreenId.ToString())));
 					else
 						Tap(words[1], string.Join(" ", words.Skip(2)));
+					return true;
+				case "enter":
+					if (words.Length < 3)
+						Debug.Log("usage: enter <screen> <input field> <text>");
+					else
+						Enter(words[1], words[2], string.Join(" ", words.Skip(3)));
 					return true;
 				case "touch":
 					return Touch(words, 3, p =>
@@ -120,6 +126,21 @@ namespace Host
 			}
 			Debug.Log("tap: " + view.ScreenId + " " + controlName);
 			call.DynamicInvoke();
+		}
+
+		/// <summary> Types the text into an input field of an open screen and ends the edit, as a user does. </summary>
+		static void Enter(string screenName, string fieldName, string text)
+		{
+			AScreenView view = OpenScreens().LastOrDefault(v => Same(v.ScreenId.ToString(), screenName) || Same(v.ScreenId.AssetId, screenName));
+			InputField field = view != null ? view.GetComponentsInChildren<InputField>().FirstOrDefault(f => Same(f.name, fieldName)) : null;
+			if (field == null)
+			{
+				Debug.Log("enter: no input field " + fieldName + " on an open screen " + screenName + (view != null ? "; fields: " + string.Join(", ", view.GetComponentsInChildren<InputField>().Select(f => f.name)) : string.Empty));
+				return;
+			}
+			Debug.Log("enter: " + view.ScreenId + " " + field.name + " \"" + text + "\"");
+			field.text = text;
+			field.onEndEdit.Invoke(field.text);
 		}
 
 		/// <summary>

@@ -66,6 +66,9 @@ namespace GameServerStub
         public const int HeroXpPackage = 129100000;
         public const int ShieldProperty = 101100224;
         public const int FirstHeroSkin = 110100001;
+        public const int RecruitmentSlotsProperty = 101100027;
+        public const int ToolProductionSlotsProperty = 101100030;
+        public const int HealingSlotsProperty = 101100161;
 
         // Entity ids beside the player's id: the foreign player who attacks the castle, and his hero.
         public const int RaiderPlayerIdOffset = 5000;
@@ -337,6 +340,7 @@ namespace GameServerStub
                 {
                     StatusCode = Status(StatusType.OK),
                     AreaId = account.AreaId,
+                    EntityUpdates = new List<DataEntityUpdateNetwork> { AreaEntity(account, true), PlayerEntity(account, true) },
                     MilitaryProduction = new DataIAreaMilitaryProductionViewNetwork
                     {
                         AvailableRecruitingSlots = account.SlotCounts[ProductionType.SOLDIER],
@@ -375,6 +379,12 @@ namespace GameServerStub
                 return;
             }
             account.MilitaryStateMade = true;
+            // The order sizes of the recruiting, tool and healing queues: the area's buildings' buffs.
+            foreach (int capacity in new[] { RecruitmentSlotsProperty, ToolProductionSlotsProperty, HealingSlotsProperty })
+            {
+                account.AreaItems[capacity] = account.Buildings.Select(b => balancing.Value.GetItemVOById(b.XmlId) as com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings.BuildingItemXmlNodeVo)
+                    .Where(b => b != null).Sum(b => { BuffXmlNodeVO buff; return b.TryGetBuffById(capacity, out buff) ? buff.Value : 0; });
+            }
             account.AreaItems[WoundedSwordsman] = 12;
             account.PlayerItems[HeroXpPackage] = 2;
             foreach (Hero hero in account.Heroes)
@@ -435,8 +445,9 @@ namespace GameServerStub
             };
         }
 
-        private static ResponseMilitaryProductionUpdateNetwork Refused(Account account, ProductionType type, StatusType status)
+        private ResponseMilitaryProductionUpdateNetwork Refused(Account account, ProductionType type, StatusType status)
         {
+            Log("player " + account.PlayerId + ": " + type + " queue request refused, " + status);
             return new ResponseMilitaryProductionUpdateNetwork
             {
                 StatusCode = Status(status),
@@ -452,6 +463,7 @@ namespace GameServerStub
             Account account = session.Account;
             ProductionType type = start.ProductionType.Value;
             ItemXmlNodeVO unit = balancing.Value.GetItemVOById(start.UnitXmlId);
+            Log("player " + account.PlayerId + " asks for " + start.Amount + " of " + start.UnitXmlId + " (" + type + ")");
             int seconds = UnitSeconds(unit);
             List<CostXmlNodeVO> costs = Costs(unit, CostTypeRecruit);
             if (seconds <= 0 || start.Amount <= 0 || start.AreaId != account.AreaId)
@@ -492,7 +504,6 @@ namespace GameServerStub
                 order.Ends = DateTime.UtcNow.AddSeconds(order.Slot.TimeTotal);
             }
             account.Queues[type].Add(order);
-            Log("player " + account.PlayerId + " orders " + start.Amount + " of " + start.UnitXmlId + " (" + type + ")");
             return QueueAnswer(account, type, QueueChange.START, AreaEntity(account, true), PlayerEntity(account, true));
         }
 

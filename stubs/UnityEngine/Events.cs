@@ -20,23 +20,15 @@ namespace UnityEngine.Events
 	{
 		private readonly List<Delegate> listeners = new List<Delegate>();
 
-		/// <summary>Persistent calls: the target object and the name of a public method without values of one of its behaviours.</summary>
-		internal readonly List<KeyValuePair<GameObject, string>> persistentCalls = new List<KeyValuePair<GameObject, string>>();
+		/// <summary>Persistent calls: a public method of a behaviour of the target object, without values, with
+		/// the argument object (or its component of the method's one parameter type) or with a fixed value.</summary>
+		internal readonly List<PersistentCall> persistentCalls = new List<PersistentCall>();
 
 		/// <summary>The persistent calls first, as the engine makes them, then the listeners (a snapshot, so listeners may change the list).</summary>
 		protected Delegate[] Calls()
 		{
-			foreach (KeyValuePair<GameObject, string> call in persistentCalls.ToArray())
-			{
-				if (!call.Key) continue;
-				foreach (MonoBehaviour behaviour in call.Key.GetComponents<MonoBehaviour>())
-				{
-					MethodInfo method = behaviour.GetType().GetMethod(call.Value, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
-					if (method == null) continue;
-					method.Invoke(behaviour, null);
-					break;
-				}
-			}
+			foreach (PersistentCall call in persistentCalls.ToArray())
+				call.Invoke();
 			return listeners.ToArray();
 		}
 
@@ -53,12 +45,38 @@ namespace UnityEngine.Events
 
 		public int GetPersistentEventCount() { return persistentCalls.Count; }
 
-		public string GetPersistentMethodName(int index) { return persistentCalls[index].Value; }
+		public string GetPersistentMethodName(int index) { return persistentCalls[index].Method; }
 
 		public void SetPersistentListenerState(int index, UnityEventCallState state) { }
 	}
 
 	public enum UnityEventCallState { Off, EditorAndRuntime, RuntimeOnly }
+
+	internal sealed class PersistentCall
+	{
+		internal GameObject Target;
+		internal string Method;
+		internal GameObject Argument;
+		internal object Value;
+
+		internal void Invoke()
+		{
+			if (!Target) return;
+			bool withValue = Argument != null || Value != null;
+			foreach (MonoBehaviour behaviour in Target.GetComponents<MonoBehaviour>())
+			{
+				foreach (MethodInfo method in behaviour.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+				{
+					ParameterInfo[] parameters = method.GetParameters();
+					if (method.Name != Method || parameters.Length != (withValue ? 1 : 0)) continue;
+					Type type = withValue ? parameters[0].ParameterType : null;
+					object[] values = !withValue ? null : new object[] { Value != null ? Convert.ChangeType(Value, type) : type == typeof(GameObject) ? (object)Argument : Argument.GetComponent(type) };
+					method.Invoke(behaviour, values);
+					return;
+				}
+			}
+		}
+	}
 
 	[Serializable]
 	public class UnityEvent : UnityEventBase

@@ -82,8 +82,8 @@ namespace UnityEngine
 			if (value is Events.UnityEventBase events)
 			{
 				Events.UnityEventBase eventsCopy = (Events.UnityEventBase)Activator.CreateInstance(t, true);
-				foreach (KeyValuePair<GameObject, string> call in events.persistentCalls)
-					eventsCopy.persistentCalls.Add(new KeyValuePair<GameObject, string>(call.Key != null && map != null && map.TryGetValue(call.Key, out Object copied) ? (GameObject)copied : call.Key, call.Value));
+				foreach (Events.PersistentCall call in events.persistentCalls)
+					eventsCopy.persistentCalls.Add(new Events.PersistentCall { Target = Copied(call.Target, map), Method = call.Method, Argument = Copied(call.Argument, map), Value = call.Value });
 				copy = eventsCopy;
 				return true;
 			}
@@ -111,6 +111,11 @@ namespace UnityEngine
 			CopyFields(value, target, map, depth + 1);
 			copy = target;
 			return true;
+		}
+
+		private static GameObject Copied(GameObject original, Dictionary<Object, Object> map)
+		{
+			return original != null && map != null && map.TryGetValue(original, out Object copy) ? (GameObject)copy : original;
 		}
 
 		/// <summary>As the engine's serializer does for a script on a prefab: a serialized array or list
@@ -174,10 +179,17 @@ namespace UnityEngine
 			if (depth >= MaxDepth) return false;
 			if (typeof(Events.UnityEventBase).IsAssignableFrom(type) && token is JArray calls)
 			{
-				// Persistent calls: [ { "target": "#Root/Child", "method": "UI_OnClicked" } ].
+				// Persistent calls: [ { "target": "#Root/Child", "method": "UI_OnClicked", "argument": "#Root/Other" } ]
+				// (or "value": a fixed bool, number or text instead of the argument object).
 				Events.UnityEventBase events = (Events.UnityEventBase)Activator.CreateInstance(type, true);
 				foreach (JObject call in calls)
-					events.persistentCalls.Add(new KeyValuePair<GameObject, string>((GameObject)SceneObjects.Reference((string)call["target"], typeof(GameObject)), (string)call["method"]));
+					events.persistentCalls.Add(new Events.PersistentCall
+					{
+						Target = (GameObject)SceneObjects.Reference((string)call["target"], typeof(GameObject)),
+						Method = (string)call["method"],
+						Argument = call["argument"] != null ? (GameObject)SceneObjects.Reference((string)call["argument"], typeof(GameObject)) : null,
+						Value = call["value"] != null ? ((JValue)call["value"]).Value : null
+					});
 				value = events;
 				return true;
 			}

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
 using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.location.enums;
@@ -18,11 +19,15 @@ namespace com.elroria.warlands.ringMenu
 	/// construction offers the skips (free once the remaining time is within the area's free skip
 	/// time) and, in an alliance, the alliance help; a burning one the repairs; a ready one its
 	/// upgrade (greyed out below the next level's required player level), demolish when the
-	/// catalogue allows it and store for decorations. Info is always offered.
+	/// catalogue allows it, store for decorations and the military buttons of a military building.
+	/// Info is always offered.
 	/// </summary>
 	public class LocationRingMenuStatusVOFactory
 	{
 		private const int FreeSkipSecondsPropertyId = 101100064;
+		private const int RecruitmentSlotsPropertyId = 101100027;
+		private const int ToolProductionSlotsPropertyId = 101100030;
+		private const int HealingSlotsPropertyId = 101100161;
 
 		[Inject]
 		public IGameEntityModelReader GameEntityModelReader { private get; set; }
@@ -111,6 +116,31 @@ namespace com.elroria.warlands.ringMenu
 			if (building.Token.ConstructionType == ConstructionType.Decoration)
 			{
 				status.ButtonsToView.Add(BuildingSelectionButtonType.Store);
+			}
+			AddMilitaryButtons(status, node);
+		}
+
+		/// <summary>
+		/// A building that gives the area recruiting slots (the barracks) recruits and upgrades
+		/// soldiers, one that gives tool production slots produces and upgrades boosters, one that
+		/// gives healing slots (the hospital) heals; each opens the military dialog on that tab.
+		/// </summary>
+		private static void AddMilitaryButtons(LocationRingMenuStatusVO status, BuildingItemXmlNodeVo node)
+		{
+			BuffXmlNodeVO buff;
+			if (node.TryGetBuffById(RecruitmentSlotsPropertyId, out buff))
+			{
+				status.ButtonsToView.Add(BuildingSelectionButtonType.RecruitUnits);
+				status.ButtonsToView.Add(BuildingSelectionButtonType.UpgradeUnits);
+			}
+			if (node.TryGetBuffById(ToolProductionSlotsPropertyId, out buff))
+			{
+				status.ButtonsToView.Add(BuildingSelectionButtonType.ProduceBooster);
+				status.ButtonsToView.Add(BuildingSelectionButtonType.UpgradeBoosters);
+			}
+			if (node.TryGetBuffById(HealingSlotsPropertyId, out buff))
+			{
+				status.ButtonsToView.Add(BuildingSelectionButtonType.HealUnits);
 			}
 		}
 	}

@@ -71,6 +71,7 @@ namespace com.elroria.warlands.gameplay.military.components
             while (slots.Count < availableSlots)
             {
                 GameObject slot = Instantiate(slotTemplate, slotList, false);
+                slot.name = "Slot" + (slots.Count + 1);
                 slot.SetActive(true);
                 slots.Add(slot);
             }
