@@ -513,6 +513,10 @@ namespace GameServerStub
             Account account = session.Account;
             List<Order> queue = account.Queues[type];
             List<Order> orders = change == QueueChange.SKIP_ALL ? queue.ToList() : queue.Where(o => o.Slot.ProcessId == processId).ToList();
+            if (change == QueueChange.SKIP_ALL && type == ProductionType.WOUNDED)
+            {
+                return HealAll(account, orders);
+            }
             if (orders.Count == 0)
             {
                 return Refused(account, type, StatusType.ERROR_UNDEFINED);
@@ -553,6 +557,35 @@ namespace GameServerStub
             }
             Log("player " + account.PlayerId + " " + change + " " + type + " order " + processId);
             return QueueAnswer(account, type, change, AreaEntity(account, true), PlayerEntity(account, true));
+        }
+
+        /// <summary> The hospital's heal all: the healing orders at their skip price, the other wounded at their revive price. </summary>
+        private IProtoBuf HealAll(Account account, List<Order> orders)
+        {
+            var wounded = balancing.Value.GetItemVOs<WoundedSoldierItemXmlNodeVo>().Where(w => Amount(account.AreaItems, w.Id) > 0).ToList();
+            var costs = orders.SelectMany(o => Costs(balancing.Value.GetItemVOById(o.Slot.XmlId), CostTypeSkipRecruit).Select(c => new { c.PropertyID, Amount = c.Amount * o.Slot.TotalAmount }))
+                .Concat(wounded.SelectMany(w => Costs(w, CostTypeReviveAll).Select(c => new { c.PropertyID, Amount = c.Amount * Amount(account.AreaItems, w.Id) })))
+                .GroupBy(c => c.PropertyID).Select(g => new CostXmlNodeVO { PropertyID = g.Key, Amount = g.Sum(c => c.Amount) }).ToList();
+            if (orders.Count == 0 && wounded.Count == 0)
+            {
+                return Refused(account, ProductionType.WOUNDED, StatusType.NOT_ENOUGH_UNITS);
+            }
+            if (!Pay(account, costs, 1))
+            {
+                return Refused(account, ProductionType.WOUNDED, StatusType.INSUFFICIENT_AMOUNT);
+            }
+            foreach (Order order in orders)
+            {
+                Finish(account, ProductionType.WOUNDED, order);
+            }
+            account.Queues[ProductionType.WOUNDED].Clear();
+            foreach (WoundedSoldierItemXmlNodeVo unit in wounded)
+            {
+                Add(account.AreaItems, unit.LinkedSoldierID, Amount(account.AreaItems, unit.Id));
+                account.AreaItems[unit.Id] = 0;
+            }
+            Log("player " + account.PlayerId + " heals all wounded");
+            return QueueAnswer(account, ProductionType.WOUNDED, QueueChange.SKIP_ALL, AreaEntity(account, true), PlayerEntity(account, true));
         }
 
         private static void RemoveOrders(List<Order> queue, List<Order> orders)
@@ -1173,6 +1206,7 @@ namespace GameServerStub
         private const string CostTypeUpgrade = "upgrading";
         private const string CostTypeSkipUpgrade = "skipUpgradeDuration";
         private const string CostTypePremiumUnlock = "premiumUnlock";
+        private const string CostTypeReviveAll = "reviveAll";
 
         private static List<CostXmlNodeVO> Costs(ItemXmlNodeVO item, string costType)
         {
