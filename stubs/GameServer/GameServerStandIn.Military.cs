@@ -191,6 +191,7 @@ namespace GameServerStub
                     return new ResponseChangeHeroNameNetwork { StatusCode = Status(hero == null ? StatusType.INVALID_HERO : StatusType.INVALID_HERO_NAME), HeroId = rename.HeroId };
                 }
                 hero.Name = rename.NewName.Trim();
+                Log("hero " + hero.Id + " is now named " + hero.Name);
                 return new ResponseChangeHeroNameNetwork { StatusCode = Status(StatusType.OK), HeroId = hero.Id, NewName = hero.Name };
             });
             handlers[(int)DataMobileCommandType.ChangeHeroSkin] = (session, request) => Military(session, request, () =>
@@ -202,6 +203,7 @@ namespace GameServerStub
                     return new ResponseChangeHeroSkinNetwork { StatusCode = Status(StatusType.ERROR_UNDEFINED), HeroId = skin.HeroId };
                 }
                 session.Account.HeroSkins[skin.HeroId] = skin.SkinItemId;
+                Log("hero " + skin.HeroId + " wears skin " + skin.SkinItemId);
                 return new ResponseChangeHeroSkinNetwork { StatusCode = Status(StatusType.OK), HeroId = skin.HeroId, NewSkinItemId = skin.SkinItemId };
             });
             handlers[(int)DataMobileCommandType.ChangeHeroUnits] = (session, request) =>
@@ -215,6 +217,7 @@ namespace GameServerStub
                 if (known)
                 {
                     session.Account.HeroToolTiers[tiers.HeroId] = tiers.NewSettings;
+                    Log("hero " + tiers.HeroId + " uses tool tiers " + string.Join(" ", tiers.NewSettings) + " (" + tiers.Usage.Value + ")");
                 }
                 return new ResponseChangeHeroToolTierSettingsNetwork { StatusCode = Status(known ? StatusType.OK : StatusType.ERROR_UNDEFINED) };
             });

@@ -30,8 +30,8 @@ namespace com.elroria.warlands.gameplay.heroes
 
         public override void OnRegister()
         {
-            base.OnRegister();
-
+            // The tab's handlers come first: the tab registers when it wakes, before the hero dialog
+            // hands it its hero, and the base registration's view setup fails until then.
             View.OnDefensiveToolsStatesChange = new uiSystem.events.GenericEvent<bool[]>(ChangeDefenseToolsState);
             View.OnBuyPremiumTools = new uiSystem.events.GenericEvent(BuyPremiumTools);
 
@@ -40,6 +40,8 @@ namespace com.elroria.warlands.gameplay.heroes
             // The active area's map id is cast straight to KingdomType, so both must share the
             // same numbering.
             View.KingdomType = (gameEntity.entities.area.enums.KingdomType)area.MapId;
+
+            base.OnRegister();
         }
 
         private void BuyPremiumTools()
