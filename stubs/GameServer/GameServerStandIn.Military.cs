@@ -21,6 +21,7 @@ using com.elroria.warlands.gameplay.specialEvents.model;
 using com.elroria.warlands.utils.helpers;
 using Gen.Com.Elroria.Warlands.Base.Data.Area;
 using Gen.Com.Elroria.Warlands.Base.Data.Military.Production;
+using Gen.Com.Elroria.Warlands.Base.Entity.Api;
 using Gen.Com.Elroria.Warlands.Base.Entity.Api.View.Battle;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Area;
@@ -66,6 +67,7 @@ namespace GameServerStub
         public const int HeroXpPackage = 129100000;
         public const int ShieldProperty = 101100224;
         public const int FirstHeroSkin = 110100001;
+        public const int SecondHeroSkin = 110100002;
         public const int RecruitmentSlotsProperty = 101100027;
         public const int ToolProductionSlotsProperty = 101100030;
         public const int HealingSlotsProperty = 101100161;
@@ -198,7 +200,7 @@ namespace GameServerStub
             {
                 var skin = RequestChangeHeroSkinNetwork.Deserialize(request.Payload);
                 bool known = balancing.Value.GetItemVOById(skin.SkinItemId) is com.elroria.warlands.gameplay.balancing.vos.itemsXml.heroSkins.HeroSkinItemXmlNodeVO;
-                if (!known || !session.Account.Heroes.Any(h => h.Id == skin.HeroId))
+                if (!known || Amount(session.Account.PlayerItems, skin.SkinItemId) <= 0 || !session.Account.Heroes.Any(h => h.Id == skin.HeroId))
                 {
                     return new ResponseChangeHeroSkinNetwork { StatusCode = Status(StatusType.ERROR_UNDEFINED), HeroId = skin.HeroId };
                 }
@@ -329,9 +331,9 @@ namespace GameServerStub
         }
 
         /// <summary>
-        /// After login: the queues and slots of the home area, a running upgrade, the battles that
-        /// concern the player (among them the foreign hero's attack on the castle) and the shield.
-        /// The heroes' places come with the world map's first view, as the client asks for it.
+        /// After login: the queues and slots of the home area, the own heroes' full view, a running
+        /// upgrade, the battles that concern the player (among them the foreign hero's attack on
+        /// the castle) and the shield.
         /// </summary>
         private void SendMilitaryLoginState(Session session)
         {
@@ -354,6 +356,11 @@ namespace GameServerStub
                         HealingSlots = QueueSlots(account, ProductionType.WOUNDED)
                     }
                 });
+                Reply(session, (int)DataMobileCommandType.HeroesInfo, new ResponseHeroesInfoNetwork
+                {
+                    StatusCode = Status(StatusType.OK),
+                    Heroes = account.Heroes.Select(hero => HeroFullView(account, hero)).ToList()
+                });
                 foreach (Upgrade upgrade in account.Upgrades.Values)
                 {
                     Reply(session, (int)DataMobileCommandType.MilitaryUpgrade, UpgradeAnswer(upgrade, StatusType.OK));
@@ -372,7 +379,7 @@ namespace GameServerStub
 
         /// <summary>
         /// What a player has of the military at the start: wounded soldiers in the hospital, two
-        /// hero experience packages, the heroes' first skin, and a foreign hero on his way to the
+        /// hero experience packages, two hero skins (the heroes wear the first), and a foreign hero on his way to the
         /// castle (a battle in preparation).
         /// </summary>
         private void MakeMilitaryState(Account account)
@@ -390,6 +397,8 @@ namespace GameServerStub
             }
             account.AreaItems[WoundedSwordsman] = 12;
             account.PlayerItems[HeroXpPackage] = 2;
+            account.PlayerItems[FirstHeroSkin] = 1;
+            account.PlayerItems[SecondHeroSkin] = 1;
             foreach (Hero hero in account.Heroes)
             {
                 account.HeroSkins[hero.Id] = FirstHeroSkin;
@@ -831,6 +840,34 @@ namespace GameServerStub
             };
         }
 
+        /// <summary> An own hero's full view: the world map view with the tool tier settings. </summary>
+        private DataIHeroNetwork HeroFullView(Account account, Hero hero)
+        {
+            DataWorldMapHeroNetwork view = HeroView(account, hero);
+            List<bool> tiers;
+            account.HeroToolTiers.TryGetValue(hero.Id, out tiers);
+            return new DataIHeroNetwork
+            {
+                EntityId = view.EntityId,
+                Type = view.Type,
+                WorldMapObjectType = view.WorldMapObjectType,
+                Position = view.Position,
+                WorldMapObjectStatus = view.WorldMapObjectStatus,
+                OwnerId = view.OwnerId,
+                Name = view.Name,
+                SkinId = view.SkinId,
+                PlayerName = view.PlayerName,
+                FactionId = view.FactionId,
+                Level = view.Level,
+                PlayerLevel = view.PlayerLevel,
+                AllianceId = view.AllianceId,
+                AllianceName = view.AllianceName,
+                AttackToolSettings = tiers ?? new List<bool> { true, true, true },
+                DefenseToolSettings = tiers ?? new List<bool> { true, true, true },
+                HomeCastleId = account.AreaId
+            };
+        }
+
         private ResponseWorldMapUpdateHeroNetwork HeroUpdate(Account account, Hero hero)
         {
             return new ResponseWorldMapUpdateHeroNetwork { StatusCode = Status(StatusType.OK), Hero = HeroView(account, hero) };
@@ -847,7 +884,8 @@ namespace GameServerStub
         {
             Hero hero = account.Heroes.FirstOrDefault(h => h.Id == start.HeroId);
             var answer = new ResponseMovementStartNetwork { HeroId = start.HeroId };
-            if (hero == null || account.HeroStates[hero.Id] != HeroStatus.IN_HOME_CASTLE || start.Directions == null || start.Directions.Count == 0)
+            bool support = start.Context != null && start.Context.IsSupport;
+            if (hero == null || account.HeroStates[hero.Id] != HeroStatus.IN_HOME_CASTLE || start.Directions == null || (start.Directions.Count == 0 && !support))
             {
                 answer.StatusCode = Status(StatusType.ERROR_UNDEFINED);
                 return answer;

@@ -110,9 +110,11 @@ namespace UnityEngine
 			Lifecycle.Broadcast("OnApplicationPause", paused);
 		}
 
+		/// <summary>A GameObject or component field gets a blank part; a toggle's group does not (it
+		/// would tie the toggles together, where an unassigned group leaves each on its own).</summary>
 		private static bool IsPartType(System.Type type)
 		{
-			return !type.IsAbstract && (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type));
+			return !type.IsAbstract && (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) && type != typeof(UI.ToggleGroup);
 		}
 
 		private static object BlankPart(Component owner, string name, System.Type type, int depth)

@@ -122,8 +122,8 @@ namespace com.elroria.warlands.ringMenu
 
 		/// <summary>
 		/// A building that gives the area recruiting slots (the barracks) recruits and upgrades
-		/// soldiers, one that gives tool production slots produces and upgrades boosters, one that
-		/// gives healing slots (the hospital) heals; each opens the military dialog on that tab.
+		/// soldiers and assigns them to the heroes, one that gives tool production slots produces
+		/// and upgrades boosters, one that gives healing slots (the hospital) heals.
 		/// </summary>
 		private static void AddMilitaryButtons(LocationRingMenuStatusVO status, BuildingItemXmlNodeVo node)
 		{
@@ -132,6 +132,7 @@ namespace com.elroria.warlands.ringMenu
 			{
 				status.ButtonsToView.Add(BuildingSelectionButtonType.RecruitUnits);
 				status.ButtonsToView.Add(BuildingSelectionButtonType.UpgradeUnits);
+				status.ButtonsToView.Add(BuildingSelectionButtonType.AssignUnits);
 			}
 			if (node.TryGetBuffById(ToolProductionSlotsPropertyId, out buff))
 			{

@@ -17,7 +17,7 @@ namespace com.elroria.warlands.gameplay.battles.config
     /// outpost models, the factories that build their VOs from the server's views, the signals
     /// the battle and hero replies send, those replies' commands, and the battle overview dialog
     /// with its battles and heroes tabs, the battle setup and preparation dialogs with the
-    /// regiments' rock-paper-scissors rules.
+    /// regiments' rock-paper-scissors rules, and their hero choice.
     /// </summary>
     public class BattlesConfig : AGameplayConfig
     {
@@ -57,6 +57,7 @@ namespace com.elroria.warlands.gameplay.battles.config
             mediationBinder.BindView<BattleOverviewHeroesTabView>().To<BattleOverviewHeroesTabMediator>();
             mediationBinder.BindView<BattleSetupDialogView>().To<BattleSetupDialogMediator>();
             mediationBinder.BindView<BattlePreparationDialogView>().To<BattlePreparationDialogMediator>();
+            mediationBinder.BindView<BattleHeroListDialogView>().To<BattleHeroListDialogMediator>();
         }
 
         protected override void SetupServerCommandBindings()
@@ -67,6 +68,7 @@ namespace com.elroria.warlands.gameplay.battles.config
             MapServerCommand<BattleInfoNetworkResponseCommand>(DataMobileCommandType.BattleInfo);
             MapServerCommand<DefendingCastleToolTierNetworkResponseCommand>(DataMobileCommandType.SetDefendingCastleToolTier);
             MapServerCommand<WorldMapUpdateHeroNetworkResponseCommand>(DataMobileCommandType.WorldMapUpdateHero);
+            MapServerCommand<HeroesInfoNetworkResponseCommand>(DataMobileCommandType.HeroesInfo);
             MapServerCommand<GetBattleStrengthHeroNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthHero);
             MapServerCommand<GetLootHeroNetworkResponseCommand>(DataMobileCommandType.GetLootHero);
             MapServerCommand<GetBattleStrengthAreaNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthArea);

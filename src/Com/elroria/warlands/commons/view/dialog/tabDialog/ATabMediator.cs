@@ -62,6 +62,10 @@ namespace com.elroria.warlands.commons.view.dialog.tabDialog
 			View.DialogPropertiesUpdated += OnDialogPropertiesUpdate;
 			View.Shown += OnOpen;
 			View.Hidden += OnClose;
+			// A tab whose view registers late (one that wakes with an Awake of its own registers
+			// at its Start) may be shown already.
+			if (View.IsShown)
+				OnOpen();
 		}
 
 		public override void OnRemove()
