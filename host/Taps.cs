@@ -92,7 +92,8 @@ namespace Host
 
 		/// <summary>
 		/// The screen is named by its asset id (ToastPanel) or its full id (ConfirmationDialog/QuitApp);
-		/// the control by the name of its Button or Toggle (a view's field), or by a public method of
+		/// the control by the name of its Button or Toggle (a view's field; "Item/Button" names the one
+	/// under the object Item, as in a list whose items share their buttons' names), or by a public method of
 		/// the view that its button calls (UI_OnHonorClicked, also written OnHonorClicked or Honor), or
 		/// a public event of the view.
 		/// </summary>
@@ -107,7 +108,8 @@ namespace Host
 				return;
 			}
 
-			Selectable control = view.GetComponentsInChildren<Selectable>().FirstOrDefault(s => (s is Button || s is Toggle) && Same(s.name, controlName));
+			Selectable control = view.GetComponentsInChildren<Selectable>().FirstOrDefault(s => (s is Button || s is Toggle)
+				&& (Same(s.name, controlName) || s.transform.parent != null && Same(s.transform.parent.name + "/" + s.name, controlName)));
 			if (control != null)
 			{
 				Debug.Log("tap: " + view.ScreenId + " " + control.name);

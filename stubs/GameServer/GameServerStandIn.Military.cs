@@ -887,7 +887,8 @@ namespace GameServerStub
             bool support = start.Context != null && start.Context.IsSupport;
             if (hero == null || account.HeroStates[hero.Id] != HeroStatus.IN_HOME_CASTLE || start.Directions == null || (start.Directions.Count == 0 && !support))
             {
-                answer.StatusCode = Status(StatusType.ERROR_UNDEFINED);
+                Log("movement of hero " + start.HeroId + " refused (" + (hero == null ? "no such hero" : account.HeroStates[hero.Id] != HeroStatus.IN_HOME_CASTLE ? "not at home" : "no path") + ")");
+                answer.StatusCode = Status(hero == null ? StatusType.INVALID_HERO : account.HeroStates[hero.Id] != HeroStatus.IN_HOME_CASTLE ? StatusType.INVALID_HERO_STATE : StatusType.INVALID_MOVEMENT);
                 return answer;
             }
             var place = new IntVector2(account.AreaX, account.AreaY);
