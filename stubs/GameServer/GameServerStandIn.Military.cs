@@ -149,7 +149,18 @@ namespace GameServerStub
 
         partial void AddMilitaryHandlers()
         {
-            clock = new Timer(_ => Tick(), null, 1000, 1000);
+            clock = new Timer(_ =>
+            {
+                try
+                {
+                    Tick();
+                }
+                catch (Exception e)
+                {
+                    // A push to a connection that is gone, or a fault of the stand-in: logged, the clock goes on.
+                    Log("clock: " + e.GetType().Name + ": " + e.Message);
+                }
+            }, null, 1000, 1000);
 
             handlers[(int)DataMobileCommandType.MilitaryProductionStart] = (session, request) =>
                 Military(session, request, () => StartOrder(session, RequestMilitaryProductionStartNetwork.Deserialize(request.Payload)));
@@ -226,6 +237,7 @@ namespace GameServerStub
             handlers[(int)DataMobileCommandType.SetDefendingCastleToolTier] = (session, request) => Military(session, request, () =>
             {
                 session.Account.CastleToolTiers = RequestSetDefendingCastleToolTierNetwork.Deserialize(request.Payload).ToolTiers;
+                Log("castle " + session.Account.AreaId + " uses tool tiers " + string.Join(" ", session.Account.CastleToolTiers));
                 return new ResponseSetDefendingCastleToolTierNetwork { StatusCode = Status(StatusType.OK) };
             });
             handlers[(int)DataMobileCommandType.GetBattleStrengthHero] = (session, request) => Military(session, request, () =>
@@ -924,24 +936,29 @@ namespace GameServerStub
             Battle battle = battles.FirstOrDefault(b => b.X == move.X && b.Y == move.Y);
             if (battle != null && context != null && context.IsSupport)
             {
-                (battle.Attacker.OwnerId == account.PlayerId ? battle.AttackSupporters : battle.DefenseSupporters).Add(hero.Id);
+                bool attacking = battle.Attacker.OwnerId == account.PlayerId;
+                (attacking ? battle.AttackSupporters : battle.DefenseSupporters).Add(hero.Id);
+                Log("hero " + hero.Id + " supports the " + (attacking ? "attack" : "defence") + " of battle " + battle.Id);
             }
             else if (context != null && context.TargetId > 0 && battle == null)
             {
+                // The battle stands on the target's tile (the path ends beside it).
+                DataHexPointNetwork target = TargetPlace(context) ?? Place(move.X, move.Y);
                 battle = new Battle
                 {
                     Id = nextBattleId++,
-                    X = move.X,
-                    Y = move.Y,
+                    X = target.X,
+                    Y = target.Y,
                     Owner = account,
                     DefenderType = context.TargetEntityType.Value,
                     DefenderId = context.TargetId,
                     Destruction = context.Destruction,
                     Ends = DateTime.UtcNow.AddSeconds(PreparationSeconds)
                 };
-                battles.Add(battle);
                 account.HeroStates[hero.Id] = HeroStatus.ON_WORLD_MAP_BATTLE;
                 battle.Attacker = HeroView(account, hero);
+                battle.Attacker.Position = Place(battle.X, battle.Y);
+                battles.Add(battle);
                 Log("battle " + battle.Id + ": hero " + hero.Id + " attacks " + battle.DefenderType + " " + battle.DefenderId);
             }
             else
@@ -955,6 +972,22 @@ namespace GameServerStub
             account.HeroStates[hero.Id] = HeroStatus.ON_WORLD_MAP_BATTLE;
             Push(account, DataMobileCommandType.WorldMapUpdateHero, HeroUpdate(account, hero));
             Push(account, DataMobileCommandType.WorldMapUpdateBattle, new ResponseWorldMapUpdateBattleNetwork { StatusCode = Status(StatusType.OK), Battle = BattleView(battle) });
+        }
+
+        /// <summary> The tile of a castle or hero the stand-in knows; null for others. </summary>
+        private DataHexPointNetwork TargetPlace(DataBattleContextNetwork context)
+        {
+            if (context.TargetEntityType.Value == EntityType.AREA)
+            {
+                Account owner = accounts.FirstOrDefault(a => a.AreaId == context.TargetId);
+                return owner != null ? Place(owner.AreaX, owner.AreaY) : null;
+            }
+            if (context.TargetEntityType.Value == EntityType.HERO)
+            {
+                Battle raid = battles.FirstOrDefault(b => b.Attacker.EntityId == context.TargetId && b.Attacker.OwnerId != b.Owner.PlayerId);
+                return raid != null ? raid.Attacker.Position : null;
+            }
+            return null;
         }
 
         /// <summary>

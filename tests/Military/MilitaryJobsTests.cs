@@ -1,330 +1,359 @@
-using System.Collections.Generic;
-using com.elroria.warlands.gameplay.attackWarning.signal;
-using com.elroria.warlands.gameplay.castle.model;
-using com.elroria.warlands.gameplay.castle.signals;
-using com.elroria.warlands.gameplay.castle.vos;
+using System.IO;
+using System.Linq;
+using com.elroria.warlands.gameplay.attackWarning.model;
+using com.elroria.warlands.gameplay.battles;
+using com.elroria.warlands.gameplay.cameras.view;
+using com.elroria.warlands.gameplay.gameEntity.entities;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.heroes;
-using com.elroria.warlands.gameplay.heroXp.view.buyXP;
-using com.elroria.warlands.gameplay.hud.view.ProductionPanel;
-using com.elroria.warlands.gameplay.lootBubbles.signals;
-using com.elroria.warlands.gameplay.military.controller.signals;
+using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.military.enums;
 using com.elroria.warlands.gameplay.military.model;
-using com.elroria.warlands.gameplay.military.view.productionDialog;
-using com.elroria.warlands.gameplay.military.vos;
-using com.elroria.warlands.gameplay.progressTracking.enums;
-using com.elroria.warlands.gameplay.progressTracking.model;
-using com.elroria.warlands.network.lockSystem;
-using com.elroria.warlands.network.lockSystem.model;
-using com.elroria.warlands.network.lockSystem.signal;
-using com.elroria.warlands.network.messageHandling.signal;
+using com.elroria.warlands.gameplay.worldmap;
 using com.elroria.warlands.uiSystem;
-using Core.Net;
-using Gen.Com.Elroria.Warlands.Base.Data.Area;
-using Gen.Com.Elroria.Warlands.Base.Data.Military.Production;
-using Gen.Com.Elroria.Warlands.Base.Entity.Api.View.Player;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Battle;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Hero;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Military.Production;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Military.Upgrade;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Player;
-using Gen.Com.Elroria.Warlands.Protocol.Data;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Military.Upgrade;
-using Gen.Com.Elroria.Warlands.Protocol.Data.Player;
-using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Battle;
-using Gen.Com.Elroria.Warlands.Worldmap.Util;
-using SilentOrbit.ProtocolBuffers;
+using com.elroria.warlands.utils.helpers;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
-using CommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
-using ProductionType = Gen.Com.Elroria.Warlands.Base.Data.Military.Production.DataMilitaryProductionTypeNetwork.DataMilitaryProductionTypeType;
 
 namespace Tests.Military
 {
 	/// <summary>
-	/// The military jobs in the started program: the dialogs' signals send their requests to the
-	/// stand-in, and the server's answers (given to the client as its connection would) fill the
-	/// production model, the HUD production panel, the heroes, the world map objects and the shield.
+	/// The military jobs as a user does them in the started program, with typed lines and taps,
+	/// against the stand-in's answers: the barracks' ring menu and the production dialog, the hero
+	/// dialog, the attack warnings and the battle dialogs of a world map tile.
 	/// </summary>
 	public class MilitaryJobsTests
 	{
-		private const KingdomType Kingdom = KingdomType.MainKingdom;
-		private const int SoldierId = 104100010;
+		private const int Swordsman = 104100010;
+		private const int WoundedSwordsman = 104200010;
+		private const int Coins = 101100001;
 
-		/// <summary> Started in the castle, with the player's areas known as a player info gives them. </summary>
-		private static GameSession Start(out int areaId)
+		/// <summary>
+		/// The castle part's ring menu, in its plainest form, where this branch has none: the barracks'
+		/// military buttons. An existing prefab is kept.
+		/// </summary>
+		private const string RingMenuPrefab = "{ \"name\": \"LocationRingMenuPanel\", \"components\": { \"com.elroria.warlands.ringMenu.LocationRingMenuPanelView\": {} }, \"children\": ["
+			+ "{ \"name\": \"RecruitUnits\", \"components\": { \"UnityEngine.UI.Button\": {}, \"com.elroria.warlands.ringMenu.CastleRingmenuButtonComponent\": { \"buttonType\": \"RecruitUnits\" } } },"
+			+ "{ \"name\": \"UpgradeUnits\", \"components\": { \"UnityEngine.UI.Button\": {}, \"com.elroria.warlands.ringMenu.CastleRingmenuButtonComponent\": { \"buttonType\": \"UpgradeUnits\" } } },"
+			+ "{ \"name\": \"HealUnits\", \"components\": { \"UnityEngine.UI.Button\": {}, \"com.elroria.warlands.ringMenu.CastleRingmenuButtonComponent\": { \"buttonType\": \"HealUnits\" } } },"
+			+ "{ \"name\": \"AssignUnits\", \"components\": { \"UnityEngine.UI.Button\": {}, \"com.elroria.warlands.ringMenu.CastleRingmenuButtonComponent\": { \"buttonType\": \"AssignUnits\" } } } ] }";
+
+		private static GameSession Start()
 		{
+			string prefab = Path.Combine(Resources.Root, "Prefabs", "LocationRingMenuPanel.json");
+			if (!File.Exists(prefab))
+				File.WriteAllText(prefab, RingMenuPrefab);
 			GameSession game = GameSession.StartInCastle();
-			var entities = game.Get<IGameEntityModelReader>();
-			areaId = entities.OwnActiveArea.GameEntityToken.EntityId;
-			Answer(game, CommandType.PlayerInfo, new ResponsePlayerInfoNetwork
-			{
-				StatusCode = Ok(),
-				CommonPlayerData = new DataIPlayerCommonViewNetwork { PlayerId = entities.OwnPlayer.GameEntityToken.EntityId },
-				UnitPlayerData = new DataIPlayerUnitLevelViewNetwork { SoldierLevels = new List<int>(), ToolLevels = new List<int>() },
-				Areas = new List<DataIAreaBasicInfoViewNetwork> { new DataIAreaBasicInfoViewNetwork { AreaId = areaId, MapId = (int)Kingdom } }
-			});
+			game.RunUntil(() => game.Logged("BattlesInfoNetworkResponseCommand"));
 			return game;
 		}
 
-		/// <summary> A server message reaching the client, as its connection hands it on. </summary>
-		private static void Answer(GameSession game, CommandType command, IProtoBuf message)
+		/// <summary> A touch on the barracks (its place on the castle's grid), then a button of its ring menu. </summary>
+		private static void RingMenu(GameSession game, string button)
 		{
-			game.Get<LohmClientResponseSignal>().Dispatch(new BinaryServerCommand((int)command, message.ToBytes()));
-			EngineLoop.RunFrames(2);
+			Vector3 barracks = game.Get<IGameCameraProviderReader>().ActiveGameCamera.WorldToScreenPoint(CoordinatesHelper.GridToWorldPosition(new IntVector2(18, 2)));
+			game.Type("touch " + (int)barracks.x + " " + (int)barracks.y);
+			Tap(game, "LocationRingMenuPanel " + button);
 		}
 
-		private static DataStatusCodeNetwork Ok()
+		/// <summary> A typed line, then frames until its screens and requests settle. </summary>
+		private static void Tap(GameSession game, string line)
 		{
-			return new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK };
+			game.Type("tap " + line, 10);
 		}
 
-		private static DataMilitaryProductionTypeNetwork Type(ProductionType type)
+		/// <summary> Frames until the stand-in logged the text and the client took its answer. </summary>
+		private static void Served(GameSession game, string text)
 		{
-			return new DataMilitaryProductionTypeNetwork { Value = type };
+			try { game.RunUntil(() => game.ServerLogged(text)); }
+			catch (System.Exception) { lock (game.ServerLog) throw new System.Exception(string.Join("\n", game.ServerLog)); }
+			EngineLoop.RunFrames(10);
 		}
 
-		private static ResponseMilitaryProductionUpdateNetwork Queue(int areaId, params int[] processIds)
+		private static AreaEntity Area(GameSession game)
 		{
-			var slots = new List<DataIMilitaryProductionSlotNetwork>();
-			foreach (int processId in processIds)
-			{
-				slots.Add(new DataIMilitaryProductionSlotNetwork { AreaId = areaId, ProcessId = processId, XmlId = SoldierId, TotalAmount = 10, TimeLeft = 300, TimeTotal = 600 });
-			}
-			return new ResponseMilitaryProductionUpdateNetwork { StatusCode = Ok(), AreaId = areaId, MilitaryType = Type(ProductionType.SOLDIER), UpdatedList = slots };
+			return game.Get<IGameEntityModelReader>().OwnActiveArea;
 		}
 
-		private static int HudRows()
+		private static MilitaryProductionModel Production(GameSession game)
 		{
-			var panel = Object.FindObjectOfType<HUDProductionPanelView>();
-			return panel.GetComponentsInChildren<HUDProductionPanelItemComponent>().Length;
+			return game.Get<MilitaryProductionModel>();
 		}
 
-		private static void ServerGot(GameSession game, CommandType command)
+		private static bool Open(string asset)
 		{
-			game.RunUntil(() => game.ServerLogged("request " + (int)command + " (" + command + ")"));
-		}
-
-		[Fact]
-		public void RecruitingAndUpgradingGoToTheServerAndItsQueuesShowInTheProductionPanel()
-		{
-			using (GameSession game = Start(out int areaId))
-			{
-				var production = game.Get<MilitaryProductionModel>();
-				var locks = game.Get<LockSystemModel>();
-				int rows = HudRows();
-
-				// The recruiting dialog's button: the order goes out under the recruit lock.
-				game.Get<RecruitMilitaryItemSignal>().Dispatch(new RecruitUnitVO { UnitId = SoldierId, Amount = 10, KingdomType = Kingdom, MilitaryType = MilitaryType.Soldier, MilitaryProductionType = MilitaryProductionType.Recruiting });
-				ServerGot(game, CommandType.MilitaryProductionStart);
-				Assert.True(locks.ContainsCustomLock(CustomLockReason.MilitaryRecruit, MilitaryCustomLockConstants.Start));
-
-				// The answer is the area's queue: the running order is tracked and shown as a row.
-				Answer(game, CommandType.MilitaryProductionStart, Queue(areaId, 40));
-				Assert.False(locks.ContainsCustomLock(CustomLockReason.MilitaryRecruit, MilitaryCustomLockConstants.Start));
-				RecruitingSlotVO slot = production.GetSelectedRecruitingSlotVO(Kingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
-				Assert.Equal(40, slot.ProcessId);
-				Assert.Equal(5f, slot.RemainingAmount);
-				Assert.Same(game.Get<ProgressTrackingModel>().GetProgress(ProgressTrackingType.RecruitSoldier, Kingdom), slot.ProgressTrackingReader);
-				Assert.InRange(slot.ProgressTrackingReader.RemainingSeconds, 290f, 300f);
-				Assert.Equal(rows + 1, HudRows());
-
-				// A normal and an instant upgrade; the stand-in refuses both for now.
-				game.Get<UpgradeMilitaryItemSignal>().Dispatch(106200000, UpgradeInfoDialogButtonType.Upgrade);
-				game.Get<UpgradeMilitaryItemSignal>().Dispatch(106200000, UpgradeInfoDialogButtonType.InstantUpgrade);
-				ServerGot(game, CommandType.MilitaryUpgrade);
-				ServerGot(game, CommandType.SkipMilitaryUpgrade);
-				game.RunUntil(() => game.Logged("-> SkipMilitaryUpgradeNetworkResponseCommand, status ERROR_UNDEFINED"));
-				Assert.True(game.Logged("-> MilitaryUpgradeNetworkResponseCommand, status ERROR_UNDEFINED"));
-				Assert.Null(production.GetUpgradeItemVO(MilitaryType.Soldier));
-
-				// An accepted upgrade runs in every kingdom's panel until it ends with the new level.
-				Answer(game, CommandType.MilitaryUpgrade, new ResponseMilitaryUpgradeNetwork
-				{
-					StatusCode = Ok(),
-					LevelXmlId = 106200000,
-					Type = Type(ProductionType.SOLDIER),
-					UpgradeSlot = new DataUnitLevelUpgradeNetwork { UnitLevelId = 106200001, FinishTimeDelta = 900 }
-				});
-				Assert.Equal(106200000, production.GetUpgradeItemVO(MilitaryType.Soldier).CurrentLevelId);
-				Assert.NotNull(game.Get<ProgressTrackingModel>().GetProgress(ProgressTrackingType.UpgradeSoldier, KingdomType.Limbo));
-				Assert.Equal(rows + 2, HudRows());
-				List<int> levels = game.Get<IGameEntityModelReader>().OwnPlayer.SoldierLevels;
-				levels.Add(106200000);
-				Answer(game, CommandType.SkipMilitaryUpgrade, new ResponseSkipMilitaryUpgradeNetwork { StatusCode = Ok(), Type = Type(ProductionType.SOLDIER), OldXmlLevelId = 106200000, NewXmlLevelId = 106200001 });
-				Assert.Null(production.GetUpgradeItemVO(MilitaryType.Soldier));
-				Assert.Equal(new List<int> { 106200001 }, levels);
-				Assert.Equal(rows + 1, HudRows());
-
-				// The finished order leaves an empty queue and no row.
-				Answer(game, CommandType.MilitaryProductionUpdate, Queue(areaId));
-				Assert.Empty(production.GetRecruitingSlots(Kingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier));
-				Assert.Equal(rows, HudRows());
-			}
+			return Host.Taps.OpenScreens().Any(v => v.ScreenId.AssetId == asset);
 		}
 
 		[Fact]
-		public void TheQueueAndHospitalButtonsSendTheirRequestsForTheSelectedOrder()
+		public void TheBarracksRingMenuOpensTheMilitaryDialogWhoseTabsFilterAndUnitInfoSwitch()
 		{
-			using (GameSession game = Start(out int areaId))
+			using (GameSession game = Start())
 			{
-				var production = game.Get<MilitaryProductionModel>();
-				var locks = game.Get<LockSystemModel>();
-				Answer(game, CommandType.MilitaryProductionSlotsInfo, new ResponseMilitaryProductionSlotsInfoNetwork
-				{
-					StatusCode = Ok(),
-					AreaId = areaId,
-					MilitaryProduction = new DataIAreaMilitaryProductionViewNetwork
-					{
-						AvailableRecruitingSlots = 2,
-						AvailableToolProductionSlots = 1,
-						AvailableHealingSlots = 1,
-						RecruitingSlots = Queue(areaId, 40, 41).UpdatedList,
-						ToolProductionSlots = new List<DataIMilitaryProductionSlotNetwork>(),
-						HealingSlots = new List<DataIMilitaryProductionSlotNetwork>()
-					}
-				});
-				Assert.Equal(2, production.GetAvailableRecruitingSlotAmount(Kingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier));
-				Assert.Equal(1, production.GetAvailableRecruitingSlotAmount(Kingdom, MilitaryProductionType.Healing, MilitaryType.Soldier));
+				RingMenu(game, "RecruitUnits");
+				Assert.True(Open("MilitaryProductionDialog"));
+				Assert.Equal(MilitaryProductionType.Recruiting, Production(game).GetCurrentMilitaryProductionType());
 
-				// A slot with an order is selected; the next answer keeps the selection.
-				game.Get<HandleQueuedMilitarySlotClickSignal>().Dispatch(Kingdom, 1, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
-				Answer(game, CommandType.MilitaryProductionUpdate, Queue(areaId, 40, 41));
-				Assert.Equal(41, production.GetSelectedRecruitingSlotVO(Kingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier).ProcessId);
+				Tap(game, "MilitaryProductionDialog ToolRecruiting");
+				Assert.Equal(MilitaryType.Tool, Production(game).GetCurrentMilitaryType());
+				Tap(game, "MilitaryProductionDialog SoldierHealing");
+				Assert.Equal(MilitaryProductionType.Healing, Production(game).GetCurrentMilitaryProductionType());
+				Tap(game, "MilitaryProductionDialog SoldierRecruiting");
+				int filter = game.Get<MilitaryItemNavigatorModel>().FilterIndex;
+				Tap(game, "MilitaryProductionDialog FilterNext");
+				Assert.NotEqual(filter, game.Get<MilitaryItemNavigatorModel>().FilterIndex);
 
-				game.Get<SkipRecruitingSignal>().Dispatch(Kingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
-				game.Get<DoubleMilitaryRecruitingItemSignal>().Dispatch(Kingdom, MilitaryType.Soldier, false);
-				game.Get<SkipAllRecruitingSignal>().Dispatch(Kingdom, MilitaryProductionType.Healing, MilitaryType.Soldier);
-				ServerGot(game, CommandType.MilitaryProductionSkip);
-				ServerGot(game, CommandType.MilitaryProductionDoubleSlot);
-				ServerGot(game, CommandType.MilitaryProductionSkipAll);
-				Assert.True(locks.ContainsCustomLock(CustomLockReason.MilitaryRecruit, MilitaryCustomLockConstants.Double));
-				Answer(game, CommandType.MilitaryProductionDoubleSlot, Queue(areaId, 40, 41));
-				Assert.False(locks.ContainsCustomLock(CustomLockReason.MilitaryRecruit, MilitaryCustomLockConstants.Double));
+				// The card's info: the unit's levels one after the other.
+				Tap(game, "MilitaryProductionDialog Info");
+				Assert.True(Open("MilitaryInfoDialog"));
+				Tap(game, "MilitaryInfoDialog Next");
+				Assert.True(game.Logged("tap: MilitaryInfoDialog/" + Swordsman + " Next"));
+				Tap(game, "MilitaryInfoDialog Previous");
+				Assert.True(game.Logged("tap: MilitaryInfoDialog/" + Swordsman + " Previous"));
+			}
+		}
+			/// <summary> The recruiting dialog of the card: an amount typed in, then its button. </summary>
+		private static void Order(GameSession game, string card, int amount, string button = "Recruit")
+		{
+			Tap(game, "MilitaryProductionDialog " + card);
+			game.Type("enter MilitaryProductionInfoDialog Amount " + amount);
+			Tap(game, "MilitaryProductionInfoDialog " + button);
+		}
 
-				// Dismissed wounded units are answered with the hospital's inventory; the answer,
-				// here the stand-in's refusal, gives back the lock that the request took.
-				game.Get<CustomLockSignal>().Dispatch(CustomLockReason.MilitaryRecruit, MilitaryCustomLockConstants.Trash, true);
-				Answer(game, CommandType.TrashUnits, new ResponseTrashUnitsNetwork { StatusCode = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.ERROR_UNDEFINED } });
-				Assert.False(locks.ContainsCustomLock(CustomLockReason.MilitaryRecruit, MilitaryCustomLockConstants.Trash));
+		[Fact]
+		public void RecruitingTakesTheUnitCostsAndAnOrderBeyondThemIsRefusedWhileTheHudSpeedsUpTheRunningOne()
+		{
+			using (GameSession game = Start())
+			{
+				PlayerEntity player = game.Get<IGameEntityModelReader>().OwnPlayer;
+				double coins = player.GetValue(Coins);
+				RingMenu(game, "RecruitUnits");
+				Order(game, "RecruitCard(Clone)", 10);
+				Served(game, "asks for 10 of " + Swordsman);
+				game.RunUntil(() => player.GetValue(Coins) == coins - 100);
+				var slot = Production(game).GetSelectedRecruitingSlotVO(KingdomType.MainKingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
+				Assert.Equal(10, slot.TotalAmount);
 
-				// A slot past the two the player has asks for one more.
-				game.Get<HandleQueuedMilitarySlotClickSignal>().Dispatch(Kingdom, 2, MilitaryProductionType.Recruiting, MilitaryType.Soldier);
-				ServerGot(game, CommandType.MilitaryProductionBuySlot);
-				Answer(game, CommandType.MilitaryProductionBuySlot, new ResponseMilitaryProductionBuySlotNetwork { StatusCode = Ok(), AreaId = areaId, AvailableSlots = 3, ProductionType = Type(ProductionType.SOLDIER) });
-				Assert.Equal(3, production.GetAvailableRecruitingSlotAmount(Kingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier));
+				game.Type("SetSC 50");
+				game.RunUntil(() => player.GetValue(Coins) == 50);
+				Order(game, "RecruitCard(Clone)", 40);
+				Served(game, "SOLDIER queue request refused, INSUFFICIENT_AMOUNT");
+				Assert.Single(Production(game).GetRecruitingSlots(KingdomType.MainKingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier));
+				Assert.Equal(50, player.GetValue(Coins));
 
-				// An order given while a cancel waits for its answer goes out after that answer.
-				game.Get<CustomLockSignal>().Dispatch(CustomLockReason.MilitaryRecruit, MilitaryCustomLockConstants.Cancel, true);
-				game.Get<RecruitMilitaryItemSignal>().Dispatch(new RecruitUnitVO { UnitId = SoldierId, Amount = 5, KingdomType = Kingdom, MilitaryType = MilitaryType.Soldier, MilitaryProductionType = MilitaryProductionType.Recruiting });
-				EngineLoop.RunFrames(5);
-				Assert.False(game.ServerLogged("(" + CommandType.MilitaryProductionStart + ")"));
-				Answer(game, CommandType.MilitaryProductionCancel, Queue(areaId, 41));
-				ServerGot(game, CommandType.MilitaryProductionStart);
-				Assert.False(locks.ContainsCustomLock(CustomLockReason.MilitaryRecruit, MilitaryCustomLockConstants.Cancel));
+				// The running order's row in the HUD production panel: its button doubles it.
+				game.Type("back");
+				game.Type("SetHC 500");
+				Tap(game, "HUDProductionPanel Skip");
+				Served(game, "DOUBLE SOLDIER order");
+				game.RunUntil(() => Production(game).GetSelectedRecruitingSlotVO(KingdomType.MainKingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier).TotalAmount == 20);
+			}
+		}
+			[Fact]
+		public void TheQueueCancelsSkipsAndDoublesItsOrdersAndTheHospitalHealsAndDismisses()
+		{
+			using (GameSession game = Start())
+			{
+				AreaEntity area = Area(game);
+				RingMenu(game, "RecruitUnits");
+				Order(game, "RecruitCard(Clone)", 10);
+				Order(game, "RecruitCard(Clone)", 5);
+				Served(game, "asks for 5 of " + Swordsman);
+				game.RunUntil(() => Production(game).GetRecruitingSlots(KingdomType.MainKingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier).Count == 2);
+
+				// The second order is cancelled after the confirmation, the first doubled, then skipped.
+				Tap(game, "MilitaryProductionDialog Slot2");
+				Tap(game, "MilitaryProductionDialog Cancel");
+				Tap(game, "ConfirmationDialog general_yes_button");
+				Served(game, "CANCEL SOLDIER order 2");
+				Tap(game, "MilitaryProductionDialog Double");
+				Served(game, "DOUBLE SOLDIER order 1");
+				int soldiers = area.GetIntValue(Swordsman);
+				Tap(game, "MilitaryProductionDialog Skip");
+				Served(game, "SKIP SOLDIER order 1");
+				game.RunUntil(() => area.GetIntValue(Swordsman) == soldiers + 20);
+				Assert.Empty(Production(game).GetRecruitingSlots(KingdomType.MainKingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier));
+
+				// The hospital: four of the twelve wounded healed by an order, the other eight and
+				// the order at once with heal all; then the selected hero's fallen soldiers dismissed.
+				Tap(game, "MilitaryProductionDialog SoldierHealing");
+				Order(game, "HospitalCard(Clone)", 4, "Heal");
+				Served(game, "asks for 4 of " + WoundedSwordsman);
+				game.RunUntil(() => area.GetIntValue(WoundedSwordsman) == 8);
+				soldiers = area.GetIntValue(Swordsman);
+				Tap(game, "MilitaryProductionDialog HealAll");
+				Served(game, "heals all wounded");
+				game.RunUntil(() => area.GetIntValue(Swordsman) == soldiers + 12);
+				game.Type("KillAll");
+				game.RunUntil(() => area.GetIntValue(WoundedSwordsman) == 10);
+				Tap(game, "MilitaryProductionDialog SoldierRecruiting");
+				Tap(game, "MilitaryProductionDialog SoldierHealing");
+				Tap(game, "MilitaryProductionDialog Dismiss");
+				Served(game, "dismisses 10 of " + WoundedSwordsman);
+				game.RunUntil(() => area.GetIntValue(WoundedSwordsman) == 0);
 			}
 		}
 
 		[Fact]
-		public void TheProductionDialogOpensPreselectedForAHeroWhoseBoostersAreBoughtForIt()
+		public void UnitsAreUpgradedNormallyOrInstantly()
 		{
-			using (GameSession game = Start(out _))
+			using (GameSession game = Start())
 			{
-				var production = game.Get<MilitaryProductionModel>();
-				// Opened on the hospital, the one list that needs no balancing data yet.
-				game.Get<OpenPreselectedMilitaryDialogSignal>().Dispatch(new PreselectedMilitaryDialogVO
-				{
-					KingdomType = Kingdom,
-					MilitaryType = MilitaryType.Soldier,
-					MilitaryProductionType = MilitaryProductionType.Healing,
-					MilitaryDialogMode = MilitaryDialogMode.BattlePreperation,
-					HeroId = 77
-				});
-				game.RunUntil(() => Object.FindObjectOfType<MilitaryProductionDialogView>() != null);
-				Assert.Equal(MilitaryDialogMode.BattlePreperation, production.MilitaryDialogMode);
-				Assert.Equal(77, production.GetHeroId(Kingdom));
+				PlayerEntity player = game.Get<IGameEntityModelReader>().OwnPlayer;
+				RingMenu(game, "UpgradeUnits");
+				Tap(game, "MilitaryProductionDialog " + Swordsman);
+				Tap(game, "MilitaryUpgradeInfoDialog Upgrade");
+				Served(game, "upgrades 106200000 to 106200001");
+				game.RunUntil(() => Production(game).GetUpgradeItemVO(MilitaryType.Soldier) != null);
+				Assert.Equal(106200000, Production(game).GetUpgradeItemVO(MilitaryType.Soldier).CurrentLevelId);
 
-				// A booster ordered there is bought for the hero.
-				game.Get<RecruitMilitaryItemSignal>().Dispatch(new RecruitUnitVO { UnitId = 105100010, Amount = 3, KingdomType = Kingdom, MilitaryType = MilitaryType.Tool, MilitaryProductionType = MilitaryProductionType.Recruiting });
-				ServerGot(game, CommandType.PremiumToolHeroPurchase);
+				// The running upgrade ends at once for gems; the soldier is at its next level.
+				double gems = player.GetValue(101100000);
+				Tap(game, "MilitaryUpgradeInfoDialog Instant");
+				game.RunUntil(() => player.SoldierLevels.Contains(106200001));
+				Assert.Null(Production(game).GetUpgradeItemVO(MilitaryType.Soldier));
+				Assert.Equal(gems - 20, player.GetValue(101100000));
+			}
+		}
+			[Fact]
+		public void TheHeroDialogRenamesReskinsMovesUnitsSetsToolTiersAndBuysExperience()
+		{
+			using (GameSession game = Start())
+			{
+				HeroEntity hero = game.Get<IGameEntityModelReader>().OwnActiveArea.SelectedHero();
+				HeroVO heroVO = game.Get<HeroModel>().FindWorldObject(hero.GameEntityToken.EntityId);
+				RingMenu(game, "AssignUnits");
+				Assert.True(Open("HeroOverviewDialog"));
+
+				game.Type("enter HeroOverviewDialog Name Ulric", 10);
+				Served(game, "is now named Ulric");
+				game.RunUntil(() => heroVO.Name == "Ulric");
+				game.Type("enter HeroOverviewDialog Name ", 10);
+				game.RunUntil(() => game.Logged("ChangeHeroNameNetworkResponseCommand, status INVALID_HERO_NAME"));
+				Assert.Equal("Ulric", heroVO.Name);
+
+				Tap(game, "HeroOverviewDialog SelectSkin");
+				Tap(game, "HeroOverviewDialog NextSkin");
+				Tap(game, "HeroOverviewDialog ApplySkin");
+				Served(game, "wears skin 110100002");
+				game.RunUntil(() => heroVO.SkinID == 110100002);
+
+				// Fifteen soldiers for the hero, then all of them back to the castle.
+				Tap(game, "HeroOverviewDialog Item(Clone)");
+				game.Type("enter HeroOverviewDialog Quantity 15", 10);
+				Served(game, "carries 15 of " + Swordsman);
+				game.RunUntil(() => hero.GetIntValue(Swordsman) == 15);
+				Tap(game, "HeroOverviewDialog MoveAllToCastle");
+				Served(game, "carries 0 of " + Swordsman);
+				game.RunUntil(() => hero.GetIntValue(Swordsman) == 0);
+
+				Tap(game, "HeroOverviewDialog Tools");
+				Tap(game, "HeroOverviewDialog Tier2");
+				Served(game, "uses tool tiers True False True (DEFENSE)");
+				game.RunUntil(() => heroVO.DefensiveToolStates != null && !heroVO.DefensiveToolStates[1]);
+
+				int experience = hero.GetIntValue(101100012);
+				Tap(game, "HeroOverviewDialog AddXp");
+				Tap(game, "HeroBuyXPDialog packageButtonTemplate(Clone)");
+				game.RunUntil(() => hero.GetIntValue(101100012) == experience + 500);
 			}
 		}
 
 		[Fact]
-		public void TheBuyXpDialogBuysAnExperiencePackageForItsHero()
+		public void TheIncomingAttackIsListedAndLeadsToItsTileAndTheShieldFollowsTheServer()
 		{
-			using (GameSession game = Start(out _))
+			using (GameSession game = Start())
 			{
-				// As the hero dialog's add-XP button opens it.
-				game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.HeroBuyXPDialog, "HeroDialogCalling"), new HeroBuyXPDialogPropertiesVO { HeroId = 77 }), DialogPriority.ForceForeground);
-				HeroBuyXPDialogView view = null;
-				game.RunUntil(() => (view = Object.FindObjectOfType<HeroBuyXPDialogView>()) != null);
-				Assert.NotNull(view.GetComponent<HeroBuyXPDialogMediator>());
+				AttackWarningModel warnings = game.Get<AttackWarningModel>();
+				Assert.Equal(1, warnings.AmountDefensesOfOwnPlayer);
+				Tap(game, "AttackWarningButtonPanel Clicked");
+				Assert.True(Open("AttackWarningDialog"));
+				game.RunUntil(() => game.Logged("(ResponseBattleInfoNetwork) -> BattleInfoNetworkResponseCommand, status OK"));
 
-				view.AddPackage(129100000, 1000);
-				foreach (Button button in view.GetComponentsInChildren<Button>())
-				{
-					button.onClick.Invoke();
-				}
-				ServerGot(game, CommandType.BuyHeroXp);
-				game.RunUntil(() => game.Logged("(ResponseBuyHeroXpNetwork) -> EntityUpdatesResponseCommand"));
+				// The entry of battle 1 closes the list and goes to the battle's tile.
+				Tap(game, "AttackWarningDialog 1");
+				Assert.False(Open("AttackWarningDialog"));
+				game.RunUntil(() => game.ServerLogged("request 5 (WorldMapVisibleSmallView)"));
+
+				// While the castle is attacked no shield is for sale; the shield the server sets
+				// reaches the area.
+				Tap(game, "AttackWarningButtonPanel Clicked");
+				Tap(game, "AttackWarningDialog BuyShieldOfPeace");
+				Tap(game, "ShieldOfPeaceDialog Buy");
+				Assert.False(game.ServerLogged("shielded until"));
+				game.Type("SetProtection 3600");
+				game.RunUntil(() => Area(game).AttackProtectionTimeStamp > com.elroria.warlands.utils.TimeUtil.RealTimeSinceStartup + 3500);
 			}
+		}
+			/// <summary>
+		/// The world map as its first view leaves it (the terrain's size, the index of the objects
+		/// on their tiles), then the overview of the tile, as the map's ring menu opens it.
+		/// </summary>
+		private static void Overview(GameSession game, IntVector2 tile, int heroId, bool battles)
+		{
+			if (game.Get<ITerrainDataModelReader>().WorldSize.x == 0)
+			{
+				game.Get<TerrainDataModel>().Initialize(new WorldMapDefinition
+				{
+					WorldSize = new IntVector2(200, 200),
+					FileSegmentSize = new IntVector2(50, 50),
+					FileSegmentAmount = new IntVector2(4, 4),
+					UsedTerrainTypes = new System.Collections.Generic.List<TerrainType>()
+				});
+				game.Get<WorldMapObjectModel>().Init(200, 200);
+				foreach (HeroVO hero in game.Get<HeroModel>().GetWorldObjects(KingdomType.MainKingdom))
+					game.Get<WorldMapObjectModel>().Update(hero.Identifier, hero.Position);
+			}
+			game.Get<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier("BattleOverviewDialog", "Default"),
+				new BattleOverviewDialogPropertiesVO { SelectedPosition = tile, BattleTabPreSelected = battles, HeroId = heroId }), DialogPriority.ForceForeground);
+			EngineLoop.RunFrames(10);
 		}
 
 		[Fact]
-		public void HeroBattleLootAndShieldAnswersReachTheirModels()
+		public void OnTheMapATilesHeroIsAttackedWithBoostersAndItsBattleSupportedWithExtraHeroes()
 		{
-			using (GameSession game = Start(out int areaId))
+			using (GameSession game = Start())
 			{
-				var hero = new HeroVO(77) { KingdomType = Kingdom, Name = "Old", SkinID = 1 };
-				game.Get<HeroModel>().AddWorldObject(hero);
-				var updated = new List<string>();
-				game.Get<UpdateHeroNetworkSignal>().AddListener(h => updated.Add("hero " + h.Name));
-				game.Get<HeroUnitsChangedSignal>().AddListener(() => updated.Add("units"));
-				game.Get<CastleBattleStrengthUpdatedSignal>().AddListener(c => updated.Add("castle " + c.BattleStrengthDefense));
-				game.Get<GenerateLootBubbleSignal>().AddListener(loot => updated.Add("loot"));
-				game.Get<AttackProtectionUpdatedSignal>().AddListener(() => updated.Add("shield"));
+				var heroes = game.Get<IGameEntityModelReader>().OwnHeroes;
+				int attacker = game.Get<IGameEntityModelReader>().OwnActiveArea.SelectedHero().GameEntityToken.EntityId;
+				int supporter = heroes.First(h => h.GameEntityToken.EntityId != attacker).GameEntityToken.EntityId;
 
-				Answer(game, CommandType.ChangeHeroName, new ResponseChangeHeroNameNetwork { StatusCode = Ok(), HeroId = 77, NewName = "New" });
-				Answer(game, CommandType.ChangeHeroSkin, new ResponseChangeHeroSkinNetwork { StatusCode = Ok(), HeroId = 77, NewSkinItemId = 5 });
-				Answer(game, CommandType.ChangeHeroUnits, new ResponseChangeHeroUnitsNetwork { StatusCode = Ok() });
-				Assert.Equal(5, hero.SkinID);
+				// The foreign hero beside the castle: attacked with the second booster tier.
+				Overview(game, new IntVector2(53, 50), attacker, false);
+				Tap(game, "BattleOverviewDialog 6001/Attack");
+				game.RunUntil(() => Open("BattleSetupDialog"));
+				Tap(game, "BattleSetupDialog Booster2");
+				Served(game, "uses tool tiers False True False (ATTACK)");
+				Tap(game, "BattleSetupDialog AddHeroes");
+				Tap(game, "BattleHeroDialog Confirm");
+				Tap(game, "BattleSetupDialog Assault");
+				Served(game, "hero " + attacker + " moves to");
+				Served(game, "attacks HERO 6001");
 
-				var castle = new CastleVO(areaId + 1) { KingdomType = Kingdom };
-				game.Get<CastleModel>().AddWorldObject(castle);
-				Answer(game, CommandType.GetBattleStrengthArea, new ResponseGetBattleStrengthAreaNetwork { StatusCode = Ok(), AreaId = castle.ID, BattleStrengthDefense = 1200 });
-				Answer(game, CommandType.LootBubbles, new ResponseLootBubblesNetwork
-				{
-					StatusCode = Ok(),
-					Loot = new List<DataIntegerTupleNetwork> { new DataIntegerTupleNetwork { Value1 = 101100002, Value2 = 50 } },
-					Position = new DataHexPointNetwork { X = 1, Y = 2, MapId = (int)Kingdom },
-					RewardedEntityId = 77
-				});
+				// Its battle is fought at once; the loot comes as a bubble over the hero (his figure
+				// as the map's hero views hand it out), which the player pops.
+				game.Get<HeroGameobjectCallbackSignal>().AddListener((hero, callback) => callback(new GameObject("Hero " + hero.ID)));
+				game.Get<OpenPanelSignal>().Dispatch(new OpenPanelVO(new ScreenIdentifier("LootBubblePanel", "Default"), PanelLayerEnum.WorldAnchoredPanels));
+				game.Type("SkipPrep 53 50");
+				game.RunUntil(() => game.Logged("(ResponseLootBubblesNetwork) -> LootBubbleNetworkResponseCommand"));
+				bool popped = false;
+				game.Get<com.elroria.warlands.gameplay.lootBubbles.signals.LootBubblePoppedByClickingSignal>().AddListener(() => popped = true);
+				Tap(game, "LootBubblePanel Bubble");
+				Assert.True(popped);
 
-				// A bought shield is answered with the area's new protection.
-				Answer(game, CommandType.BuyProtectionTime, new ResponseAttackProtectionNetwork
-				{
-					StatusCode = Ok(),
-					AreaId = areaId,
-					Duration = 3600,
-					ProtectionType = new DataAttackProtectionTypeNetwork { Value = DataAttackProtectionTypeNetwork.DataAttackProtectionTypeType.SHIELD_PROTECTION }
-				});
-				AreaEntity area = game.Get<IGameEntityModelReader>().GetArea(areaId);
-				Assert.True(area.AttackProtectionTimeStamp > com.elroria.warlands.utils.TimeUtil.RealTimeSinceStartup + 3500);
-				Assert.Equal(new[] { "hero New", "units", "castle 1200", "loot", "shield" }, updated);
-
-				// The preview of an attack and a started movement reach the battle commands.
-				Answer(game, CommandType.GetPreBattleInfo, new ResponseBattleInfoNetwork { StatusCode = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.ERROR_UNDEFINED } });
-				Answer(game, CommandType.MovementStart, new Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Movement.ResponseMovementStartNetwork { StatusCode = Ok(), HeroId = 77 });
-				Assert.True(game.Logged("Server reply " + (int)CommandType.GetPreBattleInfo + " (ResponseBattleInfoNetwork) -> BattleInfoNetworkResponseCommand"));
-				Assert.True(game.Logged("Server reply " + (int)CommandType.MovementStart + " (ResponseMovementStartNetwork) -> EntityUpdatesResponseCommand"));
+				// The attack on the castle: the castle's second tier off, the other hero added, support.
+				Overview(game, new IntVector2(50, 50), supporter, true);
+				game.RunUntil(() => Host.Taps.OpenScreens().Any(v => v.GetComponentsInChildren<UnityEngine.UI.Button>().Any(b => b.name == "1")));
+				Tap(game, "BattleOverviewDialog 1");
+				Tap(game, "BattlePreparationDialog DefenderTool2");
+				Served(game, "uses tool tiers True False True");
+				Tap(game, "BattlePreparationDialog AddDefenders");
+				Tap(game, "BattleHeroDialog Confirm");
+				Tap(game, "BattlePreparationDialog Support");
+				Served(game, "hero " + supporter + " moves to 50:50 against BATTLE 1");
+				Served(game, "hero " + supporter + " supports the defence of battle 1");
 			}
 		}
 	}

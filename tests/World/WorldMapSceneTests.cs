@@ -118,7 +118,7 @@ namespace Tests.World
 				// The outpost blocks its tile for a plain move, so nothing is sent.
 				game.Get<MovementStartNetworkRequestSignal>().Dispatch(hero, outpost.Position);
 				game.Get<OccupyOutpostSignal>().Dispatch(hero, outpost);
-				game.RunUntil(() => game.ServerLogged("(MovementStart)"));
+				game.RunUntil(() => game.Logged("(ResponseMovementStartNetwork)"));
 
 				Assert.Equal(2, moves.Count);
 				Assert.Equal(7, moves[0].HeroId);

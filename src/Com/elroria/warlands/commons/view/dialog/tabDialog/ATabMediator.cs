@@ -76,6 +76,9 @@ namespace com.elroria.warlands.commons.view.dialog.tabDialog
 			View.DialogPropertiesUpdated -= OnDialogPropertiesUpdate;
 			View.Shown -= OnOpen;
 			View.Hidden -= OnClose;
+			// A tab still shown when its dialog goes is closed with it.
+			if (View.IsShown)
+				OnClose();
 			OnDestroy();
 		}
 	}
