@@ -16,7 +16,7 @@ namespace Host
 	/// <summary>
 	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>type &lt;screen&gt;
 	/// &lt;input&gt; &lt;text&gt;</c> types the text into an input field of an open screen (or moves its
-	/// slider to the value); a control or input of a list's n-th row is named <c>name#n</c>; <c>touch x y</c>
+	/// slider to the value); a control or input of a list's n-th row is named <c>name#n</c> (or <c>row/name</c>, under the object row); <c>touch x y</c>
 	/// taps the screen at that point, <c>longtap x y [x2 y2]</c> holds a finger there (and drags it to
 	/// the second point before it is lifted), <c>drag x1 y1 x2 y2</c> puts a finger down at the first
 	/// point and moves it to the second.
@@ -217,7 +217,9 @@ namespace Host
 				hash = name.Length;
 				n = 1;
 			}
-			return controls.Where(c => Same(c.name, name.Substring(0, hash))).Skip(n - 1).FirstOrDefault();
+			// "Item/Button" names the one under the object Item (a list whose items share their buttons' names).
+			string wanted = name.Substring(0, hash);
+			return controls.Where(c => Same(c.name, wanted) || c.transform.parent != null && Same(c.transform.parent.name + "/" + c.name, wanted)).Skip(n - 1).FirstOrDefault();
 		}
 
 		/// <summary>

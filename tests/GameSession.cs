@@ -75,7 +75,7 @@ namespace Tests
 			var watch = Stopwatch.StartNew();
 			while (!condition())
 			{
-				Assert.True(watch.ElapsedMilliseconds < timeoutMs, "timed out; last log lines:\n" + string.Join("\n", Tail(Log, 15)));
+				Assert.True(watch.ElapsedMilliseconds < timeoutMs, "timed out; last log lines:\n" + string.Join("\n", Tail(Log, 15)) + "\nSERVER:\n" + string.Join("\n", Tail(ServerLog, 15)));
 				EngineLoop.RunFrame();
 				Thread.Sleep(2);
 			}

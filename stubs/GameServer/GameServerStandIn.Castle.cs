@@ -69,7 +69,6 @@ namespace GameServerStub
             { 109100001, new[] { Stone, StoneClicksLeft } }
         };
 
-        private static readonly Lazy<BalancingXmlModel> castleData = new Lazy<BalancingXmlModel>(() => new BalancingXmlModel());
 
         private Timer castleClock;
 
@@ -164,12 +163,12 @@ namespace GameServerStub
 
         private static BuildingItemXmlNodeVo Node(int xmlId)
         {
-            return castleData.Value.GetItemVO<BuildingItemXmlNodeVo>(xmlId);
+            return balancing.Value.GetItemVO<BuildingItemXmlNodeVo>(xmlId);
         }
 
         private static double BalancingValue(int propertyId)
         {
-            var property = castleData.Value.GetPropertyItemVOById(propertyId);
+            var property = balancing.Value.GetPropertyItemVOById(propertyId);
             return property != null ? property.DefaultValue : 0;
         }
 
@@ -398,7 +397,7 @@ namespace GameServerStub
         private object MinuteSkipConstruction(Account account, RequestMinuteSkipConstructionNetwork request)
         {
             DataIBuildingViewNetwork building = RunningConstruction(account);
-            MinuteSkipXmlNodeVO skip = castleData.Value.GetItemVO<MinuteSkipXmlNodeVO>(request.MinuteSkipId);
+            MinuteSkipXmlNodeVO skip = balancing.Value.GetItemVO<MinuteSkipXmlNodeVO>(request.MinuteSkipId);
             double held;
             account.PlayerItems.TryGetValue(request.MinuteSkipId, out held);
             if (building == null || skip == null || request.Amount <= 0 || held < request.Amount)
@@ -422,7 +421,7 @@ namespace GameServerStub
         /// </summary>
         private object BuyExpansion(Account account, RequestBuyExpansionNetwork request)
         {
-            ExpansionItemXmlNodeVo item = castleData.Value.GetItemVOs<ExpansionItemXmlNodeVo>()
+            ExpansionItemXmlNodeVo item = balancing.Value.GetItemVOs<ExpansionItemXmlNodeVo>()
                 .FirstOrDefault(e => e.BuildingID.Contains(request.XmlId) && e.IsPremium == request.BuyWithPremium);
             if (item == null || account.Buildings.Any(b => b.XmlId == request.XmlId && b.X == request.ToXPos && b.Y == request.ToYPos))
             {
@@ -564,7 +563,7 @@ namespace GameServerStub
         private object CollectHeroCaveRewards(Account account, RequestCollectHeroCaveRewardsNetwork request)
         {
             Hero hero = account.Heroes.FirstOrDefault(h => h.Id == request.HeroId);
-            List<HeroCaveLevelXmlNodeVo> levels = castleData.Value.GetItemsByIdMask<HeroCaveLevelXmlNodeVo>(HeroCaveLevelMask);
+            List<HeroCaveLevelXmlNodeVo> levels = balancing.Value.GetItemsByIdMask<HeroCaveLevelXmlNodeVo>(HeroCaveLevelMask);
             if (hero == null || account.HeroInCave != hero.Id || !account.CaveReturned || account.CaveLevel >= levels.Count)
             {
                 return Code.INVALID_HERO_STATE;

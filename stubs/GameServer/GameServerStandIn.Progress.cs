@@ -105,8 +105,6 @@ namespace GameServerStub
             new ShopPackage { ProductId = "gems_2", Gems = 550, Wood = 2000, Position = 2 }
         };
 
-        /// <summary> The game's balancing data, read once. </summary>
-        private BalancingXmlModel balancing;
 
         private partial class Account
         {
@@ -125,8 +123,6 @@ namespace GameServerStub
 
         partial void AddProgressHandlers()
         {
-            balancing = new BalancingXmlModel();
-
             handlers[(int)DataMobileCommandType.QuestCollectRewards] = (session, request) =>
                 Locked(() => CollectQuest(session, request.CommandID, RequestQuestCollectRewardsNetwork.Deserialize(request.Payload).QuestId, QuestState.COMPLETED, new ResponseQuestCollectRewardsNetwork()));
             handlers[(int)DataMobileCommandType.FinishClientControlledQuest] = (session, request) =>
@@ -166,7 +162,7 @@ namespace GameServerStub
             };
             cheats["setactivitychest"] = (session, cheat) =>
             {
-                var chest = balancing.GetItemVO<ActivityChestXmlNodeVo>(ParseInt(cheat.Params, 0));
+                var chest = balancing.Value.GetItemVO<ActivityChestXmlNodeVo>(ParseInt(cheat.Params, 0));
                 if (chest == null)
                 {
                     ReplyCheat(session, cheat, "usage: SetActivityChest activityChestXmlId", null, false);
@@ -264,7 +260,7 @@ namespace GameServerStub
             }
             StartEvent(account, EventType.RESOURCE_TRADER, TraderSeconds);
             account.ActivityChestXmlId = ActivityChest;
-            account.ActivityChestReady = DateTime.UtcNow.AddSeconds(balancing.GetItemVO<ActivityChestXmlNodeVo>(ActivityChest).Duration);
+            account.ActivityChestReady = DateTime.UtcNow.AddSeconds(balancing.Value.GetItemVO<ActivityChestXmlNodeVo>(ActivityChest).Duration);
         }
 
         /// <summary>
@@ -313,7 +309,7 @@ namespace GameServerStub
         {
             Account account = session.Account;
             DataIQuestViewNetwork quest = account.Quests.FirstOrDefault(q => q.QuestId == questId);
-            var balancingQuest = balancing.GetItemVO<QuestsItemXmlNodeVO>(questId);
+            var balancingQuest = balancing.Value.GetItemVO<QuestsItemXmlNodeVO>(questId);
             var updates = new List<DataEntityUpdateNetwork>();
             StatusType status = quest == null || balancingQuest == null ? StatusType.INVALID_QUEST
                 : quest.State.Value == QuestState.COLLECTED ? StatusType.REWARD_ALREADY_COLLECTED
@@ -345,7 +341,7 @@ namespace GameServerStub
 
         private SilentOrbit.ProtocolBuffers.IProtoBuf ClaimDailyActivity(Account account, int step)
         {
-            var rewardSet = balancing.GetItemVO<DailyActivitiesRewardSetXmlNodeVo>(DailyActivitiesRewardSet);
+            var rewardSet = balancing.Value.GetItemVO<DailyActivitiesRewardSetXmlNodeVo>(DailyActivitiesRewardSet);
             List<DailyActivitiesRewardXmlNodeVo> rewards = rewardSet.Rewards.Where(r => r.RewardStep == step).ToList();
             int next = account.CollectedActivitySteps.Count == 0 ? 1 : account.CollectedActivitySteps.Max() + 1;
             var response = new ResponseClaimDailyActivityRewardNetwork { RewardStep = step, EntityUpdates = new List<DataEntityUpdateNetwork>() };
@@ -397,7 +393,7 @@ namespace GameServerStub
             {
                 return false;
             }
-            var rewardSet = balancing.GetItemVO<DailyLoginBonusRewardSetXmlNodeVO>(DailyLoginRewardSet);
+            var rewardSet = balancing.Value.GetItemVO<DailyLoginBonusRewardSetXmlNodeVO>(DailyLoginRewardSet);
             int day = account.DailyLoginDay >= rewardSet.LoginBonusReward.Max(r => r.RewardStep) ? 1 : account.DailyLoginDay + 1;
             LoginBonusRewardXmlNodeVO reward = rewardSet.GetRewardForDay(day);
             if (reward != null)
@@ -528,7 +524,7 @@ namespace GameServerStub
         /// <summary> The trader's package for its gems: its resource goes to the area. </summary>
         private SilentOrbit.ProtocolBuffers.IProtoBuf BuyTraderPack(Account account, RequestTraderEventBuyPackNetwork request)
         {
-            var package = balancing.GetItemVO<EventPackageXmlNodeVO>(request.PackXmlId);
+            var package = balancing.Value.GetItemVO<EventPackageXmlNodeVO>(request.PackXmlId);
             int quantity = Math.Max(1, request.Quantity);
             StatusType status = package == null || request.AreaId != account.AreaId ? StatusType.INVALID_VALUE
                 : !account.SpecialEvents.Any(e => e.Type.Value == EventType.RESOURCE_TRADER) ? StatusType.INVALID_REQUEST_SETUP
@@ -548,9 +544,9 @@ namespace GameServerStub
         /// <summary> The castle refill: the resources asked for, at the balancing's gem price of each. </summary>
         private SilentOrbit.ProtocolBuffers.IProtoBuf Refill(Account account, RequestResourceTraderRefillNetwork request)
         {
-            double price = request.WoodAmount * balancing.GetPropertyItemVOById(TraderWoodFactor).DefaultValue
-                           + request.StoneAmount * balancing.GetPropertyItemVOById(TraderStoneFactor).DefaultValue
-                           + request.FoodAmount * balancing.GetPropertyItemVOById(TraderFoodFactor).DefaultValue;
+            double price = request.WoodAmount * balancing.Value.GetPropertyItemVOById(TraderWoodFactor).DefaultValue
+                           + request.StoneAmount * balancing.Value.GetPropertyItemVOById(TraderStoneFactor).DefaultValue
+                           + request.FoodAmount * balancing.Value.GetPropertyItemVOById(TraderFoodFactor).DefaultValue;
             int cost = (int)Math.Ceiling(price);
             StatusType status = request.AreaId != account.AreaId || request.WoodAmount < 0 || request.StoneAmount < 0 || request.FoodAmount < 0 ? StatusType.INVALID_VALUE
                 : account.PlayerItems[Gems] < cost ? StatusType.NOT_ENOUGH_GEMS

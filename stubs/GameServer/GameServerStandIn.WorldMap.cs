@@ -4,15 +4,14 @@
 // treasure around the castle, and a second camp further east that only a view of that part of the
 // map shows. It answers the first view (the heroes, their movements and the treasures, then the
 // player's castles), the small view (what lies around a position) and the full views of those
-// objects, the outpost's full view, battle strength, movement start (the hero moves one tile in
-// MoveSecondsPerTile, arrives, and picks up a treasure, occupies the outpost or is home again),
-// relocation, and the cheats FINDTREASURE and SETOUTPOSTDURATION. Positions are those of the map's
+// objects, the outpost's full view, the camps' and outposts' battle strength, where a hero's walk
+// ends (the military part starts it: he picks up a treasure, occupies the outpost or is home
+// again), relocation, and the cheats FINDTREASURE and SETOUTPOSTDURATION. Positions are those of the map's
 // terrain definition, whose midpoint is 0: the server's and the client's tiles are the same.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Gen.Com.Elroria.Warlands.Base.Data;
 using Gen.Com.Elroria.Warlands.Base.Data.Area;
 using Gen.Com.Elroria.Warlands.Base.Entity.Api;
@@ -52,19 +51,6 @@ namespace GameServerStub
 		/// <summary> The alliance id of what belongs to no alliance (a neutral outpost). </summary>
 		public const int NoAlliance = -1;
 
-		/// <summary> Seconds a hero takes for one tile of its path. </summary>
-		public double MoveSecondsPerTile { get; set; } = 1;
-
-		/// <summary>
-		/// The hex neighbours of a tile by direction (east, south-east, south-west, west, north-west,
-		/// north-east), for even rows and then for odd rows, as the client's paths count them.
-		/// </summary>
-		private static readonly int[,] HexSteps =
-		{
-			{ 1, 0 }, { 0, 1 }, { -1, 1 }, { -1, 0 }, { -1, -1 }, { 0, -1 },
-			{ 1, 0 }, { 1, 1 }, { 0, 1 }, { -1, 0 }, { 0, -1 }, { 1, -1 }
-		};
-
 		/// <summary> An NPC camp, outpost or treasure on a player's map. </summary>
 		public class MapObject
 		{
@@ -80,13 +66,12 @@ namespace GameServerStub
 			public int OccupationSeconds;
 		}
 
-		/// <summary> Where a hero is, and the tile it walks to. </summary>
+		/// <summary> Where a hero is, and what he does there. </summary>
 		public class HeroPlace
 		{
 			public int X;
 			public int Y;
 			public HeroStatus Status;
-			public Timer Arrival;
 		}
 
 		private partial class Account
@@ -170,16 +155,6 @@ namespace GameServerStub
 					StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
 					Outpost = OutpostView(account, o)
 				}).FirstOrDefault(), () => new ResponseOutpostFullViewNetwork());
-			handlers[(int)DataMobileCommandType.GetBattleStrengthArea] = (session, request) =>
-			{
-				int areaId = RequestGetBattleStrengthAreaNetwork.Deserialize(request.Payload).AreaId;
-				MapReply(session, request, account => Castles(account).Where(c => c.AreaId == areaId).Select(c => new ResponseGetBattleStrengthAreaNetwork
-				{
-					StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
-					AreaId = areaId,
-					BattleStrengthDefense = Strength(c.AreaItems)
-				}).FirstOrDefault(), () => new ResponseGetBattleStrengthAreaNetwork { AreaId = areaId });
-			};
 			handlers[(int)DataMobileCommandType.GetBattleStrengthNpc] = (session, request) =>
 			{
 				var npc = RequestGetBattleStrengthNpcNetwork.Deserialize(request.Payload);
@@ -198,13 +173,8 @@ namespace GameServerStub
 				{
 					StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
 					OutpostId = outpostId,
-					BattleStrengthDefense = o.DefenderHeroId > 0 ? Strength(account.Heroes.First(h => h.Id == o.DefenderHeroId).Items) : 0
+					BattleStrengthDefense = o.DefenderHeroId > 0 ? Strength(account.Heroes.First(h => h.Id == o.DefenderHeroId).Items, false) : 0
 				}).FirstOrDefault(), () => new ResponseGetBattleStrengthOutpostNetwork { OutpostId = outpostId });
-			};
-			handlers[(int)DataMobileCommandType.MovementStart] = (session, request) =>
-			{
-				var move = RequestMovementStartNetwork.Deserialize(request.Payload);
-				MapReply(session, request, account => StartMovement(session, account, move), () => new ResponseMovementStartNetwork { HeroId = move.HeroId });
 			};
 			handlers[(int)DataMobileCommandType.RelocateArea] = (session, request) =>
 			{
@@ -275,6 +245,7 @@ namespace GameServerStub
 		/// </summary>
 		private void EnsureMap(Account account)
 		{
+			MakeMilitaryState(account);
 			if (account.MapObjects != null)
 			{
 				return;
@@ -295,10 +266,6 @@ namespace GameServerStub
 				new MapObject { Id = TreasureIdOffset + 10 * account.PlayerId, Type = EntityType.TREASURE, Kind = ObjectType.TREASURE, X = x - 1, Y = y - 2 },
 				new MapObject { Id = NpcIdOffset + 10 * account.PlayerId + 1, Type = EntityType.VILLAIN, Kind = ObjectType.VILLAIN, X = x + 30, Y = y, Level = 2, Name = "Robber camp" }
 			};
-			foreach (Hero hero in account.Heroes)
-			{
-				account.HeroPlaces[hero.Id] = new HeroPlace { X = x, Y = y, Status = HeroStatus.IN_HOME_CASTLE };
-			}
 			Log("made the map of player " + account.PlayerId + " around " + x + "," + y + " (neighbour " + neighbour.PlayerId + ")");
 		}
 
@@ -406,19 +373,34 @@ namespace GameServerStub
 			};
 		}
 
-		private static DataWorldMapHeroNetwork HeroView(Account account, Hero hero)
+		/// <summary> A hero's place: at home until he first walks. </summary>
+		private static HeroPlace PlaceOf(Account account, Hero hero)
 		{
-			HeroPlace place = account.HeroPlaces[hero.Id];
+			HeroPlace place;
+			if (!account.HeroPlaces.TryGetValue(hero.Id, out place))
+			{
+				place = new HeroPlace { X = account.AreaX, Y = account.AreaY, Status = HeroStatus.IN_HOME_CASTLE };
+				account.HeroPlaces[hero.Id] = place;
+			}
+			return place;
+		}
+
+		/// <summary> A hero on the map: on his tile, or in a battle on the battle's tile. </summary>
+		private DataWorldMapHeroNetwork HeroView(Account account, Hero hero)
+		{
+			HeroPlace place = PlaceOf(account, hero);
+			Battle battle = battles.FirstOrDefault(b => b.Attacker.EntityId == hero.Id || b.AttackSupporters.Contains(hero.Id) || b.DefenseSupporters.Contains(hero.Id));
 			return new DataWorldMapHeroNetwork
 			{
 				EntityId = hero.Id,
 				Type = new DataEntityTypeNetwork { Value = EntityType.HERO },
 				WorldMapObjectType = new DataWorldMapObjectTypeNetwork { Value = ObjectType.HERO },
 				WorldMapObjectStatus = new DataWorldMapObjectStatusNetwork { Value = place.Status },
-				Position = Point(place.X, place.Y),
+				Position = battle != null ? Point(battle.X, battle.Y) : Point(place.X, place.Y),
 				SightRadius = 3,
 				OwnerId = account.PlayerId,
 				Name = hero.Name,
+				SkinId = account.HeroSkins[hero.Id],
 				PlayerName = account.Name ?? string.Empty,
 				FactionId = FactionId,
 				Level = 1,
@@ -426,13 +408,6 @@ namespace GameServerStub
 				AllianceId = account.Alliance.Id,
 				AllianceName = account.Alliance.Name
 			};
-		}
-
-		/// <summary> The defence of an army: its soldiers. </summary>
-		private static int Strength(Dictionary<int, double> items)
-		{
-			double soldiers;
-			return items.TryGetValue(Swordsman, out soldiers) ? (int)soldiers : 0;
 		}
 
 		private static int NpcStrength(MapObject npc)
@@ -463,41 +438,20 @@ namespace GameServerStub
 		}
 
 		/// <summary>
-		/// Starts a hero's walk along its path: the reply, then the movement that everyone sees; after
-		/// its tiles' time the hero arrives (WorldMapUpdateHero) and what is on its last tile happens
-		/// (a treasure is picked up, the context's outpost occupied, the home castle entered).
+		/// A hero's walk from his place to the target tile, as everyone sees it; an outpost's
+		/// defender who walks off leaves it.
 		/// </summary>
-		private ResponseMovementStartNetwork StartMovement(Session session, Account account, RequestMovementStartNetwork move)
+		private void ShowMovement(Account account, Hero hero, HeroPlace from, int targetX, int targetY, List<int> directions, int seconds)
 		{
-			Hero hero = account.Heroes.FirstOrDefault(h => h.Id == move.HeroId);
-			if (hero == null || move.Directions.Count == 0 || move.Directions.Any(d => d < 0 || d > 5))
-			{
-				return null;
-			}
-			HeroPlace place = account.HeroPlaces[hero.Id];
-			int x = place.X;
-			int y = place.Y;
-			foreach (int direction in move.Directions)
-			{
-				int row = (y % 2 == 0 ? 0 : 6) + direction;
-				x += HexSteps[row, 0];
-				y += HexSteps[row, 1];
-			}
-			int startX = place.X;
-			int startY = place.Y;
-			int targetX = x;
-			int targetY = y;
-			place.Status = HeroStatus.ON_WORLD_MAP_MOVING;
+			EnsureMap(account);
 			foreach (MapObject outpost in account.MapObjects.Where(o => o.DefenderHeroId == hero.Id))
 			{
-				// A defender that walks away leaves its outpost.
 				outpost.OwnerId = 0;
 				outpost.DefenderHeroId = 0;
 				outpost.OccupationSeconds = 0;
-				Reply(session, (int)DataMobileCommandType.OutpostFullView, new ResponseOutpostFullViewNetwork { StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK), Outpost = OutpostView(account, outpost) });
+				Push(account, DataMobileCommandType.OutpostFullView, new ResponseOutpostFullViewNetwork { StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK), Outpost = OutpostView(account, outpost) });
 			}
-			int milliseconds = (int)(move.Directions.Count * MoveSecondsPerTile * 1000);
-			Reply(session, (int)DataMobileCommandType.VisibleMovements, new ResponseVisibleMovementsNetwork
+			Push(account, DataMobileCommandType.VisibleMovements, new ResponseVisibleMovementsNetwork
 			{
 				StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
 				Movement = new DataIWorldMapMovementViewNetwork
@@ -507,64 +461,47 @@ namespace GameServerStub
 						EntityId = hero.Id,
 						Type = new DataEntityTypeNetwork { Value = EntityType.HERO },
 						WorldMapObjectType = new DataWorldMapObjectTypeNetwork { Value = ObjectType.HERO },
-						Position = Point(startX, startY),
-						WorldMapObjectStatus = new DataWorldMapObjectStatusNetwork { Value = place.Status }
+						Position = Point(from.X, from.Y),
+						WorldMapObjectStatus = new DataWorldMapObjectStatusNetwork { Value = from.Status }
 					},
-					StartPosition = Point(startX, startY),
+					StartPosition = Point(from.X, from.Y),
 					NextPosition = Point(targetX, targetY),
-					Directions = move.Directions,
-					ArrivalTimeDelta = milliseconds / 1000
+					Directions = directions,
+					ArrivalTimeDelta = seconds
 				}
 			});
-			if (place.Arrival != null)
-			{
-				place.Arrival.Dispose();
-			}
-			int targetId = move.Context != null ? move.Context.TargetId : 0;
-			place.Arrival = new Timer(_ => Arrive(session, account, hero, targetX, targetY, targetId), null, milliseconds, Timeout.Infinite);
-			Log("hero " + hero.Id + " walks " + move.Directions.Count + " tiles from " + startX + "," + startY + " to " + targetX + "," + targetY);
-			return new ResponseMovementStartNetwork { StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK), HeroId = hero.Id };
 		}
 
-		private void Arrive(Session session, Account account, Hero hero, int x, int y, int targetId)
+		/// <summary>
+		/// What lies on the tile where a hero's walk ends: the context's free outpost is occupied
+		/// (true), a treasure picked up.
+		/// </summary>
+		private bool ArriveOnMap(Account account, Hero hero, int x, int y, int targetId)
 		{
-			lock (stateLock)
+			EnsureMap(account);
+			MapObject occupied = account.MapObjects.FirstOrDefault(o => o.Type == EntityType.OUTPOST && o.Id == targetId && o.X == x && o.Y == y && o.DefenderHeroId <= 0);
+			if (occupied != null)
 			{
-				HeroPlace place = account.HeroPlaces[hero.Id];
-				place.X = x;
-				place.Y = y;
-				place.Status = x == account.AreaX && y == account.AreaY ? HeroStatus.IN_HOME_CASTLE : HeroStatus.ON_WORLD_MAP;
-				MapObject occupied = account.MapObjects.FirstOrDefault(o => o.Type == EntityType.OUTPOST && o.Id == targetId && o.X == x && o.Y == y && o.DefenderHeroId <= 0);
-				if (occupied != null)
-				{
-					occupied.OwnerId = account.PlayerId;
-					occupied.DefenderHeroId = hero.Id;
-					occupied.OccupationSeconds = 3600;
-					place.Status = HeroStatus.ON_WORLD_MAP_OUTPOST;
-				}
-				Send(session, DataMobileCommandType.WorldMapUpdateHero, new ResponseWorldMapUpdateHeroNetwork
+				occupied.OwnerId = account.PlayerId;
+				occupied.DefenderHeroId = hero.Id;
+				occupied.OccupationSeconds = 3600;
+				PlaceOf(account, hero).Status = HeroStatus.ON_WORLD_MAP_OUTPOST;
+				Push(account, DataMobileCommandType.OutpostFullView, new ResponseOutpostFullViewNetwork { StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK), Outpost = OutpostView(account, occupied) });
+			}
+			List<MapObject> found = account.MapObjects.Where(o => o.Type == EntityType.TREASURE && o.X == x && o.Y == y).ToList();
+			if (found.Count > 0)
+			{
+				account.MapObjects.RemoveAll(found.Contains);
+				Push(account, DataMobileCommandType.WorldMapObjectsRemoved, new ResponseWorldMapObjectsRemovedNetwork
 				{
 					StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
-					Hero = HeroView(account, hero)
+					MapId = MainKingdomMapId,
+					EntityTokens = found.Select(o => Token(o.Id, EntityType.TREASURE)).ToList()
 				});
-				if (occupied != null)
-				{
-					Send(session, DataMobileCommandType.OutpostFullView, new ResponseOutpostFullViewNetwork { StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK), Outpost = OutpostView(account, occupied) });
-				}
-				List<MapObject> found = account.MapObjects.Where(o => o.Type == EntityType.TREASURE && o.X == x && o.Y == y).ToList();
-				if (found.Count > 0)
-				{
-					account.MapObjects.RemoveAll(found.Contains);
-					Send(session, DataMobileCommandType.WorldMapObjectsRemoved, new ResponseWorldMapObjectsRemovedNetwork
-					{
-						StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
-						MapId = MainKingdomMapId,
-						EntityTokens = found.Select(o => Token(o.Id, EntityType.TREASURE)).ToList()
-					});
-				}
-				Log("hero " + hero.Id + " arrived at " + x + "," + y + (occupied != null ? ", occupies outpost " + occupied.Id : string.Empty)
-					+ (found.Count > 0 ? ", picks up treasure " + found[0].Id : string.Empty));
 			}
+			Log("hero " + hero.Id + " arrived at " + x + "," + y + (occupied != null ? ", occupies outpost " + occupied.Id : string.Empty)
+				+ (found.Count > 0 ? ", picks up treasure " + found[0].Id : string.Empty));
+			return occupied != null;
 		}
 
 		private static byte[] Frame(DataMobileCommandType command, SilentOrbit.ProtocolBuffers.IProtoBuf message)
@@ -579,18 +516,6 @@ namespace GameServerStub
 			lock (session)
 			{
 				session.Stream.Write(all, 0, all.Length);
-			}
-		}
-
-		/// <summary> A push to a connection that may be gone by now. </summary>
-		private void Send(Session session, DataMobileCommandType command, SilentOrbit.ProtocolBuffers.IProtoBuf message)
-		{
-			try
-			{
-				Reply(session, (int)command, message);
-			}
-			catch (Exception e) when (e is IOException || e is ObjectDisposedException)
-			{
 			}
 		}
 

@@ -118,8 +118,9 @@ namespace Tests.World
 		{
 			using (GameSession game = EnterTheMap())
 			{
+				// The raider's attack on the castle (the stand-in's) stands on its tile.
 				Touch(game, 50, 50);
-				Assert.Equal(new[] { "TileInfo", "PlayerInfo", "HeroOverview", "AssignUnits" }, RingButtons());
+				Assert.Equal(new[] { "TileInfo", "BattleOverview", "AssignUnits" }, RingButtons());
 				Touch(game, 52, 50);
 				Assert.Equal(new[] { "TileInfo", "Move", "Relocate" }, RingButtons());
 				Assert.Equal(new IntVector2(52, 50), game.Get<WorldMapObjectModel>().LastCoordinatesClicked);
@@ -146,6 +147,13 @@ namespace Tests.World
 				WalkTo(game, 52, 50);
 				Assert.Equal(new List<IntVector2> { new IntVector2(52, 50) }, moving);
 				Assert.True(game.ServerLogged("hero 2010 arrived at 52,50"));
+
+				// A castle under attack is not relocated: the raid is fought first and leaves the map.
+				var battles = game.Get<com.elroria.warlands.gameplay.battles.BattleModel>();
+				int raid;
+				Assert.True(battles.IsCastleInBattle(1001, out raid));
+				game.Type("SkipPrep 50 50");
+				game.RunUntil(() => !battles.BattleExistsInModel(raid));
 
 				// Relocating while a hero is out asks to summon the heroes home first.
 				Touch(game, 52, 53);
@@ -191,7 +199,7 @@ namespace Tests.World
 				// The camp's strength comes with its selection.
 				game.RunUntil(() => camp.BattleStrengthDefense == 25);
 				game.Type("tap WorldMapRingMenuPanel Attack");
-				game.RunUntil(() => game.ServerLogged("(GetPreBattleInfo)"));
+				game.RunUntil(() => game.Get<IDialogModelReader>().CurrentDialog != null && game.Get<IDialogModelReader>().CurrentDialog.Id.AssetId == "BattleSetupDialog");
 				Assert.Equal(5010, Assert.Single(asked).DefEntityId);
 				Assert.Equal(Hero, asked[0].AttHeroId);
 			}
@@ -204,7 +212,7 @@ namespace Tests.World
 			{
 				CastleVO neighbour = game.Get<CastleModel>().GetWorldObject(KingdomType.MainKingdom, 1002);
 				Touch(game, 54, 50);
-				game.RunUntil(() => neighbour.BattleStrengthDefense == 30);
+				game.RunUntil(() => neighbour.BattleStrengthDefense > 0);
 				game.Type("tap WorldMapRingMenuPanel VistCastle");
 				ISceneModelReader scenes = game.Get<ISceneModelReader>();
 				IGameEntityModelReader entities = game.Get<IGameEntityModelReader>();

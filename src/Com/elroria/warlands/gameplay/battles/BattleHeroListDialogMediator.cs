@@ -1,29 +1,30 @@
+using System.Collections.Generic;
+using com.elroria.warlands.gameplay.gameEntity.entities;
+using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.heroes;
+using com.elroria.warlands.gameplay.military.controller.signals;
+using com.elroria.warlands.gameplay.military.enums;
+using com.elroria.warlands.gameplay.military.vos;
+using com.elroria.warlands.gameplay.player;
+using com.elroria.warlands.network.messageHandling;
+using com.elroria.warlands.network.messageHandling.signal;
+using com.elroria.warlands.uiSystem;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Hero;
+
 namespace com.elroria.warlands.gameplay.battles
 {
-	using System.Collections.Generic;
-	using com.elroria.warlands.gameplay.gameEntity.model;
-	using com.elroria.warlands.gameplay.heroes;
-	using com.elroria.warlands.gameplay.military.controller.signals;
-	using com.elroria.warlands.gameplay.military.enums;
-	using com.elroria.warlands.gameplay.military.vos;
-	using com.elroria.warlands.gameplay.player;
-	using com.elroria.warlands.network.messageHandling;
-	using com.elroria.warlands.network.messageHandling.signal;
-	using com.elroria.warlands.uiSystem;
-	using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
-	using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Hero;
-
 	/// <summary>
-	/// The hero list that the battle setup and battle preparation dialogs open: it lists the heroes
-	/// of its properties with the heroes that the opening dialog has chosen, and on confirm hands the
-	/// chosen ids back to that dialog (its properties' HeroIds) and closes. A hero's tool change is
-	/// sent for the battle's side, its booster button opens the military dialog on the tools for
-	/// that hero, and another player's hero opens its player's info.
+	/// The hero choice of a battle ("BattleHeroDialog"): lists the heroes its opener gives (the own
+	/// heroes to add to an attack or a support, or a battle's supporters to look at), sends an own
+	/// hero's changed tool tiers, opens a hero owner's info and the boosters for a hero, and on
+	/// confirm hands the chosen heroes to the battle dialog that opened it (its HeroIds), which
+	/// reads them again when it comes back into focus.
 	/// </summary>
 	public class BattleHeroListDialogMediator : ADialogMediator<BattleHeroListDialogView, BattleHeroListDialogPropertiesVO>
 	{
 		[Inject]
-		public IGameEntityModelReader GameEntityModelReader { private get; set; }
+		public IGameEntityModelReader GameEntityModel { private get; set; }
 
 		[Inject]
 		public BattleModel BattleModel { private get; set; }
@@ -37,20 +38,25 @@ namespace com.elroria.warlands.gameplay.battles
 		[Inject]
 		public OpenPreselectedMilitaryDialogSignal OpenPreselectedMilitaryDialogSignal { private get; set; }
 
+		[Inject]
+		public HeroBattleStrengthUpdatedSignal HeroBattleStrengthUpdatedSignal { private get; set; }
+
 		protected override void OnOpen()
 		{
-			View.OnConfirm += Confirm;
 			View.OnToolsChanged += ChangeTools;
+			View.OnConfirm += Confirm;
 			View.OnPlayerInfo += OpenPlayerInfoDialogSignal.Dispatch;
 			View.OnBuyBoostersButtonClicked += BuyBoosters;
+			HeroBattleStrengthUpdatedSignal.AddListener(UpdateHeroBattlePower);
 		}
 
 		protected override void OnClose()
 		{
-			View.OnConfirm -= Confirm;
 			View.OnToolsChanged -= ChangeTools;
+			View.OnConfirm -= Confirm;
 			View.OnPlayerInfo -= OpenPlayerInfoDialogSignal.Dispatch;
 			View.OnBuyBoostersButtonClicked -= BuyBoosters;
+			HeroBattleStrengthUpdatedSignal.RemoveListener(UpdateHeroBattlePower);
 		}
 
 		/// <summary>
@@ -63,11 +69,10 @@ namespace com.elroria.warlands.gameplay.battles
 			{
 				return;
 			}
-			ABattleDialogPropertiesVO opener = OpenerProperties();
 			BattleVO battle;
 			BattleModel.TryGetBattleVoById(CurrentProperties.BattleId, out battle);
-			View.CreateHeroList(CurrentProperties.HeroesList, opener != null ? opener.HeroIds : null, CurrentProperties.IsOffensiveBattle, GameEntityModelReader,
-				CurrentProperties.IsSupport, CurrentProperties.IsListOnly, battle, CurrentProperties.RequiredAttackPower);
+			View.CreateHeroList(CurrentProperties.HeroesList, OpenerProperties() != null ? OpenerProperties().HeroIds : null, CurrentProperties.IsOffensiveBattle,
+				GameEntityModel, CurrentProperties.IsSupport, CurrentProperties.IsListOnly, battle, CurrentProperties.RequiredAttackPower);
 			foreach (HeroVO hero in CurrentProperties.HeroesList)
 			{
 				View.UpdateHeroBattlePower(hero);
@@ -76,18 +81,18 @@ namespace com.elroria.warlands.gameplay.battles
 
 		private ABattleDialogPropertiesVO OpenerProperties()
 		{
-			return CurrentProperties.PreviousScreenIdentifier == null ? null
-				: ModelReader.GetProperties(CurrentProperties.PreviousScreenIdentifier, CurrentProperties.PreviousInstanceIdentifier) as ABattleDialogPropertiesVO;
+			return CurrentProperties.PreviousScreenIdentifier != null
+				? ModelReader.GetProperties<ABattleDialogPropertiesVO>(CurrentProperties.PreviousScreenIdentifier, CurrentProperties.PreviousInstanceIdentifier)
+				: null;
 		}
 
-		private void Confirm(List<int> heroIds)
+		private void UpdateHeroBattlePower(int heroId)
 		{
-			ABattleDialogPropertiesVO opener = OpenerProperties();
-			if (opener != null)
+			HeroEntity hero = GameEntityModel.GetHero(heroId);
+			if (hero != null)
 			{
-				opener.HeroIds = new List<int>(heroIds);
+				View.UpdateHeroBattlePower(hero);
 			}
-			CloseDialogSignal.Dispatch(View.ScreenId);
 		}
 
 		private void ChangeTools(int heroId, List<bool> tools)
@@ -107,12 +112,22 @@ namespace com.elroria.warlands.gameplay.battles
 		{
 			OpenPreselectedMilitaryDialogSignal.Dispatch(new PreselectedMilitaryDialogVO
 			{
-				KingdomType = GameEntityModelReader.CurrentKingdomType,
+				KingdomType = GameEntityModel.CurrentKingdomType,
 				MilitaryType = MilitaryType.Tool,
 				MilitaryProductionType = MilitaryProductionType.Recruiting,
 				MilitaryDialogMode = MilitaryDialogMode.BattlePreperation,
 				HeroId = heroId
 			});
+		}
+
+		private void Confirm(List<int> heroIds)
+		{
+			ABattleDialogPropertiesVO opener = OpenerProperties();
+			if (opener != null && !CurrentProperties.IsListOnly)
+			{
+				opener.HeroIds = new List<int>(heroIds);
+			}
+			RequestClose();
 		}
 	}
 }

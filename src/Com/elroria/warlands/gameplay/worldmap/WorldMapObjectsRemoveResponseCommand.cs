@@ -1,3 +1,4 @@
+using com.elroria.warlands.battle;
 using com.elroria.warlands.gameplay.castle.model;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.heroes;
@@ -41,6 +42,9 @@ namespace com.elroria.warlands.gameplay.worldmap
         [Inject]
         public RemoveTreasureNetworkSignal RemoveTreasureNetworkSignal { get; set; }
 
+        [Inject]
+        public BattleRemoveSignal BattleRemoveSignal { get; set; }
+
         public override void HandleResponse()
         {
             if (MessageObject.StatusCode.Value != DataStatusCodeNetwork.DataStatusCodeType.OK)
@@ -59,6 +63,7 @@ namespace com.elroria.warlands.gameplay.worldmap
                     case DataEntityTypeNetwork.DataEntityTypeType.BOSS_MONSTER: Remove(BossMonsterModel, kingdomType, token.EntityId); break;
                     case DataEntityTypeNetwork.DataEntityTypeType.OUTPOST: Remove(OutpostModel, kingdomType, token.EntityId); break;
                     case DataEntityTypeNetwork.DataEntityTypeType.TREASURE: RemoveTreasure(kingdomType, token.EntityId); break;
+                    case DataEntityTypeNetwork.DataEntityTypeType.BATTLE: BattleRemoveSignal.Dispatch(token.EntityId); break;
                 }
             }
         }

@@ -5,6 +5,7 @@ using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.npcs;
 using com.elroria.warlands.gameplay.outposts;
+using strange.extensions.command.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
 using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Movement;
@@ -15,9 +16,9 @@ namespace com.elroria.warlands.gameplay.battles.config
     /// <summary>
     /// Wires heroes and battles on the world map: the hero, battle, boss monster, villain and
     /// outpost models, the factories that build their VOs from the server's views, the signals
-    /// the battle and hero replies send, those replies' commands, and the battle overview dialog
+    /// the battle and hero replies send, those replies' commands and the battle's removal, and the battle overview dialog
     /// with its battles and heroes tabs, the battle setup and preparation dialogs with the
-    /// regiments' rock-paper-scissors rules.
+    /// regiments' rock-paper-scissors rules, and their hero choice.
     /// </summary>
     public class BattlesConfig : AGameplayConfig
     {
@@ -36,7 +37,6 @@ namespace com.elroria.warlands.gameplay.battles.config
             BindSingleton<RockPaperScissorModel>(injectionBinder);
 
             BindSingleton<BattleEndedSignal>(injectionBinder);
-            BindSingleton<BattleRemoveSignal>(injectionBinder);
             BindSingleton<UpdateBattleInformationSignal>(injectionBinder);
             BindSingleton<BattleStartInformationUpdatedSignal>(injectionBinder);
             BindSingleton<ChangeBattleStatusSignal>(injectionBinder);
@@ -48,6 +48,11 @@ namespace com.elroria.warlands.gameplay.battles.config
             BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
             BindSingleton<CastleBattleStrengthUpdatedSignal>(injectionBinder);
             BindSingleton<NpcBattleStrengthUpdatedSignal>(injectionBinder);
+        }
+
+        public override void SetupCommandBindings(ICommandBinder commandBinder)
+        {
+            commandBinder.Bind<BattleRemoveSignal>().To<BattleRemoveCommand>();
         }
 
         public override void SetupMediatorBindings(IMediationBinder mediationBinder)
@@ -68,6 +73,7 @@ namespace com.elroria.warlands.gameplay.battles.config
             MapServerCommand<BattleInfoNetworkResponseCommand>(DataMobileCommandType.BattleInfo);
             MapServerCommand<DefendingCastleToolTierNetworkResponseCommand>(DataMobileCommandType.SetDefendingCastleToolTier);
             MapServerCommand<WorldMapUpdateHeroNetworkResponseCommand>(DataMobileCommandType.WorldMapUpdateHero);
+            MapServerCommand<HeroesInfoNetworkResponseCommand>(DataMobileCommandType.HeroesInfo);
             MapServerCommand<GetBattleStrengthHeroNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthHero);
             MapServerCommand<GetLootHeroNetworkResponseCommand>(DataMobileCommandType.GetLootHero);
             MapServerCommand<GetBattleStrengthAreaNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthArea);
