@@ -958,7 +958,7 @@ namespace GameServerStub
             }
         }
 
-        /// <summary> The tile of a castle or hero the stand-in knows; null for others. </summary>
+        /// <summary> The tile of a castle, hero, camp or outpost the stand-in knows; null for others. </summary>
         private DataHexPointNetwork TargetPlace(DataBattleContextNetwork context)
         {
             if (context.TargetEntityType.Value == EntityType.AREA)
@@ -971,7 +971,8 @@ namespace GameServerStub
                 Battle raid = battles.FirstOrDefault(b => b.Attacker.EntityId == context.TargetId && b.Attacker.OwnerId != b.Owner.PlayerId);
                 return raid != null ? raid.Attacker.Position : null;
             }
-            return null;
+            MapObject target = accounts.Where(a => a.MapObjects != null).SelectMany(a => a.MapObjects).FirstOrDefault(o => o.Id == context.TargetId && o.Type == context.TargetEntityType.Value);
+            return target != null ? Point(target.X, target.Y) : null;
         }
 
         /// <summary>

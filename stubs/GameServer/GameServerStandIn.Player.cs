@@ -173,10 +173,6 @@ namespace GameServerStub
                 }
             };
             cheats["addxp"] = (session, cheat) => ChangePlayerItem(session, cheat, Xp, ParseInt(cheat.Params, 0), true);
-            cheats["addhonor"] = (session, cheat) => ChangePlayerItem(session, cheat, Honor, ParseInt(cheat.Params, 0), true);
-            cheats["addfear"] = (session, cheat) => ChangePlayerItem(session, cheat, Fear, ParseInt(cheat.Params, 0), true);
-            cheats["removefear"] = (session, cheat) => ChangePlayerItem(session, cheat, Fear, -ParseInt(cheat.Params, 0), true);
-            cheats["resetfear"] = (session, cheat) => ChangePlayerItem(session, cheat, Fear, 0, false);
             cheats["sethc"] = (session, cheat) => ChangePlayerItem(session, cheat, Gems, ParseInt(cheat.Params, 0), false);
             cheats["setsc"] = (session, cheat) => ChangePlayerItem(session, cheat, Coins, ParseInt(cheat.Params, 0), false);
             cheats["setall"] = (session, cheat) =>
