@@ -11,6 +11,8 @@ using com.elroria.warlands.gameplay.specialEvents.resourceTrader;
 using com.elroria.warlands.gameplay.vip;
 using com.elroria.warlands.privateOfferSystem.enums;
 using com.elroria.warlands.privateOfferSystem.model;
+using com.elroria.warlands.scenes.enums;
+using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.specialEventSystem.View;
 using com.elroria.warlands.tutorial;
 using com.elroria.warlands.uiSystem;
@@ -86,6 +88,29 @@ namespace Tests.Progress
 				Assert.Equal(1100, Own(game, GameServerStandIn.Wood));
 				Assert.Equal(100, Own(game, GameServerStandIn.Xp));
 				Assert.False(ScreenField<GameObject>(questBook, "recommendedQuest").activeSelf);
+			}
+		}
+
+		[Fact]
+		public void WhatCompletesOnTheWorldMapWaitsForTheCastleWhoseCampsStillOpenTheirEvents()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				ISceneModelReader scenes = game.Get<ISceneModelReader>();
+				game.Type("tap BottomMenuPanel WorldMap");
+				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Worldmap && !scenes.IsLoading);
+				game.Type("CompleteQuest " + GameServerStandIn.BuildFarmQuest);
+				game.RunUntil(() => game.Logged("Cheat completeQuest"));
+				Assert.Null(Current(game));
+
+				game.Type("tap BottomMenuPanel WorldMap");
+				RunUntilOpen(game, DialogConstants.QuestCompletedDialog);
+				Assert.Equal(SceneEnum.Location, scenes.ActiveScene);
+				game.Type("tap QuestCompletedDialog Collect");
+				game.RunUntil(() => Current(game) == DialogConstants.PlayerLevelUpDialog);
+				game.Type("back");
+				game.Type("touch 741 432");
+				Assert.Equal(DialogConstants.ResourceTrader, Current(game));
 			}
 		}
 

@@ -3,8 +3,11 @@ using System.Reflection;
 using com.elroria.warlands.facebook;
 using com.elroria.warlands.gameplay.configuration;
 using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.locale.model;
 using com.elroria.warlands.network.lockSystem.model;
 using com.elroria.warlands.network.messageHandling.signal;
+using com.elroria.warlands.preferences.enums;
+using com.elroria.warlands.preferences.model;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.scenes.signal;
@@ -109,6 +112,26 @@ namespace Tests.SystemJobs
 				game.Type("StatsOpen");
 				Assert.True(game.Get<IPanelModelReader>().Contains(new ScreenIdentifier("StatsPanel", "Default")));
 				Assert.Single(game.Log.FindAll(line => line.Contains("showing StatsPanel/Default")));
+			}
+		}
+
+		[Fact]
+		public void TheLanguageDialogAppliesTheTypedLanguageAndTheDeviceButtonForgetsIt()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				ILocaleModel locale = game.Get<ILocaleModel>();
+				IPreferenceModel preferences = game.Get<IPreferenceModel>();
+				game.Type("ChangeLanguage");
+				game.Type("type LocalizationTestDialog languageInput de_DE");
+				game.Type("tap LocalizationTestDialog OnApplyClicked");
+				Assert.Equal("de", locale.CurrentLanguageCode);
+				Assert.Equal("de_DE", preferences.GetString(PreferenceKey.Language, string.Empty));
+				Assert.Null(game.Get<IDialogModelReader>().CurrentDialog);
+
+				game.Type("ChangeLanguage");
+				game.Type("tap LocalizationTestDialog OnDeviceLanguageClicked");
+				Assert.Equal(string.Empty, preferences.GetString(PreferenceKey.Language, string.Empty));
 			}
 		}
 
