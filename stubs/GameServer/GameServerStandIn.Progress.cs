@@ -592,7 +592,7 @@ namespace GameServerStub
             {
                 StatusCode = Status(status),
                 FactionId = account.ChosenFaction,
-                FactionChangeCooldown = Math.Max(0, Seconds(account.FactionChangeEnd)),
+                FactionChangeCooldown = Seconds(account.FactionChangeEnd),
                 EntityUpdates = new List<DataEntityUpdateNetwork>()
             };
         }
@@ -626,9 +626,10 @@ namespace GameServerStub
             return new List<DataEntityUpdateNetwork> { PlayerEntity(account, true), AreaEntity(account, true) };
         }
 
+        /// <summary> The seconds left until the time; none once it has passed. </summary>
         private static int Seconds(DateTime until)
         {
-            return (int)Math.Ceiling((until - DateTime.UtcNow).TotalSeconds);
+            return Math.Max(0, (int)Math.Ceiling((until - DateTime.UtcNow).TotalSeconds));
         }
     }
 }

@@ -91,6 +91,37 @@ namespace Tests.Login
 		}
 
 		[Fact]
+		public void AClientBelowTheServersVersionIsSentToTheStoreAndStaysOffline()
+		{
+			server.MinClientVersion = 1028000;
+			server.StoreUpdateUrl = "store://update";
+			string log = string.Empty;
+			Application.LogCallback onLog = (text, stack, type) => log += text + "\n";
+			Application.logMessageReceived += onLog;
+			try
+			{
+				EngineLoop.Reset();
+				new GameObject("GameStrangeContextView").AddComponent<GameStrangeContextView>();
+				var watch = Stopwatch.StartNew();
+				while (!log.Contains("OpenURL") && watch.ElapsedMilliseconds < 10000)
+				{
+					EngineLoop.RunFrame();
+					Thread.Sleep(5);
+				}
+				EngineLoop.RunFrames(20);
+			}
+			finally
+			{
+				Application.logMessageReceived -= onLog;
+			}
+			Assert.True(ServerSaid("-> result 1"));
+			Assert.Contains("Native confirmation (Default): general_updateAvailable_title", log);
+			Assert.Contains("OpenURL: store://update", log);
+			Assert.DoesNotContain("registered player", serverLog.ToString());
+			Assert.DoesNotContain("reconnecting", log);
+		}
+
+		[Fact]
 		public void AStoredAccountWithAWrongPasswordIsRefused()
 		{
 			IInjectionBinder binder = StartAndLogIn(out bool loggedIn, out bool finished);
