@@ -121,6 +121,12 @@ namespace Tests.World
 				// The raider's attack on the castle (the stand-in's) stands on its tile.
 				Touch(game, 50, 50);
 				Assert.Equal(new[] { "TileInfo", "BattleOverview", "AssignUnits" }, RingButtons());
+				// Its overview lists the raid; the battle's name plate (attacker against castle, their strengths) shows it.
+				game.Type("tap WorldMapRingMenuPanel BattleOverview");
+				game.RunUntil(() => game.Logged("ResponseBattleInfoNetwork"));
+				Assert.Equal("BattleOverviewDialog", game.Get<IDialogModelReader>().CurrentDialog.Id.AssetId);
+				Assert.False(game.Logged("Exception"));
+				game.Type("back");
 				Touch(game, 52, 50);
 				Assert.Equal(new[] { "TileInfo", "Move", "Relocate" }, RingButtons());
 				Assert.Equal(new IntVector2(52, 50), game.Get<WorldMapObjectModel>().LastCoordinatesClicked);
@@ -202,6 +208,16 @@ namespace Tests.World
 				game.RunUntil(() => game.Get<IDialogModelReader>().CurrentDialog != null && game.Get<IDialogModelReader>().CurrentDialog.Id.AssetId == "BattleSetupDialog");
 				Assert.Equal(5010, Assert.Single(asked).DefEntityId);
 				Assert.Equal(Hero, asked[0].AttHeroId);
+
+				// The assault: the hero walks beside the camp, where his battle starts when he arrives.
+				var battles = game.Get<com.elroria.warlands.gameplay.battles.BattleModel>();
+				game.Type("tap BattleSetupDialog Assault");
+				game.RunUntil(() => HeroOnMap(game).IsInBattle, 20000);
+				Assert.Equal(new IntVector2(48, 52), HeroOnMap(game).Position);
+				int fought;
+				Assert.True(battles.IsHeroInBattle(Hero, out fought));
+				game.Type("SkipPrep 48 52");
+				game.RunUntil(() => game.ServerLogged("battle 2 is fought"));
 			}
 		}
 
