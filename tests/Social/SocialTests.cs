@@ -100,6 +100,15 @@ namespace Tests.Social
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
+				// A construction asks the alliance for help from its ring menu.
+				var barracks = Tests.Castle.Castle.Building(game, "barracks");
+				Tests.Castle.Castle.Select(game, barracks);
+				Tests.Castle.Castle.Shown(game, "tap LocationRingMenuPanel Upgrade", "showing UpgradeDialog");
+				Tests.Castle.Castle.Served(game, "tap UpgradeDialog Upgrade", "castle: upgraded building " + barracks.ID);
+				Tests.Castle.Castle.Select(game, barracks);
+				Do(game, "tap LocationRingMenuPanel AllianceHelp", "AskForAllianceHelpResponseCommand, status OK");
+				Assert.True(game.ServerLogged("help asked for 102200091 in area 1001: OK"));
+
 				// The alliance panel counts the member's request and opens the help list.
 				game.RunUntil(() => game.Logged("UpdateAllianceHelpsResponseCommand, status OK"));
 				Do(game, "tap AllianceHelpPanel OnButtonClicked", "AllianceInfoDialog/3001: tab 6 (Help)");
