@@ -1036,6 +1036,7 @@ namespace GameServerStub
         private DataBattleNetwork BattleView(Battle battle)
         {
             Account defender = battle.DefenderType == EntityType.AREA ? accounts.FirstOrDefault(a => a.AreaId == battle.DefenderId) : null;
+            MapObject npc = battle.DefenderType == EntityType.VILLAIN && battle.Owner.MapObjects != null ? battle.Owner.MapObjects.FirstOrDefault(o => o.Id == battle.DefenderId) : null;
             return new DataBattleNetwork
             {
                 EntityId = battle.Id,
@@ -1046,6 +1047,7 @@ namespace GameServerStub
                 IsDestruction = battle.Destruction,
                 MainAttacker = battle.Attacker,
                 MainDefenderCastle = defender != null ? CastleView(defender) : null,
+                MainDefenderNpc = npc != null ? NpcView(npc) : null,
                 DefenderType = new DataEntityTypeNetwork { Value = battle.DefenderType },
                 AttackSupporters = Supporters(battle.AttackSupporters),
                 DefenseSupporters = Supporters(battle.DefenseSupporters),

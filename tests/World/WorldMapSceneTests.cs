@@ -209,15 +209,16 @@ namespace Tests.World
 				Assert.Equal(5010, Assert.Single(asked).DefEntityId);
 				Assert.Equal(Hero, asked[0].AttHeroId);
 
-				// The assault: the hero walks beside the camp, where his battle starts when he arrives.
+				// The assault: the hero walks beside the camp; his battle starts on the camp's tile when he
+				// arrives, and leaves the map when it is fought.
 				var battles = game.Get<com.elroria.warlands.gameplay.battles.BattleModel>();
 				game.Type("tap BattleSetupDialog Assault");
 				game.RunUntil(() => HeroOnMap(game).IsInBattle, 20000);
-				Assert.Equal(new IntVector2(48, 52), HeroOnMap(game).Position);
+				Assert.Equal(new IntVector2(47, 52), HeroOnMap(game).Position);
 				int fought;
 				Assert.True(battles.IsHeroInBattle(Hero, out fought));
-				game.Type("SkipPrep 48 52");
-				game.RunUntil(() => game.ServerLogged("battle 2 is fought"));
+				game.Type("SkipPrep 47 52");
+				game.RunUntil(() => !battles.BattleExistsInModel(fought));
 			}
 		}
 
