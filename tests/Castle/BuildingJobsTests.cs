@@ -170,6 +170,30 @@ namespace Tests.Castle
 		}
 
 		/// <summary>
+		/// A running construction asks the alliance for help (the ring menu's button): the stand-in
+		/// lists the request for the alliance, and the alliance's help list shows it beside the other
+		/// member's.
+		/// </summary>
+		[Fact]
+		public void AConstructionAsksTheAllianceForHelp()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				game.RunUntil(() => game.Logged("UpdateAllianceHelpsResponseCommand, status OK"));
+				BuildingVO farm = Castle.Building(game, "farm");
+				Castle.Select(game, farm);
+				Castle.Shown(game, "tap LocationRingMenuPanel Upgrade", "showing UpgradeDialog");
+				Castle.Served(game, "tap UpgradeDialog Upgrade", "castle: upgraded building " + farm.ID);
+				Castle.Select(game, farm);
+				Castle.Served(game, "tap LocationRingMenuPanel AllianceHelp", "help asked for " + Farm2 + " in area 1001: OK");
+				var helps = game.Get<com.elroria.warlands.gameplay.alliance.allianceHelp.AllianceHelpModel>();
+				Assert.Contains(helps, h => h.IsMine && h.XmlId == Farm2);
+				Castle.Shown(game, "tap AllianceHelpPanel OnButtonClicked", "tab 6 (Help)");
+				Assert.Equal(2, Host.Taps.OpenScreens().Single(v => v.ScreenId.AssetId == "AllianceInfoDialog").GetComponentsInChildren<Transform>().Count(t => t.name == "HelpTemplate(Clone)"));
+			}
+		}
+
+		/// <summary>
 		/// The build menu's expansion shows the arrows of the sectors that may open; a touch on one
 		/// buys its half sector: the castle grows by it and the wall gets its new tower.
 		/// </summary>

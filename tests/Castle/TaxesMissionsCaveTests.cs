@@ -1,9 +1,5 @@
-using com.elroria.warlands.gameplay.gameEntity.entities;
-using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
-using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.timeMissions;
-using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api;
 using Xunit;
 using MissionStatus = Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork.DataMissionStatusType;
 
@@ -44,8 +40,8 @@ namespace Tests.Castle
 		}
 
 		/// <summary>
-		/// The cave's dialog sends the selected hero (the heroes in the castle, as the hero list
-		/// after login puts them into the hero model); when the stand-in tells of the hero's return,
+		/// The cave's dialog sends the selected hero (of the own heroes that the stand-in's hero list
+		/// after login puts into the hero model); when the stand-in tells of the hero's return,
 		/// the dialog collects the rewards: the visit counts and the area gains the wood.
 		/// </summary>
 		[Fact]
@@ -54,8 +50,7 @@ namespace Tests.Castle
 			using (GameSession game = GameSession.StartInCastle())
 			{
 				IGameEntityModelReader entities = game.Get<IGameEntityModelReader>();
-				foreach (HeroEntity own in entities.AllOwnHeroes)
-					game.Get<HeroModel>().AddWorldObject(new HeroVO(own.GameEntityToken.EntityId) { IsOwn = true, KingdomType = KingdomType.MainKingdom, SkinID = 110100001, Status = DataWorldMapObjectStatusNetwork.DataWorldMapObjectStatusType.IN_HOME_CASTLE });
+				game.RunUntil(() => game.Logged("HeroesInfoNetworkResponseCommand, status OK"));
 				Castle.Shown(game, "tap HeroCavePanel BubbleClicked", "showing HeroCaveLvlUpDialog");
 				Castle.Served(game, "tap HeroCaveLvlUpDialog SendToCaveClickedEvent", "explores the cave for 5 s");
 				int hero = Castle.Area(game).HeroInCaveID;

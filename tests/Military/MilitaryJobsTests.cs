@@ -277,6 +277,8 @@ namespace Tests.Military
 				Tap(game, "AttackWarningDialog BuyShieldOfPeace");
 				Tap(game, "ShieldOfPeaceDialog Buy");
 				game.RunUntil(() => Area(game).AttackProtectionTimeStamp > com.elroria.warlands.utils.TimeUtil.RealTimeSinceStartup + 3500);
+				// The warning list, shown again from the history, lists the shield.
+				game.RunUntil(() => Host.Taps.OpenScreens().Any(v => v.ScreenId.AssetId == "AttackWarningDialog" && v.GetComponentsInChildren<UnityEngine.UI.Button>().Any(b => b.name == "attackProtection")));
 			}
 		}
 			/// <summary>

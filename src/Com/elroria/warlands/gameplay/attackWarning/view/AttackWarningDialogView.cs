@@ -138,6 +138,9 @@ namespace com.elroria.warlands.gameplay.attackWarning.view
     public void BuildWarningEntryList(WarningEntryListVO warningEntryList, List<AttackProtectionVO> attackProtections, bool shieldOfPeaceBuyable)
     {
       this.warningList.RemoveAllElements();
+      // The rows just destroyed are no longer kept (a dialog shown again from the history builds its list anew).
+      this.warningEntriesComponents.Clear();
+      this.attackProtections.Clear();
       this.warningEntriesForOwnPlayer = warningEntryList.WarningEntriesForOwnPlayer;
       this.CreateSubheader(BattleType.OwnBattle);
       this.noBattlesTextOwnPlayer = this.AddNoBattlesText(BattleType.OwnBattle);
