@@ -929,7 +929,7 @@ namespace GameServerStub
             else if (context != null && context.TargetId > 0 && battle == null)
             {
                 // The battle stands on the target's tile (the path ends beside it).
-                DataHexPointNetwork target = TargetPlace(context) ?? Point(move.X, move.Y);
+                DataHexPointNetwork target = TargetPlace(account, context) ?? Point(move.X, move.Y);
                 battle = new Battle
                 {
                     Id = nextBattleId++,
@@ -959,7 +959,7 @@ namespace GameServerStub
         }
 
         /// <summary> The tile of a castle or hero the stand-in knows; null for others. </summary>
-        private DataHexPointNetwork TargetPlace(DataBattleContextNetwork context)
+        private DataHexPointNetwork TargetPlace(Account account, DataBattleContextNetwork context)
         {
             if (context.TargetEntityType.Value == EntityType.AREA)
             {
@@ -971,7 +971,9 @@ namespace GameServerStub
                 Battle raid = battles.FirstOrDefault(b => b.Attacker.EntityId == context.TargetId && b.Attacker.OwnerId != b.Owner.PlayerId);
                 return raid != null ? raid.Attacker.Position : null;
             }
-            return null;
+            // A camp or another object of the player's map.
+            MapObject other = account.MapObjects.FirstOrDefault(o => o.Id == context.TargetId && o.Type == context.TargetEntityType.Value);
+            return other != null ? Point(other.X, other.Y) : null;
         }
 
         /// <summary>
