@@ -20,6 +20,7 @@ using Gen.Com.Elroria.Warlands.Base.Entity.Api.View.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Battle;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Hero;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Battle;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Movement;
@@ -96,7 +97,8 @@ namespace GameServerStub
 					}
 					EnsureMap(session.Account);
 					// With it, in the same packet, the full data of the player's areas (its own castles,
-					// which the map keeps whatever part of it is viewed).
+					// which the map keeps whatever part of it is viewed) and of the own heroes (their
+					// tool tiers, which the first view's heroes lack).
 					Account account = session.Account;
 					ReplyTogether(session,
 						Frame(DataMobileCommandType.WorldMapFirstView, FirstView(account)),
@@ -118,6 +120,11 @@ namespace GameServerStub
 									FactionId = FactionId
 								}
 							}
+						}),
+						Frame(DataMobileCommandType.HeroesInfo, new ResponseHeroesInfoNetwork
+						{
+							StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
+							Heroes = account.Heroes.Select(h => HeroFullView(account, h)).ToList()
 						}));
 				}
 			};

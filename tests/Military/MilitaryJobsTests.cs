@@ -258,11 +258,13 @@ namespace Tests.Military
 				Assert.True(Open("AttackWarningDialog"));
 				game.RunUntil(() => game.Logged("(ResponseBattleInfoNetwork) -> BattleInfoNetworkResponseCommand, status OK"));
 
-				// The entry of battle 1 closes the list and sends the map's camera to the battle's tile.
+				// The entry of battle 1 closes the list and opens the world map on the battle's tile.
 				var sentTo = new System.Collections.Generic.List<IntVector2>();
 				game.Get<MoveWorldMapCameraToPositionSignal>().AddListener(sentTo.Add);
 				Tap(game, "AttackWarningDialog 1");
 				Assert.False(Open("AttackWarningDialog"));
+				var scenes = game.Get<com.elroria.warlands.scenes.model.ISceneModelReader>();
+				game.RunUntil(() => scenes.ActiveScene == com.elroria.warlands.scenes.enums.SceneEnum.Worldmap && !scenes.IsLoading && sentTo.Count > 0);
 				Assert.Equal(new IntVector2(50, 50), Assert.Single(sentTo));
 
 				// While the castle is attacked no shield is for sale; once the raid is fought and

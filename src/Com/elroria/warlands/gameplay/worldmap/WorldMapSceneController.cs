@@ -6,6 +6,7 @@ using com.elroria.warlands.network.messageHandling;
 using com.elroria.warlands.network.messageHandling.signal;
 using com.elroria.warlands.scenes.controller;
 using com.elroria.warlands.scenes.signal;
+using com.elroria.warlands.utils.helpers;
 using com.elroria.warlands.uiSystem;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Worldmap;
@@ -39,6 +40,9 @@ namespace com.elroria.warlands.gameplay.worldmap
 		public MoveWorldMapCameraToPositionSignal MoveWorldMapCameraToPositionSignal { private get; set; }
 		[Inject]
 		public ICastleModelReader CastleModel { private get; set; }
+
+		[Inject]
+		public WorldMapCameraStatusModel CameraStatusModel { private get; set; }
 		[Inject]
 		public IGameEntityModelReader GameEntityModel { private get; set; }
 
@@ -83,8 +87,11 @@ namespace com.elroria.warlands.gameplay.worldmap
 		{
 			entryPoint = new GameObject("EntryPoint").AddComponent<WorldMapViewEntryPoint>();
 			entryPoint.Initialize(InjectionBinder);
-			// The map opens on the own castle, where the first view asked for the objects around.
-			MoveWorldMapCameraToPositionSignal.Dispatch(CastleModel.GetWorldObject(GameEntityModel.OwnActiveArea.KingdomType, GameEntityModel.OwnActiveArea.GameEntityToken.EntityId).Position);
+			// The map opens on the own castle, where the first view asked for the objects around, or
+			// where a jump to a position from outside the map asked for (once).
+			IntVector2 entry = CameraStatusModel.EntryCameraPosition;
+			CameraStatusModel.EntryCameraPosition = default(IntVector2);
+			MoveWorldMapCameraToPositionSignal.Dispatch(entry != default(IntVector2) ? entry : CastleModel.GetWorldObject(GameEntityModel.OwnActiveArea.KingdomType, GameEntityModel.OwnActiveArea.GameEntityToken.EntityId).Position);
 
 			foreach (OpenPanelVO panel in Panels)
 			{
