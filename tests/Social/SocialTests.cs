@@ -260,7 +260,8 @@ namespace Tests.Social
 				game.RunUntil(() => game.Get<MessagesModel>().GetMessage(1) == null);
 				Do(game, "back", "closed MessagesDialog/Default");
 
-				// A battle report (box 1) reaches the mailbox; it opens from the reports' tab and is deleted.
+				// A battle report (box 1) reaches the mailbox; it opens from the reports' tab, its coordinates
+				// open the world map on its tile, and it is deleted.
 				game.Type("CreateMail 7001 Ragna 1 me {\"winner\":1,\"isAttacker\":true,\"attackerName\":\"Me\",\"defenderName\":\"Ragna\",\"MapId\":1} "
 					+ "{\"att\":{\"p\":{\"1\":{\"lvl\":1,\"name\":\"Me\"}}},\"def\":{\"p\":{\"7001\":{\"lvl\":2,\"name\":\"Ragna\"}}},\"info\":{\"pos\":[1,6,-3],\"tile_type\":113100000}} 3 1");
 				var messages = game.Get<MessagesModel>();
@@ -270,6 +271,15 @@ namespace Tests.Social
 				Do(game, "tap MessagesDialog BattleReports", "MessagesDialog/Default: tab 1 (BattleReportList)");
 				Do(game, "tap MessagesDialog Read#1", "showing BattleReportDialog/Default");
 				game.RunUntil(() => messages.GetMessage(report).Body != null);
+				var sentTo = new System.Collections.Generic.List<com.elroria.warlands.utils.helpers.IntVector2>();
+				game.Get<com.elroria.warlands.gameplay.worldmap.MoveWorldMapCameraToPositionSignal>().AddListener(sentTo.Add);
+				game.Type("tap BattleReportDialog coordinatesButton");
+				var scenes = game.Get<com.elroria.warlands.scenes.model.ISceneModelReader>();
+				game.RunUntil(() => scenes.ActiveScene == com.elroria.warlands.scenes.enums.SceneEnum.Worldmap && !scenes.IsLoading && sentTo.Count > 0);
+				Assert.NotEqual(new com.elroria.warlands.utils.helpers.IntVector2(50, 50), Assert.Single(sentTo));
+				Do(game, "tap BottomMenuPanel Messages", "MessagesDialog/Default: tab 0 (MailList)");
+				Do(game, "tap MessagesDialog BattleReports", "MessagesDialog/Default: tab 1 (BattleReportList)");
+				Do(game, "tap MessagesDialog Read#1", "showing BattleReportDialog/Default");
 				game.Type("tap BattleReportDialog deleteButton");
 				game.RunUntil(() => messages.GetMessage(report) == null);
 			}
