@@ -210,15 +210,20 @@ namespace Tests.World
 				Assert.Equal(Hero, asked[0].AttHeroId);
 
 				// The assault: the hero walks beside the camp; his battle starts on the camp's tile when he
-				// arrives, and leaves the map when it is fought.
+				// arrives, and leaves the map when it is fought, with its loot.
 				var battles = game.Get<com.elroria.warlands.gameplay.battles.BattleModel>();
 				game.Type("tap BattleSetupDialog Assault");
 				game.RunUntil(() => HeroOnMap(game).IsInBattle, 20000);
 				Assert.Equal(new IntVector2(47, 52), HeroOnMap(game).Position);
 				int fought;
 				Assert.True(battles.IsHeroInBattle(Hero, out fought));
+				bool popped = false;
+				game.Get<com.elroria.warlands.gameplay.lootBubbles.signals.LootBubblePoppedByClickingSignal>().AddListener(() => popped = true);
 				game.Type("SkipPrep 47 52");
-				game.RunUntil(() => !battles.BattleExistsInModel(fought));
+				game.RunUntil(() => !battles.BattleExistsInModel(fought) && game.Logged("LootBubbleNetworkResponseCommand"));
+				// The loot comes as a bubble over the hero's figure on the map, popped by a tap.
+				game.Type("tap LootBubblePanel Bubble");
+				Assert.True(popped);
 			}
 		}
 
