@@ -996,7 +996,7 @@ namespace GameServerStub
                 });
                 bool attacking = battle.Attacker.OwnerId == account.PlayerId;
                 bool won = attacking ? defense == 0 : defense > 0;
-                foreach (Hero hero in account.Heroes.Where(h => h.Id == battle.Attacker.EntityId || battle.AttackSupporters.Contains(h.Id) || battle.DefenseSupporters.Contains(h.Id)))
+                foreach (Hero hero in account.Heroes.Where(h => Fights(battle, h.Id)))
                 {
                     if (!won)
                     {
@@ -1025,6 +1025,12 @@ namespace GameServerStub
                     }
                 }
             }
+        }
+
+        /// <summary> The hero is the battle's attacker or one of its supporters. </summary>
+        private static bool Fights(Battle battle, int heroId)
+        {
+            return battle.Attacker.EntityId == heroId || battle.AttackSupporters.Contains(heroId) || battle.DefenseSupporters.Contains(heroId);
         }
 
         private bool Concerns(Battle battle, Account account)

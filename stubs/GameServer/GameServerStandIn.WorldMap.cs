@@ -396,7 +396,7 @@ namespace GameServerStub
 		private DataWorldMapHeroNetwork HeroView(Account account, Hero hero)
 		{
 			HeroPlace place = PlaceOf(account, hero);
-			Battle battle = battles.FirstOrDefault(b => b.Attacker.EntityId == hero.Id || b.AttackSupporters.Contains(hero.Id) || b.DefenseSupporters.Contains(hero.Id));
+			Battle battle = battles.FirstOrDefault(b => Fights(b, hero.Id));
 			return new DataWorldMapHeroNetwork
 			{
 				EntityId = hero.Id,
