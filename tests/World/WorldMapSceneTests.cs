@@ -213,10 +213,10 @@ namespace Tests.World
 				// arrives, and leaves the map when it is fought, with its loot.
 				var battles = game.Get<com.elroria.warlands.gameplay.battles.BattleModel>();
 				game.Type("tap BattleSetupDialog Assault");
-				game.RunUntil(() => HeroOnMap(game).IsInBattle, 20000);
+				// The hero's update and his battle come as two messages.
+				int fought = 0;
+				game.RunUntil(() => HeroOnMap(game).IsInBattle && battles.IsHeroInBattle(Hero, out fought), 20000);
 				Assert.Equal(new IntVector2(47, 52), HeroOnMap(game).Position);
-				int fought;
-				Assert.True(battles.IsHeroInBattle(Hero, out fought));
 				bool popped = false;
 				game.Get<com.elroria.warlands.gameplay.lootBubbles.signals.LootBubblePoppedByClickingSignal>().AddListener(() => popped = true);
 				game.Type("SkipPrep 47 52");
