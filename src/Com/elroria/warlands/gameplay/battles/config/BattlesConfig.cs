@@ -1,6 +1,5 @@
 using com.elroria.warlands.battle;
 using com.elroria.warlands.gameplay.battles.signals;
-using com.elroria.warlands.gameplay.castle.signals;
 using com.elroria.warlands.gameplay.heroes;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.gameplay.npcs;
@@ -46,8 +45,6 @@ namespace com.elroria.warlands.gameplay.battles.config
             BindSingleton<VisibleMovementsNetworkSignal>(injectionBinder);
             BindSingleton<HeroBattleLootUpdatedSignal>(injectionBinder);
             BindSingleton<HeroBattleStrengthUpdatedSignal>(injectionBinder);
-            BindSingleton<CastleBattleStrengthUpdatedSignal>(injectionBinder);
-            BindSingleton<NpcBattleStrengthUpdatedSignal>(injectionBinder);
         }
 
         public override void SetupCommandBindings(ICommandBinder commandBinder)
@@ -76,9 +73,6 @@ namespace com.elroria.warlands.gameplay.battles.config
             MapServerCommand<HeroesInfoNetworkResponseCommand>(DataMobileCommandType.HeroesInfo);
             MapServerCommand<GetBattleStrengthHeroNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthHero);
             MapServerCommand<GetLootHeroNetworkResponseCommand>(DataMobileCommandType.GetLootHero);
-            MapServerCommand<GetBattleStrengthAreaNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthArea);
-            MapServerCommand<GetBattleStrengthNpcNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthNpc);
-            MapServerCommand<GetBattleStrengthOutpostNetworkResponseCommand>(DataMobileCommandType.GetBattleStrengthOutpost);
             // The preview of an attack (battle id -1) opens the battle setup dialog.
             MapServerCommand<BattleInfoNetworkResponseCommand>(DataMobileCommandType.GetPreBattleInfo);
             MapServerCommand<EntityUpdatesResponseCommand<ResponseMovementStartNetwork>>(DataMobileCommandType.MovementStart);
