@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.quests;
 using Gen.Com.Elroria.Warlands.Base.Constant;
 using Gen.Com.Elroria.Warlands.Base.Data;
 using Gen.Com.Elroria.Warlands.Base.Data.Constant;
@@ -58,6 +59,7 @@ namespace GameServerStub
         public const int FearLevel0 = 130100000;
         public const int BuildFarmQuest = 108100001;
         public const int DailyTimeMission = 127100001;
+        public const int DailyTimeMissionRewards = 127200001;
         public const int PointsEventComponent = 131100001;
         public const int HorizontalExpansion = 102500021;
         public const int VerticalExpansion = 102500023;
@@ -296,6 +298,7 @@ namespace GameServerStub
                 MissionId = 1,
                 Status = new DataMissionStatusNetwork { Value = DataMissionStatusNetwork.DataMissionStatusType.ACCEPTABLE },
                 ComponentId = DailyTimeMission,
+                RewardSetId = DailyTimeMissionRewards,
                 Duration = 3600,
                 RemainingTime = 3600
             });
@@ -509,7 +512,7 @@ namespace GameServerStub
         private void SetQuest(Session session, RequestCheatNetwork cheat, DataQuestStateNetwork.DataQuestStateType state)
         {
             int questId;
-            if (cheat.Params.Count == 0 || !int.TryParse(cheat.Params[0], out questId))
+            if (cheat.Params.Count == 0 || !int.TryParse(cheat.Params[0], out questId) || balancing.Value.GetItemVO<QuestsItemXmlNodeVO>(questId) == null)
             {
                 ReplyCheat(session, cheat, "usage: " + cheat.CheatName + " questId", null, false);
                 return;

@@ -1,7 +1,8 @@
 // Stand-in for the game server, its progress part: quests (collect, client-controlled quests), the
 // daily login bonus, the daily activities, the private offers (the rating among them), the special
-// events (points event, resource trader, prime time, activity chest), the trader's packs and the
-// castle refill, the shop's package list and the faction change. Each account keeps its own state;
+// events (points event, resource trader, prime time, activity chest with its collect), the time
+// missions' collect, the trader's packs and the castle refill, the shop's package list and the
+// faction change. Each account keeps its own state;
 // what it gives comes from the game's balancing data (src/Resources/ItemsXml.json).
 using System;
 using System.Collections.Generic;
@@ -11,20 +12,26 @@ using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.activityChest;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.dailyActivities;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.dailyLoginBonus;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.globalStoragePackages;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.quests;
+using com.elroria.warlands.gameplay.balancing.vos.itemsXml.timeMissions;
 using com.elroria.warlands.gameplay.player;
 using com.elroria.warlands.gameplay.specialEvents.model;
 using Gen.Com.Elroria.Warlands.Base.Constant;
 using Gen.Com.Elroria.Warlands.Base.Data.Player.PopUp;
+using Gen.Com.Elroria.Warlands.Base.Data.Quest;
 using Gen.Com.Elroria.Warlands.Base.Privateoffers;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Event;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Privateoffer;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Quest.Mission;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Event;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Mobile;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Player;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Popup;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Privateoffer;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Quest;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Quest.Mission;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Quest;
 using Gen.Com.Elroria.Warlands.Protocol.Event;
@@ -41,6 +48,7 @@ using EventType = Gen.Com.Elroria.Warlands.Protocol.Event.DataSpecialEventNetwor
 using ParamType = Gen.Com.Elroria.Warlands.Protocol.Event.DataSpecialEventParamNetwork.DataSpecialEventParamType;
 using ActionType = Gen.Com.Elroria.Warlands.Base.Protocol.Request.Privateoffer.DataActionNetwork.DataActionType;
 using QuestState = Gen.Com.Elroria.Warlands.Protocol.Data.Quest.DataQuestStateNetwork.DataQuestStateType;
+using MissionState = Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork.DataMissionStatusType;
 
 namespace GameServerStub
 {
@@ -141,6 +149,10 @@ namespace GameServerStub
                 LockedReply(session, request.CommandID, () => PackageList(session.Account, RequestMobilePaymentPackageListNetwork.Deserialize(request.Payload)));
             handlers[(int)DataMobileCommandType.ChangeFaction] = (session, request) =>
                 LockedReply(session, request.CommandID, () => ChangeFaction(session.Account, RequestChangeFactionNetwork.Deserialize(request.Payload).FactionId));
+            handlers[(int)DataMobileCommandType.CollectActivityChest] = (session, request) =>
+                LockedReply(session, request.CommandID, () => CollectActivityChest(session.Account, RequestCollectActivityChestNetwork.Deserialize(request.Payload).ActivityChestXmlId));
+            handlers[(int)DataMobileCommandType.CollectTimeMission] = (session, request) =>
+                LockedReply(session, request.CommandID, () => CollectTimeMission(session.Account, RequestCollectTimeMissionNetwork.Deserialize(request.Payload).MissionId));
 
             cheats["resetdailylogintimestamp"] = (session, cheat) =>
             {
@@ -188,8 +200,14 @@ namespace GameServerStub
                     ReplyCheat(session, cheat, "no points event runs", null, false);
                     return;
                 }
+                int added = ParseInt(cheat.Params, 0);
+                if (added < 1)
+                {
+                    ReplyCheat(session, cheat, "usage: PointsEventAdd points", null, false);
+                    return;
+                }
                 DataSpecialEventKeyValuePairNetwork points = pointsEvent.Params.First(p => p.Key.Value == ParamType.POINT_EVENT_POINTS);
-                points.Value += Math.Max(1, ParseInt(cheat.Params, 0));
+                points.Value += added;
                 Reply(session, (int)DataMobileCommandType.SpecialEventStart, pointsEvent);
                 ReplyCheat(session, cheat, pointsEvent.Type.Value + " points: " + points.Value, null);
             };
@@ -379,6 +397,61 @@ namespace GameServerStub
                 ActivityChestXmlId = account.ActivityChestXmlId,
                 ActivityChestRemainingTime = Seconds(account.ActivityChestReady)
             };
+        }
+
+        /// <summary>
+        /// The open activity chest, once it is ready: its rewards are given and its follow-up chest
+        /// opens (none without one), which the reply names.
+        /// </summary>
+        private SilentOrbit.ProtocolBuffers.IProtoBuf CollectActivityChest(Account account, int xmlId)
+        {
+            var chest = balancing.Value.GetItemVO<ActivityChestXmlNodeVo>(account.ActivityChestXmlId);
+            StatusType status = chest == null || xmlId != chest.Id ? StatusType.INVALID_XMLID
+                : Seconds(account.ActivityChestReady) > 0 ? StatusType.INVALID_REQUEST_SETUP
+                : StatusType.OK;
+            var response = new ResponseCollectActivityChestNetwork { StatusCode = Status(status), EntityUpdates = new List<DataEntityUpdateNetwork>(), ActiveActivityChestXmlId = account.ActivityChestXmlId };
+            Log("activity chest " + xmlId + " of player " + account.PlayerId + ": " + status + (status == StatusType.INVALID_REQUEST_SETUP ? ", ready in " + Seconds(account.ActivityChestReady) + " s" : ""));
+            if (status != StatusType.OK)
+            {
+                return response;
+            }
+            foreach (RewardXmlNodeVO reward in chest.Rewards)
+            {
+                Give(account, reward.XmlID, reward.Amount, reward.RewardedTo);
+            }
+            var next = balancing.Value.GetItemVO<ActivityChestXmlNodeVo>(chest.FollowUpChest);
+            account.ActivityChestXmlId = next != null ? next.Id : 0;
+            account.ActivityChestReady = DateTime.UtcNow.AddSeconds(next != null ? next.Duration : 0);
+            response.EntityUpdates = OwnValues(account);
+            response.ActiveActivityChestXmlId = account.ActivityChestXmlId;
+            return response;
+        }
+
+        /// <summary>
+        /// A collectable time mission gives the rewards of its reward set and is finished; the reply
+        /// carries the mission. One in progress, or one not collectable, is refused.
+        /// </summary>
+        private SilentOrbit.ProtocolBuffers.IProtoBuf CollectTimeMission(Account account, int missionId)
+        {
+            DataITimeMissionViewNetwork mission = account.TimeMissions.FirstOrDefault(m => m.MissionId == missionId);
+            var rewardSet = mission != null ? balancing.Value.GetItemVO<TimeMissionsRewardSetXmlNodeVO>(mission.RewardSetId) : null;
+            StatusType status = mission == null || rewardSet == null ? StatusType.INVALID_TIME_QUEST
+                : mission.Status.Value == MissionState.IN_PROGRESS ? StatusType.TIME_MISSION_ALREADY_IN_PROGRESS
+                : mission.Status.Value != MissionState.COLLECTABLE ? StatusType.INVALID_TIME_QUEST
+                : StatusType.OK;
+            var response = new ResponseCollectTimeMissionNetwork { StatusCode = Status(status), EntityUpdates = new List<DataEntityUpdateNetwork>(), TimeMission = mission };
+            Log("time mission " + missionId + " of player " + account.PlayerId + " collected: " + status);
+            if (status != StatusType.OK)
+            {
+                return response;
+            }
+            foreach (RewardXmlNodeVO reward in rewardSet.Rewards)
+            {
+                Give(account, reward.XmlID, reward.Amount, reward.RewardedTo);
+            }
+            mission.Status = new DataMissionStatusNetwork { Value = MissionState.FINISHED };
+            response.EntityUpdates = OwnValues(account);
+            return response;
         }
 
         /// <summary>

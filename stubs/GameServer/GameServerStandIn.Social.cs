@@ -1,8 +1,8 @@
 // Stand-in for the game server, its social part: the alliances (info, members, management, kick,
 // leave, invites, donations to the stock, researches, help requests, chat), the trades between
-// castles, the player info of every player and the rankings of the players and alliances, the
-// mailbox (mails with their bodies, sending to a player or an alliance, deleting) and the player's
-// rename. Besides the accounts' own alliances there is one other alliance of players that no
+// castles, the player info of every player (the accounts, the alliances' members and the owners of
+// the foreign heroes on the map) and the rankings of the players and alliances, the mailbox (mails
+// with their bodies, sending to a player or an alliance, deleting) and the player's rename. Besides the accounts' own alliances there is one other alliance of players that no
 // client plays (its members, like an alliance's second member, live only in this state).
 using System;
 using System.Collections.Generic;
@@ -36,6 +36,7 @@ using Gen.Com.Elroria.Warlands.Protocol.Request.Mail;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Player;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Ranking;
 using Gen.Com.Elroria.Warlands.Protocol.Response.Ranking;
+using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api;
 using EntityType = Gen.Com.Elroria.Warlands.Protocol.Data.DataEntityTypeNetwork.DataEntityTypeType;
 using StatusType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataStatusCodeNetwork.DataStatusCodeType;
 using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
@@ -200,6 +201,15 @@ namespace GameServerStub
                         Id = member.PlayerId, Name = member.Name, Alliance = alliance, Honor = member.Honor, Fear = member.Fear,
                         Level = member.Level, AreaId = AreaIdOffset + member.PlayerId, X = member.X, Y = member.Y
                     };
+                }
+            }
+            // The owners of the foreign heroes on the map (a raid's attacker) that are neither an
+            // account nor an alliance member: known by what their hero tells, without a castle.
+            foreach (DataWorldMapHeroNetwork hero in battles.Select(b => b.Attacker).GroupBy(h => h.OwnerId).Select(owned => owned.First()))
+            {
+                if (!accounts.Any(a => a.PlayerId == hero.OwnerId) && !Alliances().Any(alliance => alliance.Members.Any(m => m.PlayerId == hero.OwnerId)))
+                {
+                    yield return new PlayerView { Id = hero.OwnerId, Name = hero.PlayerName ?? string.Empty, Level = hero.PlayerLevel };
                 }
             }
         }
@@ -863,7 +873,7 @@ namespace GameServerStub
                         AllianceId = player.Alliance != null ? player.Alliance.Id : -1, HonorLevelId = HonorLevel0, FearLevelId = FearLevel0
                     },
                     UnitPlayerData = new DataIPlayerUnitLevelViewNetwork { SoldierLevels = new List<int> { SwordsmanLevel1 }, ToolLevels = new List<int> { LadderLevel1 } },
-                    Areas = new List<DataIAreaBasicInfoViewNetwork>
+                    Areas = player.AreaId == 0 ? new List<DataIAreaBasicInfoViewNetwork>() : new List<DataIAreaBasicInfoViewNetwork>
                     {
                         new DataIAreaBasicInfoViewNetwork
                         {

@@ -1,6 +1,14 @@
+using System.Linq;
 using com.elroria.warlands.gameplay.gameEntity.model;
+using com.elroria.warlands.gameplay.rewards.components;
+using com.elroria.warlands.gameplay.rewards.view;
 using com.elroria.warlands.gameplay.timeMissions;
+using com.elroria.warlands.network.messageHandling;
+using com.elroria.warlands.network.messageHandling.signal;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Quest.Mission;
+using UnityEngine;
 using Xunit;
+using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 using MissionStatus = Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork.DataMissionStatusType;
 
 namespace Tests.Castle
@@ -22,10 +30,12 @@ namespace Tests.Castle
 
 		/// <summary>
 		/// The mission camp's bubble opens the missions dialog, its daily tile the list of daily
-		/// missions; the first line starts the stand-in's mission, then skips it in progress.
+		/// missions; the first line starts the stand-in's mission, then skips it in progress (a
+		/// collect of a mission in progress is refused), then collects it: its rewards arrive and the
+		/// reward dialog shows them.
 		/// </summary>
 		[Fact]
-		public void TheMissionListStartsAndSkipsAMission()
+		public void TheMissionListStartsSkipsAndCollectsAMission()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
@@ -34,8 +44,16 @@ namespace Tests.Castle
 				Castle.Shown(game, "tap TimeMissionDialog dailyAdventureCategory", "showing TimeMissionListDialog");
 				Castle.Served(game, "tap TimeMissionListDialog Mission 0", "castle: mission 1 IN_PROGRESS");
 				Assert.Single(missions.GetTimeMissionsByStatusAndCategory(MissionStatus.IN_PROGRESS, TimeMissionCategory.Daily));
+				game.Get<SendServerMessageSignal>().Dispatch(DataMobileCommandType.CollectTimeMission, new RequestCollectTimeMissionNetwork { MissionId = 1 }, new LockConditionVO(GameLockBehaviourType.IgnoreLock));
+				game.RunUntil(() => game.Logged("CollectTimeMissionResponseCommand, status TIME_MISSION_ALREADY_IN_PROGRESS"));
 				Castle.Served(game, "tap TimeMissionListDialog Mission 0", "castle: mission 1 COLLECTABLE");
 				Assert.Single(missions.GetTimeMissionsByStatusAndCategory(MissionStatus.COLLECTABLE, TimeMissionCategory.Daily));
+
+				int coins = game.Get<IGameEntityModelReader>().OwnPlayer.GetIntValue(101100001);
+				Castle.Shown(game, "tap TimeMissionListDialog Mission 0", "showing RewardDialog");
+				Assert.Equal(MissionStatus.FINISHED, missions.GetTimeMission(1).Status);
+				Assert.Equal(coins + 300, game.Get<IGameEntityModelReader>().OwnPlayer.GetIntValue(101100001));
+				Assert.Equal(new[] { 101100001, 101100003 }, Object.FindObjectOfType<RewardDialogView>().GetComponentsInChildren<GenericRewardComponent>().Select(r => r.CalloutXmlID).Where(id => id != 0));
 			}
 		}
 

@@ -137,6 +137,19 @@ namespace Tests.Military
 				game.RunUntil(() => Production(game).GetSelectedRecruitingSlotVO(KingdomType.MainKingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier).TotalAmount == 20);
 			}
 		}
+
+		/// <summary> The barracks' tool production slots let a tool order carry its amount. </summary>
+		[Fact]
+		public void TheBarracksProducesToolsInTheOrderedAmount()
+		{
+			using (GameSession game = Start())
+			{
+				RingMenu(game, "ProduceBooster");
+				Assert.Equal(MilitaryType.Tool, Production(game).GetCurrentMilitaryType());
+				Order(game, "RecruitCard(Clone)", 3);
+				Served(game, "asks for 3 of 105100010 (TOOL)");
+			}
+		}
 			[Fact]
 		public void TheQueueCancelsSkipsAndDoublesItsOrdersAndTheHospitalHealsAndDismisses()
 		{

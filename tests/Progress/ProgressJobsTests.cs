@@ -13,6 +13,7 @@ using com.elroria.warlands.privateOfferSystem.enums;
 using com.elroria.warlands.privateOfferSystem.model;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.model;
+using com.elroria.warlands.specialEventSystem.model;
 using com.elroria.warlands.specialEventSystem.View;
 using com.elroria.warlands.tutorial;
 using com.elroria.warlands.uiSystem;
@@ -238,6 +239,33 @@ namespace Tests.Progress
 			}
 		}
 
+		/// <summary>
+		/// The event stream's chest: collected before it is ready it is refused; once ready its
+		/// rewards arrive and are shown, and its follow-up chest runs.
+		/// </summary>
+		[Fact]
+		public void TheActivityChestIsCollectedOnceReadyAndTheNextOneRuns()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				int coins = Own(game, GameServerStandIn.Coins);
+				game.Type("tap QuestBookPanel EventStream");
+				game.Type("tap EventStreamDialog EventButtonClicked ACTIVITY_CHEST");
+				game.Type("tap CollectActivityChestDialog Collect");
+				game.RunUntil(() => game.Logged("CollectActivityChestResponseCommand, status INVALID_REQUEST_SETUP"));
+
+				game.Type("SetActivityChest " + GameServerStandIn.ActivityChest);
+				game.Type("SkipChestTime 3600");
+				game.RunUntil(() => game.Logged("activity chest ready in 0 s"));
+				game.Type("tap CollectActivityChestDialog Collect");
+				RunUntilOpen(game, DialogConstants.RewardDialog);
+				Assert.Equal(coins + 200, Own(game, GameServerStandIn.Coins));
+				Assert.Equal(134100002, game.Get<EventStreamProvider>().ActivityChestXmlId);
+				game.Type("tap RewardDialog Collect");
+				Assert.Equal(134100002, Open<ActivityChestCollectDialogView>(DialogConstants.CollectActivityChestDialog).Chest.Id);
+			}
+		}
+
 		[Fact]
 		public void TheTradersPackAndTheCastleRefillAreBoughtForGems()
 		{
@@ -310,10 +338,29 @@ namespace Tests.Progress
 			using (GameSession game = GameSession.StartInCastle())
 			{
 				game.Type("tap PlayerTopPanel Vip");
-				Assert.NotNull(Open<VIPDialogView>(DialogConstants.VIPDialog).GetComponent<VIPDialogMediator>());
+				VIPDialogView vip = Open<VIPDialogView>(DialogConstants.VIPDialog);
+				Assert.NotNull(vip.GetComponent<VIPDialogMediator>());
+				Assert.Equal(3, vip.GetComponentsInChildren<VipLevelComponent>().Length);
 				game.Type("back");
 				game.Type("tap PlayerTopPanel Happiness");
 				Assert.NotNull(Open<HappinessDialogView>(DialogConstants.HappinessDialog).GetComponent<HappinessDialogMediator>());
+			}
+		}
+
+		/// <summary> The stand-in refuses a quest that its balancing lacks and points that are no number. </summary>
+		[Fact]
+		public void TheCheatsRefuseAnUnknownQuestAndAWordForPoints()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				game.Type("CompleteQuest 999");
+				game.RunUntil(() => game.Logged("Cheat completeQuest: usage"));
+				Assert.Null(game.Get<QuestModel>().GetQuest(999));
+				game.Type("PointsEventAdd sixty");
+				game.RunUntil(() => game.Logged("Cheat triggerPointsEventTask: usage"));
+				PointsEventVO pointsEvent;
+				Assert.True(game.Get<PointsEventModel>().TryGetEventVO(EventType.POINTS_EVENT_DAILY, out pointsEvent));
+				Assert.Equal(0, pointsEvent.Points);
 			}
 		}
 

@@ -141,6 +141,22 @@ namespace Tests.World
 			}
 		}
 
+		/// <summary> The raid's attacker info opens the profile of the raider's owner, a player without an account. </summary>
+		[Fact]
+		public void TheRaidsAttackerInfoShowsTheRaidersProfile()
+		{
+			using (GameSession game = EnterTheMap())
+			{
+				Touch(game, 50, 50);
+				game.Type("tap WorldMapRingMenuPanel BattleOverview");
+				game.RunUntil(() => game.Logged("ResponseBattleInfoNetwork"));
+				game.Type("tap BattleOverviewDialog 1");
+				game.Type("tap BattlePreparationDialog AttackerInfo");
+				game.RunUntil(() => game.Logged("showing PlayerInfoDialog/5001"));
+				Assert.Equal("Morgan", game.Get<GameEntityModel>().GetPlayer(5001).PlayerData.Name);
+			}
+		}
+
 		[Fact]
 		public void AHeroWalksOutIsSummonedHomeAndTheCastleMovesWithItsHeroes()
 		{

@@ -13,7 +13,8 @@ namespace com.elroria.warlands.gameplay.timeMissions
     /// Lists the missions of the chosen category from the model (collectable first, then those in
     /// progress, then those to start) and keeps the list up to date with the missions update. A
     /// mission to start is started, one in progress is skipped; neither request has a reply of its
-    /// own (the protocol has none), the missions update tells the outcome, so neither locks.
+    /// own (the protocol has none), the missions update tells the outcome, so neither locks. A
+    /// collectable mission is collected: that request has its reply, which gives the rewards.
     /// </summary>
     public class TimeMissionListDialogMediator : ADialogMediator<TimeMissionListDialogView, TimeMissionsListDialogPropertiesVO>
     {
@@ -67,6 +68,11 @@ namespace com.elroria.warlands.gameplay.timeMissions
             {
                 SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.SkipSingleTimeMission,
                     new RequestSkipSingleTimeMissionNetwork { MissionId = mission.Id }, new LockConditionVO(GameLockBehaviourType.IgnoreLock));
+            }
+            else if (mission.Status == DataMissionStatusType.COLLECTABLE)
+            {
+                SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.CollectTimeMission,
+                    new RequestCollectTimeMissionNetwork { MissionId = mission.Id }, new LockConditionVO(GameLockBehaviourType.Lock));
             }
         }
     }

@@ -8,7 +8,7 @@ namespace com.elroria.warlands.gameplay.timeMissions
 {
     /// <summary>
     /// The missions of one category, one line each; a line's button acts on its mission (start
-    /// one that may be started, skip one in progress).
+    /// one that may be started, skip one in progress, collect a collectable one).
     /// </summary>
     public class TimeMissionListDialogView : ADialogScreenView
     {

@@ -41,6 +41,14 @@ namespace com.elroria.warlands.gameplay.timeMissions
             return GetTimeMissionsByStatusAndCategory(status, category).Count;
         }
 
+        /// <summary>
+        /// The mission of that id; null when the last update did not send it.
+        /// </summary>
+        public TimeMissionVO GetTimeMission(int id)
+        {
+            return timeMissions.Find(m => m.Id == id);
+        }
+
         public List<TimeMissionVO> GetTimeMissionsByStatusAndCategory(DataMissionStatusType status, TimeMissionCategory category)
         {
             return timeMissions.FindAll(m => m.Status == status && m.Category == category);

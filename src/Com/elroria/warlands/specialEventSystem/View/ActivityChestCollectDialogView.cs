@@ -1,5 +1,6 @@
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.activityChest;
 using com.elroria.warlands.uiSystem;
+using com.elroria.warlands.uiSystem.events;
 using com.elroria.warlands.utils;
 using Elroria.Core.Localization;
 using UnityEngine;
@@ -9,7 +10,7 @@ namespace com.elroria.warlands.specialEventSystem.View
 {
     /// <summary>
     /// Shows the open activity chest: how long until it can be collected (counted down about once
-    /// a second), or that it is ready.
+    /// a second), or that it is ready; its collect button asks for the chest.
     /// </summary>
     public class ActivityChestCollectDialogView : ADialogScreenView
     {
@@ -21,11 +22,18 @@ namespace com.elroria.warlands.specialEventSystem.View
 
         public ActivityChestXmlNodeVo Chest { get; private set; }
 
+        public event GenericEvent CollectClicked;
+
         public void SetChest(ActivityChestXmlNodeVo chest, float chestEndTimeStamp)
         {
             Chest = chest;
             endTimeStamp = chestEndTimeStamp;
             UpdateTimer();
+        }
+
+        public void UI_OnCollectClicked()
+        {
+            CollectClicked.Fire();
         }
 
         private void Update()

@@ -7,9 +7,9 @@ using com.elroria.warlands.gameplay.vip;
 namespace com.elroria.warlands.gameplay.timeMissions.config
 {
     /// <summary>
-    /// Wires the time missions: the model that the missions update fills, its update signal, the
-    /// missions dialog, the list of a category's missions, the VIP time dialog that a locked VIP
-    /// category opens and the status bubble above the mission camp.
+    /// Wires the time missions: the model that the missions update fills (and a collect's reply
+    /// changes), its update signal, the missions dialog, the list of a category's missions, the VIP
+    /// time dialog that a locked VIP category opens and the status bubble above the mission camp.
     /// </summary>
     public class TimeMissionsConfig : AGameplayConfig
     {
@@ -31,6 +31,7 @@ namespace com.elroria.warlands.gameplay.timeMissions.config
         protected override void SetupServerCommandBindings()
         {
             MapServerCommand<UpdateTimeMissionsResponseCommand>(DataMobileCommandType.UpdateTimeMissions);
+            MapServerCommand<CollectTimeMissionResponseCommand>(DataMobileCommandType.CollectTimeMission);
         }
     }
 }
