@@ -17,13 +17,16 @@ namespace Host
 	/// <c>tap &lt;screen&gt; &lt;control&gt;</c> clicks a control of an open screen; <c>type &lt;screen&gt;
 	/// &lt;input&gt; &lt;text&gt;</c> types the text into an input field of an open screen (or moves its
 	/// slider to the value); a control or input of a list's n-th row is named <c>name#n</c> (or <c>row/name</c>, under the object row); <c>touch x y</c>
-	/// taps the screen at that point, <c>longtap x y [x2 y2]</c> holds a finger there (and drags it to
+	/// taps the screen at that point (<c>doubletap x y</c> twice), <c>longtap x y [x2 y2]</c> holds a finger there (and drags it to
 	/// the second point before it is lifted), <c>drag x1 y1 x2 y2</c> puts a finger down at the first
-	/// point and moves it to the second.
+	/// point and moves it to the second, <c>pinch x y delta</c> spreads two fingers at the point by the
+	/// delta (pinches them together when negative). A moving finger takes a frame a step.
 	/// </summary>
 	public static class Taps
 	{
 		const int DragSteps = 5;
+		/// <summary> How far apart (screen pixels) a pinch's fingers are at their nearest. </summary>
+		const float PinchSpan = 100f;
 
 		/// <summary>
 		/// Runs the line when it is one of the input lines; false when it is not. What the input
@@ -59,13 +62,12 @@ namespace Host
 						TypeText(words[1], words[2], string.Join(" ", words.Skip(3)));
 					return true;
 				case "touch":
+					return Touch(words, 3, p => TouchAt(p[0]));
+				case "doubletap":
 					return Touch(words, 3, p =>
 					{
-						// The finger is down for a frame at least (the resource fields count taps from it).
-						Raise(EasyTouch.EvtType.On_TouchStart, p[0], p[0]);
-						Raise(EasyTouch.EvtType.On_TouchDown, p[0], p[0]);
-						Raise(EasyTouch.EvtType.On_TouchUp, p[0], p[0]);
-						Raise(EasyTouch.EvtType.On_SimpleTap, p[0], p[0]);
+						TouchAt(p[0]);
+						TouchAt(p[0]);
 					});
 				case "longtap":
 					return Touch(words, words.Length >= 5 ? 5 : 3, p =>
@@ -83,6 +85,20 @@ namespace Host
 						Raise(EasyTouch.EvtType.On_TouchStart, p[0], p[0]);
 						Move(p[0], p[1]);
 						Raise(EasyTouch.EvtType.On_TouchUp, p[0], p[1]);
+					});
+				case "pinch":
+					return Touch(words, 4, p =>
+					{
+						// Two fingers on either side of the point; the second moves away from the first
+						// by the delta (toward it when negative), and both are lifted.
+						float delta = float.Parse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture);
+						float apart = PinchSpan + Math.Max(0f, -delta);
+						Vector2 first = p[0] - new Vector2(apart / 2, 0), second = p[0] + new Vector2(apart / 2, 0), end = second + new Vector2(delta, 0);
+						Raise(EasyTouch.EvtType.On_TouchStart, first, first);
+						Raise(EasyTouch.EvtType.On_TouchStart, second, second, 1);
+						Move(second, end, 1);
+						Raise(EasyTouch.EvtType.On_TouchUp, second, end, 1);
+						Raise(EasyTouch.EvtType.On_TouchUp, first, first);
 					});
 				default:
 					return false;
@@ -292,7 +308,7 @@ namespace Host
 			{
 				if (words.Length <= i || !float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out values[i - 1]))
 				{
-					Debug.Log("usage: touch x y | longtap x y [x2 y2] | drag x1 y1 x2 y2 (screen points)");
+					Debug.Log("usage: touch x y | doubletap x y | longtap x y [x2 y2] | drag x1 y1 x2 y2 | pinch x y delta (screen points)");
 					return true;
 				}
 			}
@@ -303,19 +319,34 @@ namespace Host
 			return true;
 		}
 
-		/// <summary> The finger held down moves from one point to the other in a few steps. </summary>
-		static void Move(Vector2 from, Vector2 to)
+		/// <summary> A tap: the finger is down for a frame at least (the resource fields count taps from it). </summary>
+		static void TouchAt(Vector2 point)
 		{
-			for (int i = 0; i <= DragSteps; i++)
-				Raise(EasyTouch.EvtType.On_TouchDown, from, Vector2.Lerp(from, to, (float)i / DragSteps));
+			Raise(EasyTouch.EvtType.On_TouchStart, point, point);
+			Raise(EasyTouch.EvtType.On_TouchDown, point, point);
+			Raise(EasyTouch.EvtType.On_TouchUp, point, point);
+			Raise(EasyTouch.EvtType.On_SimpleTap, point, point);
+		}
+
+		/// <summary>
+		/// The finger held down moves from one point to the other in a few steps, a frame each, and
+		/// rests there a frame (so it is lifted without a flick).
+		/// </summary>
+		static void Move(Vector2 from, Vector2 to, int finger = 0)
+		{
+			for (int i = 0; i <= DragSteps + 1; i++)
+			{
+				Raise(EasyTouch.EvtType.On_TouchDown, from, Vector2.Lerp(from, to, Math.Min(1f, (float)i / DragSteps)), finger);
+				EngineLoop.RunFrame();
+			}
 		}
 
 		/// <summary> One event of the touch; what its handlers throw is logged and the touch goes on. </summary>
-		static void Raise(EasyTouch.EvtType type, Vector2 start, Vector2 position)
+		static void Raise(EasyTouch.EvtType type, Vector2 start, Vector2 position, int finger = 0)
 		{
 			try
 			{
-				EasyTouch.Raise(type, new Gesture { fingerIndex = 0, touchCount = 1, startPosition = start, position = position });
+				EasyTouch.Raise(type, new Gesture { fingerIndex = finger, touchCount = 1, startPosition = start, position = position });
 			}
 			catch (Exception e)
 			{

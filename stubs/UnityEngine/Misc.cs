@@ -114,7 +114,8 @@ namespace UnityEngine
 	[Serializable]
 	public struct LayerMask
 	{
-		private static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+		// The engine's built-in layers, then the project's own from 8 (the castle's panning area).
+		private static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "LocationPanningArea" };
 		[SerializeField] private int m_Mask;
 
 		public int value { get { return m_Mask; } set { m_Mask = value; } }

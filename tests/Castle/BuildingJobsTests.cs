@@ -1,4 +1,5 @@
 using System.Linq;
+using com.elroria.warlands.gameplay.cameras.view;
 using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.location.controller;
@@ -45,17 +46,22 @@ namespace Tests.Castle
 			}
 		}
 
-		/// <summary> A long tap on the farm and a drag put it on free ground: the stand-in and the castle move it there. </summary>
+		/// <summary>
+		/// A long tap on the farm and a drag put it on free ground: the stand-in and the castle move it
+		/// there. The camera stays where it is.
+		/// </summary>
 		[Fact]
 		public void ABuildingIsMovedWithALongTapAndADrag()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
 				BuildingVO farm = Castle.Building(game, "farm");
+				Vector3 camera = game.Get<IGameCameraProviderReader>().ActiveGameCamera.transform.position;
 				Castle.Served(game, "longtap " + Castle.At(game, farm) + " " + Castle.At(game, new Vector3(20 + farm.XmlNode.Width, 0, -20 - farm.XmlNode.Height)), "castle: moved building " + farm.ID);
 				IntVector2 moved = Castle.Area(game).GetConstruction(farm.Token).Coordinates;
 				Assert.NotEqual(new IntVector2(13, 1), moved);
 				Assert.True(game.ServerLogged("moved building " + farm.ID + " to " + (180 + moved.x) + "/" + (180 + moved.y)));
+				Assert.Equal(camera, game.Get<IGameCameraProviderReader>().ActiveGameCamera.transform.position);
 			}
 		}
 

@@ -325,6 +325,8 @@ namespace Tests.Progress
 				game.RunUntil(() => game.Logged("Tutorial advisor: teaching_newPlayer_welcome_desc"));
 				game.Type("tap TutorialLayer OnAdvisorButtonClick false");
 				Assert.True(game.Logged("Tutorial arrow at HeroCave"));
+				// The castle camera zooms out, so that the hero cave shows.
+				game.RunUntil(() => game.Logged("LocationCamera: camera at") && game.Logged(", zoom 40.0"));
 				game.Type("tap TutorialLayer OnAdvisorButtonClick false");
 				Assert.True(game.Get<TutorialModel>().IsTutorialCompleted(1));
 				QuestModel quests = game.Get<QuestModel>();

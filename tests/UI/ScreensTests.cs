@@ -236,7 +236,7 @@ namespace Tests.UI
 
 				game.Type("longtap 10 20");
 				game.Type("drag 0 0 50 100");
-				Assert.Equal(new[] { "long (10, 20)", "down (0, 0)", "down (10, 20)", "down (20, 40)", "down (30, 60)", "down (40, 80)", "down (50, 100)" }, touches);
+				Assert.Equal(new[] { "long (10, 20)", "down (0, 0)", "down (10, 20)", "down (20, 40)", "down (30, 60)", "down (40, 80)", "down (50, 100)", "down (50, 100)" }, touches);
 				Assert.Equal(0, EasyTouch.GetTouchCount());
 
 				game.Type("touch x 1");

@@ -99,6 +99,11 @@ namespace Tests.World
 				game.Type("tap WorldMapIndicatorPanel OnCastleButtonClicked");
 				Assert.Equal(Castle, CameraTile());
 
+				// A drag moves the map with the finger (300 pixels: 8 tiles west), and the camera asks for what lies there.
+				game.Type("drag 700 400 400 400");
+				Assert.Equal(new IntVector2(58, 50), CameraTile());
+				game.RunUntil(() => game.ServerLogged("view around 58,50"));
+
 				Transform fog = Object.FindObjectOfType<WorldmapFogOfWarGoManager>().transform.Find("FogQuad");
 				game.Type("ToggleFog");
 				Assert.False(fog.gameObject.activeSelf);

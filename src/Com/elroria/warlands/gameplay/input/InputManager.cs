@@ -6,7 +6,8 @@ namespace com.elroria.warlands.gameplay.input
     /// <summary>
     /// Routes the touch gestures of EasyTouch to the actions registered for the action sets of the
     /// current state: the world map taps its tiles, the castle view selects, or drags while a
-    /// building moves, and the cameras move in every state but while a building is dragged.
+    /// building moves, and the cameras move (swipes, pinches, double taps) in every state but while
+    /// a building is dragged.
     /// The active actions are rebuilt when the state changes or SetDirty is called, so an action
     /// added for the current state takes effect after SetDirty. Nothing is dispatched while
     /// BlockInput is set.
@@ -36,6 +37,12 @@ namespace com.elroria.warlands.gameplay.input
             EasyTouch.On_LongTap += gesture => Dispatch(Touches.LongTap, gesture);
             EasyTouch.On_OverUIElement += gesture => Dispatch(Touches.OverUiElement, gesture);
             EasyTouch.On_UIElementTouchUp += gesture => Dispatch(Touches.UIElementTouchUp, gesture);
+            EasyTouch.On_SwipeStart += gesture => Dispatch(Touches.SwipeStart, gesture);
+            EasyTouch.On_Swipe += gesture => Dispatch(Touches.Swipe, gesture);
+            EasyTouch.On_SwipeEnd += gesture => Dispatch(Touches.SwipeEnd, gesture);
+            EasyTouch.On_Pinch += gesture => Dispatch(Touches.Pinch, gesture);
+            EasyTouch.On_PinchEnd += gesture => Dispatch(Touches.PinchEnd, gesture);
+            EasyTouch.On_DoubleTap += gesture => Dispatch(Touches.DoubleTap, gesture);
         }
 
         public InputManagerState State

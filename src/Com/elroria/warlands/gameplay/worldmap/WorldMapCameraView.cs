@@ -1,4 +1,3 @@
-using com.elroria.warlands.gameplay.cameras.signal;
 using com.elroria.warlands.gameplay.cameras.view;
 using com.elroria.warlands.gameplay.location.view.camera;
 using com.elroria.warlands.utils.helpers;
@@ -11,15 +10,13 @@ namespace com.elroria.warlands.gameplay.worldmap
 	/// camera above it, and moves to the tile that MoveWorldMapCameraToPositionSignal names. After
 	/// each move the camera status model gets the tiles in view, and when they changed the entry
 	/// point asks the server for the objects around the new tile, so the map streams in as the
-	/// camera goes.
+	/// camera goes. A swipe drags the map: the ground under the finger stays under it, and when the
+	/// swipe ends the camera moves to the tile in the middle of the screen.
 	/// </summary>
 	public class WorldMapCameraView : GameCameraView
 	{
 		[Inject]
 		public MoveWorldMapCameraToPositionSignal MoveWorldMapCameraToPositionSignal { get; set; }
-
-		[Inject]
-		public CameraMovedSignal CameraMovedSignal { get; set; }
 
 		[Inject]
 		public WorldMapCameraStatusModel WorldMapCameraStatusModel { get; set; }
@@ -37,6 +34,22 @@ namespace com.elroria.warlands.gameplay.worldmap
 		{
 			MoveWorldMapCameraToPositionSignal.RemoveListener(MoveTo);
 			base.OnDestroy();
+		}
+
+		protected override void WhilePanning(Gesture gesture)
+		{
+			if (gesture.touchCount == 1)
+			{
+				transform.position += gameCamera.RaycastPosition(gesture.position - gesture.swipeVector) - gameCamera.RaycastPosition(gesture.position);
+				CameraMovedSignal.Dispatch();
+			}
+		}
+
+		protected override void ReleasePanning(Gesture gesture)
+		{
+			IntVector2 tile = WorldMapHelper.UnityPositionToHexCoordinate(transform.position);
+			MoveTo(tile);
+			Debug.Log(name + ": camera at tile " + tile.x + "," + tile.y);
 		}
 
 		private void MoveTo(IntVector2 position)

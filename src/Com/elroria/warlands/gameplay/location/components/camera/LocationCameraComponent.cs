@@ -208,9 +208,10 @@ namespace com.elroria.warlands.gameplay.location.components.camera
         protected override Vector3 CalculateSwipeSpeed(Vector2 swipeVector)
         {
             swipeVector *= Camera.orthographicSize * swipeSpeed;
-            // Rotated by 45 degrees to match the map's diagonal view. Scaling by orthographic size
-            // keeps the panning speed the same on screen at every zoom level.
-            swipeVector = Quaternion.Euler(0, 0, 45) * swipeVector;
+            // Rotated against the camera's turn about the vertical (the map's diagonal view), so
+            // the ground moves with the finger. Scaling by orthographic size keeps the panning speed
+            // the same on screen at every zoom level.
+            swipeVector = Quaternion.Euler(0, 0, -transform.eulerAngles.y) * swipeVector;
             return new Vector3(swipeVector.x, 0.0f, swipeVector.y);
         }
             
