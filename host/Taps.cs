@@ -102,9 +102,10 @@ namespace Host
 		/// name and its number among them from 1: Buy 2), by the name of a part of the screen whose
 		/// UI_ method its button calls (collectionBubble), or by a public method of the view that its button
 		/// calls (UI_OnHonorClicked, also written OnHonorClicked or Honor; UI_OnConfirm or
-		/// UI_SelectHeroClicked also as Confirm or SelectHero), followed by the values that the button
-		/// passes (UI_OnStarClicked 3), or a public event of the view, with the values that a list
-		/// entry fires it with (EventButtonClicked POINTS_EVENT_DAILY).
+		/// UI_SelectHeroClicked also as Confirm or SelectHero; through the button that calls it, where
+		/// one does), followed by the values that the button passes (UI_OnStarClicked 3), or a public
+		/// event of the view, with the values that a list entry fires it with (EventButtonClicked
+		/// POINTS_EVENT_DAILY).
 		/// </summary>
 		static void Tap(string screenName, string controlName)
 		{
@@ -148,8 +149,14 @@ namespace Host
 				.SelectMany(name => calls.Where(c => Same(c.Key, name))).Select(c => c.Value).FirstOrDefault();
 			if (call != null)
 			{
-				Debug.Log("tap: " + id + " " + controlName);
-				call.DynamicInvoke();
+				// A method that a button of the screen calls is tapped through that button: one that is not interactable does nothing.
+				Button button = call.Target == view ? view.GetComponentsInChildren<Button>()
+					.FirstOrDefault(b => Enumerable.Range(0, b.onClick.GetPersistentEventCount()).Any(i => b.onClick.GetPersistentMethodName(i) == call.Method.Name)) : null;
+				Debug.Log("tap: " + id + " " + (button != null ? button.name : controlName));
+				if (button != null)
+					button.OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
+				else
+					call.DynamicInvoke();
 				return;
 			}
 			// A control that passes values (the third star: UI_OnStarClicked(3)): its method of the view, then the values.

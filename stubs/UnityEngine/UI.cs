@@ -595,19 +595,17 @@ namespace UnityEngine.UI
 			}
 		}
 
-		/// <summary>Types characters as the keyboard would: each passes onValidateInput ('\0' drops it).</summary>
+		/// <summary>Types characters as the keyboard would: each passes onValidateInput ('\0' drops it) and raises onValueChanged.</summary>
 		public void Append(string input)
 		{
 			if (readOnly || input == null) return;
-			string s = m_Text;
 			foreach (char c in input)
 			{
-				char added = onValidateInput != null ? onValidateInput(s, s.Length, c) : c;
+				char added = onValidateInput != null ? onValidateInput(m_Text, m_Text.Length, c) : c;
 				if (added == '\0') continue;
-				if (m_CharacterLimit > 0 && s.Length >= m_CharacterLimit) break;
-				s += added;
+				if (m_CharacterLimit > 0 && m_Text.Length >= m_CharacterLimit) break;
+				text = m_Text + added;
 			}
-			text = s;
 		}
 
 		protected override void OnEnable()

@@ -148,13 +148,13 @@ namespace Tests.Progress
 				Assert.Equal(new[] { "Bear", "Dragon", "Lion" }, dialog.GetComponentsInChildren<FactionUISelector>().Where(s => s.GetComponent<UnityEngine.UI.Toggle>() != null).Select(s => s.name).OrderBy(n => n));
 
 				game.Type("tap FactionSelectionDialog Bear");
-				game.Type("tap FactionSelectionDialog UI_ChooseFaction");
+				game.Type("tap FactionSelectionDialog chooseFaction");
 				game.Type("tap ConfirmationDialog general_cancel_button");
 				Assert.Equal(DialogConstants.FactionSelectionDialog, Current(game));
 				Assert.False(game.ServerLogged("faction change"));
 
 				game.Type("tap FactionSelectionDialog Bear");
-				game.Type("tap FactionSelectionDialog UI_ChooseFaction");
+				game.Type("tap FactionSelectionDialog chooseFaction");
 				game.Type("tap ConfirmationDialog general_yes_button");
 				GameEntityModel entities = game.Get<GameEntityModel>();
 				game.RunUntil(() => entities.OwnPlayer.PlayerData.FactionId == (int)FactionEnum.Bear);
@@ -202,11 +202,16 @@ namespace Tests.Progress
 				Assert.True(game.ServerLogged("offer 5002 of player 1: state 40, 86400 s left"));
 				Assert.InRange(game.Get<PrivateOfferModel>()[GameServerStandIn.RatingOffer].RemainingTime, 86000, 86400);
 
-				game.Type("tap RateMeDialog UI_OnStarClicked 2");
-				game.Type("tap RateMeDialog Submit");
+				// Submit waits for a star, and send for a text.
+				game.Type("tap RateMeDialog submitButton");
+				Assert.Equal(DialogConstants.RateMeDialog, Current(game));
+				game.Type("tap RateMeDialog Star2");
+				game.Type("tap RateMeDialog submitButton");
+				Assert.Equal(DialogConstants.FeedbackDialog, Current(game));
+				game.Type("tap FeedbackDialog sendButton");
 				Assert.Equal(DialogConstants.FeedbackDialog, Current(game));
 				game.Type("type FeedbackDialog bodyInputText More towers, please");
-				game.Type("tap FeedbackDialog UI_OnSendButtonClicked");
+				game.Type("tap FeedbackDialog sendButton");
 				Assert.Equal(DialogConstants.ConfirmationDialog, Current(game));
 				Assert.True(game.Logged("Gamestate_name: More towers, please"));
 				game.RunUntil(() => game.ServerLogged("offer 5002 Reward of player 1: OK"));
