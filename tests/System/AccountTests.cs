@@ -19,13 +19,14 @@ namespace Tests.SystemJobs
 {
 	/// <summary>
 	/// The account jobs through the started program against the in-process stand-in, with host/'s
-	/// typed and tapped lines: the account settings (opened as the more-options screen, which is
-	/// not in the first commit, would open them) change the login, an email that the server refuses
-	/// at login opens the forced account switch, whose erase deletes the account, and the switch
-	/// dialog restarts the app as the other account, whose prefs come back.
+	/// typed and tapped lines: the save-account hint opens the account settings, which change the
+	/// login, an email that the server refuses at login opens the forced account switch, whose
+	/// erase deletes the account, and the switch dialog restarts the app as the other account,
+	/// whose prefs come back.
 	/// </summary>
 	public class AccountTests
 	{
+		/// <summary> The settings of a saved account, as the more-options screen (not in the first commit) would open them. </summary>
 		static void OpenSettings(GameSession game, IInjectionBinder binder)
 		{
 			binder.GetInstance<OpenDialogSignal>().Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.AccountSettingsDialog, "Default")), DialogPriority.ForceForeground);
@@ -54,7 +55,7 @@ namespace Tests.SystemJobs
 		}
 
 		[Fact]
-		public void TheAccountSettingsChangeTheLoginAndAnInvalidEmailIsRefused()
+		public void TheSaveAccountHintOpensTheSettingsWhichRefuseAnInvalidEmailAndSaveTheLogin()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
@@ -62,22 +63,31 @@ namespace Tests.SystemJobs
 				game.Get<AccountChangeFailureSignal>().AddListener(failures.Add);
 				var prefs = game.Get<AccountPrefsController>();
 				string registered = prefs.GetZoneString(PreferenceKey.AccountEmail);
-				OpenSettings(game, game.Binder);
+				game.Type("tap SaveAccountPanel hintButton");
+				Assert.True(game.Logged("showing AccountSettingsDialog/Default"));
+				game.Type("tap AccountSettingsDialog facebookButton");
+				Assert.True(game.Logged("FacebookWrapper: login cancelled"));
 
 				Enter(game, "AccountSettingsDialog", "no-email", "secret1");
-				game.Type("tap AccountSettingsDialog SaveAccountClicked");
+				game.Type("tap AccountSettingsDialog saveAccountButton");
 				game.RunUntil(() => failures.Count > 0);
 				Assert.Equal(DataStatusCodeNetwork.DataStatusCodeType.INVALID_EMAIL_ADRESS, failures[0]);
+				Assert.True(Object.FindObjectOfType<AccountSettingsDialogView>().transform.Find("warningText").gameObject.activeSelf);
 				Assert.Equal(registered, prefs.GetZoneString(PreferenceKey.AccountEmail));
 
 				Enter(game, "AccountSettingsDialog", "first@example.com", "secret1");
-				game.Type("tap AccountSettingsDialog SaveAccountClicked");
+				game.Type("tap AccountSettingsDialog saveAccountButton");
 				game.RunUntil(() => game.Logged("ResponseSavePlayerPrefsNetwork"));
 				Assert.True(game.ServerLogged("login change of player 1 to first@example.com: OK"));
 				Assert.Equal("first@example.com", prefs.GetZoneString(PreferenceKey.AccountEmail));
 				Assert.Equal("secret1", prefs.GetZoneString(PreferenceKey.AccountPassword));
 				Assert.True(prefs.HaveSavedAccount);
 				Assert.True(game.Logged("showing ConfirmationDialog/PlayerLoginResponse"));
+
+				// The next start does not show the hint again.
+				game.Get<RestartAppSignal>().Dispatch();
+				Restarted(game, game.Binder);
+				Assert.Single(game.Log, line => line.Contains("showing SaveAccountPanel"));
 			}
 		}
 
@@ -110,9 +120,9 @@ namespace Tests.SystemJobs
 				// The first account has tutorial progress and saves its login, which saves its prefs on the server.
 				const string tutorials = "1:1";
 				game.Get<AccountPrefsController>().SaveZoneString(PreferenceKey.TutorialSaveState, tutorials);
-				OpenSettings(game, game.Binder);
+				game.Type("tap SaveAccountPanel hintButton");
 				Enter(game, "AccountSettingsDialog", "first@example.com", "secret1");
-				game.Type("tap AccountSettingsDialog SaveAccountClicked");
+				game.Type("tap AccountSettingsDialog saveAccountButton");
 				game.RunUntil(() => game.Logged("ResponseSavePlayerPrefsNetwork"));
 
 				// Another device: no prefs, a second account.
@@ -124,11 +134,15 @@ namespace Tests.SystemJobs
 				string secondEmail = prefs.GetZoneString(PreferenceKey.AccountEmail), secondPassword = prefs.GetZoneString(PreferenceKey.AccountPassword);
 				Assert.NotEqual(tutorials, prefs.GetZoneString(PreferenceKey.TutorialSaveState));
 
-				// The second account is not saved: the switch asks first.
-				OpenSettings(game, binder);
-				game.Type("tap AccountSettingsDialog SwitchAccountClicked");
+				// The second account is not saved: its hint opens the settings, and the switch asks first.
+				// Its button stays inert for too short an email and no password.
+				game.Type("tap SaveAccountPanel hintButton");
+				game.Type("tap AccountSettingsDialog switchAccountButton");
+				game.Type("type SwitchAccountDialog emailInput a@b");
+				game.Type("tap SwitchAccountDialog switchAccountButton");
+				Assert.False(game.Logged("hid SwitchAccountDialog"));
 				Enter(game, "SwitchAccountDialog", "first@example.com", "secret1");
-				game.Type("tap SwitchAccountDialog SwitchAccountClicked");
+				game.Type("tap SwitchAccountDialog switchAccountButton");
 				game.Type("tap SwitchAccountConfirmDialog Confirm");
 				binder = Restarted(game, binder);
 				Assert.Equal(1, binder.GetInstance<IGameEntityModelReader>().OwnPlayer.GameEntityToken.EntityId);
@@ -138,9 +152,9 @@ namespace Tests.SystemJobs
 				Assert.Equal(1, prefs.GetZoneInt(PreferenceKey.AccountPlayerID));
 
 				OpenSettings(game, binder);
-				game.Type("tap AccountSettingsDialog SwitchAccountClicked");
+				game.Type("tap AccountSettingsDialog switchAccountButton");
 				Enter(game, "SwitchAccountDialog", secondEmail, secondPassword);
-				game.Type("tap SwitchAccountDialog SwitchAccountClicked");
+				game.Type("tap SwitchAccountDialog switchAccountButton");
 				binder = Restarted(game, binder);
 				Assert.Equal(2, binder.GetInstance<IGameEntityModelReader>().OwnPlayer.GameEntityToken.EntityId);
 				Assert.Equal(secondEmail, binder.GetInstance<AccountPrefsController>().GetZoneString(PreferenceKey.AccountEmail));
