@@ -1,6 +1,6 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity): the FB entry point. A sign-in stand-in
-// that is never logged in: Init succeeds, a sign-in answers as cancelled, and Graph API calls answer
-// with an error.
+// that is never logged in: Init succeeds, a sign-in and an app request (a friend invite) answer as
+// cancelled, and Graph API calls answer with an error.
 using System.Collections.Generic;
 
 namespace Facebook.Unity
@@ -33,6 +33,15 @@ namespace Facebook.Unity
         public static void LogOut()
         {
             AccessToken.CurrentAccessToken = null;
+        }
+
+        public static void AppRequest(string message, IEnumerable<string> to = null, IEnumerable<object> filters = null, IEnumerable<string> excludeIds = null,
+            int? maxRecipients = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
+        {
+            if (callback != null)
+            {
+                callback(new AppRequestResult(new ResultContainer(new Dictionary<string, object> { { "cancelled", true } })));
+            }
         }
 
         public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)

@@ -1,5 +1,5 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity): the results that the FB stand-in hands
-// to callbacks: a cancelled sign-in, or an error.
+// to callbacks: a cancelled sign-in or app request, or an error.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -42,5 +42,15 @@ namespace Facebook.Unity
 
         public IList<object> ResultList { get { return null; } }
         public Texture2D Texture { get { return null; } }
+    }
+
+    internal class AppRequestResult : ResultBase, IAppRequestResult
+    {
+        internal AppRequestResult(ResultContainer container) : base(container)
+        {
+        }
+
+        public string RequestID { get { return null; } }
+        public IEnumerable<string> To { get { return new string[0]; } }
     }
 }

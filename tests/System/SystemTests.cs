@@ -21,9 +21,9 @@ namespace Tests.SystemJobs
 {
 	/// <summary>
 	/// The platform jobs through the started program against the in-process stand-in: the debug
-	/// console's Facebook lines with the sign-in stand-in that is never logged in, the tracking
-	/// records of the castle entry, the lock print and a free server cheat, the stats overlay, the
-	/// castle's weather and the loading screen.
+	/// console's Facebook lines with the sign-in stand-in that is never logged in, the friend invite
+	/// camp's Facebook dialog, the tracking records of the castle entry, the lock print and a free
+	/// server cheat, the stats overlay, the castle's weather and the loading screen.
 	/// </summary>
 	public class SystemTests
 	{
@@ -40,7 +40,7 @@ namespace Tests.SystemJobs
 				game.Type("FBCheckRequests");
 				Assert.True(game.Logged("ProcessFacebookRequestsCommand: the Facebook requests were not read: Not logged in"));
 				game.Type("FBInvite");
-				Assert.True(game.Logged("showing FacebookDialog/Default"));
+				Assert.True(game.Logged("FacebookWrapper: invite (ORGANIC) cancelled"));
 				foreach (string action in new[] { "Get", "Set", "Delete" })
 				{
 					game.Type("FB" + action + "Mapping");
@@ -56,6 +56,18 @@ namespace Tests.SystemJobs
 				Assert.True(game.ServerLogged("Facebook id fb42 is bound to player 1"));
 				game.RunUntil(() => game.Logged("ResponseSavePlayerPrefsNetwork"));
 				Assert.DoesNotContain(game.Log, line => line.Contains("Nothing is bound"));
+			}
+		}
+
+		[Fact]
+		public void TheFriendInviteCampOpensTheFacebookDialogWhoseButtonInvitesWithTheCampsTrigger()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				game.Type("touch 416 662");
+				game.RunUntil(() => game.Logged("showing FacebookDialog/Default"));
+				game.Type("tap FacebookDialog inviteButton");
+				Assert.True(game.Logged("FacebookWrapper: invite (ORGANIC_ISO) cancelled"));
 			}
 		}
 

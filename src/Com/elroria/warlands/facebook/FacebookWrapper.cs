@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Facebook.Unity;
 using UnityEngine;
 
@@ -7,7 +8,8 @@ namespace com.elroria.warlands.facebook
     /// <summary>
     /// Signs in and out through the Facebook SDK and tells the game through FacebookLoggedInSignal
     /// or FacebookLoggedOutSignal, on which FacebookLoginCommand waits; a login that did not
-    /// succeed and a logout are logged.
+    /// succeed and a logout are logged. Friends are invited with an app request, whose outcome is
+    /// logged.
     /// </summary>
     public class FacebookWrapper
     {
@@ -39,6 +41,16 @@ namespace com.elroria.warlands.facebook
             FB.LogOut();
             Debug.Log("FacebookWrapper: logged out");
             FacebookLoggedOutSignal.Dispatch();
+        }
+
+        /// <summary>
+        /// Asks friends to play with an app request of the SDK, which carries what triggered the
+        /// invite as its data.
+        /// </summary>
+        public void InviteFriends(string message, string trigger)
+        {
+            FB.AppRequest(message, data: trigger, callback: result => Debug.Log("FacebookWrapper: invite (" + trigger + ") "
+                + (result.Cancelled ? "cancelled" : !string.IsNullOrEmpty(result.Error) ? "failed: " + result.Error : "sent to " + result.To.Count() + " friends")));
         }
 
         /// <summary>

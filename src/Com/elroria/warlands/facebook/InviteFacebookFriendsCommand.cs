@@ -1,12 +1,12 @@
 using com.elroria.warlands.tracking.model;
-using com.elroria.warlands.uiSystem;
+using Elroria.Core.Localization;
 using strange.extensions.command.impl;
 
 namespace com.elroria.warlands.facebook
 {
     /// <summary>
-    /// Opens the Facebook dialog, where friends are invited, with the record of what triggered
-    /// the invite (as the friend invite camp opens it).
+    /// Invites Facebook friends (the Facebook dialog's button, the FBInvite console line): an app
+    /// request that carries what triggered the invite (the friend invite camp: ORGANIC_ISO).
     /// </summary>
     public class InviteFacebookFriendsCommand : Command
     {
@@ -14,11 +14,11 @@ namespace com.elroria.warlands.facebook
         public FacebookFriendInviteTrackingVO TrackingVO { private get; set; }
 
         [Inject]
-        public OpenDialogSignal OpenDialogSignal { private get; set; }
+        public FacebookWrapper FacebookWrapper { private get; set; }
 
         public override void Execute()
         {
-            OpenDialogSignal.Dispatch(new OpenDialogVO(new ScreenIdentifier(DialogConstants.FacebookDialog), TrackingVO), DialogPriority.ForceForeground);
+            FacebookWrapper.InviteFriends(Localize.Text("facebook_invite_message"), TrackingVO.Trigger);
         }
     }
 }

@@ -1,18 +1,20 @@
 using Assets.Source.com.elroria.warlands.facebook.account.command;
 using com.elroria.warlands.account.signals;
 using com.elroria.warlands.facebook.account;
+using com.elroria.warlands.facebook.view;
 using com.elroria.warlands.gameplay.network.controller;
 using com.elroria.warlands.tracking.signal;
 using Gen.Protocol;
 using strange.extensions.command.api;
 using strange.extensions.injector.api;
+using strange.extensions.mediation.api;
 
 namespace com.elroria.warlands.facebook.config
 {
 	/// <summary>
 	/// The Facebook sign-in: one shared wrapper around the SDK (account registration logs it out
 	/// first), the signals with which it reports a login or logout, and the binding of the
-	/// Facebook account to the game account.
+	/// Facebook account to the game account; the Facebook dialog invites friends.
 	/// </summary>
 	public class FacebookConfig : AGameplayConfig
 	{
@@ -51,6 +53,12 @@ namespace com.elroria.warlands.facebook.config
 			commandBinder.Bind<VerifyBoundFacebookIdSignal>().To<VerifyBoundFacebookIdCommand>();
 			commandBinder.Bind<CheckFacebookRequestsSignal>().To<ProcessFacebookRequestsCommand>();
 			commandBinder.Bind<InviteFacebookFriendsSignal>().To<InviteFacebookFriendsCommand>();
+		}
+
+		public override void SetupMediatorBindings(IMediationBinder mediationBinder)
+		{
+			base.SetupMediatorBindings(mediationBinder);
+			mediationBinder.Bind<FacebookDialogView>().To<FacebookDialogMediator>();
 		}
 
 		protected override void SetupServerCoreCommandBindings()
