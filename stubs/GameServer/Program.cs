@@ -1,5 +1,6 @@
 // Stand-in for the game server: the program that runs GameServerStandIn until Ctrl+C, or until
-// "quit" is typed on standard input.
+// "quit" is typed on standard input. GAMESERVER_MIN_CLIENT_VERSION sets the lowest client version
+// that it accepts; a lower one is sent to the store's page that GAMESERVER_STORE_UPDATE_URL gives.
 using System;
 using System.Threading;
 
@@ -36,6 +37,18 @@ namespace GameServerStub
 
             var server = new GameServerStandIn();
             server.Log = Console.WriteLine;
+            string minVersion = Environment.GetEnvironmentVariable("GAMESERVER_MIN_CLIENT_VERSION");
+            if (!string.IsNullOrEmpty(minVersion))
+            {
+                int version;
+                if (!int.TryParse(minVersion, out version))
+                {
+                    Console.Error.WriteLine("GAMESERVER_MIN_CLIENT_VERSION must be a client version number (e.g. 1028000)");
+                    return 2;
+                }
+                server.MinClientVersion = version;
+            }
+            server.StoreUpdateUrl = Environment.GetEnvironmentVariable("GAMESERVER_STORE_UPDATE_URL");
             server.Start(port);
             Console.WriteLine("Game server stand-in listening on 127.0.0.1:" + server.Port);
             input.Start();
