@@ -13,6 +13,7 @@ using com.elroria.warlands.gameplay.location.view.UI.buildingWidgets;
 using com.elroria.warlands.gameplay.location.view.castleview.factories.gridvo;
 using com.elroria.warlands.gameplay.location.view.castleview.modifiers;
 using com.elroria.warlands.gameplay.location.view.UI.placment;
+using com.elroria.warlands.gameplay.location.view.UI.progessStatus;
 using com.elroria.warlands.gameplay.location.view.UI.skip;
 using com.elroria.warlands.gameplay.location.view.UI.upgrade;
 using com.elroria.warlands.gameplay.minuteSkips;
@@ -114,6 +115,7 @@ namespace com.elroria.warlands.gameplay.location.config
 			mediationBinder.Bind<BuildingSkipDialogView>().To<BuildingSkipDialogMediator>();
 			mediationBinder.Bind<MinuteSkipDialogView>().To<MinuteSkipDialogMediator>();
 			mediationBinder.Bind<BuildingPlacmentPanelView>().To<BuildingPlacmentPanelMediator>();
+			mediationBinder.Bind<LocationProductionBarPanelView>().To<LocationProductionBarPanelMediator>();
 		}
 	}
 }
