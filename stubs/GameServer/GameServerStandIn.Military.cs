@@ -643,6 +643,7 @@ namespace GameServerStub
                 return new ResponseMilitaryProductionBuySlotNetwork { StatusCode = Status(StatusType.INSUFFICIENT_AMOUNT), AreaId = account.AreaId, ProductionType = buy.ProductionType, AvailableSlots = account.SlotCounts[type] };
             }
             account.SlotCounts[type] += 1;
+            Log("player " + account.PlayerId + " buys " + type + " slot " + account.SlotCounts[type]);
             return new ResponseMilitaryProductionBuySlotNetwork
             {
                 StatusCode = Status(StatusType.OK),

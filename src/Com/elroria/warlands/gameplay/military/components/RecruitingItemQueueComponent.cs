@@ -13,9 +13,10 @@ using UnityEngine.UI;
 namespace com.elroria.warlands.gameplay.military.components
 {
     /// <summary>
-    /// The recruiting (or healing) queue of the shown tab: one slot per slot the kingdom has, the
-    /// queued units in the first ones, the selected slot's progress and remaining time, and the
-    /// buttons to double, skip or cancel the selected order. Slot ids are positions in the queue.
+    /// The recruiting (or healing) queue of the shown tab: the slots up to the most a queue may have,
+    /// the queued units in the first ones, those past the slots the kingdom has locked (a click buys
+    /// one), the selected slot's progress and remaining time, and the buttons to double, skip or
+    /// cancel the selected order. Slot ids are positions in the queue.
     /// </summary>
     public class RecruitingItemQueueComponent : MonoBehaviour
     {
@@ -63,12 +64,13 @@ namespace com.elroria.warlands.gameplay.military.components
         }
 
         /// <summary>
-        /// Shows as many slots as the kingdom has, the queued orders in their first ones; the queue
-        /// is shown only while it holds an order.
+        /// Shows the slots up to MaxRecruitingSlots, the queued orders in their first ones; those
+        /// past the kingdom's slots stay empty (locked); the queue is shown only while it holds an
+        /// order.
         /// </summary>
         public void UpdateSlots(int availableSlots, List<RecruitingSlotVO> queuedSlots)
         {
-            while (slots.Count < availableSlots)
+            while (slots.Count < MilitaryDialogConstants.MaxRecruitingSlots)
             {
                 GameObject slot = Instantiate(slotTemplate, slotList, false);
                 slot.name = "Slot" + (slots.Count + 1);
@@ -77,7 +79,6 @@ namespace com.elroria.warlands.gameplay.military.components
             }
             for (int i = 0; i < slots.Count; i++)
             {
-                slots[i].SetActive(i < availableSlots);
                 RecruitingSlotVO vo = i < queuedSlots.Count ? queuedSlots[i] : null;
                 Image icon = slots[i].GetComponentInChildren<Image>();
                 if (icon != null)
