@@ -29,7 +29,10 @@ namespace com.elroria.warlands.gameplay.location.components.expansion
 			base.Start();
 			EntryPoint.ShowExpansionArrowsSignal.AddListener(ShowArrows);
 			EntryPoint.HideExpansionArrowsSignal.AddListener(HideArrows);
+			// A building may still be selected when the arrows show, so the arrows take taps in
+			// that state too.
 			EntryPoint.InputManager.AddAction(ActionSet.SelectionViewManagerDefault, Touches.SimpleTap, HandleTap);
+			EntryPoint.InputManager.AddAction(ActionSet.SelectionViewManagerSelected, Touches.SimpleTap, HandleTap);
 			EntryPoint.InputManager.SetDirty();
 		}
 
@@ -39,6 +42,7 @@ namespace com.elroria.warlands.gameplay.location.components.expansion
 			EntryPoint.ShowExpansionArrowsSignal.RemoveListener(ShowArrows);
 			EntryPoint.HideExpansionArrowsSignal.RemoveListener(HideArrows);
 			EntryPoint.InputManager.RemoveAction(ActionSet.SelectionViewManagerDefault, Touches.SimpleTap, HandleTap);
+			EntryPoint.InputManager.RemoveAction(ActionSet.SelectionViewManagerSelected, Touches.SimpleTap, HandleTap);
 		}
 
 		private void ShowArrows(int xmlId)
