@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.elroria.warlands.gameplay.alliance.allianceHelp;
 using com.elroria.warlands.gameplay.balancing.model;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
@@ -17,10 +18,10 @@ namespace com.elroria.warlands.ringMenu
 	/// <summary>
 	/// Builds the ring menu's status for a building of the own castle. A building under
 	/// construction offers the skips (free once the remaining time is within the area's free skip
-	/// time) and, in an alliance, the alliance help; a burning one the repairs; a ready one its
-	/// upgrade (greyed out below the next level's required player level), demolish when the
-	/// catalogue allows it, store for decorations and the military buttons of a military building.
-	/// Info is always offered.
+	/// time) and, in an alliance, the alliance help until it is asked; a burning one the repairs; a
+	/// ready one its upgrade (greyed out below the next level's required player level), demolish
+	/// when the catalogue allows it, store for decorations and the military buttons of a military
+	/// building. Info is always offered.
 	/// </summary>
 	public class LocationRingMenuStatusVOFactory
 	{
@@ -41,6 +42,9 @@ namespace com.elroria.warlands.ringMenu
 		[Inject]
 		public CostChecker CostChecker { private get; set; }
 
+		[Inject]
+		public AllianceHelpModel AllianceHelpModel { private get; set; }
+
 		public LocationRingMenuStatusVO CreateStatusVO(IBasicBuildingVO building)
 		{
 			var status = new LocationRingMenuStatusVO
@@ -55,7 +59,7 @@ namespace com.elroria.warlands.ringMenu
 
 			if (building.IsUnderConstruction)
 			{
-				AddSkips(status);
+				AddSkips(status, building);
 			}
 			else if (building.BuildingStatus == BuildingStatus.Burning)
 			{
@@ -69,7 +73,7 @@ namespace com.elroria.warlands.ringMenu
 			return status;
 		}
 
-		private void AddSkips(LocationRingMenuStatusVO status)
+		private void AddSkips(LocationRingMenuStatusVO status, IBasicBuildingVO building)
 		{
 			IProgressTrackingVOReader progress = ProgressTrackingModel.GetProgress(ProgressTrackingType.Building, GameEntityModelReader.OwnActiveArea.KingdomType);
 			float remainingSeconds = progress != null ? progress.RemainingSeconds : 0f;
@@ -86,7 +90,8 @@ namespace com.elroria.warlands.ringMenu
 				status.TimeTillFreeSkip = remainingSeconds - freeSkipSeconds;
 			}
 			PlayerEntity player = GameEntityModelReader.OwnPlayer;
-			if (player != null && player.Parent is AllianceEntity)
+			// Help is asked once per construction: not while the alliance holds this one's request.
+			if (player != null && player.Parent is AllianceEntity && AllianceHelpModel.GetAllianceHelpVO(player.PlayerData.PlayerId, player.Parent.GameEntityToken.EntityId, GameEntityModelReader.OwnActiveArea.GameEntityToken.EntityId, building.XmlID) == null)
 			{
 				status.ButtonsToView.Add(BuildingSelectionButtonType.AllianceHelp);
 			}
