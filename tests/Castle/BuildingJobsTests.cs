@@ -3,11 +3,13 @@ using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.location.controller;
 using com.elroria.warlands.gameplay.location.enums;
+using com.elroria.warlands.gameplay.location.helpers;
 using com.elroria.warlands.gameplay.location.view.castleview;
 using com.elroria.warlands.gameplay.location.view.castleview.factories.tilevo;
 using com.elroria.warlands.gameplay.location.vos;
 using com.elroria.warlands.utils.helpers;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests.Castle
@@ -170,9 +172,32 @@ namespace Tests.Castle
 		}
 
 		/// <summary>
+		/// A construction shows its production bar over it, the remaining time counting down; the bar
+		/// goes when the construction ends (here by its free skip).
+		/// </summary>
+		[Fact]
+		public void AConstructionShowsItsBarCountingDownUntilItEnds()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				Castle.Shown(game, "tap BottomMenuPanel BuildMenu", "showing BuildMenuDialog");
+				Castle.Shown(game, "tap BuildMenuDialog Buy", "showing BuildingPlacmentPanel");
+				Castle.Shown(game, "tap BuildingPlacmentPanel Confirm", "showing LocationProductionBarPanel");
+				BuildingVO farm = Castle.Area(game).GetBuildingUnderConstruction();
+				Transform bar = Host.Taps.OpenScreens().Single(v => v.ScreenId.AssetId == "LocationProductionBarPanel").transform;
+				Assert.Equal(Castle.At(game, CoordinatesHelper.GridToWorldPosition(farm.Coordinates + farm.Size / 2)), (int)bar.position.x + " " + (int)bar.position.y);
+				Text time = bar.GetComponentsInChildren<Text>().Single(t => t.name == "remainingTimeText");
+				string shown = time.text;
+				Assert.NotEmpty(shown);
+				game.RunUntil(() => time.text != shown);
+				Castle.Shown(game, "tap LocationRingMenuPanel FreeSkip", "closed LocationProductionBarPanel");
+			}
+		}
+
+		/// <summary>
 		/// A running construction asks the alliance for help (the ring menu's button): the stand-in
-		/// lists the request for the alliance, and the alliance's help list shows it beside the other
-		/// member's.
+		/// lists the request for the alliance, the ring menu offers it no more, and the alliance's help
+		/// list shows it beside the other member's.
 		/// </summary>
 		[Fact]
 		public void AConstructionAsksTheAllianceForHelp()
@@ -188,6 +213,7 @@ namespace Tests.Castle
 				Castle.Served(game, "tap LocationRingMenuPanel AllianceHelp", "help asked for " + Farm2 + " in area 1001: OK");
 				var helps = game.Get<com.elroria.warlands.gameplay.alliance.allianceHelp.AllianceHelpModel>();
 				Assert.Contains(helps, h => h.IsMine && h.XmlId == Farm2);
+				Castle.Shown(game, "tap LocationRingMenuPanel AllianceHelp", "has no control AllianceHelp");
 				Castle.Shown(game, "tap AllianceHelpPanel OnButtonClicked", "tab 6 (Help)");
 				Assert.Equal(2, Host.Taps.OpenScreens().Single(v => v.ScreenId.AssetId == "AllianceInfoDialog").GetComponentsInChildren<Transform>().Count(t => t.name == "HelpTemplate(Clone)"));
 			}
@@ -195,7 +221,8 @@ namespace Tests.Castle
 
 		/// <summary>
 		/// The build menu's expansion shows the arrows of the sectors that may open; a touch on one
-		/// buys its half sector: the castle grows by it and the wall gets its new tower.
+		/// buys its half sector, though a building is still selected: the castle grows by it and the
+		/// wall gets its new tower.
 		/// </summary>
 		[Fact]
 		public void AnExpansionIsBoughtByItsArrow()
@@ -204,6 +231,7 @@ namespace Tests.Castle
 			{
 				AreaEntity area = Castle.Area(game);
 				int coins = game.Get<IGameEntityModelReader>().OwnPlayer.GetIntValue(Coins);
+				Castle.Select(game, Castle.Building(game, "farm"));
 				Castle.Shown(game, "tap BottomMenuPanel BuildMenu", "showing BuildMenuDialog");
 				game.Type("tap BuildMenuDialog Expansion");
 				Castle.Shown(game, "tap BuildMenuDialog Buy", "closed BuildMenuDialog");

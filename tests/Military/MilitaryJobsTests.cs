@@ -137,6 +137,21 @@ namespace Tests.Military
 				game.RunUntil(() => Production(game).GetSelectedRecruitingSlotVO(KingdomType.MainKingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier).TotalAmount == 20);
 			}
 		}
+		/// <summary> A locked slot of the queue (past the barracks' two) is tapped: the stand-in sells it and the queue has three. </summary>
+		[Fact]
+		public void ALockedSlotOfTheQueueIsBought()
+		{
+			using (GameSession game = Start())
+			{
+				RingMenu(game, "RecruitUnits");
+				Order(game, "RecruitCard(Clone)", 10);
+				Served(game, "asks for 10 of " + Swordsman);
+				Tap(game, "MilitaryProductionDialog Slot3");
+				Served(game, "buys SOLDIER slot 3");
+				game.RunUntil(() => Production(game).GetAvailableRecruitingSlotAmount(KingdomType.MainKingdom, MilitaryProductionType.Recruiting, MilitaryType.Soldier) == 3);
+			}
+		}
+
 			[Fact]
 		public void TheQueueCancelsSkipsAndDoublesItsOrdersAndTheHospitalHealsAndDismisses()
 		{
