@@ -60,6 +60,7 @@ namespace Tests.Location
 			binder.Bind<IGameEntityModelReader>().ToValue(new GameEntityModel());
 			binder.Bind<ProgressTrackingModel>().ToSingleton();
 			binder.Bind<CostChecker>().ToValue(new CostChecker());
+			binder.Bind<com.elroria.warlands.gameplay.alliance.allianceHelp.AllianceHelpModel>().ToSingleton();
 			var config = new LocationCommandsConfig();
 			config.SetupBindings(binder);
 			config.SetupCommandBindings(binder.GetInstance<ICommandBinder>());
