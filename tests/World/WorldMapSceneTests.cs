@@ -228,7 +228,7 @@ namespace Tests.World
 		}
 
 		[Fact]
-		public void TheNeighboursCastleIsVisitedAndTheMapLeadsHome()
+		public void TheNeighboursCastleIsVisitedAndItsMapShowsTheOwnHeroesAndLeadsHome()
 		{
 			using (GameSession game = EnterTheMap())
 			{
@@ -244,8 +244,14 @@ namespace Tests.World
 				Assert.Equal(2, entities.ActiveArea.ParentEntityToken.EntityId);
 				game.RunUntil(() => game.Logged("showing VisitTopPanel"));
 
+				// The map entered from there is the own area's: the own hero walks on it.
 				game.Type("tap BottomMenuPanel WorldMap");
-				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Worldmap && !scenes.IsLoading);
+				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Worldmap && !scenes.IsLoading && HeroOnMap(game) != null);
+				Assert.Equal(1001, entities.ActiveArea.GameEntityToken.EntityId);
+				Touch(game, 52, 50);
+				game.Type("tap WorldMapRingMenuPanel Move");
+				WalkTo(game, 52, 50);
+				Assert.False(game.Logged("Exception"));
 				game.Type("tap BottomMenuPanel WorldMap");
 				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Location && !scenes.IsLoading);
 				Assert.Equal(SceneModeEnum.OwnCastle, scenes.SceneMode);

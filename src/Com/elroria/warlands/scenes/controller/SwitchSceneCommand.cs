@@ -9,9 +9,10 @@ using strange.extensions.command.impl;
 namespace com.elroria.warlands.scenes.controller
 {
 	/// <summary>
-	/// Switches between the castle and the world map of a kingdom: from the location scene to the
-	/// world map, from anywhere else (the world map's "go to castle") to the own castle of that
-	/// kingdom, which becomes the viewed area.
+	/// Switches between the castle and the world map of a kingdom: from the location scene (the own
+	/// castle or a visited one) to the world map, from anywhere else (the world map's "go to castle")
+	/// to the own castle of that kingdom. Either way the own area of that kingdom becomes the active
+	/// area, as the world map reads the selected hero from it.
 	/// </summary>
 	public class SwitchSceneCommand : Command
 	{
@@ -29,12 +30,6 @@ namespace com.elroria.warlands.scenes.controller
 
 		public override void Execute()
 		{
-			if (SceneModel.ActiveScene == SceneEnum.Location)
-			{
-				LoadSceneSignal.Dispatch(SceneEnum.Worldmap, KingdomType);
-				return;
-			}
-
 			// The own active area when it lies in that kingdom, else the own area there if any.
 			AreaEntity area = GameEntityModel.OwnActiveArea;
 			if (area == null || area.KingdomType != KingdomType)
@@ -42,6 +37,12 @@ namespace com.elroria.warlands.scenes.controller
 				area = GameEntityModel.GetAreaForKingdom(KingdomType) ?? area;
 			}
 			GameEntityModel.ActiveArea = area;
+			if (SceneModel.ActiveScene == SceneEnum.Location)
+			{
+				LoadSceneSignal.Dispatch(SceneEnum.Worldmap, KingdomType);
+				return;
+			}
+
 			LoadSceneSignal.Dispatch(SceneEnum.Location, KingdomType);
 		}
 	}
