@@ -6,7 +6,8 @@ namespace com.elroria.warlands.commons.view.dialog.tabDialog
 	/// Mediates a tabbed dialog: the tab contents follow the dialog's opening, closing and
 	/// properties; a tab button click goes through OnTabSelected (changes the tab unless a dialog
 	/// overrides it) and each tab change is announced with DialogTabChangedSignal. After the
-	/// properties are handled, the first accessible tab is shown if the dialog chose none.
+	/// properties are handled, the first accessible tab is shown if the dialog chose none; a dialog
+	/// shown again (after another covered it) shows its current tab again.
 	/// </summary>
 	public abstract class ATabbedDialogMediator<TView, TProperties> : ADialogMediator<TView, TProperties>
 		where TView : ATabbedDialogScreenView

@@ -94,12 +94,18 @@ namespace com.elroria.warlands.commons.view.dialog.tabDialog
 		}
 
 		/// <summary>
-		/// Shows the first accessible tab when none is shown.
+		/// Shows the first accessible tab when none is shown, and the current tab again when the
+		/// dialog is shown again (its close hid it).
 		/// </summary>
 		public void EnsureTabShown()
 		{
 			if (CurrentTabIndex >= 0)
+			{
+				ATabView current = tabs[CurrentTabIndex].content;
+				if (current != null && !current.IsShown)
+					current.Show();
 				return;
+			}
 			for (int i = 0; i < tabs.Length; i++)
 			{
 				if (IsTabAccessible(i))
@@ -117,6 +123,8 @@ namespace com.elroria.warlands.commons.view.dialog.tabDialog
 
 		public void NotifyTabsDialogClosed()
 		{
+			if (CurrentTabIndex >= 0 && tabs[CurrentTabIndex].content != null)
+				tabs[CurrentTabIndex].content.Hide();
 			ForEachContent(content => content.NotifyDialogClosed());
 		}
 
