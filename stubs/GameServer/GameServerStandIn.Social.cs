@@ -2,8 +2,10 @@
 // leave, invites, donations to the stock, researches, help requests, chat), the trades between
 // castles, the player info of every player and the rankings of the players and alliances, the
 // mailbox (mails with their bodies, sending to a player or an alliance, deleting) and the player's
-// rename. Besides the accounts' own alliances there is one other alliance of players that no
-// client plays (its members, like an alliance's second member, live only in this state).
+// rename, and the storage room of a member's area that a trade may fill. Besides the accounts' own
+// alliances there is one other alliance of players that no client plays (its members, like an
+// alliance's second member until the map puts his castle beside the player's, live only in this
+// state).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,9 +23,11 @@ using Gen.Com.Elroria.Warlands.Base.Handler.Impl.Alliance;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Alliance;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Cheats;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Research;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Alliance;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Mail;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Player;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Research;
@@ -66,6 +70,15 @@ namespace GameServerStub
             { 138100002, new KeyValuePair<int, int>(Wood, 200) },
             { 138100011, new KeyValuePair<int, int>(Stone, 100) }
         };
+
+        /// <summary> The storage capacities of an area (ItemsXml's properties) by the resource they hold. </summary>
+        private static readonly Dictionary<int, int> StorageCapacities = new Dictionary<int, int>
+        {
+            { 101100040, Wood }, { 101100021, Stone }, { 101100041, Food }, { 101100152, Iron }, { 101100153, Sulfur }
+        };
+
+        /// <summary> The wood in the second member's castle: his storage has room for little more. </summary>
+        public const int AllyWood = 4700;
 
         /// <summary> Rows of a ranking page. </summary>
         public const int RankingPageSize = 10;
@@ -148,8 +161,8 @@ namespace GameServerStub
             ally.Level = 2;
             ally.Honor = 40;
             ally.Fear = 5;
-            ally.X = account.AreaX + 3;
-            ally.Y = account.AreaY + 2;
+            ally.X = account.AreaX - 4;
+            ally.Y = account.AreaY - 3;
             account.Alliance.Helps.Add(new DataAllianceHelpViewNetwork
             {
                 HelpId = account.Alliance.NextHelpId++,
@@ -160,6 +173,41 @@ namespace GameServerStub
                 HelpingMembers = new List<int>(),
                 MaxCapacity = HelpCapacity
             });
+        }
+
+        /// <summary>
+        /// The alliance's second member as a player of his own, with the values that the member list
+        /// shows and his castle where he lives; null when he is no member of the player's alliance.
+        /// </summary>
+        private Account AllyOnMap(Account account)
+        {
+            AllianceMember member = account.Alliance != null ? account.Alliance.Members.FirstOrDefault(m => m.PlayerId == AllyIdOffset + account.PlayerId) : null;
+            if (member == null)
+            {
+                return null;
+            }
+            var ally = new Account { PlayerId = member.PlayerId, Name = member.Name };
+            CreatePlayerState(ally);
+            ally.Alliance = account.Alliance;
+            ally.AreaX = member.X;
+            ally.AreaY = member.Y;
+            ally.PlayerItems[Honor] = member.Honor;
+            ally.PlayerItems[Fear] = member.Fear;
+            ally.PlayerItems[Xp] = LevelXp[member.Level - 1];
+            ally.AreaItems[Wood] = AllyWood;
+            accounts.Add(ally);
+            return ally;
+        }
+
+        /// <summary> The room left in the area's storage: per capacity, its value in ItemsXml less what the area holds. </summary>
+        private static List<DataIntegerTupleNetwork> StorageRoom(Account account)
+        {
+            return StorageCapacities.Select(capacity =>
+            {
+                double held;
+                account.AreaItems.TryGetValue(capacity.Value, out held);
+                return new DataIntegerTupleNetwork { Value1 = capacity.Key, Value2 = (int)Math.Max(0, BalancingValue(capacity.Key) - held) };
+            }).ToList();
         }
 
         private Alliance OtherAlliance
@@ -434,6 +482,21 @@ namespace GameServerStub
                     reply.EntityUpdates = new List<DataEntityUpdateNetwork> { AreaEntity(account, true) };
                 }
                 Log("trade from area " + start.StartAreaId + " to " + start.TargetAreaId + " of " + string.Join(", ", resources.Select(r => r.Value2 + " of " + r.Value1)) + ": " + status);
+                return reply;
+            });
+            handlers[(int)DataMobileCommandType.GetAllianceAreaInfo] = (session, request) => Answer(session, request, () =>
+            {
+                int playerId = RequestGetAllianceAreaInfoNetwork.Deserialize(request.Payload).TargetPlayerId;
+                PlayerView target = FindPlayer(playerId);
+                StatusType status = target == null ? StatusType.INVALID_PLAYER
+                    : target.Alliance == null || target.Alliance != session.Account.Alliance || target.Account == session.Account ? StatusType.PLAYERS_NOT_IN_SAME_ALLIANCE
+                    : target.Account == null ? StatusType.INVALID_AREA : StatusType.OK;
+                var reply = new ResponseGetAllianceAreaInfoNetwork { StatusCode = Status(status), TargetPlayerId = playerId };
+                if (status == StatusType.OK)
+                {
+                    reply.StorageCapacityMainKingdom = StorageRoom(target.Account);
+                }
+                Log("storage room of player " + playerId + ": " + (status == StatusType.OK ? string.Join(", ", reply.StorageCapacityMainKingdom.Select(r => r.Value2 + " of " + r.Value1)) : status.ToString()));
                 return reply;
             });
             handlers[(int)DataMobileCommandType.SkipTrading] = (session, request) => Answer(session, request, () =>

@@ -1,8 +1,8 @@
 // Stand-in for the game server, the world map's part: each player's neighbourhood on the main
 // kingdom's map, made at the player's first look at the map: the home castle, a neighbour's castle
-// (an account of its own, so its area and player info are answered), an NPC camp, an outpost and a
-// treasure around the castle, and a second camp further east that only a view of that part of the
-// map shows. It answers the first view (the heroes, their movements and the treasures, then the
+// (an account of its own, so its area and player info are answered), the castle of the alliance's
+// second member (made a player of his own then), an NPC camp, an outpost and a treasure around the
+// castle, and a second camp further east that only a view of that part of the map shows. It answers the first view (the heroes, their movements and the treasures, then the
 // player's castles), the small view (what lies around a position) and the full views of those
 // objects, the outpost's full view, the camps' and outposts' battle strength, where a hero's walk
 // ends (the military part starts it: he picks up a treasure, occupies the outpost or is home
@@ -78,6 +78,8 @@ namespace GameServerStub
 		private partial class Account
 		{
 			public Account Neighbour;
+			/// <summary> The alliance's second member, a player of his own once the map is made (null when he was no member then). </summary>
+			public Account Ally;
 			public List<MapObject> MapObjects;
 			public Dictionary<int, HeroPlace> HeroPlaces = new Dictionary<int, HeroPlace>();
 			public int TreasuresFound;
@@ -263,6 +265,7 @@ namespace GameServerStub
 			neighbour.AreaY = account.AreaY;
 			accounts.Add(neighbour);
 			account.Neighbour = neighbour;
+			account.Ally = AllyOnMap(account);
 
 			int x = account.AreaX;
 			int y = account.AreaY;
@@ -273,7 +276,8 @@ namespace GameServerStub
 				new MapObject { Id = TreasureIdOffset + 10 * account.PlayerId, Type = EntityType.TREASURE, Kind = ObjectType.TREASURE, X = x - 1, Y = y - 2 },
 				new MapObject { Id = NpcIdOffset + 10 * account.PlayerId + 1, Type = EntityType.VILLAIN, Kind = ObjectType.VILLAIN, X = x + 30, Y = y, Level = 2, Name = "Robber camp" }
 			};
-			Log("made the map of player " + account.PlayerId + " around " + x + "," + y + " (neighbour " + neighbour.PlayerId + ")");
+			Log("made the map of player " + account.PlayerId + " around " + x + "," + y + " (neighbour " + neighbour.PlayerId
+				+ (account.Ally != null ? ", ally " + account.Ally.PlayerId + " at " + account.Ally.AreaX + "," + account.Ally.AreaY : string.Empty) + ")");
 		}
 
 		private ResponseWorldMapFirstViewNetwork FirstView(Account account)
@@ -289,7 +293,7 @@ namespace GameServerStub
 
 		private static IEnumerable<Account> Castles(Account account)
 		{
-			return new[] { account, account.Neighbour };
+			return new[] { account, account.Neighbour, account.Ally }.Where(castle => castle != null);
 		}
 
 		private static bool Near(int x, int y, int centreX, int centreY)
@@ -327,8 +331,9 @@ namespace GameServerStub
 				OwnerId = account.PlayerId,
 				OwnerName = account.Name ?? string.Empty,
 				Level = account.Level,
-				AllianceId = account.Alliance.Id,
-				AllianceName = account.Alliance.Name,
+				// A castle's player may have left his alliance (or been kicked from it).
+				AllianceId = account.Alliance != null ? account.Alliance.Id : NoAlliance,
+				AllianceName = account.Alliance != null ? account.Alliance.Name : string.Empty,
 				SightRadius = 4
 			};
 		}

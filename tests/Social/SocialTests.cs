@@ -1,3 +1,5 @@
+using System.Linq;
+using com.elroria.warlands.gameplay.alliance;
 using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.gameplay.alliance.vo;
 using com.elroria.warlands.gameplay.chat.model;
@@ -5,6 +7,7 @@ using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.research;
 using com.elroria.warlands.messages.model;
 using Gen.Com.Elroria.Warlands.Base.Data.Constant;
+using UnityEngine;
 using Xunit;
 
 namespace Tests.Social
@@ -211,6 +214,75 @@ namespace Tests.Social
 				Do(game, "tap TimeMissionStatusPanel BubbleClicked", "showing TimeMissionDialog/Default");
 				Do(game, "tap TimeMissionDialog AllianceMissions", "showing AllianceTeaserDialog/Default");
 				Do(game, "tap AllianceTeaserDialog JoinClick", "showing AllianceJoinDialog/Default");
+			}
+		}
+
+		[Fact]
+		public void APlainMemberWhoJoinedByInviteLeavesTheAlliance()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				OpenOwnAlliance(game);
+				game.Type("tap AllianceInfoDialog Management");
+				Do(game, "tap AllianceInfoDialog leaveButton", "showing ConfirmationDialog/LeaveAlliance");
+				Do(game, "tap ConfirmationDialog general_yes_button", "LeaveAllianceResponseCommand, status OK");
+				game.RunUntil(() => game.Get<IGameEntityModelReader>().OwnAlliance == null);
+				Do(game, "back", "closed AllianceInfoDialog/3001");
+
+				game.Type("CreateMail 3000 \"Iron Wolves\" 1 me Invitation \"Join the wolves\" 2 0");
+				game.RunUntil(() => game.Get<MessagesModel>().GetMessage(2) != null);
+				Do(game, "tap BottomMenuPanel Messages", "MailBoxNetworkResponseCommand, status OK");
+				Do(game, "tap MessagesDialog Read#2", "showing MessageReadDialog/Default");
+				Do(game, "tap MessageReadDialog acceptAllianceInvButton", "AllianceInfoResponseCommand, status OK");
+				Assert.True(game.ServerLogged("player 1 joins alliance 3000: OK"));
+				Do(game, "back", "showing MessagesDialog/Default");
+				Do(game, "back", "closed MessagesDialog/Default");
+
+				// Not the leader: the management tab offers him no more than leaving.
+				Do(game, "tap BottomMenuPanel Alliance", "showing AllianceInfoDialog/3000");
+				Do(game, "tap AllianceInfoDialog Management", "AllianceInfoDialog/3000: tab 3 (Management)");
+				Do(game, "tap AllianceInfoDialog leaveButton", "showing ConfirmationDialog/LeaveAlliance");
+				Do(game, "tap ConfirmationDialog general_yes_button", "LeaveAllianceResponseCommand, status OK");
+				game.RunUntil(() => game.Get<IGameEntityModelReader>().OwnAlliance == null);
+			}
+		}
+
+		[Fact]
+		public void ARankingEntryOpensItsProfileAgainAfterBack()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				Do(game, "tap BottomMenuPanel Ranking", "GetPlayerRankingResponseCommand, status OK");
+				Do(game, "tap RankingDialog Entry#2", "showing PlayerInfoDialog/4001");
+				// The ranking shown again asks for its rows again, which the hidden dialog had dropped.
+				Do(game, "back", "GetPlayerRankingResponseCommand, status OK");
+				Do(game, "tap RankingDialog Entry#2", "showing PlayerInfoDialog/4001");
+			}
+		}
+
+		[Fact]
+		public void ResourcesGoToAMembersCastleUpToTheRoomInItsStorage()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				// The member Cedric's castle (area 5001) at 46,47, four tiles left and three rows up of the own castle.
+				game.Type("tap BottomMenuPanel WorldMap");
+				var scenes = game.Get<com.elroria.warlands.scenes.model.ISceneModelReader>();
+				var castles = game.Get<com.elroria.warlands.gameplay.castle.model.CastleModel>();
+				game.RunUntil(() => scenes.ActiveScene == com.elroria.warlands.scenes.enums.SceneEnum.Worldmap && !scenes.IsLoading
+					&& castles.GetWorldObject(com.elroria.warlands.gameplay.gameEntity.entities.area.enums.KingdomType.MainKingdom, 5001) != null);
+				Do(game, "touch 514 426", "showing WorldMapRingMenuPanel");
+				Do(game, "tap WorldMapRingMenuPanel AllianceTrading", "GetAllianceAreaInfoResponseCommand, status OK");
+				Assert.True(game.ServerLogged("storage room of player 4001: 300 of 101100040, 4200 of 101100021"));
+				var rows = Object.FindObjectOfType<AllianceTradingTabView>().ItemComponents.ToList();
+				Assert.Equal(5, rows.Count);
+				// Wood: the own 1000 are more than the 300 that his storage takes.
+				Assert.Equal(300, rows[0].ItemVO.Capacity);
+
+				game.Type("type AllianceTradingDialog amountSlider#1 1000");
+				Do(game, "tap AllianceTradingDialog sendButton", "StartTradingResponseCommand, status OK");
+				Assert.True(game.ServerLogged("trade from area 1001 to 5001 of 300 of 101100003: OK"));
+				DoOnServer(game, "tap AllianceTradingDialog arriveNowButton", "trade from area 1001 arrived at area 5001");
 			}
 		}
 

@@ -19,7 +19,9 @@ using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.uiSystem.events;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Alliance;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 using Gen.Com.Elroria.Warlands.Protocol.Data;
 using SilentOrbit.ProtocolBuffers;
 using UnityEngine;
@@ -104,8 +106,22 @@ namespace com.elroria.warlands.gameplay.alliance
             // castles.
             this.View.Setup(GameEntityModelReader.OwnPlayer, GameEntityModelReader.ActiveArea.KingdomType, ownPlayer, CastleModelReader.FindPlayerCastles(ownPlayer), AlliancesModel.ResourcesSendingTime);
             this.View.UpdateKingdomSelection();
-            UpdateItems();
+            // The rows need the member's storage capacities: the reply's command stores them in his
+            // castles, then HandleAreaInfoResponse lists the rows.
+            this.SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.GetAllianceAreaInfo, new RequestGetAllianceAreaInfoNetwork { TargetPlayerId = this.Properties.PlayerId }, new LockConditionVO(this.HandleAreaInfoResponse, GameLockBehaviourType.Lock));
             UpdateProgressTracking();
+        }
+
+        /// <summary>
+        /// A refusal leaves the rows empty (the castles got no capacities).
+        /// </summary>
+        private void HandleAreaInfoResponse(IProtoBuf t)
+        {
+            ResponseGetAllianceAreaInfoNetwork response = t as ResponseGetAllianceAreaInfoNetwork;
+            if (response != null && response.StatusCode.Value == DataStatusCodeNetwork.DataStatusCodeType.OK)
+            {
+                UpdateItems();
+            }
         }
 
         protected override void OnDialogPropertiesUpdate()

@@ -24,7 +24,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
     /// Wires up the alliance module: the alliance and alliance help models and signals, the alliance
     /// dialogs and tabs, the researches of the research tab, the commands that open the alliance
     /// dialogs and send the alliance's requests, and the server replies of the alliance, its
-    /// management, donations, trades, researches and help.
+    /// management, donations, trades (with the members' storage capacities), researches and help.
     /// </summary>
     public class AllianceConfig : AGameplayConfig
     {
@@ -123,6 +123,7 @@ namespace com.elroria.warlands.gameplay.alliance.config
             MapServerCommand<DonateToAllianceResponseCommand>(DataMobileCommandType.DonateToAlliance);
             MapServerCommand<StartTradingResponseCommand>(DataMobileCommandType.StartTrading);
             MapServerCommand<SkipTradingResponseCommand>(DataMobileCommandType.SkipTrading);
+            MapServerCommand<GetAllianceAreaInfoResponseCommand>(DataMobileCommandType.GetAllianceAreaInfo);
             MapServerCommand<ResearchStartResponseCommand>(DataMobileCommandType.ResearchStart);
             MapServerCommand<ResearchSkipResponseCommand>(DataMobileCommandType.ResearchSkip);
             MapServerCommand<ResearchInstantSkipResponseCommand>(DataMobileCommandType.ResearchInstantSkip);
