@@ -6,7 +6,7 @@
 // changed and what the job cost. Costs, build times, skip items and cave levels come from the
 // game's balancing data (src/Resources/ItemsXml.json); a construction, a mission and a hero's cave
 // visit end on the stand-in's clock, which tells the client (ConstructionFinished,
-// UpdateTimeMissions, HeroReturnedFromCave).
+// UpdateTimeMissions, HeroReturnedFromCave); a construction's end ends its alliance help request.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,8 +20,10 @@ using com.elroria.warlands.gameplay.balancing.vos.itemsXml.properties;
 using com.elroria.warlands.shared.formulas;
 using Gen.Com.Elroria.Warlands.Base.Data.Area;
 using Gen.Com.Elroria.Warlands.Base.Data.Quest;
+using Gen.Com.Elroria.Warlands.Base.Entity.Api.View.Alliance;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Quest.Mission;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Alliance;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Area;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Cave;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Response.Clicker;
@@ -230,7 +232,7 @@ namespace GameServerStub
         }
 
         /// <summary> Starts the building's construction of that kind for so many seconds; none, or no time, leaves it ready. </summary>
-        private static void StartConstruction(Account account, DataIBuildingViewNetwork building, Construction kind, int seconds)
+        private void StartConstruction(Account account, DataIBuildingViewNetwork building, Construction kind, int seconds)
         {
             if (seconds <= 0)
             {
@@ -243,10 +245,19 @@ namespace GameServerStub
             account.ConstructionEnds[building.Id] = DateTime.UtcNow.AddSeconds(seconds);
         }
 
-        /// <summary> Ends the construction: a demolished building leaves the area, any other is ready (and repaired). </summary>
-        private static void FinishConstruction(Account account, DataIBuildingViewNetwork building, Construction kind)
+        /// <summary>
+        /// Ends the construction: a demolished building leaves the area, any other is ready (and
+        /// repaired); the alliance's help request for it ends with it (RemoveAllianceHelp to the members).
+        /// </summary>
+        private void FinishConstruction(Account account, DataIBuildingViewNetwork building, Construction kind)
         {
             account.ConstructionEnds.Remove(building.Id);
+            DataAllianceHelpViewNetwork help = account.Alliance != null ? account.Alliance.Helps.FirstOrDefault(h => h.MemberId == account.PlayerId && h.AreaId == account.AreaId && h.XmlId == building.XmlId) : null;
+            if (help != null)
+            {
+                account.Alliance.Helps.Remove(help);
+                ToMembers(account.Alliance, null, (int)DataMobileCommandType.RemoveAllianceHelp, new ResponseRemoveAllianceHelpNetwork { StatusCode = Status(Code.OK), HelpId = help.HelpId });
+            }
             building.ConstructionCompletionInSec = 0;
             building.BuildingState = new DataConstructionStatusNetwork { Value = kind == Construction.DEMOLISH_IN_PROGRESS ? Construction.DEMOLISHED : Construction.READY };
             if (kind == Construction.REPAIR_IN_PROGRESS)

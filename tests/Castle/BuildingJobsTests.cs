@@ -203,7 +203,7 @@ namespace Tests.Castle
 		/// <summary>
 		/// A running construction asks the alliance for help (the ring menu's button): the stand-in
 		/// lists the request for the alliance, the ring menu offers it no more, and the alliance's help
-		/// list shows it beside the other member's.
+		/// list shows it beside the other member's; the construction's end ends the request.
 		/// </summary>
 		[Fact]
 		public void AConstructionAsksTheAllianceForHelp()
@@ -222,6 +222,10 @@ namespace Tests.Castle
 				Castle.Shown(game, "tap LocationRingMenuPanel AllianceHelp", "has no control AllianceHelp");
 				Castle.Shown(game, "tap AllianceHelpPanel OnButtonClicked", "tab 6 (Help)");
 				Assert.Equal(2, Host.Taps.OpenScreens().Single(v => v.ScreenId.AssetId == "AllianceInfoDialog").GetComponentsInChildren<Transform>().Count(t => t.name == "HelpTemplate(Clone)"));
+				game.Type("back");
+				Castle.Select(game, farm);
+				Castle.Shown(game, "tap LocationRingMenuPanel Skip", "RemoveAllianceHelpResponseCommand, status OK");
+				Assert.DoesNotContain(helps, h => h.IsMine);
 			}
 		}
 
