@@ -19,7 +19,7 @@ namespace Tests.Castle
 
 		/// <summary>
 		/// A drag pans the camera with the finger: the treasury, left of the screen, comes into
-		/// view and its touch opens its ring menu. A drag far past the panning area's edge stops
+		/// view and its touch opens its ring menu, whose Info shows it. A drag far past the panning area's edge stops
 		/// there: the screen's corners still show the area, and the camera went less far than the
 		/// finger.
 		/// </summary>
@@ -38,6 +38,8 @@ namespace Tests.Castle
 				game.Get<SetSelectedBuildingSignal>().AddListener(token => selected = token);
 				Castle.Select(game, treasury);
 				Assert.Equal(treasury.Token, selected);
+				Castle.Shown(game, "tap LocationRingMenuPanel Info", "showing BuildingInfoDialog");
+				game.Type("back");
 
 				Castle.Shown(game, "drag 100 400 1250 400", "LocationCamera: camera at");
 				Assert.True(Physics.Raycast(camera.ScreenPointToRay(Vector3.zero), 1000f, LayerMask.GetMask("LocationPanningArea")));

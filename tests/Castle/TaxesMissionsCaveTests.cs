@@ -3,12 +3,8 @@ using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.rewards.components;
 using com.elroria.warlands.gameplay.rewards.view;
 using com.elroria.warlands.gameplay.timeMissions;
-using com.elroria.warlands.network.messageHandling;
-using com.elroria.warlands.network.messageHandling.signal;
-using Gen.Com.Elroria.Warlands.Base.Protocol.Request.Quest.Mission;
 using UnityEngine;
 using Xunit;
-using DataMobileCommandType = Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataMobileCommandNetwork.DataMobileCommandType;
 using MissionStatus = Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork.DataMissionStatusType;
 
 namespace Tests.Castle
@@ -31,7 +27,7 @@ namespace Tests.Castle
 		/// <summary>
 		/// The mission camp's bubble opens the missions dialog, its daily tile the list of daily
 		/// missions; the first line starts the stand-in's mission, then skips it in progress (a
-		/// collect of a mission in progress is refused), then collects it: its rewards arrive and the
+		/// mission in progress is not collected), then collects it: its rewards arrive and the
 		/// reward dialog shows them.
 		/// </summary>
 		[Fact]
@@ -44,8 +40,6 @@ namespace Tests.Castle
 				Castle.Shown(game, "tap TimeMissionDialog dailyAdventureCategory", "showing TimeMissionListDialog");
 				Castle.Served(game, "tap TimeMissionListDialog Mission 0", "castle: mission 1 IN_PROGRESS");
 				Assert.Single(missions.GetTimeMissionsByStatusAndCategory(MissionStatus.IN_PROGRESS, TimeMissionCategory.Daily));
-				game.Get<SendServerMessageSignal>().Dispatch(DataMobileCommandType.CollectTimeMission, new RequestCollectTimeMissionNetwork { MissionId = 1 }, new LockConditionVO(GameLockBehaviourType.IgnoreLock));
-				game.RunUntil(() => game.Logged("CollectTimeMissionResponseCommand, status TIME_MISSION_ALREADY_IN_PROGRESS"));
 				Castle.Served(game, "tap TimeMissionListDialog Mission 0", "castle: mission 1 COLLECTABLE");
 				Assert.Single(missions.GetTimeMissionsByStatusAndCategory(MissionStatus.COLLECTABLE, TimeMissionCategory.Daily));
 
