@@ -2,10 +2,14 @@ using System.Linq;
 using com.elroria.warlands.gameplay.alliance;
 using com.elroria.warlands.gameplay.alliance.model;
 using com.elroria.warlands.gameplay.alliance.vo;
+using com.elroria.warlands.gameplay.castle.model;
 using com.elroria.warlands.gameplay.chat.model;
+using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
 using com.elroria.warlands.gameplay.gameEntity.model;
 using com.elroria.warlands.gameplay.research;
 using com.elroria.warlands.messages.model;
+using com.elroria.warlands.scenes.enums;
+using com.elroria.warlands.scenes.model;
 using Gen.Com.Elroria.Warlands.Base.Data.Constant;
 using UnityEngine;
 using Xunit;
@@ -45,6 +49,14 @@ namespace Tests.Social
 		{
 			Do(game, "tap BottomMenuPanel Alliance", "showing AllianceInfoDialog/3001");
 			game.RunUntil(() => game.Logged("AllianceMembersInfoResponseCommand, status OK") && game.Get<AlliancesModel>().GetAlliance(3001).Members.Count == 2);
+		}
+
+		/// <summary> The management tab's leave button, confirmed: the player is in no alliance then. </summary>
+		static void LeaveAlliance(GameSession game)
+		{
+			Do(game, "tap AllianceInfoDialog leaveButton", "showing ConfirmationDialog/LeaveAlliance");
+			Do(game, "tap ConfirmationDialog general_yes_button", "LeaveAllianceResponseCommand, status OK");
+			game.RunUntil(() => game.Get<IGameEntityModelReader>().OwnAlliance == null);
 		}
 
 		[Fact]
@@ -206,9 +218,7 @@ namespace Tests.Social
 			{
 				OpenOwnAlliance(game);
 				game.Type("tap AllianceInfoDialog Management");
-				Do(game, "tap AllianceInfoDialog leaveButton", "showing ConfirmationDialog/LeaveAlliance");
-				Do(game, "tap ConfirmationDialog general_yes_button", "LeaveAllianceResponseCommand, status OK");
-				game.RunUntil(() => game.Get<IGameEntityModelReader>().OwnAlliance == null);
+				LeaveAlliance(game);
 				Do(game, "back", "closed AllianceInfoDialog/3001");
 
 				Do(game, "tap TimeMissionStatusPanel BubbleClicked", "showing TimeMissionDialog/Default");
@@ -224,9 +234,7 @@ namespace Tests.Social
 			{
 				OpenOwnAlliance(game);
 				game.Type("tap AllianceInfoDialog Management");
-				Do(game, "tap AllianceInfoDialog leaveButton", "showing ConfirmationDialog/LeaveAlliance");
-				Do(game, "tap ConfirmationDialog general_yes_button", "LeaveAllianceResponseCommand, status OK");
-				game.RunUntil(() => game.Get<IGameEntityModelReader>().OwnAlliance == null);
+				LeaveAlliance(game);
 				Do(game, "back", "closed AllianceInfoDialog/3001");
 
 				game.Type("CreateMail 3000 \"Iron Wolves\" 1 me Invitation \"Join the wolves\" 2 0");
@@ -241,9 +249,7 @@ namespace Tests.Social
 				// Not the leader: the management tab offers him no more than leaving.
 				Do(game, "tap BottomMenuPanel Alliance", "showing AllianceInfoDialog/3000");
 				Do(game, "tap AllianceInfoDialog Management", "AllianceInfoDialog/3000: tab 3 (Management)");
-				Do(game, "tap AllianceInfoDialog leaveButton", "showing ConfirmationDialog/LeaveAlliance");
-				Do(game, "tap ConfirmationDialog general_yes_button", "LeaveAllianceResponseCommand, status OK");
-				game.RunUntil(() => game.Get<IGameEntityModelReader>().OwnAlliance == null);
+				LeaveAlliance(game);
 			}
 		}
 
@@ -267,10 +273,10 @@ namespace Tests.Social
 			{
 				// The member Cedric's castle (area 5001) at 46,47, four tiles left and three rows up of the own castle.
 				game.Type("tap BottomMenuPanel WorldMap");
-				var scenes = game.Get<com.elroria.warlands.scenes.model.ISceneModelReader>();
-				var castles = game.Get<com.elroria.warlands.gameplay.castle.model.CastleModel>();
-				game.RunUntil(() => scenes.ActiveScene == com.elroria.warlands.scenes.enums.SceneEnum.Worldmap && !scenes.IsLoading
-					&& castles.GetWorldObject(com.elroria.warlands.gameplay.gameEntity.entities.area.enums.KingdomType.MainKingdom, 5001) != null);
+				var scenes = game.Get<ISceneModelReader>();
+				var castles = game.Get<CastleModel>();
+				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Worldmap && !scenes.IsLoading
+					&& castles.GetWorldObject(KingdomType.MainKingdom, 5001) != null);
 				Do(game, "touch 514 426", "showing WorldMapRingMenuPanel");
 				Do(game, "tap WorldMapRingMenuPanel AllianceTrading", "GetAllianceAreaInfoResponseCommand, status OK");
 				Assert.True(game.ServerLogged("storage room of player 4001: 300 of 101100040, 4200 of 101100021"));
@@ -346,8 +352,8 @@ namespace Tests.Social
 				var sentTo = new System.Collections.Generic.List<com.elroria.warlands.utils.helpers.IntVector2>();
 				game.Get<com.elroria.warlands.gameplay.worldmap.MoveWorldMapCameraToPositionSignal>().AddListener(sentTo.Add);
 				game.Type("tap BattleReportDialog coordinatesButton");
-				var scenes = game.Get<com.elroria.warlands.scenes.model.ISceneModelReader>();
-				game.RunUntil(() => scenes.ActiveScene == com.elroria.warlands.scenes.enums.SceneEnum.Worldmap && !scenes.IsLoading && sentTo.Count > 0);
+				var scenes = game.Get<ISceneModelReader>();
+				game.RunUntil(() => scenes.ActiveScene == SceneEnum.Worldmap && !scenes.IsLoading && sentTo.Count > 0);
 				Assert.NotEqual(new com.elroria.warlands.utils.helpers.IntVector2(50, 50), Assert.Single(sentTo));
 				Do(game, "tap BottomMenuPanel Messages", "MessagesDialog/Default: tab 0 (MailList)");
 				Do(game, "tap MessagesDialog BattleReports", "MessagesDialog/Default: tab 1 (BattleReportList)");
