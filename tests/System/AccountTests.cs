@@ -9,6 +9,7 @@ using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.startup;
 using com.elroria.warlands.startup.signal;
 using com.elroria.warlands.uiSystem;
+using com.elroria.warlands.uiWidgets;
 using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
@@ -67,12 +68,15 @@ namespace Tests.SystemJobs
 				Assert.True(game.Logged("showing AccountSettingsDialog/Default"));
 				game.Type("tap AccountSettingsDialog facebookButton");
 				Assert.True(game.Logged("FacebookWrapper: login cancelled"));
+				var warning = Object.FindObjectOfType<AccountSettingsDialogView>().transform.Find("warningText").GetComponent<UILocalizeText>();
+				Assert.True(warning.gameObject.activeSelf);
+				Assert.Equal("account_error_fbLoginErrorOrCancel", warning.text);
 
 				Enter(game, "AccountSettingsDialog", "no-email", "secret1");
 				game.Type("tap AccountSettingsDialog saveAccountButton");
 				game.RunUntil(() => failures.Count > 0);
 				Assert.Equal(DataStatusCodeNetwork.DataStatusCodeType.INVALID_EMAIL_ADRESS, failures[0]);
-				Assert.True(Object.FindObjectOfType<AccountSettingsDialogView>().transform.Find("warningText").gameObject.activeSelf);
+				Assert.Equal("account_error_invalidEmail", warning.text);
 				Assert.Equal(registered, prefs.GetZoneString(PreferenceKey.AccountEmail));
 
 				Enter(game, "AccountSettingsDialog", "first@example.com", "secret1");

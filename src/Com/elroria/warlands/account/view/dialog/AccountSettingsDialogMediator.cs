@@ -16,7 +16,8 @@ namespace com.elroria.warlands.account.view.dialog
     /// Wires the account settings dialog: saving the account sends the login change request
     /// (AccountLoginChangeResponseCommand stores the reply and dispatches the changed or failure
     /// signal), switching opens the account switch dialog. The Facebook part shows whether the
-    /// Facebook sign-in is connected, follows its logins and logouts, and its button logs in or out.
+    /// Facebook sign-in is connected, follows its logins and logouts, and its button logs in or out
+    /// (a failed login shows its warning).
     /// </summary>
     public class AccountSettingsDialogMediator : ADialogMediator<AccountSettingsDialogView>
     {
@@ -31,6 +32,9 @@ namespace com.elroria.warlands.account.view.dialog
 
         [Inject]
         public AccountChangeFailureSignal AccountChangeFailureSignal { private get; set; }
+
+        [Inject]
+        public FacebookAccountSwitchFailureSignal FacebookAccountSwitchFailureSignal { private get; set; }
 
         [Inject]
         public FacebookWrapper FacebookWrapper { private get; set; }
@@ -57,6 +61,7 @@ namespace com.elroria.warlands.account.view.dialog
             View.FacebookClicked += OnFacebook;
             AccountLoginChangedSignal.AddListener(UpdateAccount);
             AccountChangeFailureSignal.AddListener(OnAccountChangeFailure);
+            FacebookAccountSwitchFailureSignal.AddListener(View.SetWarning);
             FacebookLoggedInSignal.AddListener(UpdateFacebook);
             FacebookLoggedOutSignal.AddListener(UpdateFacebook);
             UpdateAccount();
@@ -70,6 +75,7 @@ namespace com.elroria.warlands.account.view.dialog
             View.FacebookClicked -= OnFacebook;
             AccountLoginChangedSignal.RemoveListener(UpdateAccount);
             AccountChangeFailureSignal.RemoveListener(OnAccountChangeFailure);
+            FacebookAccountSwitchFailureSignal.RemoveListener(View.SetWarning);
             FacebookLoggedInSignal.RemoveListener(UpdateFacebook);
             FacebookLoggedOutSignal.RemoveListener(UpdateFacebook);
         }
