@@ -165,8 +165,8 @@ namespace Host
 				.SelectMany(name => calls.Where(c => Same(c.Key, name))).Select(c => c.Value).FirstOrDefault();
 			if (call != null)
 			{
-				// A method that a button of the screen calls is tapped through that button: one that is not interactable does nothing.
-				Button button = call.Target == view ? view.GetComponentsInChildren<Button>()
+				// A method that a button of the screen calls is tapped through that button (a shown one first): one that is hidden or not interactable does nothing.
+				Button button = call.Target == view ? view.GetComponentsInChildren<Button>(true).OrderBy(b => !b.gameObject.activeInHierarchy)
 					.FirstOrDefault(b => Enumerable.Range(0, b.onClick.GetPersistentEventCount()).Any(i => b.onClick.GetPersistentMethodName(i) == call.Method.Name)) : null;
 				Debug.Log("tap: " + id + " " + (button != null ? button.name : controlName));
 				if (button != null)

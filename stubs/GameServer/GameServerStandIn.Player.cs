@@ -408,6 +408,7 @@ namespace GameServerStub
                     Name = account.Name ?? string.Empty,
                     Level = account.Level,
                     FactionId = account.ChosenFaction,
+                    FactionChangeCooldown = Seconds(account.FactionChangeEnd),
                     AllianceId = account.Alliance != null ? account.Alliance.Id : -1,
                     HonorLevelId = account.HonorLevelId,
                     FearLevelId = account.FearLevelId

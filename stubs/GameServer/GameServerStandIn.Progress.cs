@@ -263,6 +263,7 @@ namespace GameServerStub
             cheats["factioncooldownreset"] = (session, cheat) =>
             {
                 session.Account.FactionChangeEnd = DateTime.UtcNow;
+                Reply(session, (int)DataMobileCommandType.PlayerInfo, PlayerInfo(session.Account));
                 ReplyCheat(session, cheat, "faction change cooldown reset", null);
             };
         }

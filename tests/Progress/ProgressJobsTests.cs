@@ -9,6 +9,7 @@ using com.elroria.warlands.gameplay.quests.view;
 using com.elroria.warlands.gameplay.specialEvents.pointsEvent;
 using com.elroria.warlands.gameplay.specialEvents.resourceTrader;
 using com.elroria.warlands.gameplay.vip;
+using com.elroria.warlands.network.lohmClient;
 using com.elroria.warlands.privateOfferSystem.enums;
 using com.elroria.warlands.privateOfferSystem.model;
 using com.elroria.warlands.scenes.enums;
@@ -140,7 +141,7 @@ namespace Tests.Progress
 		}
 
 		[Fact]
-		public void AFactionChangeIsSentOnlyOnceConfirmed()
+		public void AFactionChangeIsSentOnlyOnceConfirmedAndAgainOnlyOnceTheCooldownIsReset()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
@@ -161,6 +162,28 @@ namespace Tests.Progress
 				game.RunUntil(() => entities.OwnPlayer.PlayerData.FactionId == (int)FactionEnum.Bear);
 				Assert.Null(Current(game));
 				Assert.True(game.Logged("Tutorial advisor: teaching_welcomeFaction_bear"));
+
+				// A new login during the cooldown: the player's data carries it, so the button stays hidden and a tap on it does nothing.
+				game.Type("pause");
+				game.Get<ILohmClient>().Disconnect(true);
+				game.Type("resume");
+				game.RunUntil(() => game.Log.FindAll(line => line == "Loading screen: Splash hidden").Count == 2);
+				game.Type("ChangeFaction");
+				dialog = Open<ChangeFactionDialogView>(DialogConstants.FactionSelectionDialog);
+				Assert.False(ScreenField<UnityEngine.UI.Button>(dialog, "chooseFaction").gameObject.activeSelf);
+				game.Type("tap FactionSelectionDialog Lion");
+				game.Type("tap FactionSelectionDialog chooseFaction");
+				Assert.Equal(DialogConstants.FactionSelectionDialog, Current(game));
+
+				game.Type("back");
+				game.Type("FactionCooldownReset");
+				game.RunUntil(() => game.Logged("Cheat factionCooldownReset: faction change cooldown reset"));
+				game.Type("ChangeFaction");
+				Assert.True(ScreenField<UnityEngine.UI.Button>(Open<ChangeFactionDialogView>(DialogConstants.FactionSelectionDialog), "chooseFaction").gameObject.activeSelf);
+				game.Type("tap FactionSelectionDialog Lion");
+				game.Type("tap FactionSelectionDialog chooseFaction");
+				game.Type("tap ConfirmationDialog general_yes_button");
+				game.RunUntil(() => entities.OwnPlayer.PlayerData.FactionId == (int)FactionEnum.Lion);
 			}
 		}
 
