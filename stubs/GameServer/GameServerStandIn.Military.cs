@@ -904,7 +904,8 @@ namespace GameServerStub
 
         /// <summary>
         /// The hero arrived: on a battle he joins it, on the context's free outpost he holds it,
-        /// against another target he starts a battle, else he stands there (or is home again).
+        /// against a target whose tile has a battle he joins it as an attack supporter, against
+        /// another target he starts a battle, else he stands there (or is home again).
         /// </summary>
         private void Arrive(Account account, Move move)
         {
@@ -915,12 +916,15 @@ namespace GameServerStub
             place.Y = move.Y;
             place.Status = move.X == account.AreaX && move.Y == account.AreaY ? HeroStatus.IN_HOME_CASTLE : HeroStatus.ON_WORLD_MAP;
             DataBattleContextNetwork context = move.Context;
-            Battle battle = battles.FirstOrDefault(b => b.X == move.X && b.Y == move.Y);
+            // A support walks onto its battle; an attack's battle stands on the target's tile.
+            bool attack = context != null && context.TargetId > 0 && !context.IsSupport;
+            DataHexPointNetwork on = (attack ? TargetPlace(context) : null) ?? Point(move.X, move.Y);
+            Battle battle = battles.FirstOrDefault(b => b.X == on.X && b.Y == on.Y);
             if (ArriveOnMap(account, hero, move.X, move.Y, context != null ? context.TargetId : 0))
             {
                 battle = null;
             }
-            else if (battle != null && context != null && context.IsSupport)
+            else if (battle != null && context != null && (context.IsSupport || attack))
             {
                 bool attacking = battle.Attacker.OwnerId == account.PlayerId;
                 (attacking ? battle.AttackSupporters : battle.DefenseSupporters).Add(hero.Id);

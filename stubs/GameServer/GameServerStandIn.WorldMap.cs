@@ -52,6 +52,9 @@ namespace GameServerStub
 		/// <summary> The alliance id of what belongs to no alliance (a neutral outpost). </summary>
 		public const int NoAlliance = -1;
 
+		/// <summary> The seconds after a relocation within which the castle is not moved again. </summary>
+		public const int RelocationCooldown = 3600;
+
 		/// <summary> An NPC camp, outpost or treasure on a player's map. </summary>
 		public class MapObject
 		{
@@ -83,6 +86,8 @@ namespace GameServerStub
 			public List<MapObject> MapObjects;
 			public Dictionary<int, HeroPlace> HeroPlaces = new Dictionary<int, HeroPlace>();
 			public int TreasuresFound;
+			/// <summary> When the castle may be relocated again. </summary>
+			public DateTime RelocationEnd;
 		}
 
 		partial void AddWorldMapHandlers()
@@ -533,7 +538,8 @@ namespace GameServerStub
 
 		/// <summary>
 		/// Moves the home castle, with the heroes at home, onto a free tile: the castle's and the
-		/// heroes' new places, then the reply with the relocation's cooldown.
+		/// heroes' new places, then the reply with the relocation's cooldown. Within the cooldown it
+		/// is refused (RELOCATION_FAILURE) with the seconds left.
 		/// </summary>
 		private ResponseRelocateAreaNetwork Relocate(Session session, Account account, RequestRelocateAreaNetwork relocate)
 		{
@@ -545,6 +551,18 @@ namespace GameServerStub
 			{
 				return null;
 			}
+			if (DateTime.UtcNow < account.RelocationEnd)
+			{
+				Log("relocation of player " + account.PlayerId + " refused: cooldown, " + Seconds(account.RelocationEnd) + " s left");
+				return new ResponseRelocateAreaNetwork
+				{
+					StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.RELOCATION_FAILURE),
+					AreaId = account.AreaId,
+					Location = Point(account.AreaX, account.AreaY),
+					CooldownDuration = Seconds(account.RelocationEnd)
+				};
+			}
+			account.RelocationEnd = DateTime.UtcNow.AddSeconds(RelocationCooldown);
 			account.AreaX = target.X;
 			account.AreaY = target.Y;
 			foreach (HeroPlace place in account.HeroPlaces.Values)
@@ -571,7 +589,7 @@ namespace GameServerStub
 				StatusCode = Status(DataStatusCodeNetwork.DataStatusCodeType.OK),
 				AreaId = account.AreaId,
 				Location = Point(target.X, target.Y),
-				CooldownDuration = 3600
+				CooldownDuration = RelocationCooldown
 			};
 		}
 	}

@@ -195,6 +195,13 @@ namespace Tests.World
 				game.RunUntil(() => own.Position == new IntVector2(52, 53) && HeroOnMap(game).Position == own.Position);
 				Assert.Contains(own.Identifier, game.Get<WorldMapObjectModel>().GetObjectsInPosition(own.Position));
 				Assert.Null(game.Get<IDialogModelReader>().CurrentDialog);
+
+				// A second relocation within the hour's cooldown is refused: the castle stays, the dialog says so.
+				Touch(game, 54, 53);
+				game.Type("tap WorldMapRingMenuPanel Relocate");
+				game.Type("tap RelocateCastleDialog ConfirmClicked");
+				game.RunUntil(() => game.Logged("showing ConfirmationDialog/" + (int)Gen.Com.Elroria.Warlands.Base.Protocol.Data.DataStatusCodeNetwork.DataStatusCodeType.RELOCATION_FAILURE));
+				Assert.Equal(new IntVector2(52, 53), own.Position);
 			}
 		}
 
@@ -230,18 +237,23 @@ namespace Tests.World
 				Assert.Equal(5010, Assert.Single(asked).DefEntityId);
 				Assert.Equal(Hero, asked[0].AttHeroId);
 
-				// The assault: the hero walks beside the camp; his battle starts on the camp's tile when he
-				// arrives, and leaves the map when it is fought, with its loot.
+				// The assault with the second hero added: both walk beside the camp; the battle starts on the
+				// camp's tile when the first arrives, the second joins it, and it leaves the map when it is
+				// fought, with loot for each.
 				var battles = game.Get<com.elroria.warlands.gameplay.battles.BattleModel>();
+				game.Type("tap BattleSetupDialog AddHeroes");
+				game.Type("tap BattleHeroDialog Choose 2");
+				game.Type("tap BattleHeroDialog Confirm");
 				game.Type("tap BattleSetupDialog Assault");
 				// The hero's update and his battle come as two messages.
-				int fought = 0;
-				game.RunUntil(() => HeroOnMap(game).IsInBattle && battles.IsHeroInBattle(Hero, out fought), 20000);
+				int fought = 0, joined = 0;
+				game.RunUntil(() => HeroOnMap(game).IsInBattle && battles.IsHeroInBattle(Hero, out fought) && battles.IsHeroInBattle(2011, out joined), 20000);
+				Assert.Equal(fought, joined);
 				Assert.Equal(new IntVector2(47, 52), HeroOnMap(game).Position);
 				bool popped = false;
 				game.Get<com.elroria.warlands.gameplay.lootBubbles.signals.LootBubblePoppedByClickingSignal>().AddListener(() => popped = true);
 				game.Type("SkipPrep 47 52");
-				game.RunUntil(() => !battles.BattleExistsInModel(fought) && game.Logged("LootBubbleNetworkResponseCommand"));
+				game.RunUntil(() => !battles.BattleExistsInModel(fought) && game.Log.Count(line => line.Contains("LootBubbleNetworkResponseCommand")) == 2);
 				// The loot comes as a bubble over the hero's figure on the map, popped by a tap.
 				game.Type("tap LootBubblePanel Bubble");
 				Assert.True(popped);
