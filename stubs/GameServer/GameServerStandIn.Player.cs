@@ -1,5 +1,5 @@
 // Stand-in for the game server, the player's part: each account's state (the player's values, the
-// home area with its buildings and units, two heroes, the alliance, a mail, a quest, a time mission,
+// home area with its buildings and units, two heroes, the alliance, a mail, a quest, two time missions,
 // a private offer and a special event), what login sends of it, the player info and area replies,
 // and the cheats that give or set items. Ids are the balancing ids of src/Resources/ItemsXml.json.
 using System;
@@ -60,6 +60,8 @@ namespace GameServerStub
         public const int BuildFarmQuest = 108100001;
         public const int DailyTimeMission = 127100001;
         public const int DailyTimeMissionRewards = 127200001;
+        public const int ShortDailyTimeMission = 127100002;
+        public const int ShortDailyTimeMissionRewards = 127200002;
         public const int PointsEventComponent = 131100001;
         public const int HorizontalExpansion = 102500021;
         public const int VerticalExpansion = 102500023;
@@ -293,15 +295,19 @@ namespace GameServerStub
                 State = new DataQuestStateNetwork { Value = DataQuestStateNetwork.DataQuestStateType.STARTED },
                 Amount = 1
             });
-            account.TimeMissions.Add(new DataITimeMissionViewNetwork
+            int[,] missions = { { DailyTimeMission, DailyTimeMissionRewards, 3600 }, { ShortDailyTimeMission, ShortDailyTimeMissionRewards, 1800 } };
+            for (int i = 0; i < missions.GetLength(0); i++)
             {
-                MissionId = 1,
-                Status = new DataMissionStatusNetwork { Value = DataMissionStatusNetwork.DataMissionStatusType.ACCEPTABLE },
-                ComponentId = DailyTimeMission,
-                RewardSetId = DailyTimeMissionRewards,
-                Duration = 3600,
-                RemainingTime = 3600
-            });
+                account.TimeMissions.Add(new DataITimeMissionViewNetwork
+                {
+                    MissionId = i + 1,
+                    Status = new DataMissionStatusNetwork { Value = DataMissionStatusNetwork.DataMissionStatusType.ACCEPTABLE },
+                    ComponentId = missions[i, 0],
+                    RewardSetId = missions[i, 1],
+                    Duration = missions[i, 2],
+                    RemainingTime = missions[i, 2]
+                });
+            }
             account.PrivateOffers.Add(new DataIPrivateOfferInfoNetwork
             {
                 QuestId = 5001,

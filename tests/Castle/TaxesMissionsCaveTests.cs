@@ -4,6 +4,7 @@ using com.elroria.warlands.gameplay.rewards.components;
 using com.elroria.warlands.gameplay.rewards.view;
 using com.elroria.warlands.gameplay.timeMissions;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using MissionStatus = Gen.Com.Elroria.Warlands.Base.Data.Quest.DataMissionStatusNetwork.DataMissionStatusType;
 
@@ -25,28 +26,40 @@ namespace Tests.Castle
 		}
 
 		/// <summary>
-		/// The mission camp's bubble opens the missions dialog, its daily tile the list of daily
-		/// missions; the first line starts the stand-in's mission, then skips it in progress (a
-		/// mission in progress is not collected), then collects it: its rewards arrive and the
-		/// reward dialog shows them.
+		/// The mission camp's bubble opens the missions dialog, its daily tile the list of the
+		/// stand-in's two daily missions (collectable first, then in progress, then to start); each
+		/// line acts on its own mission: the second is started, skipped (a mission in progress is
+		/// not collected) and collected while the first runs, then the first: each gives the rewards
+		/// of its own reward set and the reward dialog shows them.
 		/// </summary>
 		[Fact]
-		public void TheMissionListStartsSkipsAndCollectsAMission()
+		public void TheMissionListStartsSkipsAndCollectsTwoMissions()
 		{
 			using (GameSession game = GameSession.StartInCastle())
 			{
 				TimeMissionsModel missions = game.Get<TimeMissionsModel>();
+				System.Func<string> list = () => Object.FindObjectOfType<TimeMissionListDialogView>().GetComponentsInChildren<Text>().Single(t => t.name == "missionsText").text;
 				Castle.Shown(game, "tap TimeMissionStatusPanel BubbleClicked", "showing TimeMissionDialog");
 				Castle.Shown(game, "tap TimeMissionDialog dailyAdventureCategory", "showing TimeMissionListDialog");
+				Assert.Equal("1 ACCEPTABLE\n2 ACCEPTABLE", list());
 				Castle.Served(game, "tap TimeMissionListDialog Mission 0", "castle: mission 1 IN_PROGRESS");
-				Assert.Single(missions.GetTimeMissionsByStatusAndCategory(MissionStatus.IN_PROGRESS, TimeMissionCategory.Daily));
-				Castle.Served(game, "tap TimeMissionListDialog Mission 0", "castle: mission 1 COLLECTABLE");
-				Assert.Single(missions.GetTimeMissionsByStatusAndCategory(MissionStatus.COLLECTABLE, TimeMissionCategory.Daily));
+				Castle.Served(game, "tap TimeMissionListDialog Mission 1", "castle: mission 2 IN_PROGRESS");
+				Assert.Equal("1 IN_PROGRESS\n2 IN_PROGRESS", list());
+				Castle.Served(game, "tap TimeMissionListDialog Mission 1", "castle: mission 2 COLLECTABLE");
+				Assert.Equal("2 COLLECTABLE\n1 IN_PROGRESS", list());
 
 				int coins = game.Get<IGameEntityModelReader>().OwnPlayer.GetIntValue(101100001);
 				Castle.Shown(game, "tap TimeMissionListDialog Mission 0", "showing RewardDialog");
+				Assert.Equal(MissionStatus.FINISHED, missions.GetTimeMission(2).Status);
+				Assert.Equal(coins + 150, game.Get<IGameEntityModelReader>().OwnPlayer.GetIntValue(101100001));
+				Assert.Equal(new[] { 101100001, 101100004 }, Object.FindObjectOfType<RewardDialogView>().GetComponentsInChildren<GenericRewardComponent>().Select(r => r.CalloutXmlID).Where(id => id != 0));
+				game.Type("tap RewardDialog Collect");
+				Assert.Equal("1 IN_PROGRESS", list());
+
+				Castle.Served(game, "tap TimeMissionListDialog Mission 0", "castle: mission 1 COLLECTABLE");
+				Castle.Shown(game, "tap TimeMissionListDialog Mission 0", "showing RewardDialog");
 				Assert.Equal(MissionStatus.FINISHED, missions.GetTimeMission(1).Status);
-				Assert.Equal(coins + 300, game.Get<IGameEntityModelReader>().OwnPlayer.GetIntValue(101100001));
+				Assert.Equal(coins + 450, game.Get<IGameEntityModelReader>().OwnPlayer.GetIntValue(101100001));
 				Assert.Equal(new[] { 101100001, 101100003 }, Object.FindObjectOfType<RewardDialogView>().GetComponentsInChildren<GenericRewardComponent>().Select(r => r.CalloutXmlID).Where(id => id != 0));
 			}
 		}

@@ -106,7 +106,7 @@ namespace Tests.Data
 			{
 				Assert.Single(game.Get<MessagesModel>().GetFilteredMessages(DataMailBoxTypeNetwork.DataMailBoxTypeType.BOX_TYPE_IN));
 				Assert.NotNull(game.Get<QuestModel>().GetQuest(GameServerStandIn.BuildFarmQuest));
-				Assert.Equal(1, game.Get<TimeMissionsModel>().CountTimeMissionsByCategory(TimeMissionCategory.Daily));
+				Assert.Equal(2, game.Get<TimeMissionsModel>().CountTimeMissionsByCategory(TimeMissionCategory.Daily));
 				Assert.Equal(1, game.Get<PrivateOfferModel>().Count);
 				Assert.NotNull(game.Get<SpecialEventModel>()[DataSpecialEventNetwork.DataSpecialEventType.POINTS_EVENT_DAILY]);
 			}
