@@ -64,9 +64,9 @@ namespace Assets.Source.com.elroria.warlands.gameplay.player.view
         {
             if (disable)
             {
-                // A fresh ColorBlock leaves every state colour but normal at its default value, so
+                // A copy of the current ColorBlock keeps every state colour but normal as it is, so
                 // only the normal state takes the disabled colour.
-                ColorBlock colorBlock = new ColorBlock();
+                ColorBlock colorBlock = goToLocationButton.colors;
                 colorBlock.normalColor = goToLocationButton.colors.disabledColor;
                 goToLocationButton.colors = colorBlock;
             }
