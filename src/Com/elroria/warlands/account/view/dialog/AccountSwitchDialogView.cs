@@ -129,7 +129,8 @@ namespace com.elroria.warlands.account.view.dialog
             }
             else
             {
-                // Fallback path does not activate the warning object, unlike the enum overload.
+                // Fallback path activates the warning object, like the enum overload.
+                warningText.gameObject.SetActive(true);
                 warningText.SetLocalizedText(ErrorHelper.ConvertConstantToTextId(errorType.ToString()));
             }
         }
