@@ -164,9 +164,9 @@ namespace com.elroria.warlands.assetprovider
             }
             else
             {
-                // Add is only reached when the old entry is missing or destroyed. A destroyed
-                // entry still holds its key, so Add would throw for it.
-                loadedAssets.Add(assetId, asset);
+                // This is only reached when the old entry is missing or destroyed. A destroyed
+                // entry still holds its key, so the indexer replaces it.
+                loadedAssets[assetId] = asset;
             }
 
             // Listeners fire on every delivery, including a repeat delivery for an id that was
