@@ -217,6 +217,7 @@ namespace com.elroria.warlands.buildings
 		private void ResetFadeAndShow(float yPosition)
 		{
 			this.isFadingOut = false;
+			this.remaingSecondsText.gameObject.SetActive(true);
 			CanvasGroup component = base.GetComponent<CanvasGroup>();
 			component.alpha = 1f;
 			RectTransform rectTransform = base.transform as RectTransform;
