@@ -137,9 +137,14 @@ namespace com.elroria.warlands.commons
 
         protected void StopDeceleration(Gesture gesture)
         {
+            bool wasDecelerating = IsDecelerating;
             DeceleratedSpeed = Vector3.zero;
             IsDecelerating = false;
             isSwiping = false;
+            if (wasDecelerating)
+            {
+                OnCameraMovementStopped();
+            }
         }
 
         protected virtual void OnSwipe(Gesture gesture)
