@@ -38,7 +38,7 @@ namespace com.elroria.warlands.environment.path.factory
                 string value = (string) property.GetValue(data, null);
                 Regex replaceRegex = new Regex(@"\{\s*" + key + @"\s*\}");
 
-                pathPattern = replaceRegex.Replace(pathPattern, value);
+                pathPattern = replaceRegex.Replace(pathPattern, value ?? string.Empty);
             }
 
             return pathPattern;
