@@ -336,6 +336,12 @@ namespace com.elroria.warlands.facebook.account
                     GameServerNetworkConfigModel.SelectedInstanceVO = connectionHandler.Server;
                     Cleanup(false);
                 }
+                else
+                {
+                    FacebookAccountSwitchFailureSignal.Dispatch(AccountChangeErrorLocaType.FBMappingError);
+                    FacebookWrapper.Logout();
+                    Cleanup(true);
+                }
             }
         }
 
