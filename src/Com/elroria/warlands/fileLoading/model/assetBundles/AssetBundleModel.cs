@@ -43,13 +43,14 @@ namespace com.elroria.warlands.fileLoading.model.assetBundles
 		/// </summary>
 		public void LoadAssetBundle(string bundle, Action<FileResponseVO> callback = null)
 		{
-			if (assetBundleLoadCallbacks.ContainsKey(bundle) && callback != null)
+			if (assetBundleLoadCallbacks.ContainsKey(bundle))
 			{
-				assetBundleLoadCallbacks[bundle].Add(callback);
+				if (callback != null)
+					assetBundleLoadCallbacks[bundle].Add(callback);
 				return;
 			}
-			// Dictionary.Add throws if the bundle already has a waiter list, so a repeated request
-			// without a callback, made while the first fetch is pending, throws here.
+			// A repeated request without a callback, made while the first fetch is pending, is
+			// already covered by that fetch.
 			assetBundleLoadCallbacks.Add(bundle, new List<Action<FileResponseVO>>());
 
 			// Bundle fetches always go out at High priority with caching disabled.
@@ -71,12 +72,17 @@ namespace com.elroria.warlands.fileLoading.model.assetBundles
 				if (unloadDependecies)
 				{
 					// Dependencies come from the platform manifest, so this needs the manifest to
-					// be loaded. Each dependency is indexed directly, which throws
-					// KeyNotFoundException if it is not currently loaded.
+					// be loaded. Each dependency is resolved to its quality variant and skipped if
+					// it is not currently loaded.
 					foreach (var dependedAssetBundle in platformManifest.GetAllDependencies(bundleName))
 					{
-						assetBundles[dependedAssetBundle].Unload(destroyLoadedAssets);
-						assetBundles.Remove(dependedAssetBundle);
+						var dependency = CheckBundleQualityVariance(dependedAssetBundle);
+						AssetBundle dependedBundle;
+						if (assetBundles.TryGetValue(dependency, out dependedBundle))
+						{
+							dependedBundle.Unload(destroyLoadedAssets);
+							assetBundles.Remove(dependency);
+						}
 					}
 				}
 			}
@@ -84,11 +90,13 @@ namespace com.elroria.warlands.fileLoading.model.assetBundles
 
 		/// <summary>
 		/// Handles the fetch result. A fresh bundle is stored. A null bundle for a name already
-		/// held is answered with the stored copy, and a null bundle for an unknown name is dropped
-		/// without calling anyone.
+		/// held is answered with the stored copy, and a null bundle for an unknown name is passed
+		/// on to the requestor and all waiters.
 		/// </summary>
 		private void AssetBundleFirstTimeLoaded(string bundle, Action<FileResponseVO> callback, FileResponseVO responseVO)
 		{
+			if (callback == null)
+				callback = (vo) => { };
 			var assetBundle = responseVO.AssetBundle;
 
 			if (assetBundle != null)
@@ -103,8 +111,8 @@ namespace com.elroria.warlands.fileLoading.model.assetBundles
 					GGLog.LogError(extLog, LogMessageType.FileLoading);
 				}
 
-				// Waiters are notified only through a path that has a non-null callback. Without
-				// one, the waiter list for this bundle is left in place.
+				// A missing callback was replaced by an empty one above, so queued waiters are
+				// always notified.
 				if (callback != null)
 				{
 					if (platformManifest != null)
@@ -150,6 +158,10 @@ namespace com.elroria.warlands.fileLoading.model.assetBundles
 						DispatchResponseToAssetBundleLoad(bundle, callback, responseVO);
 					}
 				}
+			}
+			else
+			{
+				DispatchResponseToAssetBundleLoad(bundle, callback, responseVO);
 			}
 		}
 
