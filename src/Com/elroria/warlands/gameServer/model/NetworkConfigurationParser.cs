@@ -29,9 +29,8 @@ namespace com.elroria.warlands.gameServer.model
             vo.ServerInstances = new List<ServerInstanceVO>();
             ServerInstanceVO instance;
             JToken token;
-            // An sbyte counter only reaches 127, so this loop is tied to arrays of at most 127
-            // entries.
-            for (sbyte i = 0; i < jsonArray.Count; i++)
+            // An int counter covers every entry of the array.
+            for (int i = 0; i < jsonArray.Count; i++)
             {
                 token = jsonArray[(int)i];
                 instance = new ServerInstanceVO();
