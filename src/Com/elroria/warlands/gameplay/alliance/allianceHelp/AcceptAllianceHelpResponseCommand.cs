@@ -28,9 +28,14 @@ namespace com.elroria.warlands.gameplay.alliance.allianceHelp
                 int playerId = GameEntityModelReader.OwnPlayer.PlayerData.PlayerId;
 
                 // Returns null if the HelpId is not in the model, for example before the first
-                // full update, and the assignment below would then throw.
+                // full update; such a reply is skipped.
                 AllianceHelpVO helpVO = AllianceHelpModel
                     .GetAllianceHelpByHelpId(MessageObject.AllianceHelpView.HelpId);
+
+                if (helpVO == null)
+                {
+                    return;
+                }
 
                 helpVO.HelpingMembers = MessageObject.AllianceHelpView.HelpingMembers;
                 helpVO.HelpAllowed = helpVO.HelpingMembers.IndexOf(playerId) == -1;
