@@ -80,6 +80,11 @@ namespace com.elroria.warlands.gameplay.alliance.view
             View.TechTreeLoaded -= OnTechTreeLoaded;
             ResearchUpdatedSignal.RemoveListener(HandleResearchUpdatedSignal);
 
+            if (View.TechTreeComponent == null)
+            {
+                return;
+            }
+
             View.TechTreeComponent.UpgradeItemInfoClickedEvent -= OnUpgradeItemInfoClickedEvent;
             View.TechTreeComponent.UpgradeItemClickedEvent -= OnUpgradeItemClickedEvent;
             View.TechTreeComponent.UpgradeItemInfoButtonClickedEvent -= OnUpgradeItemInfoButtonClickedEvent;
