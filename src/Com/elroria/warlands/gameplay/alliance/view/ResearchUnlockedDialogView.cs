@@ -273,9 +273,8 @@ namespace com.elroria.warlands.gameplay.alliance.view
             // The shown duration is divided by the speed bonus, e.g. 3600 s with a bonus of 2
             // shows one hour.
             researchTimerText.text = Localize.Duration(researchVO.GetNextLevel().ResearchDuration / ResearchSpeedBonus, LocalizeDurationOptions.Short);
-            // The skip cost is computed from the next level's duration, while the timer text above
-            // uses the bonus-divided value.
-            var skipCost = com.elroria.warlands.shared.formulas.XmlFormulaImpl.buildingsHcSkipCost(researchVO.GetNextLevel().ResearchDuration, SkipHcCostBuildings, FreeskipBuildingTime);
+            // The skip cost is computed from the same bonus-divided duration as the timer text above.
+            var skipCost = com.elroria.warlands.shared.formulas.XmlFormulaImpl.buildingsHcSkipCost(researchVO.GetNextLevel().ResearchDuration / ResearchSpeedBonus, SkipHcCostBuildings, FreeskipBuildingTime);
             skipCost += resourceSkipGemsCost;
             instantGemsAmountText.Hashtable = new System.Collections.Hashtable()
             {
