@@ -101,19 +101,26 @@ namespace com.elroria.warlands.gameplay.alliance.view
         }
 
         /// <summary>
-        /// OnDisable assumes Resource was set before the component is disabled. Unlike OnEnable, it
-        /// has no null check.
+        /// OnDisable does nothing when Resource was never set, like OnEnable.
         /// </summary>
         private void OnDisable()
         {
+            if (this.resource == null)
+            {
+                return;
+            }
+
             this.resource.SourceStockItem.ValueChanged -= OnValuesChanged;
             this.resource.DestinationStockItem.ValueChanged -= OnValuesChanged;
         }
 
         private void OnDestroy()
         {
-            this.resource.SourceStockItem.ValueChanged -= OnValuesChanged;
-            this.resource.DestinationStockItem.ValueChanged -= OnValuesChanged;
+            if (this.resource != null)
+            {
+                this.resource.SourceStockItem.ValueChanged -= OnValuesChanged;
+                this.resource.DestinationStockItem.ValueChanged -= OnValuesChanged;
+            }
             this.resourceAmountSlider.onValueChanged.RemoveListener(OnSliderChanged);
         }
 
@@ -158,7 +165,7 @@ namespace com.elroria.warlands.gameplay.alliance.view
             // slider and input are not re-enabled.
             if (this.resource.DestinationStockCapacity == 0)
             {
-                this.rangeOfValues = amountTotal;
+                this.rangeOfValues = this.resource.SourceStockItem.CurrentIntValue;
                 return amountTotal;
             }
 
@@ -226,8 +233,7 @@ namespace com.elroria.warlands.gameplay.alliance.view
         }
         /// <summary>
         /// Called from the input field's UI event. Text that does not parse leaves newValue at 0.
-        /// The value is capped to rangeOfValues only when the range is positive, so with a range of
-        /// 0 the slider's own maximum does the clamping.
+        /// The value is clamped to between 0 and rangeOfValues.
         /// </summary>
         public void UI_OnInputFieldChanged()
         {
@@ -238,14 +244,14 @@ namespace com.elroria.warlands.gameplay.alliance.view
                 int.TryParse(inputFieldValue, out newValue);
             }
 
-            if (this.rangeOfValues > 0 && newValue > this.rangeOfValues)
+            if (newValue > this.rangeOfValues || newValue < 0)
             {
-                newValue = this.rangeOfValues;
+                newValue = Mathf.Clamp(newValue, 0, this.rangeOfValues);
                 this.chosenAmountInputField.text = newValue.ToString();
             }
 
             // Setting the slider may call OnSliderChanged, which fires the event as well. The
-            // explicit update below fires it again with the uncapped-by-slider newValue.
+            // explicit update below fires it again with the same newValue.
             this.resourceAmountSlider.value = newValue;
 
             this.UpdateResouceValue(newValue);
