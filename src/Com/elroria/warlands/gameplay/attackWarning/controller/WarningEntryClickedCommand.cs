@@ -31,7 +31,9 @@ namespace com.elroria.warlands.gameplay.attackWarning.controller {
             BattleModel.TryGetBattleVoById(BattleId, out battleVO);
             // The dialog is closed before the map jump is requested.
             CloseDialogSignal.Dispatch(new ScreenIdentifier("AttackWarningDialog", "Default"));
-            GoToWorldmapPositionSignal.Dispatch(battleVO.Coordinate.Position, battleVO.KindgomType);
+            if (battleVO != null) {
+                GoToWorldmapPositionSignal.Dispatch(battleVO.Coordinate.Position, battleVO.KindgomType);
+            }
         }
     }
 }
