@@ -36,6 +36,7 @@ namespace com.elroria.warlands.gameplay.balancing.vos.itemsXml.buildings
 		/// AvaibleInKingdomIdsParse. If you assign it directly, the attribute written on the next
 		/// serialize changes too.
 		/// </summary>
+		[XmlIgnore]
 		public List<int> AvailableInKingdomIds = new List<int>();
 
 		[XmlElement("buff")]
