@@ -213,6 +213,7 @@ namespace com.elroria.warlands.gameplay.battles
         /// </summary>
         public void UI_OnConfirm()
         {
+            selectedHeroesIds.Clear();
             foreach (KeyValuePair<int, BattleHeroListItemComponent> item in heroComponentsDictionary)
             {
                 if (item.Value.HeroToggle.isOn)
