@@ -50,7 +50,7 @@ namespace com.elroria.warlands.gameplay.battles
         {
             UpdateBattleInformationSignal.AddListener(UpdateBattleInformation);
             BattleEndedSignal.AddListener(BattleEnded);
-            BattleStartedSignal.AddListener(GenerateBattleItem);
+            BattleStartedSignal.AddListener(OnBattleStarted);
 
             GenerateBattlesList();
         }
@@ -63,7 +63,16 @@ namespace com.elroria.warlands.gameplay.battles
         {
             UpdateBattleInformationSignal.RemoveListener(UpdateBattleInformation);
             BattleEndedSignal.RemoveListener(BattleEnded);
-            BattleStartedSignal.RemoveListener(GenerateBattleItem);
+            BattleStartedSignal.RemoveListener(OnBattleStarted);
+        }
+
+        private void OnBattleStarted(int battleID)
+        {
+            List<BattleVO> battles = BattleModel.GetListOfBattleOnPosition(new Coordinate(Properties.SelectedPosition, GameEntityModelReader.CurrentKingdomType));
+            if (battles.Exists(b => b.BattleId == battleID))
+            {
+                GenerateBattleItem(battleID);
+            }
         }
 
         private void GenerateBattlesList()
