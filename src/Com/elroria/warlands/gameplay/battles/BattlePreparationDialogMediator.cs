@@ -187,8 +187,8 @@ namespace com.elroria.warlands.gameplay.battles
 					for (int i = 0; i < CurrentProperties.HeroIds.Count; i++)
 					{
 						// HeroIds is changed inside this loop by RemoveHeroFromList. After a
-						// removal followed by continue, the next hero moves into index i and is
-						// skipped on this pass.
+						// removal followed by continue, i is stepped back so the next hero, now
+						// at index i, is still checked on this pass.
 						int heroId = CurrentProperties.HeroIds[i];
                     
 						// The main attacker and defender stay in the list but add no bonus power,
@@ -223,6 +223,7 @@ namespace com.elroria.warlands.gameplay.battles
 						if (HeroAlreadyInTheBattle(battleVO, heroId))
 						{
 							RemoveHeroFromList(heroId);
+							i--;
 							continue;
 						}
 
