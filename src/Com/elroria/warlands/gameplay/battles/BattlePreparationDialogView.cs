@@ -181,7 +181,7 @@ namespace com.elroria.warlands.gameplay.battles
 
             // Listeners are added again at the end of this method. Clearing tool listeners first
             // keeps a repeated setup on the same item from firing tool changes twice; the player
-            // info and buy booster listeners are not cleared here.
+            // info and buy booster listeners are removed just before they are added again.
             listItem.RemoveAllToolListeners();
             listItem.SetPlayerName(participant.PlayerName);
 
@@ -220,7 +220,9 @@ namespace com.elroria.warlands.gameplay.battles
             listItem.SetHighlight(isAlllied);
 
             listItem.OnToolsChanged += UI_OnUnitBoostersChange;
+            listItem.OnPlayerInfo -= UI_PlayerInfoClicked;
             listItem.OnPlayerInfo += UI_PlayerInfoClicked;
+            listItem.OnBuyBoostersButtonClicked -= UI_BuyUnitBoostersClicked;
             listItem.OnBuyBoostersButtonClicked += UI_BuyUnitBoostersClicked;
         }
         public void SetupPowerBalance(int attackPower, int defensePower)
