@@ -36,9 +36,9 @@ namespace com.elroria.warlands.gameplay.gameEntity.controller
             bool sameToken = tokenCompareResult == 0;
             bool newTokenOlder = tokenCompareResult < 0;
 
-            // When the new token is newer than or equal to the old one, the old parent is reset,
+            // When the new token is newer than the old one, the old parent is reset,
             // disposed and dropped from the model. Otherwise only the link to this child is cut.
-            if ((newTokenNewer || sameToken) && oldParentEntity != null)
+            if (newTokenNewer && oldParentEntity != null)
             {
                 oldParentEntity.Reset();
                 oldParentEntity.Dispose();
