@@ -256,7 +256,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.model
             for (int i = 0; i < player.AreaIds.Count; i++)
             {
                 AreaEntity area = GetArea(player.AreaIds[i]);
-                if (area.MapId == kingdomId)
+                if (area != null && area.MapId == kingdomId)
                 {
                     return area;
                 }
@@ -266,7 +266,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.model
         }
 
         /// <summary>
-        /// One entry per area id in the player's AreaIds, so a kingdom is unlocked once the player
+        /// One entry per loaded area in the player's AreaIds, so a kingdom is unlocked once the player
         /// has an area in it.
         /// </summary>
         public List<KingdomType> GetUnlockedKingdomTypes(PlayerEntity player = null)
@@ -277,7 +277,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.model
             for (int i = 0; i < player.AreaIds.Count; i++)
             {
                 AreaEntity area = GetArea(player.AreaIds[i]);
-                kingdoms.Add(area.KingdomType);
+                if (area != null) { kingdoms.Add(area.KingdomType); }
             }
 
             return kingdoms;
