@@ -160,21 +160,22 @@ namespace com.elroria.warlands.gameplay.heroes
 			// it.
 			assignItemsList.Add(itemID, assignItem);
 
+			assignItem.TransferedOverEvent += ItemDragged;
+			assignItem.SelectedEvent += ItemSelectedEvent;
+			assignItem.StartedDraggingEvent += StartedDraggingEvent;
+			assignItem.DraggedOntoAGameObjectEvent += OnItemDragged;
+			assignItem.InfoRequestEvent += OpenItemInfoEvent;
+
 			//Move the item to an empty slot
 			UIDragSlot freeSlot = placement == AssignmentItemViewPlacement.Castle ? ReturnAvailableSlot(castleSlots) : ReturnAvailableSlot(heroSlots);
-			// Event handlers are only attached when the item gets a slot.
+			// Without a slot the item stays hidden until a later call finds one for it.
 			if (freeSlot != null)
 			{
 				assignItem.OccupySlot(freeSlot);
-				assignItem.TransferedOverEvent += ItemDragged;
-				assignItem.SelectedEvent += ItemSelectedEvent;
-				assignItem.StartedDraggingEvent += StartedDraggingEvent;
-				assignItem.DraggedOntoAGameObjectEvent += OnItemDragged;
-				assignItem.InfoRequestEvent += OpenItemInfoEvent;
 			}
 			else
 			{
-				GameObject.Destroy(assignItem);
+				assignItem.gameObject.SetActive(false);
 			}
 		}
 
