@@ -133,9 +133,14 @@ namespace com.elroria.warlands.gameplay.heroes
 
 		private void OnUnitInfoButtonClick(int itemID, MilitaryType itemType)
 		{
-			// GetUnitInfo can return null when the player has no level entry for the unit, and
-			// reading Id would then throw.
-			OpenDialogVO openDialogVO = new OpenDialogVO(ScreenIdentifierCreator.MilitaryInfoDialog(itemID), new MilitaryInfoDialogPropertiesVO(itemType, itemID, this.GetUnitInfo(this.BalancingXmlModel.GetItemVO<IUnitItemXmlNodeVo>(itemID)).Id));
+			// GetUnitInfo can return null when the player has no level entry for the unit; no
+			// dialog is opened then.
+			IUnitLevelItemXmlNodeVo unitLevel = this.GetUnitInfo(this.BalancingXmlModel.GetItemVO<IUnitItemXmlNodeVo>(itemID));
+			if (unitLevel == null)
+			{
+				return;
+			}
+			OpenDialogVO openDialogVO = new OpenDialogVO(ScreenIdentifierCreator.MilitaryInfoDialog(itemID), new MilitaryInfoDialogPropertiesVO(itemType, itemID, unitLevel.Id));
 			this.OpenDialogSignal.Dispatch(openDialogVO, DialogPriority.ForceForeground);
 		}
 
@@ -226,6 +231,10 @@ namespace com.elroria.warlands.gameplay.heroes
 		{
 			IUnitItemXmlNodeVo itemVO = this.BalancingXmlModel.GetItemVO<IUnitItemXmlNodeVo>(itemID);
 			IUnitLevelItemXmlNodeVo unitInfo = this.GetUnitInfo(itemVO);
+			if (unitInfo == null)
+			{
+				return;
+			}
 			Sprite sprite = Singleton<SpriteProvider>.Instance.GetSprite(itemID);
 			int intValue = this.GameEntityModelReader.OwnActiveArea.GetIntValue(itemID);
 			// GetHero(heroId) is not null-checked here, so heroId must belong to an existing hero.
