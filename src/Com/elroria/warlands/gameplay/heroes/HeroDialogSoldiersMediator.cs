@@ -106,7 +106,7 @@ namespace com.elroria.warlands.gameplay.heroes
 			SoldierItemXmlNodeVo itemVO2 = this.BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(soldierIdB);
 			if (itemVO.Name.Equals("militia"))
 			{
-				return -1;
+				return itemVO2.Name.Equals("militia") ? 0 : -1;
 			}
 			if (itemVO2.Name.Equals("militia"))
 			{
