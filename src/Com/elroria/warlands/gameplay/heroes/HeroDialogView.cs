@@ -917,7 +917,7 @@ namespace com.elroria.warlands.gameplay.heroes
 
     private void UpdateCurrentSkinIndicator()
     {
-        currentSkinIndicatorGO.SetActive(SelectedSkin.Id == currentSkin.Id);
+        currentSkinIndicatorGO.SetActive(currentSkin != null && SelectedSkin.Id == currentSkin.Id);
     }
 
     private void UpdateLockedSkinIndicator()
