@@ -303,9 +303,8 @@ namespace com.elroria.warlands.gameplay.heroes
                 HeroComponent heroComp = HeroSkinController.GetHeroComponent(heroVo);
                 if (heroComp != null)
                 {
-                    // Freezes at this controller's transform position, not at the hero component's
-                    // own position.
-                    heroComp.Movement.FreezeMovement(transform.position);
+                    // Freezes at the hero component's own transform position.
+                    heroComp.Movement.FreezeMovement(heroComp.transform.position);
                 }
             }
         }
