@@ -54,7 +54,8 @@ namespace com.elroria.warlands.gameplay.hud.view.ProductionPanel
 					productionItemVO = GetBuildingItem(reader);
 					// Only building rows swap their paid skip icon; when the player owns any
 					// minute-skip item, that icon replaces the gems icon.
-					ChangeSkipIconForMinuteSkips(productionItemVO);
+					if (productionItemVO != null)
+						ChangeSkipIconForMinuteSkips(productionItemVO);
 					break;
 
 				case ProgressTrackingType.RecruitSoldier:
@@ -151,17 +152,18 @@ namespace com.elroria.warlands.gameplay.hud.view.ProductionPanel
 
 		/// <summary>
 		/// Help is offered only while the remaining time is above the free-skip threshold and no
-		/// help entry exists yet for this player, alliance, area and building. This reads
-		/// ActiveArea, while GetBuildingItem reads the track's kingdom area.
+		/// help entry exists yet for this player, alliance, area and building. Like
+		/// GetBuildingItem, this reads the track's kingdom area.
 		/// </summary>
 		private bool IsAllianceHelpAllowed(IProgressTrackingVOReader track)
 		{
-			int maxSecondsForOwnSkip = GameEntityModelReader.ActiveArea.GetIntValue(101100064);
+			var area = GameEntityModelReader.GetAreaForKingdomOrCurrent(track.KingdomType);
+			int maxSecondsForOwnSkip = area.GetIntValue(101100064);
 			if(GameEntityModelReader.OwnAlliance != null)
 			{
-				int buildingXmlID = GameEntityModelReader.ActiveArea.GetBuildingUnderConstruction().XmlID;
+				int buildingXmlID = area.GetBuildingUnderConstruction().XmlID;
 				int allianceId = GameEntityModelReader.OwnAlliance.GameEntityToken.EntityId;
-				int areaId = GameEntityModelReader.ActiveArea.GameEntityToken.EntityId;
+				int areaId = area.GameEntityToken.EntityId;
 				int playerId = this.GameEntityModelReader.OwnPlayer.PlayerData.PlayerId;
 				if (track.RemainingSeconds > maxSecondsForOwnSkip && AllianceHelpModel.GetAllianceHelpVO(playerId, allianceId, areaId, buildingXmlID) == null)
 				{
