@@ -83,8 +83,8 @@ namespace com.elroria.warlands.gameplay.location.components.camera
             var prevPos = transform.position;
             var dampedPos = Vector3.SmoothDamp(transform.position, targetPos, ref velocity, moveToTime);
 
-            // If you reached the target position
-            if (Vector3.Distance(transform.position, targetPos) < Vector3.Distance(transform.position, dampedPos))
+            // The target counts as reached once a damped step brings the camera no closer to it
+            if (Vector3.Distance(dampedPos, targetPos) >= Vector3.Distance(transform.position, targetPos))
             {
                 SetPosition(targetPos);
                 targetPos = Vector3.zero;
