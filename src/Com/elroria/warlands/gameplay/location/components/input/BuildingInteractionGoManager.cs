@@ -33,7 +33,7 @@ namespace com.elroria.warlands.gameplay.location.components.input
 		/// Every layer except the panning area, so building raycasts are not swallowed by the
 		/// camera-panning collider.
 		/// </summary>
-		private LayerMask raycastMask = ~(1 << LayerMask.NameToLayer(LOCATION_PANNING_AREA));
+		private LayerMask raycastMask;
 
 		private BuildingInteractionVO selectedBuilding;
 		private IntVector2 selectedBuildingTempPosition;
@@ -54,6 +54,7 @@ namespace com.elroria.warlands.gameplay.location.components.input
 		protected override void Start()
 		{
 			base.Start();
+			raycastMask = ~(1 << LayerMask.NameToLayer(LOCATION_PANNING_AREA));
 			if (locationViewConfiguration == null)
 			{
 				locationViewConfiguration = GameConfigurations.Instance.LocationViewConfiguration;
@@ -167,7 +168,10 @@ namespace com.elroria.warlands.gameplay.location.components.input
 			if(EntryPoint.InputManager.State != InputManagerState.CastleViewMovingBuilding)
 			{
 				RemoveGhostBuilding();
-				EntryPoint.SetBuildingVisibilitySignal.Dispatch(selectedBuilding.ID, true);
+				if (selectedBuilding != null)
+				{
+					EntryPoint.SetBuildingVisibilitySignal.Dispatch(selectedBuilding.ID, true);
+				}
 			}
 		}
 		/// <summary>
