@@ -99,7 +99,7 @@ namespace com.elroria.warlands.gameplay.location.controller
 		{
 			RequestRepairAllBuildingsNetwork dataObject = new RequestRepairAllBuildingsNetwork
 			{
-				AreaId = GameEntityModelReader.ActiveArea.GameEntityToken.EntityId
+				AreaId = GameEntityModelReader.OwnActiveArea.GameEntityToken.EntityId
 			};
 			// The request is sent with IgnoreLock, unlike the single-building repair, which uses
 			// Lock.
