@@ -85,8 +85,8 @@ namespace com.elroria.warlands.gameplay.location.model
 
         /// <summary>
         /// Once more than deltaToDailyCap seconds have passed since the delta was set, all counts
-        /// are cleared and this resource restarts at the given amount. The timestamp is not renewed
-        /// here, so the reset repeats on every later check.
+        /// are cleared and this resource restarts at the given amount. The timestamp is renewed
+        /// here, so the next reset waits for a full window.
         /// </summary>
         private void CheckResetTimer(ResourceType id, int amount)
         {
@@ -94,6 +94,7 @@ namespace com.elroria.warlands.gameplay.location.model
             {
                 ResetResources();
                 resources[id] = amount;
+                timeStampDailyCap = Time.time;
             }
         }
 
