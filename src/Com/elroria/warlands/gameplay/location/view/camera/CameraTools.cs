@@ -65,17 +65,17 @@ namespace com.elroria.warlands.gameplay.location.view.camera
             // Emergency fix for strange side effects at large zoom levels
             if (rect.height > VisibleRectMaxHeight)
             {
-                // Moves the rect's minimum y down by the cap and then sets the height to the cap.
-                // The resulting area is not centred on the original one.
-                rect.y -= VisibleRectMaxHeight;
+                // Moves the rect's minimum y up by half the excess and then sets the height to the cap.
+                // The resulting area is centred on the original one.
+                rect.y += (rect.height - VisibleRectMaxHeight) / 2f;
                 rect.height = VisibleRectMaxHeight;
             }
 
             if (rect.width > VisibleRectMaxWidth)
             {
-                // Despite its name, this holds the full excess, not half of it. For example, a
-                // width of 80 gives x += 20 and a width of 60.
-                float halfDiff = rect.width - VisibleRectMaxWidth;
+                // Moves the rect's minimum x right by half the excess, so the capped area stays
+                // centred. For example, a width of 80 gives x += 10 and a width of 60.
+                float halfDiff = (rect.width - VisibleRectMaxWidth) / 2f;
                 rect.x += halfDiff;
                 rect.width = VisibleRectMaxWidth;
             }
