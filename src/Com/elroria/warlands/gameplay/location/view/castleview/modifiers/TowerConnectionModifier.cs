@@ -447,10 +447,12 @@ namespace com.elroria.warlands.gameplay.location.view.castleview.modifiers
 
             var towersLeft = amountOfTowers;
 
-            // Alternates one tower to each side. If both sides are full while towers remain, this
-            // loop never ends, so the amount must fit the space.
+            // Alternates one tower to each side. If both sides are full while towers remain, the
+            // remaining towers are not placed.
             while (towersLeft > 0)
             {
+                var towersLeftBefore = towersLeft;
+
                 if (towersLeft != 0)
                 {
                     if (maxTowersClockwise != towerSpaceClockwise)
@@ -468,10 +470,15 @@ namespace com.elroria.warlands.gameplay.location.view.castleview.modifiers
                         towersLeft--;
                     }
                 }
+
+                if (towersLeft == towersLeftBefore)
+                {
+                    break;
+                }
             }
 
-            // If one side has more than twice the free slots of the other, half of that side's
-            // free slots are moved to it.
+            // If one side has more than twice the free slots of the other, towers from the other
+            // side, up to half of that side's free slots, are moved to it.
             UniformTowerDistribution(towerSpaceCounterClockwise, towerSpaceClockwise);
         }
 
@@ -483,7 +490,7 @@ namespace com.elroria.warlands.gameplay.location.view.castleview.modifiers
             // A zero difference is tested first, so the division never divides by zero.
             if (counterClockwiseDif == 0 || clockwiseDif / counterClockwiseDif > 1)
             {
-                var numberOfTowersToMove = clockwiseDif / 2;
+                var numberOfTowersToMove = Mathf.Min(clockwiseDif / 2, maxTowersCounterClockwise);
 
                 for (var i = 0; i < numberOfTowersToMove; i++)
                 {
@@ -493,7 +500,7 @@ namespace com.elroria.warlands.gameplay.location.view.castleview.modifiers
             }
             else if (clockwiseDif == 0 || counterClockwiseDif / clockwiseDif > 1)
             {
-                var numberOfTowersToMove = counterClockwiseDif / 2;
+                var numberOfTowersToMove = Mathf.Min(counterClockwiseDif / 2, maxTowersClockwise);
 
                 for (var i = 0; i < numberOfTowersToMove; i++)
                 {
