@@ -33,8 +33,7 @@ namespace com.elroria.warlands.gameplay.lootBubbles.component
         private Transform absorbingTransform;
         private Vector3 absorbingPosition;
         /// <summary>
-        /// Counts absorbed icons. It is not reset in the code shown, so a reused bubble keeps the
-        /// count from earlier pops.
+        /// Counts absorbed icons. It is reset once every icon has been absorbed.
         /// </summary>
         private int resourcesWasAbsorbed;
         private bool popped;
@@ -244,6 +243,7 @@ namespace com.elroria.warlands.gameplay.lootBubbles.component
                 // Clearing popped lets the bubble count down and pop again after it is set up
                 // again.
                 popped = false;
+                resourcesWasAbsorbed = 0;
             }
         }
 
@@ -253,6 +253,7 @@ namespace com.elroria.warlands.gameplay.lootBubbles.component
                 return;
 
             PopBubble(true);
+            countToPop = 0f;
         }
 
         public void SetLifetime(float bubbleLifetime)
