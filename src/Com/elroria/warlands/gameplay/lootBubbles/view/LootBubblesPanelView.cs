@@ -46,8 +46,8 @@ namespace com.elroria.warlands.gameplay.lootBubbles.view
         }
 
         /// <summary>
-        /// Handlers are added again on every reuse, so a recycled bubble fires OnBubblePopped once
-        /// per time it was set up.
+        /// The handler is removed before it is added again, so a recycled bubble fires OnBubblePopped
+        /// once per pop.
         /// </summary>
         public void SetUpLootBubble(LootBubbleVO lootInfo, Transform targetT)
         {
@@ -59,6 +59,7 @@ namespace com.elroria.warlands.gameplay.lootBubbles.view
             {
                 bubble.SetLifetime(lootInfo.Lifetime);
             }
+            bubble.BubblePopped -= OnBubblePopped;
             bubble.BubblePopped += OnBubblePopped;
         }
 
@@ -95,6 +96,7 @@ namespace com.elroria.warlands.gameplay.lootBubbles.view
             {
                 bubble.SetLifetime(lootInfo.Lifetime);
             }
+            bubble.BubblePopped -= OnBubblePopped;
             bubble.BubblePopped += OnBubblePopped;
         }
 
