@@ -390,7 +390,7 @@ namespace com.elroria.warlands.gameplay.nameplates.view
 					// this position, the plate stays and is refreshed instead of removed.
 					if (ViewVoFactory.TryFindActiveBattleOnPosition(battleVO.Coordinate.Position, out others) && others.BattleId != battleID)
 					{
-						UpdateBattle(battleVO);
+						UpdateBattle(others);
 					}
 					else
 					{
