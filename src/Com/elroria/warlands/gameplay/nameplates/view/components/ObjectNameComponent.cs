@@ -165,10 +165,10 @@ namespace com.elroria.warlands.gameplay.nameplates.view.components
 
             outpostCountdownWidget.BattleTimeText = Localize.Duration(Math.Max(0f, battleEndTime), LocalizeDurationOptions.Short);
             outpostCountdownWidget.OccupationTimeText = Localize.Duration(Math.Max(0f, occupationEndTime), LocalizeDurationOptions.Short);
-            // Projected total is amount + production * max(0, end1 - end0 - now). For example, 100
-            // + 2 * (50 - 10 - 30) = 120. Negative spans add nothing.
+            // Projected total is amount + production * max(0, end1 - max(end0, now)). For example,
+            // 100 + 2 * (50 - max(10, 30)) = 140. Negative spans add nothing.
             outpostCountdownWidget.ResourceAmountText = Localize.Number(
-                resourceAmount + resourceProduction * Math.Max(0f, (viewVO.EndTimeStamps[1] - viewVO.EndTimeStamps[0]) - currentTime),
+                resourceAmount + resourceProduction * Math.Max(0f, occupationEndTime - Math.Max(0f, battleEndTime)),
                 0, LocalizeRoundOption.Round);
         }
 
