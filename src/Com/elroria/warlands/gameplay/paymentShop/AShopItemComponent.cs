@@ -38,8 +38,8 @@ namespace com.elroria.warlands.gameplay.paymentShop
         public Image leftImage;
 
         /// <summary>
-        /// Never set here, so UI_OnItemClicked forwards nothing unless a subclass or the scene sets
-        /// it.
+        /// Set by SetStats when any customs are given; UI_OnItemClicked forwards only when it is
+        /// true.
         /// </summary>
         bool hasStats;
         int packageDiscountValue;
@@ -82,6 +82,7 @@ namespace com.elroria.warlands.gameplay.paymentShop
  
         public void SetStats(List<CustomVO> customs)
         {
+            hasStats = customs != null && customs.Count > 0;
             for (int i = 0; i < stats.Length; i++)
             {
                 // Slots beyond the number of customs, or every slot when customs is null, are
