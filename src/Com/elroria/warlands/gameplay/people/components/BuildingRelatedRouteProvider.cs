@@ -280,9 +280,13 @@ namespace com.elroria.warlands.gameplay.people.components
 
 		private int FindSpawnPoint(PeopleType type)
 		{
-			// Throws if no building of this type was ever registered, and Random.Range throws
-			// nothing but list[0] fails if the list is empty.
+			// Throws if no building of this type was ever registered; an empty list falls back
+			// to any building chosen as an end point.
 			var list = spawnLookup[type];
+			if (list.Count == 0)
+			{
+				return FindEndPoint();
+			}
 			var id = list[Random.Range(0, list.Count)];
 			return id;
 		}
