@@ -14,6 +14,7 @@ namespace com.elroria.warlands.gameplay.people.components
 		
 		private int loadedAssets;
 		private int toComplete;
+		private bool completeFired;
 
 		public event GenericEvent<Dictionary<PeopleType, List<GameObject>>> LoadingComplete;
 
@@ -24,6 +25,7 @@ namespace com.elroria.warlands.gameplay.people.components
 		public void LoadAssets()
 		{
 			loadedPrefabs = new Dictionary<PeopleType, List<GameObject>>();
+			completeFired = false;
 			
 			var peopleTypes = (PeopleType[]) Enum.GetValues(typeof(PeopleType));
 			var peopleSubTypes = (PeopleSubType[]) Enum.GetValues(typeof(PeopleSubType));
@@ -61,8 +63,9 @@ namespace com.elroria.warlands.gameplay.people.components
 
 		private void CheckAllLoaded()
 		{
-			if (loadedAssets == toComplete)
+			if (loadedAssets == toComplete && !completeFired)
 			{
+				completeFired = true;
 				// A request that neither loads nor fails keeps the count short, and this event
 				// never fires.
 				LoadingComplete.Fire(loadedPrefabs);
