@@ -420,7 +420,7 @@ namespace com.elroria.warlands.gameplay.player.view
 		/// </summary>
 		private void UpdateInviteButtonCallOuts() 
 		{
-            if (ownAlliance == null)
+            if (ownAlliance == null || GameEntityModelReader.OwnAlliance == null)
                 return;
 
 			int maximumMembers = AllianceBalancingHelper.GetMaximumMembers(BalancingXmlModel);
