@@ -143,7 +143,10 @@ namespace com.elroria.warlands.gameplay.quests.model {
                 if (category.IsRecommended) {
                     // GetRecommendedQuest also requires a category, so it may return a different
                     // quest from the one that passed here.
-                    questVos.Add(GetRecommendedQuest(kingdomType, playerLevel));
+                    var recommendedQuest = GetRecommendedQuest(kingdomType, playerLevel);
+                    if (recommendedQuest != null) {
+                        questVos.Add(recommendedQuest);
+                    }
                     break;
                 } else {
                     if (vo.Category == category) {
