@@ -201,7 +201,7 @@ namespace com.elroria.warlands.gameplay.ranking
 				else
 				{
 					minIndex = entries[entries.Count - MaximumRankingEntries].Index;
-					maxIndex = entries[entries.Count - 2].Index;
+					maxIndex = entries[entries.Count - 1].Index;
 				}
 
 				return true;
