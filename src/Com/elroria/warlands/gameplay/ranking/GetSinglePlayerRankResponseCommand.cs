@@ -177,6 +177,7 @@ namespace com.elroria.warlands.gameplay.ranking
 		private RankingEntryVO HandlePointEventHighscore(RankingEntryVO entry)
 		{
 			entry.PointsEventId = MessageObject.EventId;
+			entry.AllianceId = MessageObject.Result.AllianceId;
 
 			// Only the own player's entry is enriched from local data; other entries keep the ids
 			// the answer carried.
@@ -189,7 +190,7 @@ namespace com.elroria.warlands.gameplay.ranking
 			{
 				// Event points of the own player or of any member of the own alliance update the
 				// event model.
-				if( GameEntityModelReader.OwnPlayer.PlayerData.PlayerId == entry.PlayerId || GameEntityModelReader.OwnPlayer.PlayerData.AllianceId == entry.AllianceId )
+				if( GameEntityModelReader.OwnPlayer.PlayerData.PlayerId == entry.PlayerId || (GameEntityModel.OwnAlliance != null && GameEntityModelReader.OwnPlayer.PlayerData.AllianceId == entry.AllianceId) )
 				{
 					PointsEventModel.UpdatePointsForEvent(entry.PointsEventId , entry.Score);
 					
@@ -217,7 +218,7 @@ namespace com.elroria.warlands.gameplay.ranking
 			{
 				Index = MessageObject.Result.Rank,
 				RankingPointType = MessageObject.PointType.Value,
-				RankingFilterType = MessageObject.Filter.Value
+				RankingFilterType = MessageObject.Filter != null ? MessageObject.Filter.Value : default(DataRankingFilterNetwork.DataRankingFilterType)
 			};
 				
 			RankingEntryVO entry = new RankingEntryVO()
