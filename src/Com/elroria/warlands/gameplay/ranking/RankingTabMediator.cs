@@ -237,7 +237,12 @@ namespace com.elroria.warlands.gameplay.ranking
             // response is shown with its own type.
             RankingType type = RankingFiltersVOHelper.ConvertEnumToFilters(response.RankingPointType, response.IsAlliance);
             
-            UpdateRankingOfOwnPlayer(response);
+            // For points events the own rank row comes only from the single rank response, as a
+            // leaderboard page starts with another entry.
+            if (type != RankingType.PointsEvent && type != RankingType.PointsEventAlliance)
+            {
+                UpdateRankingOfOwnPlayer(response);
+            }
             UpdateEntryList(response.Result, type);
         }
 
