@@ -311,8 +311,8 @@ namespace com.elroria.warlands.gameplay.rewards.factory
         }
 
         /// <summary>
-        /// Unlike GetLocalizedMinuteSkip, hours override days here because the hours check runs
-        /// last. For example, 90000 seconds (1 day 1 hour) gives "1 hour". The chosen unit text is
+        /// Like GetLocalizedMinuteSkip, only the largest nonzero unit of days or hours is used.
+        /// For example, 90000 seconds (1 day 1 hour) gives "1 day". The chosen unit text is
         /// then embedded with the reward amount.
         /// </summary>
         public string GetLocalizedMinuteSkipAmount(MinuteSkipXmlNodeVO skipXmlNode, int amount)
@@ -329,8 +329,7 @@ namespace com.elroria.warlands.gameplay.rewards.factory
                 textId = config.SkipDaysAmountID;
                 skipAmount = Localize.Text(textId, new Hashtable { { "{TIME}", skipTime.Days } });
             }
-
-            if (skipTime.Hours > 0)
+            else if (skipTime.Hours > 0)
             {
                 textId = config.SkipHoursAmountID;
                 skipAmount = Localize.Text(textId, new Hashtable { { "{TIME}", skipTime.Hours } });
