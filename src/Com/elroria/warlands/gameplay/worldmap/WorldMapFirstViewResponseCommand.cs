@@ -312,7 +312,7 @@ namespace com.elroria.warlands.gameplay.worldmap
             List<TreasureVO> treasureVoList = TreasuresModel.GetWorldObjects(GameEntityModel.CurrentKingdomType);
             foreach (TreasureVO treasure in treasureVoList)
             {
-                treasure.InFieldOfView = FogOfWarCalculation.IsInFogOfWar(treasure.Position);
+                treasure.InFieldOfView = !FogOfWarCalculation.IsInFogOfWar(treasure.Position);
             }
         }
 
