@@ -628,7 +628,7 @@ namespace com.elroria.warlands.gameplay.worldmap
             RequestGetAreaNetwork areaRequest = new RequestGetAreaNetwork
             {
                 AreaId = objectID,
-                MapId = 1
+                MapId = this.TerrainDataModel.ConvertToServerPosition(new Coordinate(selectedPosition, GameEntityModel.CurrentKingdomType)).MapId
             };
 
             SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.GetArea, areaRequest,
