@@ -223,6 +223,7 @@ namespace com.elroria.warlands.loadingscreen
             }
             // Every progress update pushes the hide back by one second, so the bar stays up while
             // updates keep arriving and goes away one second after the last one.
+            CancelInvoke("HideSecondaryLoadingBar");
             Invoke("HideSecondaryLoadingBar", 1f);
             secondaryLoadingBar.value = progress;
             secondaryLoadingBarText.text = filename;
