@@ -27,8 +27,8 @@ namespace com.elroria.warlands.loadingscreen.view
 		public void SetImage(Sprite sprite)
 		{
 			loadingImage.sprite = sprite;
-			// The sprite is assigned, but the image is always hidden.
-			loadingImage.enabled = false;
+			// The sprite is assigned, and the image is shown only when a sprite is given.
+			loadingImage.enabled = sprite != null;
 		}
 	}
 }
