@@ -64,6 +64,23 @@ namespace Tests.FileLoading
         }
 
         [Fact]
+        public void AMaintenanceWhoseZoneEntryIsRemovedEndsAtTheNextPoll()
+        {
+            string file = Path.Combine(Application.dataPath, "maintenance.json");
+            File.WriteAllText(file, "{\"1\": \"" + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600) + "\"}");
+            IInjectionBinder binder = StartRootContext();
+            int ended = 0;
+            binder.GetInstance<MaintenanceEndedSignal>().AddListener(() => ended++);
+            EngineLoop.RunFrames(3);
+
+            // The file is read again every 30 seconds.
+            File.WriteAllText(file, "{}");
+            EngineLoop.RunFrames(31 * 30);
+
+            Assert.Equal(1, ended);
+        }
+
+        [Fact]
         public void AFileRequestedByNameIsCachedAndServedFromTheCacheOnceItsSourceIsGone()
         {
             IInjectionBinder binder = StartRootContext();

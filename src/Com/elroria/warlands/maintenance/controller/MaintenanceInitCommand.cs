@@ -82,8 +82,8 @@ namespace com.elroria.warlands.maintenance.controller
 
             // Keys in the file are zone ids as strings, for example "12" for zone 12.
             string serverId = GameServerNetworkConfigModel.SelectedInstanceVO.ZoneId.ToString();
-            // When the zone has no entry, isMaintenanceActive keeps its previous value, so an
-            // active maintenance ends only when this poll sets it false.
+            // When the zone has no entry, maintenance counts as inactive for this poll.
+            isMaintenanceActive = false;
             if (map.Contains(serverId))
             {
                 int maintenanceEndTimestampInSeconds;
