@@ -503,8 +503,8 @@ namespace com.elroria.warlands.messages.battleReports
                 int terrainBonus = (int)(buff.Value * 100);
 
                 // A scoped buff on property 101100043 becomes a defense-damage effect. The
-                // attack/defense block below still runs for the same buff and replaces
-                // DefenseTerrainEffectInfo unless the property name contains "attack".
+                // attack/defense block below only runs for the same buff when the property
+                // name contains "attack".
                 if (buff.ScopeIDs != null && buff.ScopeIDs.Count > 0 && buff.ScopeIDs[0] != 0)
                 {
                     switch (buff.PropertyID)
@@ -522,6 +522,8 @@ namespace com.elroria.warlands.messages.battleReports
 
                             tevo.HideLastPart = true;
 
+                            if (!propertyName.Contains("attack"))
+                                continue;
                             break;
                         default:
                             break;
@@ -546,6 +548,9 @@ namespace com.elroria.warlands.messages.battleReports
                     report.DefenseTerrainEffectInfo = vo;
                     tevo = vo;
                 }
+
+                if (buff.ScopeIDs == null)
+                    continue;
 
                 //inf
                 if (buff.ScopeIDs.Contains(115100000))
