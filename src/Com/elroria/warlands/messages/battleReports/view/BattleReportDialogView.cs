@@ -730,9 +730,13 @@ namespace com.elroria.warlands.messages.battleReports.view
 			}
 
 			BattleReportTerrainItemComponent component;
-			// Components are added in column order, so index 1 can only be created once index 0
-			// exists. The first report of the view supplies attack terrain before defense terrain.
-			if (listIndex < this.terrainItemComponents.Count)
+			// Each component is stored at its column index. Columns that have no component yet
+			// hold null until one is created for them.
+			while (listIndex >= this.terrainItemComponents.Count)
+			{
+				this.terrainItemComponents.Add(null);
+			}
+			if (this.terrainItemComponents[listIndex] != null)
 			{
 				component = this.terrainItemComponents[listIndex];
 				component.gameObject.SetActive(true);
@@ -741,7 +745,7 @@ namespace com.elroria.warlands.messages.battleReports.view
 			else
 			{
 				component = GameObject.Instantiate(this.terrainItemComponentPrefab);
-				this.terrainItemComponents.Add(component);
+				this.terrainItemComponents[listIndex] = component;
 				component.transform.SetParent(this.detailedReportLists[listIndex].transform, false);
 			}
 			component.SetUp(this.battleReport, terrainEffect);
