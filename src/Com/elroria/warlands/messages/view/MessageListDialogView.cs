@@ -393,10 +393,9 @@ namespace com.elroria.warlands.messages.view
 				return;
 			} 
 			
-			// Compares against every stored item, including hidden ones. Only active items are
-			// toggled below. With hidden items present, the counts may never match, so each press
-			// selects again.
-			var toSelect = (selectedMessages.Count != allMessages.Count);
+			// Compares against the shown items only. Only active items are toggled below, so a
+			// second press deselects them.
+			var toSelect = (selectedMessages.Count != messagesShowing);
 			
 			UpdateMessageItemsSelection(toSelect);
 
