@@ -57,6 +57,7 @@ namespace com.elroria.warlands.messages.view
 
         private int currentMsgIndex;
         private List<int> readMessages;
+        private int subHeaderMailId;
 
         /// <summary>
         /// Every listener added here must be removed in OnClose, or a closed dialog keeps reacting
@@ -190,7 +191,13 @@ namespace com.elroria.warlands.messages.view
         {
             if (DataMailTypeNetwork.DataMailTypeType.PLAYER == currentMsg.Type)
             {
-                SendPlayerInfoRequest(currentMsg.SenderId, SetAllianceName);
+                int mailId = readMessages[currentMsgIndex];
+                GenericEvent<IProtoBuf> callback = response =>
+                {
+                    subHeaderMailId = mailId;
+                    SetAllianceName(response);
+                };
+                SendPlayerInfoRequest(currentMsg.SenderId, callback);
             }
         }
 
@@ -246,16 +253,26 @@ namespace com.elroria.warlands.messages.view
                     {
                         AllianceId = id
                     };
-                    SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.AllianceInfo, nwr, new LockConditionVO(SetAllianceName));
+                    int mailId = subHeaderMailId;
+                    GenericEvent<IProtoBuf> callback = response =>
+                    {
+                        subHeaderMailId = mailId;
+                        SetAllianceName(response);
+                    };
+                    SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.AllianceInfo, nwr, new LockConditionVO(callback));
                     return;
                 }
             }
-            // The message at currentMsgIndex when the reply arrives is the one updated, which may
-            // differ from the one that asked if the player paged in between.
-            MessageVO currentMessage = MessagesModel.GetMessage(readMessages[currentMsgIndex]);
+            // The message that asked is the one updated; the view is redrawn only if it is still
+            // the one shown.
+            MessageVO currentMessage = MessagesModel.GetMessage(subHeaderMailId);
+            if (currentMessage == null)
+                return;
             currentMessage.SubHeader = name;
             MessagesModel.UpdateMessage(currentMessage);
-            View.SetUp(currentMessage);
+            if (currentMsgIndex >= 0 && currentMsgIndex < readMessages.Count &&
+                readMessages[currentMsgIndex] == subHeaderMailId)
+                View.SetUp(currentMessage);
         }
 
         /// <summary>
