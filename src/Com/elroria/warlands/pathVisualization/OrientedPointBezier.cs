@@ -15,6 +15,7 @@ namespace com.elroria.warlands.pathVisualization
 		private OrientedPoint[] cachedOrientedPoints;
 		private float[] cachedLengthTable;
 		private bool cachedPointsDirty = true;
+		private bool cachedLengthTableDirty = true;
 		
 		public OrientedPointBezier(Vector3 p0, Vector3 p1, Vector3 p2, Vector3 p3) : base(p0, p1, p2, p3) {}
 		public OrientedPointBezier(Vector3[] point) : base(point) {}
@@ -49,10 +50,12 @@ namespace com.elroria.warlands.pathVisualization
 			if (cachedPointsDirty || sampleAmount != cachedOrientedPoints.Length) {
 				// Cache the points..
 				CachePoints(sampleAmount);
-				//...and their lengths
-				if (cacheLengthArray) {
-					CacheLengthArray();	
-				}
+				cachedLengthTableDirty = true;
+			}
+			//...and their lengths
+			if (cacheLengthArray && cachedLengthTableDirty) {
+				CacheLengthArray();	
+				cachedLengthTableDirty = false;
 			}
 
 			// The flag is cleared only after sampling succeeds, so a second call with the same
