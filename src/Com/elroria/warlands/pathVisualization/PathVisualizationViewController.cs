@@ -192,22 +192,19 @@ namespace com.elroria.warlands.pathVisualization
 		/// The incoming vo is ignored and rebuilt from the movement's start and directions. Leading
 		/// steps are dropped until the first step ends at NextPosition; walkedAmount counts the
 		/// dropped steps. For example, steps ending at A, B, C with NextPosition C give
-		/// walkedAmount 2 and leave one step. If no step ends at NextPosition, the loop stops at
-		/// half the original count because the list shrinks while i grows.
+		/// walkedAmount 2 and leave one step. If no step ends at NextPosition, every step is
+		/// dropped.
 		/// </summary>
 		PathVO CleanupPathVo(HeroVO hero, PathVO vo, out int walkedAmount)
 		{
 			vo = PathfindingHelper.GetPathFromDirections(hero.Movement.StartPosition, hero.Movement.Directions);
 			walkedAmount = 0;
 
-			for (int i = 0; i < vo.PathSteps.Count; i++)
+			while (vo.PathSteps.Count > 0
+			 && vo.PathSteps[0].EndHexCoordinate != hero.Movement.NextPosition)
 			{
-				walkedAmount = i;
-
-				if (vo.PathSteps[0].EndHexCoordinate != hero.Movement.NextPosition)
-					vo.PathSteps.Remove(vo.PathSteps[0]);
-				else
-					break;
+				vo.PathSteps.RemoveAt(0);
+				walkedAmount++;
 			}
 			return vo;
 		}
@@ -276,7 +273,7 @@ namespace com.elroria.warlands.pathVisualization
 					// UpdateSteps is zero only on the first update after a fresh line with nothing
 					// walked, which skips trimming because that step is still in progress. Later
 					// updates drop one leading step each.
-					if (path.UpdateSteps > 0)
+					if (path.UpdateSteps > 0 && path.CurrentPathVO.PathSteps.Count > 0)
 					{
 						path.CurrentPathVO.PathSteps.RemoveAt(0);
 						path.MovementPath.DrawPath(path.CurrentPathVO);
