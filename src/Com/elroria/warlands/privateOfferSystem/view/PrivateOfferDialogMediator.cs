@@ -69,7 +69,7 @@ namespace com.elroria.warlands.privateOfferSystem.view
 		/// </summary>
 		private void CacheHashtableComponents()
 		{
-			hahstableComponents = View.gameObject.GetComponentsInChildren<PrivateOfferHashtableComponent>();
+			hahstableComponents = View.gameObject.GetComponentsInChildren<PrivateOfferHashtableComponent>(true);
 			hashtableTexts = new UILocalizeText[hahstableComponents.Length];
 			for (int i = 0; i < hahstableComponents.Length; i++)
 			{
