@@ -23,11 +23,14 @@ namespace com.elroria.warlands.specialEventSystem.View
 
         private List<SpecialEventComponent> nonEventCamps;
 
+        private List<SpecialEventComponent> eventCampSlots;
+
 		private int Count
 		{
 			get
 			{
-				return this.components.Count;
+				int freeSlot = this.eventCampSlots.IndexOf(null);
+				return freeSlot < 0 ? this.eventCampSlots.Count : freeSlot;
 			}
 		}
 
@@ -74,6 +77,7 @@ namespace com.elroria.warlands.specialEventSystem.View
         {
 			this.components = new Dictionary<DataSpecialEventNetwork.DataSpecialEventType, SpecialEventComponent>();
             this.nonEventCamps = new List<SpecialEventComponent>();
+            this.eventCampSlots = new List<SpecialEventComponent>();
         }
 
         /// <summary>
@@ -86,10 +90,12 @@ namespace com.elroria.warlands.specialEventSystem.View
                 return;
             }
 
-            // The position is computed before the add, so Count is the index of the new camp.
+            // The position is computed before the add, so Count is the first free slot for the new camp.
             SpecialEventComponent eventComponent = Instantiate(this.prefab);
             eventComponent.transform.SetParent(this.transform);
             eventComponent.transform.position = this.CalculateNextCampPosition(maxHorizontalGridSpace, maxVerticalGridSpace);
+            int slot = this.Count;
+            if (slot < this.eventCampSlots.Count) this.eventCampSlots[slot] = eventComponent; else this.eventCampSlots.Add(eventComponent);
             this.components.Add(vo.SpecialEventType, eventComponent);
             eventComponent.Init(vo);
         }
@@ -208,6 +214,7 @@ namespace com.elroria.warlands.specialEventSystem.View
 
             if (this.components.TryGetValue(type, out eventComponent))
             {
+                this.eventCampSlots[this.eventCampSlots.IndexOf(eventComponent)] = null;
                 Destroy(eventComponent.gameObject);
                 this.components.Remove(type);
             }
@@ -219,6 +226,7 @@ namespace com.elroria.warlands.specialEventSystem.View
             this.transform.DestroyAllChildren();
 			this.components.Clear();
             this.nonEventCamps.Clear();
+            this.eventCampSlots.Clear();
         }
     }
 }
