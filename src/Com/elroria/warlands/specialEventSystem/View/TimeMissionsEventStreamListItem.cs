@@ -79,6 +79,7 @@ namespace com.elroria.warlands.specialEventSystem.View
 		public void SetNMissionsAvailable(int nMissions)
 		{
 			descriptionText.Hashtable["{AMOUNT}"] = Localize.Number(nMissions, 0, LocalizeRoundOption.Round);
+			descriptionText.UpdateText();
 		}
 
 		public override void UI_ButtonPressed ()
