@@ -14,6 +14,7 @@ using com.elroria.warlands.privateOfferSystem.enums;
 using com.elroria.warlands.privateOfferSystem.model;
 using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.model;
+using com.elroria.warlands.specialEventSystem.enums;
 using com.elroria.warlands.specialEventSystem.model;
 using com.elroria.warlands.specialEventSystem.View;
 using com.elroria.warlands.tutorial;
@@ -264,6 +265,22 @@ namespace Tests.Progress
 				game.Type("back");
 				game.Type("tap EventStreamDialog EventButtonClicked RESOURCE_TRADER");
 				Assert.Equal(DialogConstants.ResourceTrader, Current(game));
+			}
+		}
+
+		/// <summary>
+		/// The time challenge's entry tapped when no offer for it is valid (it ran out) opens
+		/// nothing and leaves the stream open.
+		/// </summary>
+		[Fact]
+		public void ATimeChallengeEntryWithoutAValidOfferOpensNothing()
+		{
+			using (GameSession game = GameSession.StartInCastle())
+			{
+				game.Type("tap QuestBookPanel EventStream");
+				game.Type("tap EventStreamDialog EventButtonClicked " + EventStreamType.TimeChallenge);
+				Assert.Equal(DialogConstants.EventStreamDialog, Current(game));
+				Assert.False(game.Logged("Exception"));
 			}
 		}
 

@@ -64,10 +64,11 @@ namespace com.elroria.warlands.specialEventSystem.controller
             }
             else if (EventName == EventStreamType.TimeChallenge)
             {
-                // Assumes a valid offer exists. A null result would throw when its UI name is
-                // read.
+                // The offer may have expired before the tap, so no dialog opens when it is
+                // missing.
                 var offerVO = PrivateOfferModel.GetValidOffer(GameEntityModel, GameEntityModel.OwnPlayer.GetLevel(), EventName);
-                OpenDialogSignal.Dispatch(new OpenDialogVO(new ScreenIdentifier(offerVO.CurrentUIVO.GameObjectName), offerVO), DialogPriority);
+                if (offerVO != null)
+                    OpenDialogSignal.Dispatch(new OpenDialogVO(new ScreenIdentifier(offerVO.CurrentUIVO.GameObjectName), offerVO), DialogPriority);
             }
 			else if (EventName == EventStreamType.AcitvityChest)
 			{
