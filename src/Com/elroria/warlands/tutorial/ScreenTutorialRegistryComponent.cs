@@ -42,6 +42,12 @@ namespace com.elroria.warlands.tutorial
 
 		void OnParentOpen()
 		{
+			// A destroyed element drops its open handler instead of registering again.
+			if (this == null)
+			{
+				parentView.WasOpened -= OnParentOpen;
+				return;
+			}
 			SaveToModel();
 		}
 
