@@ -99,6 +99,7 @@ namespace com.elroria.warlands.tutorial
 
         private bool justDisconnected;
         private bool justReconnected;
+        private bool listenersAdded;
 
         private GameObject tutorialObjectParent;
 
@@ -115,14 +116,21 @@ namespace com.elroria.warlands.tutorial
                 return;
             }
 
-            QuestUpdateSignal.AddListener(VerifyQuests);
-            ConnectionEstablishedSignal.AddListener(OnConnectionEstablished);
-            LevelLoadedSignal.AddListener(OnLevelLoaded);
+            if (!listenersAdded)
+            {
+                QuestUpdateSignal.AddListener(VerifyQuests);
+                ConnectionEstablishedSignal.AddListener(OnConnectionEstablished);
+                LevelLoadedSignal.AddListener(OnLevelLoaded);
+            }
 
             // Set before mapping so that a second call during initialization returns early instead
             // of adding listeners twice.
             Started = true;
-            MapEventTypeToSignals(CreateEventToSignalMapping());
+            if (!listenersAdded)
+            {
+                listenersAdded = true;
+                MapEventTypeToSignals(CreateEventToSignalMapping());
+            }
             InitializeFSMs();
         }
 
