@@ -77,7 +77,7 @@ namespace com.elroria.warlands.tutorial.playmaker
 		{
 			FetchBuilding();
 			// If no building of that name was ever found, buildingVO is null at this point.
-			if(buildingVO.BuildingStatus == BuildingStatus)
+			if(buildingVO != null && buildingVO.BuildingStatus == BuildingStatus)
 			{
 				Fsm.Event(BuildingStatusEqual);
 			}
