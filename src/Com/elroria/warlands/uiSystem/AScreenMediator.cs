@@ -145,6 +145,11 @@ namespace com.elroria.warlands.uiSystem
             View.AssetLoadLock -= AssetLock;
             View.CreationAssetsLoaded = null;
             View.WasOpened -= OnScreenOpening;
+            View.WasClosed -= OnScreenClosing;
+            if (NeedsProperties && !IsDialog)
+            {
+                PanelContentUpdatedSignal.RemoveListener(OnContentUpdated);
+            }
         }
 
         private void AssetLock(CustomLockReason t, string s, bool u)
