@@ -198,6 +198,7 @@ namespace com.elroria.warlands.uiSystem
             EasyTouch.On_TouchUp -= OnClick;
             EasyTouch.On_UIElementTouchUp -= OnClick;
             EasyTouch.On_TouchStart -= OnClick;
+            EasyTouch.On_OverUIElement -= new EasyTouch.OverUIElementHandler(OnClick);
 
             DestroyArrow();
        }
@@ -215,6 +216,10 @@ namespace com.elroria.warlands.uiSystem
             if (Tween != null)
             {
                 Tween.Kill();
+            }
+            if (DontReparentObject && pointerRectTransform != transform)
+            {
+                pointerRectTransform.anchoredPosition = Vector2.zero;
             }
 
             // With an unlisted direction, the tween targets the current position, so the pointer
