@@ -115,7 +115,7 @@ namespace com.elroria.warlands.uiWidgets
 
         public void SetUpgradeNeededLevel(int level)
         {
-            var hashtable = new Hashtable { { "{LEVEL}",  level} };
+            var hashtable = new Hashtable { { "{level}",  level} };
             upgradeNeededText.text = Localize.Text("Upgrade to level {level} needed", hashtable);
         }
 
