@@ -53,7 +53,7 @@ namespace com.elroria.warlands.uiWidgets {
         /// ignored.
         /// </summary>
         public void SetKey(string key, int index = 0) {
-            if(TextIds == null) {
+            if(TextIds == null || TextIds.Length == 0) {
                 TextIds = new string[] { key };
             } else {
                 TextIds[index] = key;
