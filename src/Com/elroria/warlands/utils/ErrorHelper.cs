@@ -10,7 +10,7 @@ namespace com.elroria.warlands.utils
 		/// </summary>
 		public static string ConvertConstantToTextId(string statusType)
 		{
-			var cleanStr = statusType.ToLower();
+			var cleanStr = statusType.ToLowerInvariant();
 			var parts = cleanStr.Split('_');
 			// Title casing uses a fixed en-US TextInfo rather than the device culture.
 			var ti = new CultureInfo("en-US", false).TextInfo;
