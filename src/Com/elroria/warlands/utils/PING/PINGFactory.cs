@@ -12,7 +12,7 @@ namespace com.elroria.warlands.utils.PING
         public static PING CreatePING(IInjectionBinder injectionBinder)
         {
             int playerID = GetPlayerID(injectionBinder);
-            int gameServerInstanceID =  injectionBinder.GetInstance<GameServerNetworkConfigModel>().SelectedInstanceVO.InstanceId;
+            int gameServerInstanceID =  injectionBinder.GetInstance<GameServerNetworkConfigModel>()?.SelectedInstanceVO?.InstanceId ?? 0;
             // Stays 0 when there is no environment model or no environment for the detected type.
             byte networkID = 0;
 
