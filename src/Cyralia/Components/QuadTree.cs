@@ -42,9 +42,10 @@ namespace Cyralia.Components
         {
             if (!headNode.ContainsRect(item.Rect))
             {
-                // Takes the union of world and item rect, then doubles both corners; world
-                // (0,0)-(10,10) and an item rect (11,4)-(13,6) give (0,0)-(26,20).
-                Resize(new FRect(Vector2.Min(headNode.Rect.TopLeft, item.Rect.TopLeft) * 2,
+                // Takes the union of world and item rect, then doubles both corners, keeping a positive
+                // top-left where it is; world (0,0)-(10,10) and an item rect (11,4)-(13,6) give (0,0)-(26,20).
+                Vector2 topLeft = Vector2.Min(headNode.Rect.TopLeft, item.Rect.TopLeft);
+                Resize(new FRect(Vector2.Min(topLeft * 2, topLeft),
                     Vector2.Max(headNode.Rect.BottomRight, item.Rect.BottomRight) * 2));
             }
             headNode.Insert(item);
@@ -64,7 +65,8 @@ namespace Cyralia.Components
             // Same growth rule as the other Insert.
             if (!headNode.ContainsRect(item.Rect))
             {
-                Resize(new FRect(Vector2.Min(headNode.Rect.TopLeft, item.Rect.TopLeft) * 2,
+                Vector2 topLeft = Vector2.Min(headNode.Rect.TopLeft, item.Rect.TopLeft);
+                Resize(new FRect(Vector2.Min(topLeft * 2, topLeft),
                     Vector2.Max(headNode.Rect.BottomRight, item.Rect.BottomRight) * 2));
             }
             headNode.Insert(item);
