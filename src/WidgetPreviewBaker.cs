@@ -27,6 +27,7 @@ public class WidgetPreviewBaker : MonoBehaviour
         BakingCamera.orthographicSize = widgetBestSize;
         
         Camera camera = BakingCamera;
+        Transform cameraParent = camera.transform.parent;
         camera.transform.SetParent(wTransform);
        
         // Aim at the rect centre; z -10 keeps the camera in front of the widget.
@@ -46,9 +47,9 @@ public class WidgetPreviewBaker : MonoBehaviour
         
         RenderTexture.active = null;
         DestroyImmediate(rt);
+        camera.transform.SetParent(cameraParent);
         DestroyImmediate(widget);
         SavePicture(preview, widgetPath.Replace("Widgets", "WidgetPreviews"));
-        DestroyImmediate(preview);
         
         return preview;
     }
