@@ -23,6 +23,7 @@ namespace com.elroria.warlands.gameplay.balancing.vos.itemsXml.expansions
 		/// <summary>
 		/// Filled by AvaibleInKingdomIdsParse. The setter replaces the whole list.
 		/// </summary>
+		[XmlIgnore]
 		public List<int> AvailableInKingdomIds = new List<int>();
 		/// <summary>
 		/// Filled by BuildingIDParse, so one expansion can list several buildings, for example
