@@ -241,10 +241,11 @@ namespace com.elroria.warlands.gameplay.hud.view.ProductionPanel
 			{
 				return false;
 			}
-			int maxTimeSecondsForFreeSkip = GameEntityModelReader.ActiveArea.GetIntValue(101100064);
-			int buildingXmlID = GameEntityModelReader.ActiveArea.GetBuildingUnderConstruction().XmlID;
+			var area = GameEntityModelReader.GetAreaForKingdomOrCurrent(track.KingdomType);
+			int maxTimeSecondsForFreeSkip = area.GetIntValue(101100064);
+			int buildingXmlID = area.GetBuildingUnderConstruction().XmlID;
 			int allianceId = GameEntityModelReader.OwnAlliance.GameEntityToken.EntityId;
-			int areaId = GameEntityModelReader.ActiveArea.GameEntityToken.EntityId;
+			int areaId = area.GameEntityToken.EntityId;
 			int playerId = this.GameEntityModelReader.OwnPlayer.PlayerData.PlayerId;
 			if (track.RemainingSeconds > maxTimeSecondsForFreeSkip && GameEntityModelReader.OwnAlliance != null && AllianceHelpModel.GetAllianceHelpVO(playerId, allianceId, areaId, buildingXmlID) == null)
 			{
