@@ -187,7 +187,8 @@ namespace Cyralia.Components
             node.Insert(item);
             if (node.parentNode == null && !node.ContainsRect(item.Rect) && resize != null)
             {
-                resize(new FRect(Vector2.Min(node.rect.TopLeft, item.Rect.TopLeft) * 2, Vector2.Max(node.rect.BottomRight, item.Rect.BottomRight) * 2));
+                Vector2 topLeft = Vector2.Min(node.rect.TopLeft, item.Rect.TopLeft);
+                resize(new FRect(Vector2.Min(topLeft * 2, topLeft), Vector2.Max(node.rect.BottomRight, item.Rect.BottomRight) * 2));
             }
         }
     }
