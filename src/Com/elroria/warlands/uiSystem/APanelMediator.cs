@@ -61,6 +61,10 @@ namespace com.elroria.warlands.uiSystem
                 CameraMovedSignal.RemoveListener(View.FadeOut);
                 FadeOutDialogPanelsSignal.RemoveListener(ForceFadeOutBehavior);
             }
+            if (View.DeactiveOnDialogOpen)
+            {
+                FullScreenDialogOnScreenSignal.RemoveListener(OnFullScreenDialog);
+            }
         }
 
         protected sealed override void OnScreenOpening()
