@@ -91,12 +91,12 @@ public class BuildMenuEntryComponent : MonoBehaviour
 		this.data = item;
 		// Walls get a level-based description and a fixed 1/1 amount instead of the item's own
 		// text and counts.
-		bool flag = this.data.ItemXmlName == "wall";
-		this.SetDescriptionText(currentWallLevel, flag);
+		bool isWall = this.data.ItemXmlName == "wall";
+		this.SetDescriptionText(currentWallLevel, isWall);
 		this.SetProductionIcon(item);
 		this.SetHappiness(item);
 		this.LoadPreviewImage();
-		this.SetAmountText(flag);
+		this.SetAmountText(isWall);
 		this.SetCostOrStoredCount(item);
 		this.SetConstructionDuration();
 		this.UpdateLockState(item);
@@ -176,12 +176,12 @@ public class BuildMenuEntryComponent : MonoBehaviour
 
 	private void SetAmountText(bool isWall)
 	{
-		int num = this.data.BoughtAmount;
-		int num2 = this.data.AllowedAmount;
+		int boughtAmount = this.data.BoughtAmount;
+		int allowedAmount = this.data.AllowedAmount;
 		if (isWall)
 		{
-			num = 1;
-			num2 = 1;
+			boughtAmount = 1;
+			allowedAmount = 1;
 		}
 		// AllowedAmount of -1 hides the amount text for every item except walls.
 		if (this.data.AllowedAmount == -1 && !isWall)
@@ -197,11 +197,11 @@ public class BuildMenuEntryComponent : MonoBehaviour
 			{
 				{
 					"{0}",
-					num
+					boughtAmount
 				},
 				{
 					"{1}",
-					num2
+					allowedAmount
 				}
 			};
 			this.amountText.gameObject.SetActive(true);

@@ -104,17 +104,17 @@ public class BuildMenuListComponent : MonoBehaviour
 		}
 		// Example: 3 rows and 5 items gives -2, so two rows are spawned; 5 rows and 3 items gives
 		// 2, so two are despawned.
-		int num = this.spawnedItems.Count - newList.Count;
-		if (num < 0)
+		int surplusRows = this.spawnedItems.Count - newList.Count;
+		if (surplusRows < 0)
 		{
-			for (int i = num; i < 0; i++)
+			for (int i = surplusRows; i < 0; i++)
 			{
 				this.spawnedItems.Add(this.SpawnElement());
 			}
 		}
 		else
 		{
-			for (int j = 0; j < num; j++)
+			for (int j = 0; j < surplusRows; j++)
 			{
 				this.DespawnLastElement();
 			}

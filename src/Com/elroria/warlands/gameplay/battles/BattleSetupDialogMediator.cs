@@ -606,13 +606,13 @@ namespace com.elroria.warlands.gameplay.battles
             {
                 // A null hero list counts as zero supporters. Otherwise the attacking hero is
                 // taken out of the count.
-                var num = 0;
+                var supporters = 0;
                 if (CurrentProperties.HeroIds != null)
                 {
                     // subtract 1 cause attacking hero does not count as supporter
-                    num = CurrentProperties.HeroIds.Count - 1;
+                    supporters = CurrentProperties.HeroIds.Count - 1;
                 }
-                return num;
+                return supporters;
             }
         }
 

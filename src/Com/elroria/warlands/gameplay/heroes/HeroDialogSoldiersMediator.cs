@@ -31,7 +31,7 @@ namespace com.elroria.warlands.gameplay.heroes
 		{
 			HeroEntity hero = this.GameEntityModelReader.GetHero(this.View.HeroID);
 			// Free soldier slots on the hero, e.g. capacity 100 with 70 assigned gives 30.
-			float num = hero.StatSoldierCapacity - hero.UnitCount(100100004);
+			float freeRoom = hero.StatSoldierCapacity - hero.UnitCount(100100004);
 			int[] array = new int[itemIDs.Count];
 			// Works on a copy because itemIDs is changed inside the loop; it ends up holding only
 			// the ids that get an entry in the returned list.
@@ -39,27 +39,27 @@ namespace com.elroria.warlands.gameplay.heroes
 			List<int> list = new List<int>();
 			for (int i = 0; i < array.Length; i++)
 			{
-				float num2 = this.GameEntityModelReader.OwnActiveArea.GetIntValue(array[i]);
+				float amount = this.GameEntityModelReader.OwnActiveArea.GetIntValue(array[i]);
 				// Ids with no soldiers in the castle, or seen after the free room is used up, are
 				// removed from itemIDs.
-				if (num2 == 0f || num == 0f)
+				if (amount == 0f || freeRoom == 0f)
 				{
 					itemIDs.Remove(array[i]);
 				}
 				else
 				{
-					if (num <= num2)
+					if (freeRoom <= amount)
 					{
 						// The castle amount is cut to the remaining room, which then shrinks. With
 						// 30 free slots and castle amounts 20 and 25, the hero gets 20 and then
 						// 10.
-						num2 = num;
+						amount = freeRoom;
 					}
-					num -= num2;
+					freeRoom -= amount;
 					// The hero's current count of this type is added, so each value is the hero's
 					// new total, not the amount being moved.
-					num2 += hero.GetIntValue(array[i]);
-					list.Add(Mathf.RoundToInt(num2));
+					amount += hero.GetIntValue(array[i]);
+					list.Add(Mathf.RoundToInt(amount));
 				}
 			}
 			return list;
@@ -69,21 +69,21 @@ namespace com.elroria.warlands.gameplay.heroes
 		{
 			int intValue = this.GameEntityModelReader.OwnActiveArea.GetIntValue(itemID);
 			HeroEntity hero = this.GameEntityModelReader.GetHero(this.View.HeroID);
-			int num = intValue + hero.UnitCount(100100004);
+			int totalOnHero = intValue + hero.UnitCount(100100004);
 			// When the whole castle stock would overflow the capacity, only the free room moves:
 			// stock 50, 70 of 100 assigned, so 30 move.
-			if (num > hero.StatSoldierCapacity)
+			if (totalOnHero > hero.StatSoldierCapacity)
 			{
 				intValue = hero.StatSoldierCapacity - hero.UnitCount(100100004);
 			}
-			int num2 = intValue + hero.GetIntValue(itemID);
+			int amount = intValue + hero.GetIntValue(itemID);
 			// -1 means nothing can be assigned: there is neither stock nor an existing count on
 			// the hero.
-			if (num2 <= 0)
+			if (amount <= 0)
 			{
 				return -1;
 			}
-			return num2;
+			return amount;
 		}
 
 		protected override int CompareItems(int itemAId, int itemBId)
@@ -202,23 +202,23 @@ namespace com.elroria.warlands.gameplay.heroes
 		/// </summary>
 		private static float GetSoldierAttackPower(SoldierLevelItemXmlNodeVo soldierALevelItemVO)
 		{
-			float num = 0f;
-			float num2 = 0f;
+			float attackAndDefenseValue = 0f;
+			float powerValue = 0f;
 			for (int i = 0; i < soldierALevelItemVO.Buffs.Count; i++)
 			{
 				if (soldierALevelItemVO.Buffs[i].PropertyID != 101100005)
 				{
 					if (soldierALevelItemVO.Buffs[i].PropertyID == 101100044)
 					{
-						num = soldierALevelItemVO.Buffs[i].Value;
+						attackAndDefenseValue = soldierALevelItemVO.Buffs[i].Value;
 					}
 				}
 				else
 				{
-					num2 = soldierALevelItemVO.Buffs[i].Value;
+					powerValue = soldierALevelItemVO.Buffs[i].Value;
 				}
 			}
-			return num2 * num;
+			return powerValue * attackAndDefenseValue;
 		}
 
 		private SoldierLevelItemXmlNodeVo GetSoldierLevelItemNodeVO(SoldierItemXmlNodeVo soldierItemVO)

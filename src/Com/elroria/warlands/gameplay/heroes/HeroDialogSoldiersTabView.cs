@@ -53,16 +53,16 @@ namespace com.elroria.warlands.gameplay.heroes
 
 		private void SetHeroTotalDefensePowerValues(HeroInfoVO heroViewVO)
 		{
-			float num = heroViewVO.DefenseFightPower[RegimentTypeName.Infantry] + heroViewVO.DefenseFightPower[RegimentTypeName.Cavalry] + heroViewVO.DefenseFightPower[RegimentTypeName.Range];
-			HeroDialogSoldiersTabView.DistributePowerThroughSliderValues(num, heroViewVO.DefenseFightPower, this.soldierDefensePowerSliders);
-			this.heroDefensePowerValueText.text = Localize.Number(num, 0, LocalizeRoundOption.Round);
+			float totalPower = heroViewVO.DefenseFightPower[RegimentTypeName.Infantry] + heroViewVO.DefenseFightPower[RegimentTypeName.Cavalry] + heroViewVO.DefenseFightPower[RegimentTypeName.Range];
+			HeroDialogSoldiersTabView.DistributePowerThroughSliderValues(totalPower, heroViewVO.DefenseFightPower, this.soldierDefensePowerSliders);
+			this.heroDefensePowerValueText.text = Localize.Number(totalPower, 0, LocalizeRoundOption.Round);
 		}
 
 		private void SetHeroTotalAttackPowerValues(HeroInfoVO heroViewVO)
 		{
-			float num = heroViewVO.AttackFightPower[RegimentTypeName.Infantry] + heroViewVO.AttackFightPower[RegimentTypeName.Cavalry] + heroViewVO.AttackFightPower[RegimentTypeName.Range];
-			HeroDialogSoldiersTabView.DistributePowerThroughSliderValues(num, heroViewVO.AttackFightPower, this.soldierAttackPowerSliders);
-			this.heroAttackPowerValueText.text = Localize.Number(num, 0, LocalizeRoundOption.Round);
+			float totalPower = heroViewVO.AttackFightPower[RegimentTypeName.Infantry] + heroViewVO.AttackFightPower[RegimentTypeName.Cavalry] + heroViewVO.AttackFightPower[RegimentTypeName.Range];
+			HeroDialogSoldiersTabView.DistributePowerThroughSliderValues(totalPower, heroViewVO.AttackFightPower, this.soldierAttackPowerSliders);
+			this.heroAttackPowerValueText.text = Localize.Number(totalPower, 0, LocalizeRoundOption.Round);
 		}
 
 		/// <summary>

@@ -220,14 +220,14 @@ namespace com.elroria.warlands.gameplay.heroes
 
 		private int UpdateHeroesGroupingStatus(List<HeroVO> heroes)
 		{
-			int num = 0;
+			int groupedHeroes = 0;
 			for (int i = 0; i < heroes.Count; i++)
 			{
 				HeroVO heroVO = heroes[i];
 				// Every hero is counted when two or more share the tile, so the result is either 0
 				// or the number of heroes.
-				bool flag = heroes.Count > 1;
-				if (flag)
+				bool severalHeroes = heroes.Count > 1;
+				if (severalHeroes)
 				{
 					if (heroesGrouped.ContainsKey(heroVO.Position))
 					{
@@ -245,10 +245,10 @@ namespace com.elroria.warlands.gameplay.heroes
 						};
 						heroesGrouped.Add(heroVO.Position, value);
 					}
-					num++;
+					groupedHeroes++;
 				}
 			}
-			return num;
+			return groupedHeroes;
 		}
 
 		private List<HeroVO> GetHeroesInPosition(IntVector2 coords, DataWorldMapObjectStatusNetwork.DataWorldMapObjectStatusType statusType)

@@ -72,13 +72,13 @@ namespace com.elroria.warlands.gameplay.heroes
 		{
 			// True when the update concerns the map being shown; updates for other maps only
 			// refresh heroes already known.
-			bool flag = this.MessageObject.Hero.Position.MapId == GameEntityModel.CurrentMapId;
+			bool onShownMap = this.MessageObject.Hero.Position.MapId == GameEntityModel.CurrentMapId;
 			int entityId = this.MessageObject.Hero.EntityId;
 			HeroVO worldObject = this.HeroModel.GetWorldObject((KingdomType)this.MessageObject.Hero.Position.MapId, entityId);
 			if (worldObject == null)
 			{
 				// Unknown heroes on other maps are ignored rather than created.
-				if (!flag)
+				if (!onShownMap)
 				{
 					return;
 				}
@@ -116,7 +116,7 @@ namespace com.elroria.warlands.gameplay.heroes
 			// Any pending movement is cleared because this update is the authoritative position.
 			worldObject.Movement = null;
 			worldObject.InFieldOfView = true;
-			if (flag)
+			if (onShownMap)
 			{
 				// A foreign hero that has left the world map is removed from the view, the hero
 				// model and the tile index, in that order, and nothing else is updated.

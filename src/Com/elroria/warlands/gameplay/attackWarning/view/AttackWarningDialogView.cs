@@ -80,19 +80,19 @@ namespace com.elroria.warlands.gameplay.attackWarning.view
       this.warningEntriesComponents = new Dictionary<int, AttackWarningListItemComponent>();
       this.attackProtections = new Dictionary<KingdomType, AttackWarningListItemComponent>();
       this.itemNavigator.ChangeCategoryEvent += new GenericEvent<int>(this.OnCategoryChanged);
-      int num1 = 0;
-      int num2 = 1;
-      int num3 = 2;
+      int allCategory = 0;
+      int attacksCategory = 1;
+      int defensesCategory = 2;
       List<FilterCategory> filterCategoryList = new List<FilterCategory>();
-      filterCategoryList.Add(new FilterCategory(num1, this.navigatorTitles[num1]));
-      filterCategoryList.Add(new FilterCategory(num2, this.navigatorTitles[num2]));
-      filterCategoryList.Add(new FilterCategory(num3, this.navigatorTitles[num3]));
+      filterCategoryList.Add(new FilterCategory(allCategory, this.navigatorTitles[allCategory]));
+      filterCategoryList.Add(new FilterCategory(attacksCategory, this.navigatorTitles[attacksCategory]));
+      filterCategoryList.Add(new FilterCategory(defensesCategory, this.navigatorTitles[defensesCategory]));
       this.itemNavigator.Initialize(filterCategoryList);
     }
 
     protected void Update()
     {
-      bool flag = false;
+      bool protectionEnded = false;
       this.passedTime += Time.unscaledDeltaTime;
       // Countdowns tick once per whole second of unscaled time, so they keep running while the
       // game is paused. The surplus is kept by subtracting one instead of resetting, so a frame
@@ -118,14 +118,14 @@ namespace com.elroria.warlands.gameplay.attackWarning.view
               if (current.RemainingTime <= 0)
               {
                 current.gameObject.SetActive(false);
-                flag = true;
+                protectionEnded = true;
               }
             }
           }
         }
         --this.passedTime;
       }
-      if (!flag)
+      if (!protectionEnded)
         return;
       this.warningList.RepositionNow();
     }
@@ -157,7 +157,7 @@ namespace com.elroria.warlands.gameplay.attackWarning.view
     public void CreateOrUpdateShieldOfPeaceEntries(List<AttackProtectionVO> protections, bool checkCategory)
     {
       // Passed to each row so it can tell whether more than one realm is listed.
-      bool flag = protections.Count > 1;
+      bool showKingdomIcon = protections.Count > 1;
       int index = 0;
       foreach (AttackProtectionVO protection in protections)
       {
@@ -174,7 +174,7 @@ namespace com.elroria.warlands.gameplay.attackWarning.view
           // Kingdoms is indexed by the enum's integer value, so the configuration must list
           // kingdoms in enum order.
           KingdomConfigurationVO kingdom = this.kingdomConfiguration.Kingdoms[(int) protection.KingdomType];
-          protectionEntry.InitializeProtectionEntry(protection, flag, Localize.Text(kingdom.KingdomTitleTextId));
+          protectionEntry.InitializeProtectionEntry(protection, showKingdomIcon, Localize.Text(kingdom.KingdomTitleTextId));
           protectionEntry.gameObject.SetActive(true);
         }
         else

@@ -127,12 +127,12 @@ namespace com.elroria.warlands.gameplay.location.controller
 			// build duration of all of them, rounded up to whole units.
 			double value6 = Math.Ceiling(Math.Min((double)numOfBurningBuildings * value, (double)sumOfBuildDuration / value2 * value3));
 			double value7 = ownActiveArea.GetValue(101100064);
-			double num = XmlFormulaImpl.buildingsHcSkipCost(value6, value4, value7);
+			double timeSkipCost = XmlFormulaImpl.buildingsHcSkipCost(value6, value4, value7);
 			// The balancing cap bounds the price however many buildings burn. With nothing
 			// damaged, both terms start at zero, and the result depends only on what the formula
 			// returns for zero time.
-			double num2 = Math.Min(value5, skipResourceCosts + num);
-			return (int)Math.Ceiling(num2);
+			double totalCost = Math.Min(value5, skipResourceCosts + timeSkipCost);
+			return (int)Math.Ceiling(totalCost);
 		}
 
 		/// <summary>
@@ -162,25 +162,25 @@ namespace com.elroria.warlands.gameplay.location.controller
 					BuildingCostXmlNodeVO buildingCostXmlNodeVO = xmlNode.Costs[j];
 					// Stays -1 for cost properties with no mapping, so those resources add nothing
 					// to the skip price.
-					int num = -1;
+					int skipCostPropertyId = -1;
 					switch (buildingCostXmlNodeVO.PropertyID)
 					{
 					case 101100003:
-						num = 101100173;
+						skipCostPropertyId = 101100173;
 						break;
 					case 101100004:
-						num = 101100174;
+						skipCostPropertyId = 101100174;
 						break;
 					case 101100148:
-						num = 101100175;
+						skipCostPropertyId = 101100175;
 						break;
 					case 101100149:
-						num = 101100176;
+						skipCostPropertyId = 101100176;
 						break;
 					}
-					if (num != -1)
+					if (skipCostPropertyId != -1)
 					{
-						skipResourceCosts += (double)buildingCostXmlNodeVO.Amount * BalancingXmlModel.GetPropertyItemVOById(num).DefaultValue;
+						skipResourceCosts += (double)buildingCostXmlNodeVO.Amount * BalancingXmlModel.GetPropertyItemVOById(skipCostPropertyId).DefaultValue;
 					}
 				}
 			}

@@ -588,8 +588,8 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
         public void SetSelectedHero(int entityId)
         {
             AGameEntity entity;
-            bool flag = TryGetChildEntity(new GameEntityToken(entityId, DataEntityTypeClient.DataEntityTypeType.HERO), out entity);
-            if (flag)
+            bool heroFound = TryGetChildEntity(new GameEntityToken(entityId, DataEntityTypeClient.DataEntityTypeType.HERO), out entity);
+            if (heroFound)
             {
                 this.selectedHeroEntityId = entityId;
                 return;
@@ -606,8 +606,8 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
         public HeroEntity SelectedHero()
         {
             AGameEntity entity;
-            bool flag = TryGetChildEntity(new GameEntityToken(this.selectedHeroEntityId, DataEntityTypeClient.DataEntityTypeType.HERO), out entity);
-            if (!flag)
+            bool heroFound = TryGetChildEntity(new GameEntityToken(this.selectedHeroEntityId, DataEntityTypeClient.DataEntityTypeType.HERO), out entity);
+            if (!heroFound)
             {
                 List<AGameEntity> children = GetChildren();
                 if (children.Count != 0)

@@ -237,15 +237,15 @@ namespace com.elroria.warlands.gameplay.location.components.input
 			{
 				return;
 			}
-			int num;
-			if (!this.tappedResources.TryGetValue(res, out num))
+			int tappedAmount;
+			if (!this.tappedResources.TryGetValue(res, out tappedAmount))
 			{
 				return;
 			}
 			this.SendServerMessageSignal.Dispatch(DataMobileCommandNetwork.DataMobileCommandType.ResourceClicker, new RequestResourceClickerNetwork
 			{
 				AreaId = this.cookieModel.GameEntityToken.EntityId,
-				Amount = num,
+				Amount = tappedAmount,
 				ResourceXmlId = ResourcesHelper.GetClickerLevelItemId(res),
 				Timeframe = (int)(1000f * (Time.time - this.firstTapTimeStamps[res]))
 			}, new LockConditionVO(GameLockBehaviourType.IgnoreLock));
