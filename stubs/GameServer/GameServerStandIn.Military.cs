@@ -548,7 +548,7 @@ namespace GameServerStub
             int amount = orders.Sum(o => o.Slot.TotalAmount);
             if (change == QueueChange.CANCEL)
             {
-                Refund(account, Costs(unit, CostTypeRecruit), order.Slot.TotalAmount >> (int)(DoubleState.NORMAL - order.Slot.DoubleState.Value));
+                Refund(account, Costs(unit, CostTypeRecruit), order.Slot.TotalAmount >> (DoubleState.NORMAL - order.Slot.DoubleState.Value));
                 if (type == ProductionType.WOUNDED)
                 {
                     Add(account.AreaItems, order.Slot.XmlId, order.Slot.TotalAmount);
@@ -558,7 +558,7 @@ namespace GameServerStub
             else if (change == QueueChange.DOUBLE)
             {
                 if (type == ProductionType.WOUNDED || order.Slot.DoubleState.Value == DoubleState.DOUBLED_LVL3
-                    || !Pay(account, Costs(unit, CostTypeDoubling + (int)(DoubleState.NORMAL - order.Slot.DoubleState.Value + 1)), order.Slot.TotalAmount))
+                    || !Pay(account, Costs(unit, CostTypeDoubling + (DoubleState.NORMAL - order.Slot.DoubleState.Value + 1)), order.Slot.TotalAmount))
                 {
                     return Refused(account, type, StatusType.ERROR_UNDEFINED);
                 }

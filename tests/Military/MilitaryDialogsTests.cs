@@ -33,7 +33,7 @@ namespace Tests.Military
                     var view = new GameObject(viewType.Name);
                     view.SetActive(false);
                     view.transform.SetParent(root.transform, false);
-                    SerializedFields.Fill((Component)view.AddComponent(viewType));
+                    SerializedFields.Fill(view.AddComponent(viewType));
                     view.SetActive(true);
                     made.Add(view);
                 }

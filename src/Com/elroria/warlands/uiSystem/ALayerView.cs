@@ -46,7 +46,7 @@ namespace com.elroria.warlands.uiSystem
 					Debug.LogWarning(name + ": no asset for screen " + id);
 					return;
 				}
-				instance = (GameObject)Instantiate(prefab, transform);
+				instance = Instantiate(prefab, transform);
 				instance.name = id.ToString();
 				screens[id] = instance;
 				var view = instance.GetComponent<View>() ?? AddPlaceholderView(instance, id.AssetId);

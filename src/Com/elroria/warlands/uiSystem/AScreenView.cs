@@ -133,7 +133,7 @@ namespace com.elroria.warlands.uiSystem
 				AssetLoadLock.Fire(CustomLockReason.LoadingAsset, assetId, false);
 				if (asset == null)
 					return;
-				var instance = (GameObject)Instantiate(asset, transform);
+				var instance = Instantiate(asset, transform);
 				var component = instance.GetComponent<T>() ?? instance.AddComponent<T>();
 				callback(component);
 			});

@@ -108,7 +108,7 @@ namespace com.elroria.warlands.gameplay.input
                 UnityEngine.Object owner = each.Target as UnityEngine.Object;
                 if (each.Target is UnityEngine.Object && owner == null)
                     continue;
-                ((Action<Gesture>)each)(gesture);
+                each(gesture);
             }
         }
 

@@ -10,12 +10,12 @@ namespace com.elroria.warlands.network.messageHandling
     public class LockConditionVO
     {
         public LockConditionVO()
-            : this((GenericEvent<IProtoBuf>)null, GameLockBehaviourType.Lock)
+            : this(null, GameLockBehaviourType.Lock)
         {
         }
 
         public LockConditionVO(GameLockBehaviourType lockBehaviour)
-            : this((GenericEvent<IProtoBuf>)null, lockBehaviour)
+            : this(null, lockBehaviour)
         {
         }
 
