@@ -248,7 +248,7 @@ namespace GameServerStub
             // wall's layout places them); the buildings stand on the grid in two rows.
             AddBuilding(account, HorizontalExpansion, 10, 0);
             AddBuilding(account, VerticalExpansion, 10, 0);
-            foreach (int fortification in new[] { 102200000, 102200010, 102200050, 102200060, 102200060, 102200060, 102200060, 102200060, 102200060 })
+            foreach (int fortification in new[] { 102200000, 102200010, 102200050, TowerXmlId, TowerXmlId, TowerXmlId, TowerXmlId, TowerXmlId, TowerXmlId })
             {
                 AddBuilding(account, fortification, 0, 0);
             }
@@ -310,9 +310,9 @@ namespace GameServerStub
             }
             account.PrivateOffers.Add(new DataIPrivateOfferInfoNetwork
             {
-                QuestId = 5001,
+                QuestId = GoldOffer,
                 Iteration = 1,
-                StateId = 21,
+                StateId = OfferPending,
                 Description = "{}",
                 Duration = 86400,
                 RemainingSeconds = 86400,
