@@ -202,16 +202,16 @@ namespace com.elroria.warlands.buildings
 
 		private void FadeOut()
 		{
-			CanvasGroup component = base.GetComponent<CanvasGroup>();
+			CanvasGroup canvasGroup = base.GetComponent<CanvasGroup>();
 			// SetAutoKill(false) keeps the fade tween alive after it completes.
-			component.DOFade(0f, this.fadeOutTime).SetAutoKill(false).OnComplete(delegate
+			canvasGroup.DOFade(0f, this.fadeOutTime).SetAutoKill(false).OnComplete(delegate
 			{
 				base.gameObject.SetActive(false);
 			});
-			RectTransform component2 = component.GetComponent<RectTransform>();
+			RectTransform rectTransform = canvasGroup.GetComponent<RectTransform>();
 			// Slides down by its own height during the fade; e.g. y 200 and height 80 end at y
 			// 120.
-			component2.DOAnchorPosY(component2.anchoredPosition.y - component2.sizeDelta.y, this.fadeOutTime, false);
+			rectTransform.DOAnchorPosY(rectTransform.anchoredPosition.y - rectTransform.sizeDelta.y, this.fadeOutTime, false);
 		}
 
 		private void ResetFadeAndShow(float yPosition)

@@ -102,33 +102,33 @@ namespace com.elroria.warlands.gameplay.heroes
 		/// </summary>
 		private int CompareSoldiers(int soldierIdA, int soldierIdB)
 		{
-			SoldierItemXmlNodeVo itemVO = this.BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(soldierIdA);
-			SoldierItemXmlNodeVo itemVO2 = this.BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(soldierIdB);
-			if (itemVO.Name.Equals("militia"))
+			SoldierItemXmlNodeVo soldierA = this.BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(soldierIdA);
+			SoldierItemXmlNodeVo soldierB = this.BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(soldierIdB);
+			if (soldierA.Name.Equals("militia"))
 			{
 				return itemVO2.Name.Equals("militia") ? 0 : -1;
 			}
-			if (itemVO2.Name.Equals("militia"))
+			if (soldierB.Name.Equals("militia"))
 			{
 				return 1;
 			}
-			if (itemVO.Tier == itemVO2.Tier)
+			if (soldierA.Tier == soldierB.Tier)
 			{
-				if (itemVO.RegimentTypeID == itemVO2.RegimentTypeID)
+				if (soldierA.RegimentTypeID == soldierB.RegimentTypeID)
 				{
 					return 0;
 				}
-				switch (itemVO.RegimentTypeID)
+				switch (soldierA.RegimentTypeID)
 				{
 				case 115100002:
 					return -1;
 				case 115100001:
-					return itemVO2.RegimentTypeID == 115100002 ? 1 : -1;
+					return soldierB.RegimentTypeID == 115100002 ? 1 : -1;
 				case 115100000:
 					return 1;
 				}
 			}
-			if (itemVO.Tier <= itemVO2.Tier)
+			if (soldierA.Tier <= soldierB.Tier)
 			{
 				return -1;
 			}
@@ -141,46 +141,46 @@ namespace com.elroria.warlands.gameplay.heroes
 		/// </summary>
 		private int CompareSoldiersForTransfering(int soldierIdA, int soldierIdB)
 		{
-			SoldierItemXmlNodeVo itemVO = this.BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(soldierIdA);
-			SoldierLevelItemXmlNodeVo soldierLevelItemXmlNodeVo = this.GetSoldierLevelItemNodeVO(itemVO);
-			SoldierItemXmlNodeVo itemVO2 = this.BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(soldierIdB);
-			SoldierLevelItemXmlNodeVo soldierLevelItemXmlNodeVo2 = this.GetSoldierLevelItemNodeVO(itemVO2);
+			SoldierItemXmlNodeVo soldierA = this.BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(soldierIdA);
+			SoldierLevelItemXmlNodeVo soldierLevelA = this.GetSoldierLevelItemNodeVO(soldierA);
+			SoldierItemXmlNodeVo soldierB = this.BalancingXmlModel.GetItemVO<SoldierItemXmlNodeVo>(soldierIdB);
+			SoldierLevelItemXmlNodeVo soldierLevelB = this.GetSoldierLevelItemNodeVO(soldierB);
 			// Soldiers with no level entry compare as equal.
-			if (soldierLevelItemXmlNodeVo == null || soldierLevelItemXmlNodeVo2 == null)
+			if (soldierLevelA == null || soldierLevelB == null)
 			{
 				return 0;
 			}
-			float soldierAttackPower = HeroDialogSoldiersMediator.GetSoldierAttackPower(soldierLevelItemXmlNodeVo);
-			float soldierAttackPower2 = HeroDialogSoldiersMediator.GetSoldierAttackPower(soldierLevelItemXmlNodeVo2);
+			float soldierAttackPower = HeroDialogSoldiersMediator.GetSoldierAttackPower(soldierLevelA);
+			float soldierAttackPower2 = HeroDialogSoldiersMediator.GetSoldierAttackPower(soldierLevelB);
 			if (soldierAttackPower == soldierAttackPower2)
 			{
-				if (itemVO.Tier == itemVO2.Tier)
+				if (soldierA.Tier == soldierB.Tier)
 				{
-					if (itemVO.RegimentTypeID == itemVO2.RegimentTypeID)
+					if (soldierA.RegimentTypeID == soldierB.RegimentTypeID)
 					{
 						return 0;
 					}
-					if (itemVO.Name.Equals("militia"))
+					if (soldierA.Name.Equals("militia"))
 					{
 						return -1;
 					}
-					if (itemVO2.Name.Equals("militia"))
+					if (soldierB.Name.Equals("militia"))
 					{
 						return 1;
 					}
-					switch (itemVO.RegimentTypeID)
+					switch (soldierA.RegimentTypeID)
 					{
 					case 115100002:
 						return 1;
 					case 115100001:
-						return itemVO2.RegimentTypeID == 115100002 ? -1 : 1;
+						return soldierB.RegimentTypeID == 115100002 ? -1 : 1;
 					case 115100000:
 						return -1;
 					}
 				}
 				// Equal tiers reach here only when a regiment id is not one of the three in the
 				// switch; this returns -1, so such a pair is not symmetric.
-				if (itemVO.Tier <= itemVO2.Tier)
+				if (soldierA.Tier <= soldierB.Tier)
 				{
 					return -1;
 				}

@@ -118,20 +118,20 @@ namespace com.elroria.warlands.gameplay.location.controller
 			int sumOfBuildDuration = 0;
 			InitValues(out skipResourceCosts, out numOfBurningBuildings, out sumOfBuildDuration);
 			AreaEntity ownActiveArea = GameEntityModelReader.OwnActiveArea;
-			double value = BalancingXmlModel.GetPropertyItemVOById(101100190).DefaultValue;
-			double value2 = ownActiveArea.GetValue(101100035);
-			double value3 = ownActiveArea.GetValue(101100115);
-			double value4 = BalancingXmlModel.GetPropertyItemVOById(101100062).DefaultValue;
-			double value5 = BalancingXmlModel.GetPropertyItemVOById(101100195).DefaultValue;
+			double secondsPerBuilding = BalancingXmlModel.GetPropertyItemVOById(101100190).DefaultValue;
+			double constructionSpeed = ownActiveArea.GetValue(101100035);
+			double repairTimeFactor = ownActiveArea.GetValue(101100115);
+			double secondsPerPremium = BalancingXmlModel.GetPropertyItemVOById(101100062).DefaultValue;
+			double maxGems = BalancingXmlModel.GetPropertyItemVOById(101100195).DefaultValue;
 			// The skip time is the smaller of a flat amount per burning building and the scaled
 			// build duration of all of them, rounded up to whole units.
-			double value6 = Math.Ceiling(Math.Min((double)numOfBurningBuildings * value, (double)sumOfBuildDuration / value2 * value3));
-			double value7 = ownActiveArea.GetValue(101100064);
-			double timeSkipCost = XmlFormulaImpl.buildingsHcSkipCost(value6, value4, value7);
+			double skipSeconds = Math.Ceiling(Math.Min((double)numOfBurningBuildings * secondsPerBuilding, (double)sumOfBuildDuration / constructionSpeed * repairTimeFactor));
+			double freeSkipSeconds = ownActiveArea.GetValue(101100064);
+			double timeSkipCost = XmlFormulaImpl.buildingsHcSkipCost(skipSeconds, secondsPerPremium, freeSkipSeconds);
 			// The balancing cap bounds the price however many buildings burn. With nothing
 			// damaged, both terms start at zero, and the result depends only on what the formula
 			// returns for zero time.
-			double totalCost = Math.Min(value5, skipResourceCosts + timeSkipCost);
+			double totalCost = Math.Min(maxGems, skipResourceCosts + timeSkipCost);
 			return (int)Math.Ceiling(totalCost);
 		}
 
@@ -146,7 +146,7 @@ namespace com.elroria.warlands.gameplay.location.controller
 			sumOfBuildDuration = 0;
 			AreaEntity ownActiveArea = GameEntityModelReader.OwnActiveArea;
 			List<BuildingVO> constructions = ownActiveArea.GetConstructions(ConstructionType.None);
-			double value = ownActiveArea.GetValue(101100114);
+			double repairCostFactor = ownActiveArea.GetValue(101100114);
 			for (int i = 0; i < constructions.Count; i++)
 			{
 				BuildingVO buildingVO = constructions[i];
@@ -186,7 +186,7 @@ namespace com.elroria.warlands.gameplay.location.controller
 			}
 			// The area modifier is applied once to the summed resource cost rather than per
 			// building.
-			skipResourceCosts *= value;
+			skipResourceCosts *= repairCostFactor;
 		}
 	}
 }

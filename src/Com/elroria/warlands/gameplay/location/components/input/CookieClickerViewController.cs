@@ -311,28 +311,28 @@ namespace com.elroria.warlands.gameplay.location.components.input
 			// about X.
 			Quaternion quaternion = Quaternion.Euler(new Vector3(90f, 315f, 0f));
 			Quaternion rotation = Quaternion.Euler(new Vector3(0f, 315f, 0f));
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.cookieClickerPrefab, worldPosition, rotation) as GameObject;
-			gameObject.transform.SetParent(base.transform);
-			Animator component = gameObject.GetComponent<Animator>();
+			GameObject tapEffect = UnityEngine.Object.Instantiate(this.cookieClickerPrefab, worldPosition, rotation) as GameObject;
+			tapEffect.transform.SetParent(base.transform);
+			Animator tapAnimator = tapEffect.GetComponent<Animator>();
 			switch (res)
 			{
 			case ResourceType.Wood:
 			{
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(this.plusWoodPrefab, worldPosition, quaternion) as GameObject;
-				ResourceIconFlowUpAnimation component2 = gameObject2.GetComponent<ResourceIconFlowUpAnimation>();
-				gameObject2.transform.SetParent(base.transform);
-				component2.GameCameraProviderReader = this.GameCameraProvider;
-				component.Play(StateWood);
+				GameObject plusWood = UnityEngine.Object.Instantiate(this.plusWoodPrefab, worldPosition, quaternion) as GameObject;
+				ResourceIconFlowUpAnimation flowUp = plusWood.GetComponent<ResourceIconFlowUpAnimation>();
+				plusWood.transform.SetParent(base.transform);
+				flowUp.GameCameraProviderReader = this.GameCameraProvider;
+				tapAnimator.Play(StateWood);
 				Singleton<AudioPlayer>.Instance.Play(new AudioClipVO(AudioClipType.CookieClickerWood, AudioGroupType.Sound, worldPosition, 1));
 				break;
 			}
 			case ResourceType.Stone:
 			{
-				GameObject gameObject3 = UnityEngine.Object.Instantiate(this.plusStonePrefab, worldPosition, quaternion) as GameObject;
-				ResourceIconFlowUpAnimation component2 = gameObject3.GetComponent<ResourceIconFlowUpAnimation>();
-				gameObject3.transform.SetParent(base.transform);
-				component2.GameCameraProviderReader = this.GameCameraProvider;
-				component.Play(StateStone);
+				GameObject plusStone = UnityEngine.Object.Instantiate(this.plusStonePrefab, worldPosition, quaternion) as GameObject;
+				ResourceIconFlowUpAnimation flowUp = plusStone.GetComponent<ResourceIconFlowUpAnimation>();
+				plusStone.transform.SetParent(base.transform);
+				flowUp.GameCameraProviderReader = this.GameCameraProvider;
+				tapAnimator.Play(StateStone);
 				Singleton<AudioPlayer>.Instance.Play(new AudioClipVO(AudioClipType.CookieClickerStone, AudioGroupType.Sound, worldPosition, 1));
 				break;
 			}
