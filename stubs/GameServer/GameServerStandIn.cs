@@ -196,8 +196,17 @@ namespace GameServerStub
 
         private void Serve(TcpClient client)
         {
-            Log("client connected from " + client.Client.RemoteEndPoint);
-            var session = new Session { Stream = client.GetStream() };
+            Session session;
+            try
+            {
+                Log("client connected from " + client.Client?.RemoteEndPoint);
+                session = new Session { Stream = client.GetStream() };
+            }
+            catch (Exception e) when (e is InvalidOperationException || e is ObjectDisposedException)
+            {
+                // The stand-in stopped, and closed this client, before its thread ran.
+                return;
+            }
             lock (stateLock)
             {
                 sessions.Add(session);
