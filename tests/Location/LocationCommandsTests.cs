@@ -22,6 +22,7 @@ using com.elroria.warlands.ringMenu;
 using com.elroria.warlands.gameplay.progressTracking.enums;
 using com.elroria.warlands.gameplay.progressTracking.signal;
 using com.elroria.warlands.uiSystem;
+using com.elroria.warlands.utils.helpers;
 using Gen.Com.Elroria.Warlands.Base.Data.Area;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Area;
 using strange.extensions.command.api;
@@ -136,6 +137,20 @@ namespace Tests.Location
 			Assert.Equal(new[] { true, false }, answers);
 			Assert.Same(small, Assert.Single(placed));
 			Assert.True(area.IsExplored(small.Coordinates));
+		}
+
+		/// <summary> Sector (1, 0) opened along x, then (2, 0) along y beside it, as the allowed directions offer. </summary>
+		[Fact]
+		public void HalfSectorsBoundTheCastleAndAGapBetweenThemBlocksABuilding()
+		{
+			var area = new AreaEntity(new GameEntityToken(7, DataEntityTypeClient.DataEntityTypeType.AREA)) { IsOwnEntity = true };
+			area.InitEntity();
+			area.Expand(new ExpansionVO(new IntVector2(1, 0), ExpansionDirection.Horizontal));
+			Assert.Equal(ExpansionDirection.Vertical, area.GetAllowedExpensionDirection(2, 0));
+			area.Expand(new ExpansionVO(new IntVector2(2, 0), ExpansionDirection.Vertical));
+
+			var small = new BuildingVO(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Width = 3, Height = 3 });
+			Assert.False(area.CanPlaceBuilding(small, new IntVector2(38, 8)));
 		}
 
 		[Fact]

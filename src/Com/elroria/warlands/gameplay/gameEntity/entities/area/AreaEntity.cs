@@ -87,9 +87,10 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
             {
                 for (int x = destination.x; x < origin.x; x++)
                 {
-                    // Any tile inside the range that is absent from the dictionary throws here.
-                    // Only the two corner keys are checked beforehand.
-                    TileState tileState = tileStatesByCoordinates[new IntVector2(x, y)];
+                    // A tile inside the range that is absent from the dictionary is out of range too.
+                    TileState tileState;
+                    if (!tileStatesByCoordinates.TryGetValue(new IntVector2(x, y), out tileState))
+                        return false;
 
                     if (tileState != null && tileState.BuildingVO != null && tileState.BuildingVO.ID != building.ID)
                         return false;
