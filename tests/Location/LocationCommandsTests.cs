@@ -149,6 +149,8 @@ namespace Tests.Location
 			Assert.Equal(ExpansionDirection.Vertical, area.GetAllowedExpensionDirection(2, 0));
 			area.Expand(new ExpansionVO(new IntVector2(2, 0), ExpansionDirection.Vertical));
 
+			// The furthest sector along x opened its short half there: tiles 40 to 49.
+			Assert.Equal(50, area.MaximalHorizontalFieldExpansion);
 			var small = new BuildingVO(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Width = 3, Height = 3 });
 			Assert.False(area.CanPlaceBuilding(small, new IntVector2(38, 8)));
 		}
