@@ -139,7 +139,7 @@ namespace Tests.Location
 			Assert.True(area.IsExplored(small.Coordinates));
 		}
 
-		/// <summary> Sector (1, 0) opened along x, then (2, 0) along y beside it, as the allowed directions offer. </summary>
+		/// <summary> Sector (1, 0) opened along x, then (2, 0) along y beside it and (0, 1) along y, as the allowed directions offer. </summary>
 		[Fact]
 		public void HalfSectorsBoundTheCastleAndAGapBetweenThemBlocksABuilding()
 		{
@@ -148,9 +148,12 @@ namespace Tests.Location
 			area.Expand(new ExpansionVO(new IntVector2(1, 0), ExpansionDirection.Horizontal));
 			Assert.Equal(ExpansionDirection.Vertical, area.GetAllowedExpensionDirection(2, 0));
 			area.Expand(new ExpansionVO(new IntVector2(2, 0), ExpansionDirection.Vertical));
+			area.Expand(new ExpansionVO(new IntVector2(0, 1), ExpansionDirection.Vertical));
 
-			// The furthest sector along x opened its short half there: tiles 40 to 49.
+			// The furthest sectors opened their half that is short along x (tiles 40 to 49) and long along y (20 to 39).
 			Assert.Equal(50, area.MaximalHorizontalFieldExpansion);
+			Assert.Equal(40, area.MaximalVerticalFieldExpansion);
+
 			var small = new BuildingVO(new BuildingItemXmlNodeVo { Id = Farm, Name = "farm", Width = 3, Height = 3 });
 			Assert.False(area.CanPlaceBuilding(small, new IntVector2(38, 8)));
 		}

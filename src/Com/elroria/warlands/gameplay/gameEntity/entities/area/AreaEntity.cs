@@ -915,10 +915,10 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
                             expansionSize += this.config.ExpansionSizeLong;
                             break;
                         case SectorState.HalfHorizontal:
-                            expansionSize += this.config.ExpansionSizeLong;
+                            expansionSize += this.config.ExpansionSizeShort;
                             break;
                         case SectorState.HalfVertical:
-                            expansionSize += this.config.ExpansionSizeShort;
+                            expansionSize += this.config.ExpansionSizeLong;
                             break;
                     }
                 }
