@@ -1,15 +1,17 @@
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.gameEntity.entities;
+using com.elroria.warlands.gameplay.gameEntity.entities.area;
 using com.elroria.warlands.gameplay.gameEntity.items;
 using com.elroria.warlands.gameplay.gameEntity.items.itemComponents;
 using com.elroria.warlands.gameplay.gameEntity.serverData;
+using com.elroria.warlands.gameplay.location.enums;
 using Xunit;
 
 namespace Tests.Balance
 {
 	public class GameEntityTests
 	{
-		private const int ProductionId = 101100226;
+		private const int ProductionId = 101100226, Wood = 101100003, WoodClicksLeft = 101100038;
 
 		private class ServerBuff : IBuff
 		{
@@ -58,6 +60,23 @@ namespace Tests.Balance
 			Assert.Equal(50, entity.GetValue(1));
 			Assert.True(entity.SetValue(1, 80, true));
 			Assert.Equal(80, entity.GetIntValue(1));
+		}
+
+		/// <summary> A castle's resource field with 4 clicks left today takes 4 taps. </summary>
+		[Fact]
+		public void AreaClicksCountOnceAgainstTheDailyCap()
+		{
+			var area = new AreaEntity(new GameEntityToken(3, DataEntityTypeClient.DataEntityTypeType.AREA));
+			area.InitEntity();
+			area.Inventory.AddItem(new InventoryItem(WoodClicksLeft, 4));
+			area.Inventory.AddItem(new InventoryItem(Wood, 0));
+
+			int taps;
+			for (taps = 0; taps < 10 && area.CheckDailyCap(ResourceType.Wood, taps); taps++)
+				area.ChangeResourceStockByID(ResourceType.Wood, 1);
+
+			Assert.Equal(4, taps);
+			Assert.Equal(4, area.GetIntValue(Wood));
 		}
 	}
 }

@@ -342,9 +342,9 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
                     break;
             }
 
-            // Returns true while headroom remains. Any resource other than Wood or Stone with a
-            // zero offset gives 0 and returns false.
-            return dailyCap - remainingClicksOffset[res] > 0;
+            // Returns true while headroom remains. Any resource other than Wood or Stone gives 0
+            // and returns false.
+            return dailyCap > 0;
         }
 
         public void ResetOffset(ResourceType res)
