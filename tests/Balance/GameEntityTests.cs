@@ -62,9 +62,9 @@ namespace Tests.Balance
 			Assert.Equal(80, entity.GetIntValue(1));
 		}
 
-		/// <summary> A castle's resource field with 4 clicks left today takes 4 taps. </summary>
+		/// <summary> A castle's resource field with 4 clicks left today takes 4 taps; a bundle of clicks adds its amount. </summary>
 		[Fact]
-		public void AreaClicksCountOnceAgainstTheDailyCap()
+		public void AreaClicksCountOnceAgainstTheDailyCapAndAddTheirAmount()
 		{
 			var area = new AreaEntity(new GameEntityToken(3, DataEntityTypeClient.DataEntityTypeType.AREA));
 			area.InitEntity();
@@ -77,6 +77,8 @@ namespace Tests.Balance
 
 			Assert.Equal(4, taps);
 			Assert.Equal(4, area.GetIntValue(Wood));
+			area.ChangeResourceStockByID(ResourceType.Wood, 3);
+			Assert.Equal(7, area.GetIntValue(Wood));
 		}
 	}
 }

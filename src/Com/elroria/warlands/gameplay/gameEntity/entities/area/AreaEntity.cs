@@ -297,7 +297,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
 
         /// <summary>
         /// Adds amount to the click offset for this resource and raises the matching item value by
-        /// exactly 1, whatever amount is. The offset dictionary has no key for None, so
+        /// the same amount, one per click. The offset dictionary has no key for None, so
         /// ResourceType.None throws here.
         /// </summary>
         public bool ChangeResourceStockByID(ResourceType id, int amount)
@@ -306,7 +306,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
 
             int val = ResourcesHelper.GetResourceItemId(id);
 
-            return SetValue(val, GetValue(val) + 1d, true);
+            return SetValue(val, GetValue(val) + amount, true);
         }
 
         /// <summary>
