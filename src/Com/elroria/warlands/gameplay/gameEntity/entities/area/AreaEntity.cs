@@ -87,9 +87,10 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
             {
                 for (int x = destination.x; x < origin.x; x++)
                 {
-                    // Any tile inside the range that is absent from the dictionary throws here.
-                    // Only the two corner keys are checked beforehand.
-                    TileState tileState = tileStatesByCoordinates[new IntVector2(x, y)];
+                    // A tile inside the range that is absent from the dictionary is out of range too.
+                    TileState tileState;
+                    if (!tileStatesByCoordinates.TryGetValue(new IntVector2(x, y), out tileState))
+                        return false;
 
                     if (tileState != null && tileState.BuildingVO != null && tileState.BuildingVO.ID != building.ID)
                         return false;
@@ -296,7 +297,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
 
         /// <summary>
         /// Adds amount to the click offset for this resource and raises the matching item value by
-        /// exactly 1, whatever amount is. The offset dictionary has no key for None, so
+        /// the same amount, one per click. The offset dictionary has no key for None, so
         /// ResourceType.None throws here.
         /// </summary>
         public bool ChangeResourceStockByID(ResourceType id, int amount)
@@ -305,7 +306,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
 
             int val = ResourcesHelper.GetResourceItemId(id);
 
-            return SetValue(val, GetValue(val) + 1d, true);
+            return SetValue(val, GetValue(val) + amount, true);
         }
 
         /// <summary>
@@ -341,9 +342,9 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
                     break;
             }
 
-            // Returns true while headroom remains. Any resource other than Wood or Stone with a
-            // zero offset gives 0 and returns false.
-            return dailyCap - remainingClicksOffset[res] > 0;
+            // Returns true while headroom remains. Any resource other than Wood or Stone gives 0
+            // and returns false.
+            return dailyCap > 0;
         }
 
         public void ResetOffset(ResourceType res)
@@ -874,10 +875,10 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
                             expansionSize += this.config.ExpansionSizeLong;
                             break;
                         case SectorState.HalfHorizontal:
-                            expansionSize += this.config.ExpansionSizeShort;
+                            expansionSize += this.config.ExpansionSizeLong;
                             break;
                         case SectorState.HalfVertical:
-                            expansionSize += this.config.ExpansionSizeLong;
+                            expansionSize += this.config.ExpansionSizeShort;
                             break;
                     }
                 }
@@ -914,10 +915,10 @@ namespace com.elroria.warlands.gameplay.gameEntity.entities.area
                             expansionSize += this.config.ExpansionSizeLong;
                             break;
                         case SectorState.HalfHorizontal:
-                            expansionSize += this.config.ExpansionSizeLong;
+                            expansionSize += this.config.ExpansionSizeShort;
                             break;
                         case SectorState.HalfVertical:
-                            expansionSize += this.config.ExpansionSizeShort;
+                            expansionSize += this.config.ExpansionSizeLong;
                             break;
                     }
                 }
