@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using com.elroria.warlands.assetprovider;
 using com.elroria.warlands.fileLoading.delegates;
 using com.elroria.warlands.fileLoading.model;
 using com.elroria.warlands.fileLoading.model.assetBundles;
@@ -140,6 +141,22 @@ namespace Tests.FileLoading
             Assert.True(bundles.AssetBundleIsAvailable("ui"));
             binder.GetInstance<AssetBundleUnloadSignal>().Dispatch("ui", true);
             Assert.False(bundles.AssetBundleIsAvailable("ui"));
+        }
+
+        [Fact]
+        public void AQueueWithAnAssetThatNoBundleHoldsStillReportsAllLoaded()
+        {
+            IInjectionBinder binder = StartRootContext();
+            // The bundle has no file, so the asset arrives as null.
+            binder.GetInstance<AssetBundleModel>().SetAssetToAssetBundleDependency("MissingPanel", "missing");
+            var queue = new AssetLoadingQueue<GameObject>("MissingPanel");
+            int loaded = 0;
+
+            queue.LoadAll(q => loaded++);
+            EngineLoop.RunFrames(3);
+
+            Assert.Equal(1, loaded);
+            Assert.Null(queue["MissingPanel"]);
         }
 
         [Fact]

@@ -81,6 +81,7 @@ namespace com.elroria.warlands.assetprovider
                 AssetProvider.Instance.GetAsset<T>(queueItemVo.AssetId, loadedAsset =>
                     {
                         queueItemVo1.Asset = loadedAsset;
+                        queueItemVo1.Loaded = true;
                         if (queueItemVo1.Callback != null)
                         {
                             queueItemVo1.Callback(loadedAsset);
@@ -113,9 +114,9 @@ namespace com.elroria.warlands.assetprovider
             bool bAll = true;
             foreach (AssetLoadingQueueItemVo<T> queueItemVo in assets.Values)
             {
-                // An asset that loaded as null counts as missing, so the all-loaded callback is
-                // never raised.
-                if (queueItemVo == null || queueItemVo.Asset == null)
+                // An asset that arrived as null (missing) counts as loaded, as the provider has
+                // answered; its entry then gives null.
+                if (queueItemVo == null || !queueItemVo.Loaded)
                 {
                     bAll = false;
                     break;

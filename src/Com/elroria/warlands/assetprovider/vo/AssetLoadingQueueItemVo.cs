@@ -38,5 +38,10 @@ namespace com.elroria.warlands.assetprovider.vo
         /// </summary>
         /// <value>The asset.</value>
         public T Asset { get; set; }
+
+        /// <summary>
+        /// Set once the provider has answered, also when the asset is missing (null).
+        /// </summary>
+        public bool Loaded { get; set; }
     }
 }
