@@ -151,6 +151,22 @@ namespace Tests.Military
 			}
 		}
 
+		/// <summary> The recruiting dialog's per-second refresh keeps its own unit when the production model's type changes meanwhile. </summary>
+		[Fact]
+		public void TheRecruitingDialogKeepsItsUnitOverItsRefresh()
+		{
+			using (GameSession game = Start())
+			{
+				RingMenu(game, "RecruitUnits");
+				Tap(game, "MilitaryProductionDialog RecruitCard(Clone)");
+				Production(game).SetCurrentMilitaryType(MilitaryType.Tool);
+				EngineLoop.RunFrames(40);
+				game.Type("type MilitaryProductionInfoDialog Amount 10");
+				Tap(game, "MilitaryProductionInfoDialog Recruit");
+				Served(game, "asks for 10 of " + Swordsman);
+			}
+		}
+
 		/// <summary> A locked slot of the queue (past the barracks' two) is tapped: the stand-in sells it and the queue has three. </summary>
 		[Fact]
 		public void ALockedSlotOfTheQueueIsBought()

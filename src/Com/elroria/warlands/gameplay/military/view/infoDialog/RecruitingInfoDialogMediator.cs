@@ -44,10 +44,10 @@ namespace com.elroria.warlands.gameplay.military.view.infoDialog
 
 		private void HandleUpdateEachSecondSignal()
 		{
-			// The type and mode come from the production model, not from the dialog's properties,
-			// so the refresh follows whatever is current there.
-			var militaryType = MilitaryProductionModel.CurrentMilitaryType;
-			var militaryProductionType = MilitaryProductionModel.CurrentMilitaryProductionType;
+			// The type and mode come from the dialog's own unit, so the refresh keeps showing that
+			// unit whatever the production model shows meanwhile.
+			var militaryType = View.RecruitingInfoDialogVO.MilitaryItemVO.MilitaryType;
+			var militaryProductionType = View.RecruitingInfoDialogVO.MilitaryItemVO.MilitaryProductionType;
 			var kingdomType = View.RecruitingInfoDialogVO.KingdomType;
 			var levelId = View.RecruitingInfoDialogVO.LevelId;
 			RecruitingInfoDialogVO recruitingInfoDialogVO = null;
