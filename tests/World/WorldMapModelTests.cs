@@ -12,10 +12,10 @@ namespace Tests.World
 {
     public class WorldMapModelTests
     {
-        // The world map store keeps the first object of an id per kingdom, and Clear empties every
-        // kingdom, not only the one named.
+        // The world map store keeps the first object of an id per kingdom, and Clear empties only
+        // the kingdom named.
         [Fact]
-        public void OutpostStoreKeepsFirstOfAnIdAndClearEmptiesAllKingdoms()
+        public void OutpostStoreKeepsFirstOfAnIdAndClearEmptiesOnlyItsKingdom()
         {
             var model = new OutpostModel();
             var first = new OutpostVO(7) { KingdomType = KingdomType.MainKingdom, PlayerId = 1 };
@@ -28,7 +28,8 @@ namespace Tests.World
             Assert.Empty(model.GetOtherWorldObjects(KingdomType.MainKingdom, 1));
 
             model.Clear(KingdomType.MainKingdom);
-            Assert.False(model.HasWorldObject(KingdomType.IceKingdom, 8));
+            Assert.False(model.HasWorldObject(KingdomType.MainKingdom, 7));
+            Assert.True(model.HasWorldObject(KingdomType.IceKingdom, 8));
         }
 
         // The tile index (a quad tree) finds an object only on the tile it was last updated to,

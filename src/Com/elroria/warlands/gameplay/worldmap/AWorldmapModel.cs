@@ -128,11 +128,8 @@ namespace com.elroria.warlands.gameplay.worldmap
 
         public virtual void Clear(KingdomType kingdomType)
         {
-            // Clears the objects of every kingdom, not only the kingdomType passed in.
-            foreach (var objects in worldObjects.Values)
-            {
-                objects.Clear();
-            }
+            // Clears only the objects of the kingdomType passed in; other kingdoms keep theirs.
+            worldObjects[kingdomType].Clear();
         }
     }
 }
