@@ -18,6 +18,12 @@ using com.elroria.warlands.scenes.enums;
 using com.elroria.warlands.scenes.model;
 using com.elroria.warlands.uiSystem;
 using com.elroria.warlands.utils.helpers;
+using Core.Net;
+using Gen.Com.Elroria.Warlands.Base.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Protocol.Data;
+using Gen.Com.Elroria.Warlands.Worldmap.Entity.Api.Protocol;
+using Gen.Com.Elroria.Warlands.Worldmap.Protocol.Response.Worldmap;
+using Gen.Com.Elroria.Warlands.Worldmap.Util;
 using Gen.Com.Elroria.Warlands.Protocol.Request.Battle;
 using UnityEngine;
 using Xunit;
@@ -89,6 +95,17 @@ namespace Tests.World
 				Assert.Equal(new IntVector2(49, 48), game.Get<ITreasureModelReader>().GetWorldObject(KingdomType.MainKingdom, 7010).Position);
 				Assert.Equal(Castle, CameraTile());
 				Assert.Null(game.Get<VillainModel>().GetWorldObject(KingdomType.MainKingdom, 5011));
+
+				// A full view of the own castle that the model does not hold (yet) makes it the own castle again.
+				castles.RemoveWorldObject(KingdomType.MainKingdom, 1001);
+				game.Get<LohmClientResponseSignal>().Dispatch(new BinaryServerCommand((int)DataMobileCommandNetwork.DataMobileCommandType.WorldMapCastlesFullView, new ResponseWorldMapCastlesFullViewNetwork
+				{
+					StatusCode = new DataStatusCodeNetwork { Value = DataStatusCodeNetwork.DataStatusCodeType.OK },
+					WorldMapObjects = new List<DataWorldMapCastlesFullViewNetwork> { new DataWorldMapCastlesFullViewNetwork { EntityId = 1001, OwnerId = 1, OwnerName = "", AllianceName = "",
+						Type = new DataEntityTypeNetwork { Value = DataEntityTypeNetwork.DataEntityTypeType.AREA }, Position = new DataHexPointNetwork { MapId = 1, X = 50, Y = 50 },
+						AreaStatus = new Gen.Com.Elroria.Warlands.Base.Data.DataAreaStatusNetwork(), ProtectionType = new Gen.Com.Elroria.Warlands.Base.Data.Area.DataAttackProtectionTypeNetwork() } }
+				}.ToBytes()));
+				Assert.True(castles.GetWorldObject(KingdomType.MainKingdom, 1001).IsOwn);
 
 				// The camera goes east: the part of the map there streams in.
 				game.Type("WorldMapMoveCamera 80 50");

@@ -84,8 +84,8 @@ namespace com.elroria.warlands.gameplay.worldmap
             else
             {
                 castleVO = new CastleVO(castleData.EntityId);
-                // IsOwn is set from PlayerId before UpdateCastle runs.
-                castleVO.IsOwn = (castleVO.PlayerId == GameEntityModel.OwnPlayer.GameEntityToken.EntityId);
+                // IsOwn is set from the reply's owner id, as PlayerId is still unset before UpdateCastle runs.
+                castleVO.IsOwn = (castleData.OwnerId == GameEntityModel.OwnPlayer.GameEntityToken.EntityId);
                 castleVO.UpdateCastle(castleData, TerrainDataModel);
                 CastleModel.AddWorldObject(castleVO);
             }
