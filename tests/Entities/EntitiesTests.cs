@@ -140,7 +140,8 @@ namespace Tests.Entities
         }
     
         /// <summary>
-        /// A kingdom is unlocked for the own player once one of its areas lies in it.
+        /// A kingdom is unlocked for the own player once one of its areas lies in it; the own heroes
+        /// are the hero children of the own areas.
         /// </summary>
         [Fact]
         public void OnlyKingdomsWithAnOwnAreaAreUnlocked()
@@ -152,9 +153,11 @@ namespace Tests.Entities
                 var area = new GameEntityToken(11, EntityType.AREA);
                 binder.GetInstance<UpdateGameEntitiesResponseSignal>().Dispatch(new List<DataEntityUpdateClient>
                 {
-                    OwnUpdate(player, new GameEntityToken((int)FactionEnum.Lion, EntityType.FACTION)), OwnUpdate(area, player)
+                    OwnUpdate(player, new GameEntityToken((int)FactionEnum.Lion, EntityType.FACTION)), OwnUpdate(area, player),
+                    OwnUpdate(new GameEntityToken(21, EntityType.HERO), area), OwnUpdate(new GameEntityToken(31, EntityType.EVENTS), area)
                 });
                 GameEntityModel model = binder.GetInstance<GameEntityModel>();
+                Assert.Equal(new[] { model.GetHero(21) }, model.AllOwnHeroes);
                 model.OwnPlayer.AreaIds = new List<int> { 11 };
                 model.GetArea(11).MapId = (int)KingdomType.IceKingdom;
 

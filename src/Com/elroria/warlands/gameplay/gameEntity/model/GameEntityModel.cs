@@ -71,8 +71,7 @@ namespace com.elroria.warlands.gameplay.gameEntity.model
         }
 
         /// <summary>
-        /// Collects every child of every area the player owns; a child that is not a hero goes into
-        /// the list as null.
+        /// Collects every hero child of every area the player owns; other children are skipped.
         /// </summary>
         public List<HeroEntity> AllOwnHeroes
         {
@@ -87,7 +86,10 @@ namespace com.elroria.warlands.gameplay.gameEntity.model
                     List<AGameEntity> areaChildren = area.GetChildren();
                     for (int j = 0; j < areaChildren.Count; j++)
                     {
-                        ownHeroes.Add(areaChildren[j] as HeroEntity);
+                        if (areaChildren[j] is HeroEntity)
+                        {
+                            ownHeroes.Add(areaChildren[j] as HeroEntity);
+                        }
                     }
                 }
 
