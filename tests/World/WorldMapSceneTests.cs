@@ -162,6 +162,27 @@ namespace Tests.World
 			}
 		}
 
+		/// <summary> The castle's name plate is hidden under the raid's plate while the raid stands, and shown again once it is fought. </summary>
+		[Fact]
+		public void TheRaidedCastlesNamePlateHidesDuringTheRaidAndShowsAfterIt()
+		{
+			using (GameSession game = EnterTheMap())
+			{
+				var panel = Object.FindObjectOfType<com.elroria.warlands.gameplay.nameplates.view.WorldMapObjectPanelView>();
+				var plates = Tests.Player.ScreenTestHelper.Field<Dictionary<IntVector2, com.elroria.warlands.gameplay.nameplates.view.components.ObjectNameComponent>>(panel, "castles");
+				Touch(game, 50, 50);
+				game.Type("tap WorldMapRingMenuPanel BattleOverview");
+				game.RunUntil(() => plates.ContainsKey(Castle) && panel.BattleIsSpawned(Castle));
+				Assert.False(plates[Castle].gameObject.activeSelf);
+				var battles = game.Get<com.elroria.warlands.gameplay.battles.BattleModel>();
+				int raid;
+				Assert.True(battles.IsCastleInBattle(1001, out raid));
+				game.Type("SkipPrep 50 50");
+				game.RunUntil(() => !battles.BattleExistsInModel(raid));
+				Assert.True(plates[Castle].gameObject.activeSelf);
+			}
+		}
+
 		[Fact]
 		public void AHeroWalksOutIsSummonedHomeAndTheCastleMovesWithItsHeroes()
 		{

@@ -236,7 +236,7 @@ namespace com.elroria.warlands.gameplay.nameplates.view
 			}
 
 			//Hide battle participants
-			SetVisibilityOfBattleParticipants(battleVo, true);
+			SetVisibilityOfBattleParticipants(battleVo, false);
 		}
 
 		public void RemoveBattle(BattleVO battleVo)
@@ -251,7 +251,7 @@ namespace com.elroria.warlands.gameplay.nameplates.view
 			}
 			
 			//Show battle participants
-			SetVisibilityOfBattleParticipants(battleVo, false);
+			SetVisibilityOfBattleParticipants(battleVo, true);
 		}
 
 		public bool BattleIsSpawned(IntVector2 position)
