@@ -276,6 +276,25 @@ namespace Tests.Military
 			}
 		}
 
+		/// <summary> The list's rows by name, in the order shown. </summary>
+		private static string[] WarningRows()
+		{
+			var list = Object.FindObjectOfType<com.elroria.warlands.gameplay.attackWarning.view.AttackWarningDialogView>().GetComponentInChildren<com.elroria.warlands.uiWidgets.UIItemList>();
+			return Enumerable.Range(0, list.NumOfElements()).Select(i => list.GetElementAt(i).name).ToArray();
+		}
+
+		[Fact]
+		public void AnActiveShieldIsListedAfterTheOwnBattles()
+		{
+			using (GameSession game = Start())
+			{
+				// A shield of an hour (as the server's protection reply sets it) while the raid stands.
+				Area(game).AttackProtectionTimeStamp = com.elroria.warlands.utils.TimeUtil.RealTimeSinceStartup + 3600;
+				Tap(game, "AttackWarningButtonPanel Clicked");
+				Assert.Equal(new[] { "subHeader(Clone)", "1", "attackProtection", "buyShieldOfPeaceButton(Clone)" }, WarningRows().Take(4));
+			}
+		}
+
 		[Fact]
 		public void TheIncomingAttackIsListedAndLeadsToItsTileAndTheShieldFollowsTheServer()
 		{

@@ -415,12 +415,12 @@ namespace com.elroria.warlands.gameplay.attackWarning.view
     }
 
     /// <summary>
-    /// Shield rows start at the same index as own entries, so they are placed relative to the list
-    /// as it stands when SetSiblingIndex is called.
+    /// Shield rows start right after the own entries, so they are placed relative to the list as
+    /// it stands when SetSiblingIndex is called.
     /// </summary>
     private int GetSiblingIndexForShieldOfPeace(int indexInList)
     {
-      return this.siblingIndexNoBattlesMessageOwnPlayer + 1 + indexInList;
+      return this.siblingIndexNoBattlesMessageOwnPlayer + 1 + this.warningEntriesForOwnPlayer.Count + indexInList;
     }
   }
 }
