@@ -284,13 +284,17 @@ namespace Tests.Military
 		}
 
 		[Fact]
-		public void AnActiveShieldIsListedAfterTheOwnBattles()
+		public void AnActiveShieldIsListedAfterTheOwnBattlesAndTheRebuiltListKeepsItsBuyButton()
 		{
 			using (GameSession game = Start())
 			{
 				// A shield of an hour (as the server's protection reply sets it) while the raid stands.
 				Area(game).AttackProtectionTimeStamp = com.elroria.warlands.utils.TimeUtil.RealTimeSinceStartup + 3600;
 				Tap(game, "AttackWarningButtonPanel Clicked");
+				Assert.Equal(new[] { "subHeader(Clone)", "1", "attackProtection", "buyShieldOfPeaceButton(Clone)" }, WarningRows().Take(4));
+				// Shown again from the history, the list is built anew with its buy button.
+				Tap(game, "AttackWarningDialog BuyShieldOfPeace");
+				game.Type("back", 10);
 				Assert.Equal(new[] { "subHeader(Clone)", "1", "attackProtection", "buyShieldOfPeaceButton(Clone)" }, WarningRows().Take(4));
 			}
 		}

@@ -138,9 +138,10 @@ namespace com.elroria.warlands.gameplay.attackWarning.view
     public void BuildWarningEntryList(WarningEntryListVO warningEntryList, List<AttackProtectionVO> attackProtections, bool shieldOfPeaceBuyable)
     {
       this.warningList.RemoveAllElements();
-      // The rows just destroyed are no longer kept (a dialog shown again from the history builds its list anew).
+      // The rows and the buy button just destroyed are no longer kept (a dialog shown again from the history builds its list anew).
       this.warningEntriesComponents.Clear();
       this.attackProtections.Clear();
+      this.buyShieldButton = null;
       this.warningEntriesForOwnPlayer = warningEntryList.WarningEntriesForOwnPlayer;
       this.CreateSubheader(BattleType.OwnBattle);
       this.noBattlesTextOwnPlayer = this.AddNoBattlesText(BattleType.OwnBattle);
@@ -193,7 +194,7 @@ namespace com.elroria.warlands.gameplay.attackWarning.view
 
     public void CreateBuyShieldOfPeaceButton()
     {
-      // Creates the button only once; later calls do nothing.
+      // Creates the button only once per built list; later calls do nothing.
       if (!(this.buyShieldButton == (Object) null))
         return;
       this.buyShieldButton = Object.Instantiate<GameObject>(this.buyShieldOfPeaceButton);
