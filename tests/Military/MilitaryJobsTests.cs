@@ -292,6 +292,29 @@ namespace Tests.Military
 			}
 		}
 
+		/// <summary> The list's rows by name, in the order shown. </summary>
+		private static string[] WarningRows()
+		{
+			var list = Object.FindObjectOfType<com.elroria.warlands.gameplay.attackWarning.view.AttackWarningDialogView>().GetComponentInChildren<com.elroria.warlands.uiWidgets.UIItemList>();
+			return Enumerable.Range(0, list.NumOfElements()).Select(i => list.GetElementAt(i).name).ToArray();
+		}
+
+		[Fact]
+		public void AnActiveShieldIsListedAfterTheOwnBattlesAndTheRebuiltListKeepsItsBuyButton()
+		{
+			using (GameSession game = Start())
+			{
+				// A shield of an hour (as the server's protection reply sets it) while the raid stands.
+				Area(game).AttackProtectionTimeStamp = com.elroria.warlands.utils.TimeUtil.RealTimeSinceStartup + 3600;
+				Tap(game, "AttackWarningButtonPanel Clicked");
+				Assert.Equal(new[] { "subHeader(Clone)", "1", "attackProtection", "buyShieldOfPeaceButton(Clone)" }, WarningRows().Take(4));
+				// Shown again from the history, the list is built anew with its buy button.
+				Tap(game, "AttackWarningDialog BuyShieldOfPeace");
+				game.Type("back", 10);
+				Assert.Equal(new[] { "subHeader(Clone)", "1", "attackProtection", "buyShieldOfPeaceButton(Clone)" }, WarningRows().Take(4));
+			}
+		}
+
 		[Fact]
 		public void TheIncomingAttackIsListedAndLeadsToItsTileAndTheShieldFollowsTheServer()
 		{
