@@ -85,6 +85,10 @@ namespace Tests.Progress
 
 				game.Type("CompleteQuest " + GameServerStandIn.BuildFarmQuest);
 				RunUntilOpen(game, DialogConstants.QuestCompletedDialog);
+				// A further update of the completed quest announces it no second time.
+				game.Type("CompleteQuest " + GameServerStandIn.BuildFarmQuest);
+				game.RunUntil(() => game.Log.Count(line => line.StartsWith("Cheat completeQuest")) == 2);
+				Assert.Single(game.Log, line => line.Contains("plays QuestComplete"));
 				game.Type("tap QuestCompletedDialog Collect");
 				QuestModel quests = game.Get<QuestModel>();
 				game.RunUntil(() => quests.GetQuest(GameServerStandIn.BuildFarmQuest).State == DataQuestStateNetwork.DataQuestStateType.COLLECTED);

@@ -80,16 +80,16 @@ namespace com.elroria.warlands.gameplay.quests.controller.response {
             SetQuestCategory(updatedQuest);
             SetQuestType(updatedQuest);
 
-            // The model merges into an existing entry, so the state read back below comes after
-            // the update.
-            QuestModel.UpdateQuest(updatedQuest);
+            // The model merges into an existing entry, so the previous state is read before the
+            // update; a quest not yet in the model has none.
+            var oldState = QuestModel.GetQuest(updatedQuest.Id)?.State;
 
-            var oldState = QuestModel.GetQuest(updatedQuest.Id).State;
+            QuestModel.UpdateQuest(updatedQuest);
 
             // A completion plays the sound and opens a dialog, unless the quest is hidden;
             // friend-invite quests use their own reward dialog and skip the hidden check.
             if (updatedQuest.State == DataQuestStateNetwork.DataQuestStateType.COMPLETED) {
-                if (oldState != DataQuestStateNetwork.DataQuestStateType.STARTED) {
+                if (oldState != DataQuestStateNetwork.DataQuestStateType.COMPLETED) {
                     // Friend-invite quests open their own reward dialog whether or not the quest
                     // is hidden.
                     if (updatedQuest.IsFriendInvite) {
