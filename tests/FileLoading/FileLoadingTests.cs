@@ -157,6 +157,19 @@ namespace Tests.FileLoading
             EtceteraAndroidManager.RaisePromptFinishedWithText("again");
 
             Assert.Equal(new[] { "name" }, answers);
+
+            // A prompt cancelled without a cancel callback answers no later prompt.
+            var stale = new List<string>();
+            binder.GetInstance<ShowNativePromptWindowSignal>().Dispatch(new NativePromptVO { Type = NativePromptType.Default, DefaultTextCallback = stale.Add });
+            binder.GetInstance<ShowNativePromptWindowSignal>().Dispatch(new NativePromptVO { Type = NativePromptType.TwoFields, TwoFieldTextCallback = (one, two) => stale.Add(one) });
+            EtceteraAndroidManager.RaisePromptCancelled();
+            EtceteraAndroidManager.RaiseTwoFieldPromptCancelled();
+            binder.GetInstance<ShowNativePromptWindowSignal>().Dispatch(new NativePromptVO { Type = NativePromptType.Default, DefaultTextCallback = answers.Add });
+            binder.GetInstance<ShowNativePromptWindowSignal>().Dispatch(new NativePromptVO { Type = NativePromptType.TwoFields, TwoFieldTextCallback = (one, two) => answers.Add(two) });
+            EtceteraAndroidManager.RaisePromptFinishedWithText("later");
+            EtceteraAndroidManager.RaiseTwoFieldPromptFinishedWithText("a", "b");
+            Assert.Empty(stale);
+            Assert.Equal(new[] { "name", "later", "b" }, answers);
         }
     }
 }

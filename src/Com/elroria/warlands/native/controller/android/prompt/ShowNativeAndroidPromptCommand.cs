@@ -37,12 +37,12 @@ namespace com.elroria.warlands.native.controller.android.prompt
 			// removes it.
 			EtceteraAndroidManager.promptFinishedWithTextEvent += OnPromptText;
 
-			// The cancel handler is subscribed only when a cancel callback exists, and the
-			// teardown checks the same condition so it unsubscribes exactly what was added.
+			// The cancel handler is subscribed even without a cancel callback, so a cancel also
+			// removes the text handler.
+			EtceteraAndroidManager.promptCancelledEvent += OnPromptCanceled;
 			if (VO.CancelCallback != null)
 			{
 				callbackDefault = VO.CancelCallback;
-				EtceteraAndroidManager.promptCancelledEvent += OnPromptCanceled;
 			}
 
 			EtceteraAndroid.showAlertPrompt(VO.Title, VO.Message, VO.HintText, VO.PlaceholderText, VO.PositiveButton, VO.NegativeButton);
@@ -53,11 +53,11 @@ namespace com.elroria.warlands.native.controller.android.prompt
 			callbackWithTwoStrings = VO.TwoFieldTextCallback;
 
 			EtceteraAndroidManager.twoFieldPromptFinishedWithTextEvent += OnPromptText;
+			EtceteraAndroidManager.twoFieldPromptCancelledEvent += OnPromptWithTwoFieldsCanceled;
 
 			if (VO.CancelCallback != null)
 			{
 				callbackDefault = VO.CancelCallback;
-				EtceteraAndroidManager.twoFieldPromptCancelledEvent += OnPromptWithTwoFieldsCanceled;
 			}
 			EtceteraAndroid.showAlertPromptWithTwoFields(VO.Title, VO.Message, VO.HintText, VO.PlaceholderText, VO.HintText2, VO.PlaceholderText2, VO.PositiveButton, VO.NegativeButton);
 		}
@@ -69,13 +69,13 @@ namespace com.elroria.warlands.native.controller.android.prompt
 		private void OnPromptText(string text)
 		{
 			EtceteraAndroidManager.promptFinishedWithTextEvent -= OnPromptText;
+			EtceteraAndroidManager.promptCancelledEvent -= OnPromptCanceled;
 
 			GenericEvent<string> callback = callbackWithString;
 			callbackWithString = null;
 
 			if (VO.CancelCallback != null)
 			{
-				EtceteraAndroidManager.promptCancelledEvent -= OnPromptCanceled;
 				callbackDefault = null;
 			}
 
@@ -89,13 +89,13 @@ namespace com.elroria.warlands.native.controller.android.prompt
 		private void OnPromptText(string text1, string text2)
 		{
 			EtceteraAndroidManager.twoFieldPromptFinishedWithTextEvent -= OnPromptText;
+			EtceteraAndroidManager.twoFieldPromptCancelledEvent -= OnPromptWithTwoFieldsCanceled;
 
 			GenericEvent<string, string> callback = callbackWithTwoStrings;
 			callbackWithTwoStrings = null;
 
 			if (VO.CancelCallback != null)
 			{
-				EtceteraAndroidManager.twoFieldPromptCancelledEvent -= OnPromptWithTwoFieldsCanceled;
 				callbackDefault = null;
 			}
 
@@ -115,7 +115,10 @@ namespace com.elroria.warlands.native.controller.android.prompt
 			GenericEvent callback = callbackDefault;
 			callbackDefault = null;
 
-			callback();
+			if (callback != null)
+			{
+				callback();
+			}
 		}
 
 		private void OnPromptWithTwoFieldsCanceled()
@@ -127,7 +130,10 @@ namespace com.elroria.warlands.native.controller.android.prompt
 			GenericEvent callback = callbackDefault;
 			callbackDefault = null;
 
-			callback();
+			if (callback != null)
+			{
+				callback();
+			}
 		}
 	}
 }
