@@ -33,6 +33,8 @@ namespace Tests.Rest
 			binder.GetInstance<CloseDialogSignal>().AddListener(id => closed = id);
 			var preferences = binder.GetInstance<IPreferenceModel>();
 			var locale = binder.GetInstance<ILocaleModel>();
+			locale.DeviceLanguageCode = "de";
+			locale.DeviceCountryCode = "AT";
 			try
 			{
 				binder.GetInstance<LocalizationChangeLanguageSignal>().Dispatch("fr_CA");
@@ -41,10 +43,11 @@ namespace Tests.Rest
 				Assert.Equal("CA", locale.CurrentCountryCode);
 				Assert.Equal(new ScreenIdentifier("LocalizationTestDialog", "Default"), closed);
 
-				// An empty language clears the preference and leaves the locale as it was.
+				// An empty language clears the preference and goes back to the device language.
 				binder.GetInstance<LocalizationChangeLanguageSignal>().Dispatch(string.Empty);
 				Assert.Equal(string.Empty, preferences.GetString(PreferenceKey.Language, string.Empty));
-				Assert.Equal("fr", locale.CurrentLanguageCode);
+				Assert.Equal("de", locale.CurrentLanguageCode);
+				Assert.Equal("AT", locale.CurrentCountryCode);
 			}
 			finally
 			{

@@ -1,4 +1,5 @@
 using com.elroria.warlands.locale.controller.preferences;
+using com.elroria.warlands.locale.model;
 using com.elroria.warlands.preferences.enums;
 using com.elroria.warlands.preferences.model;
 using com.elroria.warlands.uiSystem;
@@ -23,13 +24,16 @@ namespace com.elroria.warlands.localization.controller
 		public IPreferenceModel Preferences { private get; set; }
 
 		[Inject]
+		public ILocaleModel LocaleModel { private get; set; }
+
+		[Inject]
 		public CloseDialogSignal CloseDialogSignal { private get; set; }
 
 
 		public override void Execute()
 		{
-			// An empty or null language clears the saved preference; PreferencesLocaleInitCommand
-			// then makes no change to the model.
+			// An empty or null language clears the saved preference and restores the device
+			// language; PreferencesLocaleInitCommand then makes no change to the model.
 			if (string.IsNullOrEmpty(Language))
 			{
 				UseDeviceLanguage();
@@ -57,6 +61,8 @@ namespace com.elroria.warlands.localization.controller
 		{
 			Preferences.DeleteKey(LanguagePreferenceKey);
 			Preferences.Save();
+			LocaleModel.CurrentLanguageCode = LocaleModel.DeviceLanguageCode;
+			LocaleModel.CurrentCountryCode = LocaleModel.DeviceCountryCode;
 		}
 	}
 }
