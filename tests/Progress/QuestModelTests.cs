@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using com.elroria.warlands.gameplay.balancing.vos.itemsXml.quests;
 using com.elroria.warlands.gameplay.gameEntity.entities.area.enums;
+using com.elroria.warlands.gameplay.quests.enums;
 using com.elroria.warlands.gameplay.quests.model;
+using com.elroria.warlands.gameplay.quests.utils;
 using com.elroria.warlands.gameplay.quests.vos;
 using Gen.Com.Elroria.Warlands.Protocol.Data.Quest;
 using Xunit;
@@ -47,6 +49,13 @@ namespace Tests.Progress
             model.UpdateQuest(new QuestVO(2) { State = DataQuestStateNetwork.DataQuestStateType.COLLECTED, BalancingVO = train.BalancingVO, Category = train.Category });
             Assert.Same(build, model.GetRecommendedQuest(KingdomType.MainKingdom, 10));
             Assert.False(model.IsQuestActive(2));
+        }
+
+        [Fact]
+        public void PvpAndSupportBattleTextIdsGiveTheirOwnQuestTypes()
+        {
+            Assert.Equal(QuestType.BattlePvp, QuestTypeProvider.GetQuestTypeByTextIdPart("battle_pvp"));
+            Assert.Equal(QuestType.SupportBattle, QuestTypeProvider.GetQuestTypeByTextIdPart("dailyTasks_supportBattle"));
         }
     }
 }

@@ -33,7 +33,7 @@ namespace com.elroria.warlands.gameplay.quests.utils {
             }
 
             if (textIdPart.StartsWith("battle_pvp")) {
-                return QuestType.BattlePve;
+                return QuestType.BattlePvp;
             }
 
             if (textIdPart == "join_alliance") {
@@ -128,7 +128,7 @@ namespace com.elroria.warlands.gameplay.quests.utils {
             }
 
             if (textIdPart == "dailyTasks_supportBattle") {
-                return QuestType.GetFear;
+                return QuestType.SupportBattle;
             }
 
             if (textIdPart == "dailyTasks_healUnits") {
